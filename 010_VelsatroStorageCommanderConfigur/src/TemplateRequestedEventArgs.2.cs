@@ -1,0 +1,9 @@
+namespace Velsatro.StorageCommander.ConfigurationManager {
+    #region TemplateRequestedEventHandler
+    /// <summary>
+    /// Handlers receive the sender and a TemplateRequestedEventArgs describing the requested
+    /// template.
+    /// </summary>
+    public delegate void TemplateRequestedEventHandler(object sender, TemplateRequestedEventArgs e);
+    #endregion
+}

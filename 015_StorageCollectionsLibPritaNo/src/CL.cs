@@ -1,0 +1,73 @@
+using System;
+using System.Diagnostics;
+using System.Xml.Serialization;
+
+namespace StorageCollectionsLib.PritaNo
+{
+	[System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.3056.0")]
+	[System.SerializableAttribute()]
+	[System.Diagnostics.DebuggerStepThroughAttribute()]
+	[System.ComponentModel.DesignerCategoryAttribute("code")]
+	[System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://pritanos.net/automatedui/")]
+	public class CL : object, System.ComponentModel.INotifyPropertyChanged
+	{
+
+		private int fiField;
+
+		private string idField;
+
+		private string ctField;
+
+		[System.Xml.Serialization.XmlElementAttribute(Order = 0)]
+		public int FI
+		{
+			get
+			{
+				return this.fiField;
+			}
+			set
+			{
+				this.fiField = value;
+				this.RaisePropertyChanged("FI");
+			}
+		}
+
+		[System.Xml.Serialization.XmlElementAttribute(Order = 1)]
+		public string ID
+		{
+			get
+			{
+				return this.idField;
+			}
+			set
+			{
+				this.idField = value;
+				this.RaisePropertyChanged("ID");
+			}
+		}
+
+		[System.Xml.Serialization.XmlElementAttribute(Order = 2)]
+		public string CT
+		{
+			get
+			{
+				return this.ctField;
+			}
+			set
+			{
+				this.ctField = value;
+				this.RaisePropertyChanged("CT");
+			}
+		}
+		public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+
+		protected void RaisePropertyChanged(string propertyName)
+		{
+			System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
+			if ((propertyChanged != null))
+			{
+				propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+			}
+		}
+	}
+}
