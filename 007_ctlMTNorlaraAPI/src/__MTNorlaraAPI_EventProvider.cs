@@ -33,9 +33,24 @@ namespace ctlMTNorlaraAPI
 
 		#region 소멸자
 
+		~__MTNorlaraAPI_EventProvider()
+		{
+			Cleanup();
+		}
+
+		// Unadvises every sink still connected and releases the connection point.
+		private void Cleanup()
+		{
+			if (m_ConnectionPoint == null) return;
+			foreach (__MTNorlaraAPI_SinkHelper sink in m_aEventSinkHelpers)
+				m_ConnectionPoint.Unadvise(sink.m_dwCookie);
+			Marshal.ReleaseComObject(m_ConnectionPoint);
+			m_ConnectionPoint = null;
+		}
+
 		public void Dispose()
 		{
-			Finalize();
+			Cleanup();
 			// Stops the finalizer repeating the cleanup just run.
 			GC.SuppressFinalize(this);
 		}
