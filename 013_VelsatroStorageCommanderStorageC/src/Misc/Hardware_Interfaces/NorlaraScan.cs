@@ -29,8 +29,8 @@ namespace Velsatro.StorageCommander.StorageCommanderV5.Misc.Hardware_Interfaces
         }
 
         /// <summary>
-        /// Returns the driver's raw scan for ANSIStandardCheck and an NorlaraScanObject for Check
-        /// or Identification. Returns null on a scan error, after the user has been told.
+        /// Returns the driver's raw scan for MSR (a MagneticStripeData) and an NorlaraScanObject for CHECK
+        /// or IDCARD. Returns null on a scan error, after the user has been told.
         /// </summary>
         public static object Scan(DocType docType)
         {
@@ -45,12 +45,12 @@ namespace Velsatro.StorageCommander.StorageCommanderV5.Misc.Hardware_Interfaces
                     var checkOrId = new CheckOrIdentificationCard();
 
                     // Returns the driver result as is, skipping the image conversion below.
-                    if (docType == DocType.ANSIStandardCheck) return norlaraDriver.GetScan(docType);
+                    if (docType == DocType.MSR) return norlaraDriver.GetScan(docType);
 
-                    else if (docType == DocType.Check || docType == DocType.Identification) checkOrId =
+                    else if (docType == DocType.CHECK || docType == DocType.IDCARD) checkOrId =
                             (CheckOrIdentificationCard)norlaraDriver.GetScan(docType);
 
-                    if (docType == DocType.Check && checkOrId != null)
+                    if (docType == DocType.CHECK && checkOrId != null)
                     {
                         if (!string.IsNullOrEmpty(checkOrId.AccountNumber))  e.AccountNumber = checkOrId.AccountNumber;
                         if (!string.IsNullOrEmpty(checkOrId.RoutingNumber)) e.RoutingNumber = checkOrId.RoutingNumber;
