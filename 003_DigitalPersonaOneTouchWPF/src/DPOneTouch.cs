@@ -3,10 +3,13 @@ namespace DigitalPersonaOneTouchWPF
     using DPFP;
     using DPFP.Capture;
     using System;
+    using System.Drawing.Imaging;
+    using System.IO;
     using System.Threading;
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Ink;
+    using System.Windows.Media.Imaging;
     using System.Windows.Threading;
 
     /// <summary>
@@ -307,6 +310,27 @@ namespace DigitalPersonaOneTouchWPF
             {
                 Application.Current.Dispatcher.BeginInvoke((Delegate) this.OnFPSampleQualityEvent, new object[] { new object(), new CaptureEventsArgs(cap, serial, feedback) });
             }
+        }
+
+        /// <summary>
+        /// Turns a reader sample into an image WPF can show.
+        /// </summary>
+        public BitmapImage ConvertSampleToBitmap(Sample sample)
+        {
+            System.Drawing.Bitmap picture = null;
+            new SampleConversion().ConvertToPicture(sample, ref picture);
+            var image = new BitmapImage();
+            using (var stream = new MemoryStream())
+            {
+                picture.Save(stream, ImageFormat.Png);
+                stream.Position = 0;
+                image.BeginInit();
+                image.CacheOption = BitmapCacheOption.OnLoad;
+                image.StreamSource = stream;
+                image.EndInit();
+            }
+            image.Freeze();
+            return image;
         }
 
         /// <summary>
