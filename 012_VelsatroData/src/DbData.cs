@@ -1094,7 +1094,7 @@ namespace Velsatro.Data
         public void WriteData(DataTable tbl)
         {
             DataSet ds = new DataSet();
-            if (tbl.PrimaryKey == null) throw new DataException("Table must have a primary key defined.");
+            if (tbl.PrimaryKey.Length == 0) throw new DataException("Table must have a primary key defined.");
             DataRow exists;
             string selectStmt = "";
             tbl = StripReplicationColumns(tbl);
@@ -1153,7 +1153,7 @@ namespace Velsatro.Data
         {
             DataSet ds = new DataSet();
             DataRow exists = null;
-            if (tbl.PrimaryKey == null) throw new DataException("Table must have a primary key defined.");
+            if (tbl.PrimaryKey.Length == 0) throw new DataException("Table must have a primary key defined.");
             string selectStmt = "";
             tbl = StripReplicationColumns(tbl);
             this.EnsureCompleteTableSchema(tbl);
