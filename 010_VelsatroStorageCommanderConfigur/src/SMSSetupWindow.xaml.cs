@@ -128,7 +128,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager {
                         // A job id above zero means the job was accepted. The status is then
                         // polled.
                         if (jobId > 0) {
-                            var jobResult = scObject.GetJobDetails(jobId, StorageCollectionsLib.StorageCollectionsClass.EnumJobType.TextAlert);
+                            var jobResult = scObject.GetJobDetails(jobId, StorageCollectionsLib.StorageCollectionsClass.EnumJobType.Text);
                             var counter = 0;
                             // Polls at most 5 more times, 1 second apart, on the UI thread, so the
                             // window freezes for up to about 5 seconds. If the job has not ended
@@ -136,7 +136,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager {
                             while (jobResult != "Finished" && jobResult != "Error" && counter < 5) {
                                 Thread.Sleep(1000);
                                 counter++;
-                                jobResult = scObject.GetJobDetails(jobId, StorageCollectionsLib.StorageCollectionsClass.EnumJobType.TextAlert);
+                                jobResult = scObject.GetJobDetails(jobId, StorageCollectionsLib.StorageCollectionsClass.EnumJobType.Text);
                             }
                             Mouse.OverrideCursor = null;
                             MessageBox.Show(jobResult, "Text Message Result");
@@ -193,14 +193,14 @@ namespace Velsatro.StorageCommander.ConfigurationManager {
                     var msg = Encoding.UTF8.GetBytes(string.Format("This is a voice to text test from {0}", this.Location.LocationInfo.BusinessName));
                     var jobId = scObject.TextToVoice(toNumbers, msg, msg);
                     if (jobId > 0) {
-                        var jobResult = scObject.GetJobDetails(jobId, StorageCollectionsLib.StorageCollectionsClass.EnumJobType.TextAlert);
+                        var jobResult = scObject.GetJobDetails(jobId, StorageCollectionsLib.StorageCollectionsClass.EnumJobType.Text);
                         var counter = 0;
                         // Unlike the text test, this loop stops early only on "Finished". An
                         // "Error" status keeps polling until the 5 tries are used up.
                         while (jobResult != "Finished" && counter < 5) {
                             Thread.Sleep(1000);
                             counter++;
-                            jobResult = scObject.GetJobDetails(jobId, StorageCollectionsLib.StorageCollectionsClass.EnumJobType.TextAlert);
+                            jobResult = scObject.GetJobDetails(jobId, StorageCollectionsLib.StorageCollectionsClass.EnumJobType.Text);
                         }
                         Mouse.OverrideCursor = null;
                         // An "Error" status is shown as a wait notice, since the call may still

@@ -4,7 +4,6 @@ using Velsatro.RegistrationFile;
 using Velsatro.StorageCommander.StorageCommanderV5.ESTServices;
 using Velsatro.StorageCommander.StorageCommanderV5.Properties;
 using StorageCollectionsLib;
-using StorageCollectionsLib.Transaction;
 using System;
 using System.ComponentModel;
 using System.Windows;

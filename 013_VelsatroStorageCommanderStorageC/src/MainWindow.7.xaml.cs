@@ -13,7 +13,6 @@ using Velsatro.Map;
 using Velsatro.Map.Wpf;
 using Velsatro.Messaging.Email;
 using Velsatro.Messaging.Text;
-using Velsatro.StorageCollectionsLib;
 using Velsatro.StorageCommander.StorageCommanderV5.Classes;
 using Velsatro.StorageCommander.StorageCommanderV5.ESTServices;
 using Velsatro.StorageCommander.StorageCommanderV5.Properties;

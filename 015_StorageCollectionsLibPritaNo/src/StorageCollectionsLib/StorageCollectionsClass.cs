@@ -215,12 +215,12 @@ namespace  StorageCollectionsLib
 
             if ((recipients != null) && (recipients.Length > 0))
             {
-                foreach (string rcpt in recipients)
+                for (int i = 0; i < recipients.Length; i++)
                 {
+                    string rcpt = recipients[i];
                     sb.Append(rcpt);
-                    // Numbers are joined with CRLF and no separator follows the last one. The
-                    // comparison is by string value, not by position.
-                    if (rcpt != recipients[recipients.Length - 1])
+                    // Numbers are joined with CRLF and no separator follows the last one.
+                    if (i != recipients.Length - 1)
                     {
                         sb.Append("\r\n");
                     }
@@ -241,10 +241,11 @@ namespace  StorageCollectionsLib
 
             if ((recipients != null) && (recipients.Length > 0))
             {
-                foreach (string rcpt in recipients)
+                for (int i = 0; i < recipients.Length; i++)
                 {
+                    string rcpt = recipients[i];
                     sb.Append(rcpt);
-                    if (rcpt != recipients[recipients.Length - 1])
+                    if (i != recipients.Length - 1)
                     {
                         sb.Append("\r\n");
                     }
@@ -270,10 +271,11 @@ namespace  StorageCollectionsLib
             }
             string recipientList = string.Empty;
 
-            foreach (string rcpt in recipients)
+            for (int i = 0; i < recipients.Length; i++)
             {
+                string rcpt = recipients[i];
                 recipientList += rcpt;
-                if (rcpt != recipients[recipients.Length - 1])
+                if (i != recipients.Length - 1)
                     recipientList += "\r\n";
             }
             return TextToVoice(recipientList, messagePickedUp, messageNotAnswered);
@@ -393,7 +395,7 @@ namespace  StorageCollectionsLib
             {
                 // Only the first row's Status is returned. If the result is null or has no rows,
                 // the method returns "Error".
-                foreach (DataRow dr in sv.Jobs)
+                foreach (DataRow dr in sv.Jobs.Rows)
                 {
                     return dr["Status"].ToString();
                 }

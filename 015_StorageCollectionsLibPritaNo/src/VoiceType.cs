@@ -1,6 +1,6 @@
 #pragma warning disable 1591
 
-namespace Velsatro.StorageCommander.StorageCommanderV5.PritaNo
+namespace StorageCollectionsLib.PritaNo
 {
     using System;
     

@@ -1,4 +1,4 @@
-namespace Velsatro.StorageCommander.ConfigurationManager.PritaNo
+namespace StorageCollectionsLib.PritaNo
 {
     [System.Serializable]
     [System.CodeDom.Compiler.GeneratedCode("System.Xml", "4.8.9037.0")]
