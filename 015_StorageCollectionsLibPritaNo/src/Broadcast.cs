@@ -12,9 +12,13 @@ namespace StorageCollectionsLib.PritaNo {
     public partial class Broadcast : object, System.ComponentModel.INotifyPropertyChanged {
         
         private string jobTypeField;
+        
         private Recipient2[] adhocsField;
+        
         private FileReference[] listsField;
+        
         private System.DateTime scheduledStartTimeField;
+        
         private string trackingIDField;
         
         [System.Xml.Serialization.XmlElementAttribute(Order=0)]
@@ -122,6 +126,7 @@ namespace StorageCollectionsLib.PritaNo {
     public partial class BroadcastReturn : object, System.ComponentModel.INotifyPropertyChanged {
         
         private int outcomeField;
+        
         private string[] messagesField;
         
         [System.Xml.Serialization.XmlElementAttribute(Order=0)]

@@ -10,8 +10,11 @@ namespace StorageCollectionsLib.PritaNo {
     public partial class FileReference : object, System.ComponentModel.INotifyPropertyChanged {
         
         private string nameField;
+        
         private byte[] contentsField;
+        
         private bool hostedField;
+        
         private string mimeTypeField;
         
         [System.Xml.Serialization.XmlElementAttribute(Order=0)]
