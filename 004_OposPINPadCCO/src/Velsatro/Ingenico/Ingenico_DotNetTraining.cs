@@ -23,6 +23,28 @@ namespace Velsatro.Ingenico
     {
         public delegate void IngenicoEventHandler(object o, IngenicoEventArgs e);
 
+        /// <summary>
+        /// Key values of the form and PIN pad data events: Enter and Cancel, and the function keys
+        /// the forms use as their OK (FCT1) and Not OK (FCT2) buttons.
+        /// </summary>
+        public enum KEYNUMBER
+        {
+            ENTER = 1,
+            CANCEL = 2,
+            FCT1 = 58,
+            FCT2 = 59
+        }
+
+        /// <summary>
+        /// Form slots on the pad (the forms are downloaded to 30..40).
+        /// </summary>
+        public enum FORMNUMBER
+        {
+            FmtWelcome = 30,
+            FmtReceipt = 31,
+            FmtSwipeDB = 37
+        }
+
         protected string sDevice;
         protected short nClaimTimeOut;
         protected string _sFormPath;
@@ -475,6 +497,34 @@ namespace Velsatro.Ingenico
         private OposMSR_1_8_Lib.OPOSMSR oposMSR = null;
         private OposPINPad_1_8_Lib.OPOSPINPad oposPinpad = null;
         public override event IngenicoEventHandler FormDataEvent;
+
+        /// <summary>
+        /// Creates the forms control, MSR and PIN pad and hooks their events to the handlers below.
+        /// All three open the same logical device, named after the model. When a control cannot be
+        /// created (not installed), the object stays not valid and opens nothing.
+        /// </summary>
+        public Ingenico_i6780()
+        {
+            sDevice = DeviceName();
+            nClaimTimeOut = 1000;
+
+            try
+            {
+                ivicForm = new IVICMForm();
+                oposMSR = new OposMSR_1_8_Lib.OPOSMSR();
+                oposPinpad = new OposPINPad_1_8_Lib.OPOSPINPad();
+
+                ivicForm.FormDataEvent += ivicForm_FormDataEvent;
+                oposMSR.DataEvent += oposMSR_DataEvent;
+                oposPinpad.DataEvent += oposPinpad_DataEvent;
+
+                _IsValid = true;
+            }
+            catch
+            {
+                _IsValid = false;
+            }
+        }
         public override event IngenicoEventHandler MSRDataEvent;
         public override event IngenicoEventHandler PinpadDataEvent;
         public override event IngenicoEventHandler SigcapDataEvent;
@@ -1017,6 +1067,36 @@ namespace Velsatro.Ingenico
         private OposMSR_CCO.OPOSMSR oposMSR = null;
         private OposPINPad_CCO.OPOSPINPad oposPinpad = null;
         private OposSigCap_CCO.OPOSSigCap oposSigCap = null;
+
+        /// <summary>
+        /// Creates the line display, MSR, PIN pad and signature capture objects and hooks their
+        /// events. All four open the same logical device, named after the model. When a control
+        /// cannot be created (not installed), the object stays not valid and opens nothing.
+        /// </summary>
+        public Ingenico_iSC250()
+        {
+            sDevice = DeviceName();
+            nClaimTimeOut = 1000;
+
+            try
+            {
+                oposLineDisplay = new OposLineDisplay_CCO.OPOSLineDisplay();
+                oposMSR = new OposMSR_CCO.OPOSMSR();
+                oposPinpad = new OposPINPad_CCO.OPOSPINPad();
+                oposSigCap = new OposSigCap_CCO.OPOSSigCap();
+
+                oposLineDisplay.DirectIOEvent += oposLineDisplay_DirectIOEvent;
+                oposMSR.DataEvent += oposMSR_DataEvent;
+                oposPinpad.DataEvent += new OposPINPad_CCO._IOPOSPINPadEvents_DataEventEventHandler(oposPinpad_DataEvent);
+                oposSigCap.DataEvent += new OposSigCap_CCO._IOPOSSigCapEvents_DataEventEventHandler(oposSigcap_DataEvent);
+
+                _IsValid = true;
+            }
+            catch
+            {
+                _IsValid = false;
+            }
+        }
 
         public override string GetFormName(string sFormTitle)
         {
