@@ -117,6 +117,11 @@ namespace OposDevices
     {
         string t1 = "", t2 = "", t3 = "";
 
+        protected MsrControl()
+        {
+            AccountNumber = ExpirationDate = Surname = FirstName = MiddleInitial = string.Empty;
+        }
+
         public bool TransmitSentinels { get; set; }
         public string AccountNumber { get; private set; }
         public string ExpirationDate { get; private set; }
@@ -162,6 +167,11 @@ namespace OposDevices
         bool entry;
         string system;
 
+        protected PinPadControl()
+        {
+            AccountNumber = Track1Data = Track2Data = EncryptedPIN = AdditionalSecurityInformation = string.Empty;
+        }
+
         public string AccountNumber { get; set; }
         public string Track1Data { get; set; }
         public string Track2Data { get; set; }
@@ -201,7 +211,7 @@ namespace OposDevices
     {
         internal bool Capturing;
 
-        public string RawData { get; private set; }
+        public string RawData { get; private set; } = string.Empty;
 
         public int BeginCapture(string FormName)
         {
@@ -236,8 +246,8 @@ namespace OposDevices
     /// <summary>Line display of the forms pad: text, forms by DirectIO, form input; keys come back as DirectIO events.</summary>
     public abstract class LineDisplayControl : OposControl
     {
-        public int Rows { get { return Device.Rows; } }
-        public int Columns { get { return Device.Columns; } }
+        public int Rows { get { return Device == null ? 0 : Device.Rows; } }
+        public int Columns { get { return Device == null ? 0 : Device.Columns; } }
 
         public int DisplayText(string Data, int Attribute) { Device.WriteLine(Data); return OPOS_SUCCESS; }
 
@@ -277,12 +287,12 @@ namespace OposDevices
     {
         protected override bool AutoDisable { get { return false; } }
 
-        public int Rows { get { return Device.Rows; } }
-        public int Columns { get { return Device.Columns; } }
+        public int Rows { get { return Device == null ? 0 : Device.Rows; } }
+        public int Columns { get { return Device == null ? 0 : Device.Columns; } }
         public int FontTypeface { get; set; }
         public string KeyPadBoardPrompt1 { get; set; }
-        public string KeyPadBoardText { get; private set; }
-        public string RawData { get; private set; }
+        public string KeyPadBoardText { get; private set; } = string.Empty;
+        public string RawData { get; private set; } = string.Empty;
 
         public int StoreFormOnDevice(int FormID, string FileName)
         {
