@@ -5,7 +5,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using QuaneniaSoftware.Windows.Controls.Gauge.Primitives;
-using QuaneniaSoftware.Windows.Controls.Shapes;
 
 using QuaneniaSoftware.Windows; // Version 10.2
 

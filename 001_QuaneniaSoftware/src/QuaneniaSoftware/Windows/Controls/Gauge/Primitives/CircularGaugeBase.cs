@@ -1,4 +1,3 @@
-using QuaneniaSoftware.Windows.Controls.Primitives;
 using QuaneniaSoftware.Windows.Data;
 using QuaneniaSoftware.Windows.Media;
 using System;
