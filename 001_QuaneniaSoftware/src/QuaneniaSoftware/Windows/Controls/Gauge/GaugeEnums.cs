@@ -13,7 +13,7 @@ namespace QuaneniaSoftware.Windows.Controls.Gauge
 	public enum TickVisibility { Always, OnInterval, Never }
 
 	/// <summary>How a tick interval is walked; Auto and Default both follow the scale's logarithmic setting.</summary>
-	public enum IntervalType { Default, Auto = Default, Linear, Logarithmic }
+	public enum IntervalType { Default, Auto = Default, Logarithmic }
 
 	/// <summary>Where the tick interval starts counting.</summary>
 	public enum IntervalOrigin { Minimum, Maximum, Zero }
