@@ -1,4 +1,6 @@
+// Stand-in for the vendor's shared WPF layer: the value-change event arguments its editors raise.
 using System.Windows;
+
 namespace QuaneniaSoftware.Windows
 {
     public class PropertyChangedRoutedEventArgs<T> : RoutedEventArgs
@@ -7,6 +9,7 @@ namespace QuaneniaSoftware.Windows
         public T OldValue { get; private set; }
         public T NewValue { get; private set; }
     }
+
     public class PropertyChangingRoutedEventArgs<T> : RoutedEventArgs
     {
         public PropertyChangingRoutedEventArgs(RoutedEvent routedEvent, T oldValue, T newValue) : base(routedEvent) { OldValue = oldValue; NewValue = newValue; }
