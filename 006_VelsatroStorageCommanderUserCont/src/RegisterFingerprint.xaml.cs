@@ -113,15 +113,15 @@ namespace Velsatro.StorageCommander.UserControls
                 {
                     case 3:
                         imageFp1.Source = dpWdf.ConvertSampleToBitmap(e.Sample);
-                        textStatus.Text = "1 or 4 scans completed.";
+                        textStatus.Text = "1 of 4 scans completed.";
                         break;
                     case 2:
                         imageFp2.Source = dpWdf.ConvertSampleToBitmap(e.Sample);
-                        textStatus.Text = "2 or 4 scans completed.";
+                        textStatus.Text = "2 of 4 scans completed.";
                         break;
                     case 1:
                         imageFp3.Source = dpWdf.ConvertSampleToBitmap(e.Sample);
-                        textStatus.Text = "3 or 4 scans completed.";
+                        textStatus.Text = "3 of 4 scans completed.";
                         break;
                     case 0:
                         // Only the last image is kept in fpBitmapImage for the caller.
