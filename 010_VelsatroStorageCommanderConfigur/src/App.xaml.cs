@@ -256,7 +256,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager
                         if (Velsatro.StorageCommander.StorageCommanderV5.App.estClient == null)
                         {
                             Velsatro.StorageCommander.StorageCommanderV5.App.estClient = new
-                                Velsatro.StorageCommander.StorageCommanderV5.ESTServices.ESTServicesClient();
+                                Velsatro.StorageCommander.ConfigurationManager.ESTServices.ESTServicesClient();
                         }
 
                         Velsatro.StorageCommander.StorageCommanderV5.App.estClient.Endpoint.Address =

@@ -1,4 +1,4 @@
-using Velsatro.RegistrationFile;
+using Velsatro.Registration;
 using System;
 using System.Windows;
 

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
-using Velsatro.RegistrationFile;
+using Velsatro.Registration;
 using System.Windows;
 using Velsatro.StorageCommander.ConfigurationManager.ESTServices;
 

@@ -1,6 +1,6 @@
 using System;
 using System.ComponentModel;
-using Velsatro.RegistrationFile;
+using Velsatro.Registration;
 using System.Windows;
 
 namespace Velsatro.StorageCommander.ConfigurationManager

@@ -6,11 +6,11 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using QuaneniaSoftware.Windows.Themes;
-using Velsatro.StorageCommander.StorageCommanderV5.ESTServices;
+using Velsatro.StorageCommander.ConfigurationManager.ESTServices;
 using Velsatro.Financial.Processing.TXNTERMINALLib;
 using QuaneniaSoftware.Windows.Controls.Editors;
 using QuaneniaSoftware.Windows;
-using Velsatro.RegistrationFile;
+using Velsatro.Registration;
 
 namespace Velsatro.StorageCommander.StorageCommanderV5
 {

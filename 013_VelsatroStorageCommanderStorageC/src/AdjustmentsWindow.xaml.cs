@@ -7,7 +7,7 @@ using System.Windows.Input;
 using System.ComponentModel;
 using QuaneniaSoftware.Windows.Controls;
 using Velsatro.StorageCommander.StorageCommanderV5;
-using Velsatro.StorageCommander.StorageCommanderV5.SyneTo;
+using Velsatro.StorageCommander.ConfigurationManager.ESTServices;
 
 namespace Velsatro.StorageCommander.StorageCommanderV5
 {
@@ -16,13 +16,13 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
     /// </summary>
     public partial class AdjustmentsWindow : Window
     {
-        public Velsatro.StorageCommander.StorageCommanderV5.SyneTo._ContractListItem[] ContractListItems
+        public Velsatro.StorageCommander.ConfigurationManager.ESTServices._ContractListItem[] ContractListItems
         {
             get
             {
                 // The cast returns null when nothing has been set, since the property has no
                 // default value.
-                return (Velsatro.StorageCommander.StorageCommanderV5.SyneTo._ContractListItem[])GetValue(ContractListItemsProperty);
+                return (Velsatro.StorageCommander.ConfigurationManager.ESTServices._ContractListItem[])GetValue(ContractListItemsProperty);
             }
             set
             {
@@ -30,11 +30,11 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             }
         }
 
-        public Velsatro.StorageCommander.StorageCommanderV5.SyneTo._Location Location
+        public Velsatro.StorageCommander.ConfigurationManager.ESTServices._Location Location
         {
             get
             {
-                return (Velsatro.StorageCommander.StorageCommanderV5.SyneTo._Location)GetValue(LocationProperty);
+                return (Velsatro.StorageCommander.ConfigurationManager.ESTServices._Location)GetValue(LocationProperty);
             }
             set
             {
@@ -43,8 +43,8 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
         }
 
         public static DependencyProperty ContractListItemsProperty = DependencyProperty.Register("ContractListItems",
-        typeof(Velsatro.StorageCommander.StorageCommanderV5.SyneTo._ContractListItem[]), typeof(AdjustmentsWindow));
-        public static DependencyProperty LocationProperty = DependencyProperty.Register("Location", typeof(Velsatro.StorageCommander.StorageCommanderV5.SyneTo._Location),
+        typeof(Velsatro.StorageCommander.ConfigurationManager.ESTServices._ContractListItem[]), typeof(AdjustmentsWindow));
+        public static DependencyProperty LocationProperty = DependencyProperty.Register("Location", typeof(Velsatro.StorageCommander.ConfigurationManager.ESTServices._Location),
         typeof(AdjustmentsWindow));
 
         /// <summary>
@@ -179,7 +179,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                         return;
                     }
 
-                    if (this.adjustmentControl.listboxProducts.SelectedItem != null && this.adjustmentControl.listboxProducts.SelectedItem.GetType() == typeof(Velsatro.StorageCommander.StorageCommanderV5.SyneTo._Products))
+                    if (this.adjustmentControl.listboxProducts.SelectedItem != null && this.adjustmentControl.listboxProducts.SelectedItem.GetType() == typeof(Velsatro.StorageCommander.ConfigurationManager.ESTServices._Products))
                     {
                         var product = this.adjustmentControl.listboxProducts.SelectedItem as _Products;
                         if (product != null && product.Type == EnumProductTypes.Deposit)

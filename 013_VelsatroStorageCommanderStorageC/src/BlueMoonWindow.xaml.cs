@@ -8,23 +8,23 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
     public partial class BlueMoonWindow : Window
     {
         // Static members
-        public static DependencyProperty BlueMoonSettingsProperty = DependencyProperty.Register("BlueMoonSettings", typeof(Velsatro.StorageCommander.StorageCommanderV5.ESTServices.BlueMoonSettings), typeof(BlueMoonWindow));
-        public static DependencyProperty CartProperty = DependencyProperty.Register("Cart", typeof(Velsatro.StorageCommander.StorageCommanderV5.ESTServices._TransactionCart), typeof(BlueMoonWindow));
+        public static DependencyProperty BlueMoonSettingsProperty = DependencyProperty.Register("BlueMoonSettings", typeof(Velsatro.StorageCommander.ConfigurationManager.ESTServices.BlueMoonSettings), typeof(BlueMoonWindow));
+        public static DependencyProperty CartProperty = DependencyProperty.Register("Cart", typeof(Velsatro.StorageCommander.ConfigurationManager.ESTServices._TransactionCart), typeof(BlueMoonWindow));
 
         // Public Members
-        public Velsatro.StorageCommander.StorageCommanderV5.ESTServices.BlueMoonSettings BlueMoonSettings
+        public Velsatro.StorageCommander.ConfigurationManager.ESTServices.BlueMoonSettings BlueMoonSettings
         {
-            get { return (Velsatro.StorageCommander.StorageCommanderV5.ESTServices.BlueMoonSettings)GetValue(BlueMoonSettingsProperty); }
+            get { return (Velsatro.StorageCommander.ConfigurationManager.ESTServices.BlueMoonSettings)GetValue(BlueMoonSettingsProperty); }
             set { SetValue(BlueMoonSettingsProperty, value); }
         }
-        public Velsatro.StorageCommander.StorageCommanderV5.ESTServices._TransactionCart Cart
+        public Velsatro.StorageCommander.ConfigurationManager.ESTServices._TransactionCart Cart
         {
-            get { return (Velsatro.StorageCommander.StorageCommanderV5.ESTServices._TransactionCart)GetValue(CartProperty); }
+            get { return (Velsatro.StorageCommander.ConfigurationManager.ESTServices._TransactionCart)GetValue(CartProperty); }
             set { SetValue(CartProperty, value); }
         }
 
         // Private Members
-        private Velsatro.StorageCommander.StorageCommanderV5.ESTServices.BlueMoonSettings _bmSettings;
+        private Velsatro.StorageCommander.ConfigurationManager.ESTServices.BlueMoonSettings _bmSettings;
         private BackgroundWorker _worker;
         private ApplicationInsightWindow aiw;
 

@@ -6,7 +6,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5 {
     using System.Windows.Controls;
     using System.Windows.Input;
     using Vanara.PInvoke;
-    using Velsatro.StorageCommander.StorageCommanderV5.ESTServices;
+    using Velsatro.StorageCommander.ConfigurationManager.ESTServices;
     using System.Windows.Documents;
 
     public partial class CalendarItemControl : UserControl {

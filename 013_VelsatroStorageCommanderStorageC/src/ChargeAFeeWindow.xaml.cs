@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Windows;
 using System.Collections.Generic;
 using System.Linq;
-using Velsatro.StorageCommander.StorageCommanderV5.ESTServices;
+using Velsatro.StorageCommander.ConfigurationManager.ESTServices;
 using System.Windows.Controls;
 using System.Windows.Input;
 

@@ -11,7 +11,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
     using System.Windows.Controls.Primitives;
     using System.Windows.Input;
     using System.Windows.Markup;
-    using Velsatro.StorageCommander.StorageCommanderV5.ESTServices;
+    using Velsatro.StorageCommander.ConfigurationManager.ESTServices;
 
     /// <summary>
     /// ContactsWindow.xaml
@@ -25,7 +25,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
         /// loading.
         /// </summary>
         public bool GetNewComment;
-        private Velsatro.StorageCommander.StorageCommanderV5.ESTServices._NoticeDescriptionListItem[] _notices;
+        private Velsatro.StorageCommander.ConfigurationManager.ESTServices._NoticeDescriptionListItem[] _notices;
         private BackgroundWorker _worker;
         private ApplicationInsightWindow aiw;
 
@@ -33,52 +33,52 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 
         #region Dependency Properties / Property Changed
 
-        public static DependencyProperty CategoriesProperty = DependencyProperty.Register("Categories", typeof(Velsatro.StorageCommander.StorageCommanderV5.ESTServices._DescriptionListItem[]), typeof(ContactsWindow));
-        public Velsatro.StorageCommander.StorageCommanderV5.ESTServices._DescriptionListItem[] Categories
+        public static DependencyProperty CategoriesProperty = DependencyProperty.Register("Categories", typeof(Velsatro.StorageCommander.ConfigurationManager.ESTServices._DescriptionListItem[]), typeof(ContactsWindow));
+        public Velsatro.StorageCommander.ConfigurationManager.ESTServices._DescriptionListItem[] Categories
         {
-            get { return (Velsatro.StorageCommander.StorageCommanderV5.ESTServices._DescriptionListItem[])GetValue(CategoriesProperty); }
+            get { return (Velsatro.StorageCommander.ConfigurationManager.ESTServices._DescriptionListItem[])GetValue(CategoriesProperty); }
             set { SetValue(CategoriesProperty, value); }
         }
 
-        public static DependencyProperty ContactProperty = DependencyProperty.Register("Contact", typeof(Velsatro.StorageCommander.StorageCommanderV5.ESTServices._Contact), typeof(ContactsWindow));
-        public Velsatro.StorageCommander.StorageCommanderV5.ESTServices._Contact Contact
+        public static DependencyProperty ContactProperty = DependencyProperty.Register("Contact", typeof(Velsatro.StorageCommander.ConfigurationManager.ESTServices._Contact), typeof(ContactsWindow));
+        public Velsatro.StorageCommander.ConfigurationManager.ESTServices._Contact Contact
         {
-            get { return (Velsatro.StorageCommander.StorageCommanderV5.ESTServices._Contact)GetValue(ContactProperty); }
+            get { return (Velsatro.StorageCommander.ConfigurationManager.ESTServices._Contact)GetValue(ContactProperty); }
             set { SetValue(ContactProperty, value); }
         }
 
-        public static DependencyProperty OutcomesProperty = DependencyProperty.Register("Outcomes", typeof(Velsatro.StorageCommander.StorageCommanderV5.ESTServices._ContactOutcome[]), typeof(ContactsWindow));
-        public Velsatro.StorageCommander.StorageCommanderV5.ESTServices._ContactOutcome[] Outcomes
+        public static DependencyProperty OutcomesProperty = DependencyProperty.Register("Outcomes", typeof(Velsatro.StorageCommander.ConfigurationManager.ESTServices._ContactOutcome[]), typeof(ContactsWindow));
+        public Velsatro.StorageCommander.ConfigurationManager.ESTServices._ContactOutcome[] Outcomes
         {
-            get { return (Velsatro.StorageCommander.StorageCommanderV5.ESTServices._ContactOutcome[])GetValue(OutcomesProperty); }
+            get { return (Velsatro.StorageCommander.ConfigurationManager.ESTServices._ContactOutcome[])GetValue(OutcomesProperty); }
             set { SetValue(OutcomesProperty, value); }
         }
 
-        public static DependencyProperty ReasonsProperty = DependencyProperty.Register("Reasons", typeof(Velsatro.StorageCommander.StorageCommanderV5.ESTServices._DescriptionListItem[]), typeof(ContactsWindow));
-        public Velsatro.StorageCommander.StorageCommanderV5.ESTServices._DescriptionListItem[] Reasons
+        public static DependencyProperty ReasonsProperty = DependencyProperty.Register("Reasons", typeof(Velsatro.StorageCommander.ConfigurationManager.ESTServices._DescriptionListItem[]), typeof(ContactsWindow));
+        public Velsatro.StorageCommander.ConfigurationManager.ESTServices._DescriptionListItem[] Reasons
         {
-            get { return (Velsatro.StorageCommander.StorageCommanderV5.ESTServices._DescriptionListItem[])GetValue(ReasonsProperty); }
+            get { return (Velsatro.StorageCommander.ConfigurationManager.ESTServices._DescriptionListItem[])GetValue(ReasonsProperty); }
             set { SetValue(ReasonsProperty, value); }
         }
 
-        public static DependencyProperty SizesProperty = DependencyProperty.Register("Sizes", typeof(Velsatro.StorageCommander.StorageCommanderV5.ESTServices._Size[]), typeof(ContactsWindow));
-        public Velsatro.StorageCommander.StorageCommanderV5.ESTServices._Size[] Sizes
+        public static DependencyProperty SizesProperty = DependencyProperty.Register("Sizes", typeof(Velsatro.StorageCommander.ConfigurationManager.ESTServices._Size[]), typeof(ContactsWindow));
+        public Velsatro.StorageCommander.ConfigurationManager.ESTServices._Size[] Sizes
         {
-            get { return (Velsatro.StorageCommander.StorageCommanderV5.ESTServices._Size[])GetValue(SizesProperty); }
+            get { return (Velsatro.StorageCommander.ConfigurationManager.ESTServices._Size[])GetValue(SizesProperty); }
             set { SetValue(SizesProperty, value); }
         }
 
-        public static DependencyProperty SourcesProperty = DependencyProperty.Register("Sources", typeof(Velsatro.StorageCommander.StorageCommanderV5.ESTServices._DescriptionListItem[]), typeof(ContactsWindow));
-        public Velsatro.StorageCommander.StorageCommanderV5.ESTServices._DescriptionListItem[] Sources
+        public static DependencyProperty SourcesProperty = DependencyProperty.Register("Sources", typeof(Velsatro.StorageCommander.ConfigurationManager.ESTServices._DescriptionListItem[]), typeof(ContactsWindow));
+        public Velsatro.StorageCommander.ConfigurationManager.ESTServices._DescriptionListItem[] Sources
         {
-            get { return (Velsatro.StorageCommander.StorageCommanderV5.ESTServices._DescriptionListItem[])GetValue(SourcesProperty); }
+            get { return (Velsatro.StorageCommander.ConfigurationManager.ESTServices._DescriptionListItem[])GetValue(SourcesProperty); }
             set { SetValue(SourcesProperty, value); }
         }
 
-        public static DependencyProperty UnitTypesProperty = DependencyProperty.Register("UnitTypes", typeof(Velsatro.StorageCommander.StorageCommanderV5.ESTServices._DescriptionListItem[]), typeof(ContactsWindow));
-        public Velsatro.StorageCommander.StorageCommanderV5.ESTServices._DescriptionListItem[] UnitTypes
+        public static DependencyProperty UnitTypesProperty = DependencyProperty.Register("UnitTypes", typeof(Velsatro.StorageCommander.ConfigurationManager.ESTServices._DescriptionListItem[]), typeof(ContactsWindow));
+        public Velsatro.StorageCommander.ConfigurationManager.ESTServices._DescriptionListItem[] UnitTypes
         {
-            get { return (Velsatro.StorageCommander.StorageCommanderV5.ESTServices._DescriptionListItem[])GetValue(UnitTypesProperty); }
+            get { return (Velsatro.StorageCommander.ConfigurationManager.ESTServices._DescriptionListItem[])GetValue(UnitTypesProperty); }
             set { SetValue(UnitTypesProperty, value); }
         }
 
@@ -333,7 +333,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                 {
                     // Each expiration defaults to noon today, local time. For example, Today is
                     // 00:00, and AddHours(12) gives 12:00 of the same day.
-                    contactDetail.vehicleControl.Vehicle = new Velsatro.StorageCommander.StorageCommanderV5.ESTServices._VehicleInfo() { VehicleId = Guid.NewGuid(), InsuranceExpiration = DateTime.SpecifyKind(DateTime.Today.AddHours(12), DateTimeKind.Local), RegistrationExpiration = DateTime.SpecifyKind(DateTime.Today.AddHours(12), DateTimeKind.Local), TrailerLicenseExpiration = DateTime.SpecifyKind(DateTime.Today.AddHours(12), DateTimeKind.Local), BoatInsuranceExpiration = DateTime.SpecifyKind(DateTime.Today.AddHours(12), DateTimeKind.Local), BoatRegistrationExpiration = DateTime.SpecifyKind(DateTime.Today.AddHours(12), DateTimeKind.Local) };
+                    contactDetail.vehicleControl.Vehicle = new Velsatro.StorageCommander.ConfigurationManager.ESTServices._VehicleInfo() { VehicleId = Guid.NewGuid(), InsuranceExpiration = DateTime.SpecifyKind(DateTime.Today.AddHours(12), DateTimeKind.Local), RegistrationExpiration = DateTime.SpecifyKind(DateTime.Today.AddHours(12), DateTimeKind.Local), TrailerLicenseExpiration = DateTime.SpecifyKind(DateTime.Today.AddHours(12), DateTimeKind.Local), BoatInsuranceExpiration = DateTime.SpecifyKind(DateTime.Today.AddHours(12), DateTimeKind.Local), BoatRegistrationExpiration = DateTime.SpecifyKind(DateTime.Today.AddHours(12), DateTimeKind.Local) };
                 }
                 else
                 {

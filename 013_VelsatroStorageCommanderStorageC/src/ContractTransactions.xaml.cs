@@ -1,5 +1,5 @@
 using QuaneniaSoftware.Windows;
-using Velsatro.StorageCommander.StorageCommanderV5.ESTServices;
+using Velsatro.StorageCommander.ConfigurationManager.ESTServices;
 using Velsatro.StorageCommander.StorageCommanderV5.Misc;
 using System;
 using System.Collections.Generic;

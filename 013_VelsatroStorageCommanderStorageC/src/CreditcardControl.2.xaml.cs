@@ -1,7 +1,7 @@
 using QuaneniaSoftware.Windows.Controls.Editors;
 using Velsatro.Financial.Processing;
-using Velsatro.RegistrationFile;
-using Velsatro.StorageCommander.StorageCommanderV5.ESTServices;
+using Velsatro.Registration;
+using Velsatro.StorageCommander.ConfigurationManager.ESTServices;
 using Velsatro.StorageCommander.StorageCommanderV5.Properties;
 using StorageCollectionsLib;
 using StorageCollectionsLib.Transaction;

@@ -6,7 +6,7 @@ using Velsatro.Financial.Processing;
 using Velsatro.Interact.Gates;
 using Velsatro.Ingenico;
 using Velsatro.Web.Security;
-using Velsatro.StorageCommander.StorageCommanderV5.ESTServices;
+using Velsatro.StorageCommander.ConfigurationManager.ESTServices;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;

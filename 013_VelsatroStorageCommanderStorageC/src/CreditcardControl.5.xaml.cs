@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using Velsatro.StorageCommander.StorageCommanderV5.ESTServices;
+using Velsatro.StorageCommander.ConfigurationManager.ESTServices;
 using System.Windows.Input;
 using Velsatro.StorageCommander.StorageCommanderV5.Properties;
 using Velsatro.Financial.Processing;

@@ -6,7 +6,7 @@ using System.Windows.Media;
 using System.Windows.Navigation;
 using System.Net.Security;
 using System.Windows.Threading;
-using Velsatro.StorageCommander.StorageCommanderV5.ESTServices;
+using Velsatro.StorageCommander.ConfigurationManager.ESTServices;
 
 using Velsatro.Web.Security;
 using System.Runtime.InteropServices;

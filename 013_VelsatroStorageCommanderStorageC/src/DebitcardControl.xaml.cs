@@ -1,7 +1,7 @@
 using Velsatro.Financial.Processing;
 using Velsatro.Ingenico;
-using Velsatro.RegistrationFile;
-using Velsatro.StorageCommander.StorageCommanderV5.ESTServices;
+using Velsatro.Registration;
+using Velsatro.StorageCommander.ConfigurationManager.ESTServices;
 using Velsatro.StorageCommander.StorageCommanderV5.Properties;
 using System;
 using System.ComponentModel;

@@ -4,7 +4,7 @@ using System.Windows;
 
 namespace Velsatro.StorageCommander.StorageCommanderV5
 {
-    using Velsatro.StorageCommander.StorageCommanderV5.ESTServices;
+    using Velsatro.StorageCommander.ConfigurationManager.ESTServices;
 
     /// <summary>
     /// Interaction logic for EditEntityWindow.xaml

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Threading;
 using Velsatro.StorageCommander.StorageCommanderV5.Cultures;
-using Velsatro.StorageCommander.StorageCommanderV5.ESTServices;
+using Velsatro.StorageCommander.ConfigurationManager.ESTServices;
 namespace Velsatro.StorageCommander.StorageCommanderV5 {
     public partial class EndOfDayStatusWindow : Window {
         /// <summary>

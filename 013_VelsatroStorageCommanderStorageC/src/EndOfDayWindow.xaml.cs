@@ -4,7 +4,7 @@ using System.Printing;
 using System.Threading;
 using System.Windows;
 using System.Windows.Controls;
-using Velsatro.StorageCommander.StorageCommanderV5.ESTServices;
+using Velsatro.StorageCommander.ConfigurationManager.ESTServices;
 using Velsatro.StorageCommander.StorageCommanderV5.Properties;
 
 namespace Velsatro.StorageCommander.StorageCommanderV5

@@ -7,7 +7,7 @@ using System.Windows.Data;
 
 namespace Velsatro.StorageCommander.StorageCommanderV5
 {
-    using Velsatro.StorageCommander.StorageCommanderV5.ESTServices;
+    using Velsatro.StorageCommander.ConfigurationManager.ESTServices;
 
 
     /// <summary>

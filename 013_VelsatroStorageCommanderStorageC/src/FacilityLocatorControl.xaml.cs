@@ -86,7 +86,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 			{
 				if (l.Location.Type == ESTServices.EnumLocationTypes.GatedStorageFacility)
 				{
-					l.Products = App.estClient.GetProductsForByType(l.Location.LocationId, Guid.Empty, Velsatro.StorageCommander.StorageCommanderV5.ESTServices.EnumProductTypes.Discount, true, false, App.RegistrationAuthorization);
+					l.Products = App.estClient.GetProductsForByType(l.Location.LocationId, Guid.Empty, Velsatro.StorageCommander.ConfigurationManager.ESTServices.EnumProductTypes.Discount, true, false, App.RegistrationAuthorization);
 				}
 			}
 		}

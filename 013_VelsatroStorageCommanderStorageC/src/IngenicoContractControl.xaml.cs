@@ -1,5 +1,5 @@
 using Velsatro.Ingenico;
-using Velsatro.StorageCommander.StorageCommanderV5.ESTServices;
+using Velsatro.StorageCommander.ConfigurationManager.ESTServices;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

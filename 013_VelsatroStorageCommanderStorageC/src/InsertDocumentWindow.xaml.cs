@@ -1,4 +1,4 @@
-using Velsatro.StorageCommander.StorageCommanderV5.ESTServices;
+using Velsatro.StorageCommander.ConfigurationManager.ESTServices;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -12,11 +12,11 @@ namespace Velsatro.StorageCommander.StorageCommanderV5 {
     /// Interaction logic for InsertDocumentWindow.xaml
     /// </summary>
     public partial class InsertDocumentWindow : Window {
-        public Velsatro.StorageCommander.StorageCommanderV5.ESTServices._Contract Contract {
-            get { return (Velsatro.StorageCommander.StorageCommanderV5.ESTServices._Contract)GetValue(ContractProperty); }
+        public Velsatro.StorageCommander.ConfigurationManager.ESTServices._Contract Contract {
+            get { return (Velsatro.StorageCommander.ConfigurationManager.ESTServices._Contract)GetValue(ContractProperty); }
             set { SetValue(ContractProperty, value); }
         }
-        public static DependencyProperty ContractProperty = DependencyProperty.Register("Contract", typeof(Velsatro.StorageCommander.StorageCommanderV5.ESTServices._Contract), typeof(InsertDocumentWindow));
+        public static DependencyProperty ContractProperty = DependencyProperty.Register("Contract", typeof(Velsatro.StorageCommander.ConfigurationManager.ESTServices._Contract), typeof(InsertDocumentWindow));
 
         public bool IsPasteEnabled {
             get { return (bool)GetValue(IsPasteEnabledProperty); }
@@ -30,7 +30,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5 {
         /// Set only when there is no contract with an ID to attach to; the caller then receives the
         /// document instead of it being uploaded here.
         /// </summary>
-        public Velsatro.StorageCommander.StorageCommanderV5.ESTServices._BinaryObject UploadedDocument { get; set; }
+        public Velsatro.StorageCommander.ConfigurationManager.ESTServices._BinaryObject UploadedDocument { get; set; }
 
         public InsertDocumentWindow() {
             this.InitializeComponent();

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Data;
 using System.Windows;
 
-using Velsatro.StorageCommander.StorageCommanderV5.ESTServices;
+using Velsatro.StorageCommander.ConfigurationManager.ESTServices;
 
 namespace Velsatro.StorageCommander.StorageCommanderV5
 {

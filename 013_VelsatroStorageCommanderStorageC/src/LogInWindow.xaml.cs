@@ -8,8 +8,8 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Controls;
 using Velsatro.Registration;
-using Velsatro.StorageCommander.StorageCommanderV5.ESTRegServices;
-using Velsatro.StorageCommander.StorageCommanderV5.ESTServices;
+using Velsatro.StorageCommander.ConfigurationManager.ESTRegServices;
+using Velsatro.StorageCommander.ConfigurationManager.ESTServices;
 using Velsatro.StorageCommander.StorageCommanderV5.Properties;
 
 namespace Velsatro.StorageCommander.StorageCommanderV5

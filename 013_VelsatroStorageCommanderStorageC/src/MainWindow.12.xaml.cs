@@ -1,7 +1,7 @@
 using QuaneniaSoftware.Windows.Controls;
 using Velsatro.Financial.Processing;
 using Velsatro.Ingenico;
-using Velsatro.StorageCommander.StorageCommanderV5.SyneTo;
+using Velsatro.StorageCommander.ConfigurationManager.ESTServices;
 using Microsoft.ApplicationInsights.DataContracts;
 using System.Diagnostics.CodeAnalysis;
 using System.IO.IsolatedStorage;
@@ -87,19 +87,19 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
         /// Each registration name must match the CLR wrapper property name exactly, or bindings by
         /// that name will not find the value.
         /// </summary>
-        public static DependencyProperty CompanyProperty = DependencyProperty.Register("Company", typeof(Velsatro.StorageCommander.StorageCommanderV5.SyneTo._Location), typeof(MainWindow));
+        public static DependencyProperty CompanyProperty = DependencyProperty.Register("Company", typeof(Velsatro.StorageCommander.ConfigurationManager.ESTServices._Location), typeof(MainWindow));
 
-        public static DependencyProperty ContactsListProperty = DependencyProperty.Register("ContactsList", typeof(Velsatro.StorageCommander.StorageCommanderV5.SyneTo._Contact[]), typeof(MainWindow));
+        public static DependencyProperty ContactsListProperty = DependencyProperty.Register("ContactsList", typeof(Velsatro.StorageCommander.ConfigurationManager.ESTServices._Contact[]), typeof(MainWindow));
 
-        public static DependencyProperty ContractsProperty = DependencyProperty.Register("Contracts", typeof(Velsatro.StorageCommander.StorageCommanderV5.SyneTo._ContractListItem[]), typeof(MainWindow));
+        public static DependencyProperty ContractsProperty = DependencyProperty.Register("Contracts", typeof(Velsatro.StorageCommander.ConfigurationManager.ESTServices._ContractListItem[]), typeof(MainWindow));
 
         /// <summary>
         /// Company and CurrentFacility share the _Location type but are separate properties, so
         /// setting one never changes the other.
         /// </summary>
-        public static DependencyProperty CurrentFacilityProperty = DependencyProperty.Register("CurrentFacility", typeof(Velsatro.StorageCommander.StorageCommanderV5.SyneTo._Location), typeof(MainWindow));
+        public static DependencyProperty CurrentFacilityProperty = DependencyProperty.Register("CurrentFacility", typeof(Velsatro.StorageCommander.ConfigurationManager.ESTServices._Location), typeof(MainWindow));
 
-        public static DependencyProperty GaugeDataProperty = DependencyProperty.Register("GaugeData", typeof(Velsatro.StorageCommander.StorageCommanderV5.SyneTo._GaugeData), typeof(MainWindow));
+        public static DependencyProperty GaugeDataProperty = DependencyProperty.Register("GaugeData", typeof(Velsatro.StorageCommander.ConfigurationManager.ESTServices._GaugeData), typeof(MainWindow));
 
         /// <summary>
         /// LateCount and UnitCount are registered as short, so any value assigned to them must be a
@@ -107,11 +107,11 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
         /// </summary>
         public static DependencyProperty LateCountProperty = DependencyProperty.Register("LateCount", typeof(short), typeof(MainWindow));
 
-        public static DependencyProperty QuickListDataProperty = DependencyProperty.Register("QuickListData", typeof(Velsatro.StorageCommander.StorageCommanderV5.SyneTo._QuickListData), typeof(MainWindow));
+        public static DependencyProperty QuickListDataProperty = DependencyProperty.Register("QuickListData", typeof(Velsatro.StorageCommander.ConfigurationManager.ESTServices._QuickListData), typeof(MainWindow));
 
-        public static DependencyProperty ReceiptsByAccountProperty = DependencyProperty.Register("ReceiptsByAccount", typeof(Velsatro.StorageCommander.StorageCommanderV5.SyneTo._AccountSummaryListItem[]), typeof(MainWindow));
+        public static DependencyProperty ReceiptsByAccountProperty = DependencyProperty.Register("ReceiptsByAccount", typeof(Velsatro.StorageCommander.ConfigurationManager.ESTServices._AccountSummaryListItem[]), typeof(MainWindow));
 
-        public static DependencyProperty ReceiptsByCategoryProperty = DependencyProperty.Register("ReceiptsByCategory", typeof(Velsatro.StorageCommander.StorageCommanderV5.SyneTo._AccountSummaryListItem[]), typeof(MainWindow));
+        public static DependencyProperty ReceiptsByCategoryProperty = DependencyProperty.Register("ReceiptsByCategory", typeof(Velsatro.StorageCommander.ConfigurationManager.ESTServices._AccountSummaryListItem[]), typeof(MainWindow));
 
         /// <summary>
         /// With no metadata given, ShowInactive defaults to false, and the array-typed properties
@@ -119,10 +119,10 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
         /// </summary>
         public static DependencyProperty ShowInactiveProperty = DependencyProperty.Register("ShowInactive", typeof(bool), typeof(MainWindow));
 
-        public static DependencyProperty ToDoListProperty = DependencyProperty.Register("ToDoList", typeof(Velsatro.StorageCommander.StorageCommanderV5.SyneTo._CalendarEvent[]), typeof(MainWindow));
+        public static DependencyProperty ToDoListProperty = DependencyProperty.Register("ToDoList", typeof(Velsatro.StorageCommander.ConfigurationManager.ESTServices._CalendarEvent[]), typeof(MainWindow));
 
         public static DependencyProperty UnitCountProperty = DependencyProperty.Register("UnitCount", typeof(short), typeof(MainWindow));
 
-        public static DependencyProperty UnitTypesProperty = DependencyProperty.Register("UnitTypes", typeof(Velsatro.StorageCommander.StorageCommanderV5.SyneTo._DescriptionListItem[]), typeof(MainWindow));
+        public static DependencyProperty UnitTypesProperty = DependencyProperty.Register("UnitTypes", typeof(Velsatro.StorageCommander.ConfigurationManager.ESTServices._DescriptionListItem[]), typeof(MainWindow));
     }
 }

@@ -3,7 +3,7 @@ using Velsatro.Interact.Gates;
 using Velsatro.Map;
 using Velsatro.Map.Wpf;
 using Velsatro.StorageCommander.Maps;
-using Velsatro.StorageCommander.StorageCommanderV5.ESTServices;
+using Velsatro.StorageCommander.ConfigurationManager.ESTServices;
 using Velsatro.StorageCommander.StorageCommanderV5.USBAPI;
 using Velsatro.Tools.StorageCommanderV5;
 using Velsatro.Web.Security;

@@ -15,7 +15,7 @@ using Velsatro.Messaging.Email;
 using Velsatro.Messaging.Text;
 using Velsatro.StorageCollectionsLib;
 using Velsatro.StorageCommander.StorageCommanderV5.Classes;
-using Velsatro.StorageCommander.StorageCommanderV5.ESTServices;
+using Velsatro.StorageCommander.ConfigurationManager.ESTServices;
 using Velsatro.StorageCommander.StorageCommanderV5.Properties;
 using Velsatro.StorageCommanderV5;
 using Velsatro.UnitTransfer;

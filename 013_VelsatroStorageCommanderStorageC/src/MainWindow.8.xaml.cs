@@ -3,7 +3,7 @@
   using DevExpress.Xpf.Carousel;
   using Velsatro.Financial.Processing.Encapsulated;
   using Velsatro.Map;
-  using Velsatro.StorageCommander.StorageCommanderV5.ESTServices;
+  using Velsatro.StorageCommander.ConfigurationManager.ESTServices;
   using Velsatro.StorageCommander.StorageCommanderV5.Activities.BaseAndCreditHours;
   using Velsatro.StorageCommander.StorageCommanderV5.Activities.GroupAccounts;
   using Velsatro.StorageCommander.StorageCommanderV5.Activities.Reports;

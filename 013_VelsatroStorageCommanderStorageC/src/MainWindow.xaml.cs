@@ -5,7 +5,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media.Imaging;
 using System.Windows.Threading;
-using Velsatro.StorageCommander.StorageCommanderV5.ESTServices;
+using Velsatro.StorageCommander.ConfigurationManager.ESTServices;
 using Velsatro.StorageCommander.StorageCommanderV5.LanguageResources;
 using Velsatro.StorageCommander.StorageCommanderV5.Misc.Alerts;
 using Velsatro.StorageCommander.StorageCommanderV5.Misc.PreRentBar;

@@ -2,7 +2,7 @@ using QuaneniaSoftware.Windows;
 using QuaneniaSoftware.Windows.Controls;
 using QuaneniaSoftware.Windows.Controls.Editors;
 using Velsatro.Financial.Processing;
-using Velsatro.StorageCommander.StorageCommanderV5.ESTServices;
+using Velsatro.StorageCommander.ConfigurationManager.ESTServices;
 using Velsatro.StorageCommander.StorageCommanderV5.Properties;
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-using Velsatro.StorageCommander.StorageCommanderV5.SyneTo;
+using Velsatro.StorageCommander.ConfigurationManager.ESTServices;
 using System;
 using System.Collections.Generic;
 using System.Windows;

@@ -5,7 +5,7 @@ using Velsatro.Interact.Gates;
 using Velsatro.Map.Wpf;
 using Velsatro.StorageCommander.StorageCommanderV5.Activities;
 using Velsatro.StorageCommander.StorageCommanderV5.Activities.Classes;
-using Velsatro.StorageCommander.StorageCommanderV5.ESTServices;
+using Velsatro.StorageCommander.ConfigurationManager.ESTServices;
 using Velsatro.StorageCommander.StorageCommanderV5.Misc;
 using Velsatro.StorageCommander.StorageCommanderV5.Properties;
 using Newtonsoft.Json;

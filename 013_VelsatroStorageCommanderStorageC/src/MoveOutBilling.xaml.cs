@@ -11,7 +11,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
     using System.Windows.Media.Animation;
     using System.Windows.Input;
     using System.Windows.Shapes;
-    using Velsatro.StorageCommander.StorageCommanderV5.ESTServices;
+    using Velsatro.StorageCommander.ConfigurationManager.ESTServices;
 
 	/// <summary>
 	/// Interaction logic for MoveOutBilling.xaml

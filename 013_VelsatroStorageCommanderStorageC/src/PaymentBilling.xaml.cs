@@ -10,7 +10,7 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Input;
 using Velsatro.Financial.Processing.Cayan.LineItem;
-using Velsatro.StorageCommander.StorageCommanderV5.ESTServices;
+using Velsatro.StorageCommander.ConfigurationManager.ESTServices;
 using Velsatro.StorageCommander.StorageCommanderV5.Properties;
 
 namespace Velsatro.StorageCommander.StorageCommanderV5

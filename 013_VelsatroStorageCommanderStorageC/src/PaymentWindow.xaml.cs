@@ -11,7 +11,7 @@ using System.Windows.Markup;
 using System.Threading;
 using System.Printing;
 using System.IO;
-using Velsatro.StorageCommander.StorageCommanderV5.ESTServices;
+using Velsatro.StorageCommander.ConfigurationManager.ESTServices;
 using Velsatro.StorageCommander.StorageCommanderV5.Properties;
 using Velsatro.Financial.Processing;
 using Velsatro.Interact.Gates;

@@ -13,7 +13,7 @@ using System.Windows.Input;
 using System.ComponentModel;
 using Velsatro.Financial.Processing;
 using Microsoft.Win32;
-using Velsatro.StorageCommander.StorageCommanderV5.ESTServices;
+using Velsatro.StorageCommander.ConfigurationManager.ESTServices;
 
 #endregion
 

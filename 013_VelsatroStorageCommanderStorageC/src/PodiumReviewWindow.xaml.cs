@@ -1,4 +1,4 @@
-using Velsatro.StorageCommander.StorageCommanderV5.ESTServices;
+using Velsatro.StorageCommander.ConfigurationManager.ESTServices;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -10,11 +10,11 @@ namespace Velsatro.StorageCommander.StorageCommanderV5 {
     /// Interaction logic for PodiumReviewWindow.xaml
     /// </summary>
     public partial class PodiumReviewWindow : Window {
-        public Velsatro.StorageCommander.StorageCommanderV5.ESTServices._Contract Contract {
-            get { return (Velsatro.StorageCommander.StorageCommanderV5.ESTServices._Contract)GetValue(ContractProperty); }
+        public Velsatro.StorageCommander.ConfigurationManager.ESTServices._Contract Contract {
+            get { return (Velsatro.StorageCommander.ConfigurationManager.ESTServices._Contract)GetValue(ContractProperty); }
             set { SetValue(ContractProperty, value); }
         }
-        public static DependencyProperty ContractProperty = DependencyProperty.Register("Contract", typeof(Velsatro.StorageCommander.StorageCommanderV5.ESTServices._Contract), typeof(PodiumReviewWindow));
+        public static DependencyProperty ContractProperty = DependencyProperty.Register("Contract", typeof(Velsatro.StorageCommander.ConfigurationManager.ESTServices._Contract), typeof(PodiumReviewWindow));
 
         /// <summary>
         /// Holds "None", "Text" or "Email"; it stays "None" unless a send method is chosen.

@@ -10,7 +10,7 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Navigation;
-using Velsatro.StorageCommander.StorageCommanderV5.ESTServices;
+using Velsatro.StorageCommander.ConfigurationManager.ESTServices;
 using Velsatro.StorageCommander.StorageCommanderV5.Misc.Hardware_Interfaces;
 using Velsatro.StorageCommander.StorageCommanderV5.Misc.Services;
 using Velsatro.StorageCommander.StorageCommanderV5.Properties;
@@ -19,7 +19,7 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Shell;
 using WinForms = System.Windows.Forms;
 using Velsatro.Ingenico;
-using Velsatro.RegistrationFile;
+using Velsatro.Registration;
 using System.Windows.Markup.Localizer;
 
 namespace Velsatro.StorageCommander.StorageCommanderV5

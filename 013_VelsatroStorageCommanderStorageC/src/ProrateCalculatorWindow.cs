@@ -2,7 +2,7 @@ using QuaneniaSoftware.Windows;
 using QuaneniaSoftware.Windows.Controls.Editors;
 using QuaneniaSoftware.Windows.Controls.Editors.Primitives;
 using Velsatro.StorageCommander.StorageCommanderV5.Cultures;
-using Velsatro.StorageCommander.StorageCommanderV5.ESTServices;
+using Velsatro.StorageCommander.ConfigurationManager.ESTServices;
 using System;
 using System.Diagnostics;
 using System.Windows;

@@ -14,7 +14,7 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Markup;
 using System.Threading;
 using System.Linq;
-using Velsatro.StorageCommander.StorageCommanderV5.ESTServices;
+using Velsatro.StorageCommander.ConfigurationManager.ESTServices;
 
 namespace Velsatro.StorageCommander.StorageCommanderV5
 {

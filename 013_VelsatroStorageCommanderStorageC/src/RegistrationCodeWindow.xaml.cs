@@ -3,7 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using Velsatro.Registration;
-using Velsatro.StorageCommander.StorageCommanderV5.ESTRegServices;
+using Velsatro.StorageCommander.ConfigurationManager.ESTRegServices;
 
 namespace Velsatro.StorageCommander.StorageCommanderV5
 {

@@ -13,7 +13,7 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Documents;
 using CrystalDecisions.CrystalReports.Engine;
-using Velsatro.StorageCommander.StorageCommanderV5.ESTServices;
+using Velsatro.StorageCommander.ConfigurationManager.ESTServices;
 using Microsoft.CSharp.RuntimeBinder;
 using Newtonsoft.Json;
 

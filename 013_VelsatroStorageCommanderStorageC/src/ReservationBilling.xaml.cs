@@ -32,7 +32,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             this.InitializeComponent();
             this.IsDirty = true;
             this.IsRateEmpty = true;
-            this.SelectedProducts = new Velsatro.StorageCommander.StorageCommanderV5.ESTServices._Products[0];
+            this.SelectedProducts = new Velsatro.StorageCommander.ConfigurationManager.ESTServices._Products[0];
             // Order id for the card terminal, from 1000 up to 9998, chosen once per control.
             this.OrderId = new Random().Next(0x3e8, 0x270f);
             this.listSelectedProducts.AddHandler(RoutedDataTemplateSelector.TemplateRequestedEvent, new TemplateRequestedEventHandler(this.TemplateRequestedOnProductList));

@@ -4,7 +4,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Input;
-using Velsatro.StorageCommander.StorageCommanderV5.ESTServices;
+using Velsatro.StorageCommander.ConfigurationManager.ESTServices;
 
 namespace Velsatro.StorageCommander.StorageCommanderV5
 {
@@ -12,7 +12,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 	{
 		public SelectProductWindow() => this.InitializeComponent();
 
-		public Velsatro.StorageCommander.StorageCommanderV5.ESTServices._Contract RequestedContract;
+		public Velsatro.StorageCommander.ConfigurationManager.ESTServices._Contract RequestedContract;
 
 		public static DependencyProperty LocationProperty = DependencyProperty.Register("Location", typeof(_Location), typeof(SelectProductWindow));
 		public _Location Location

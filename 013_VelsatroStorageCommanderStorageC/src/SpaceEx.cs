@@ -1,4 +1,4 @@
-using Velsatro.StorageCommander.StorageCommanderV5.ESTServices;
+using Velsatro.StorageCommander.ConfigurationManager.ESTServices;
 
 namespace Velsatro.StorageCommander.StorageCommanderV5
 {

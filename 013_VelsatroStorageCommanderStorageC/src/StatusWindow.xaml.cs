@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using Velsatro.StorageCommander.StorageCommanderV5.ESTServices;
+using Velsatro.StorageCommander.ConfigurationManager.ESTServices;
 using Velsatro.StorageCommander.StorageCommanderV5.Properties;
 using Velsatro.Financial.Processing;
 
@@ -370,8 +370,8 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 										{
 											m_AccountNumber = r.AutoPayRequest.AutoPayItem.AccountNumber,
 											m_RoutingNumber = r.AutoPayRequest.AutoPayItem.RoutingNumber,
-											m_AccountClass = (r.AutoPayRequest.AutoPayItem.AccountClass == StorageCommanderV5.ESTServices.AccountClass.Business) ? Velsatro.Financial.Processing.AccountClass.Business : Velsatro.Financial.Processing.AccountClass.Personal,
-											m_AccountType = (r.AutoPayRequest.AutoPayItem.AccountType == StorageCommanderV5.ESTServices.AccountType.Checking) ? Velsatro.Financial.Processing.AccountType.Checking : Velsatro.Financial.Processing.AccountType.Savings,
+											m_AccountClass = (r.AutoPayRequest.AutoPayItem.AccountClass == ConfigurationManager.ESTServices.AccountClass.Business) ? Velsatro.Financial.Processing.AccountClass.Business : Velsatro.Financial.Processing.AccountClass.Personal,
+											m_AccountType = (r.AutoPayRequest.AutoPayItem.AccountType == ConfigurationManager.ESTServices.AccountType.Checking) ? Velsatro.Financial.Processing.AccountType.Checking : Velsatro.Financial.Processing.AccountType.Savings,
 											m_BankNumber = r.AutoPayRequest.AutoPayItem.BankNumber,
 											m_CheckNumber = "ACH",
 											m_FirstName = string.IsNullOrEmpty(r.AutoPayRequest.AutoPayItem.FirstName) ? r.AutoPayRequest.ContractItem.FirstName : r.AutoPayRequest.AutoPayItem.FirstName,
@@ -483,8 +483,8 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 											cart.Payment.CheckTransaction = manAch == null ? transOrder.TransactionId : manAch.TransactionId;
 											cart.Payment.CheckPayment.PayerIdentifierToken = string.IsNullOrEmpty(oProcessor.PayerIdentifier) ? r.AutoPayRequest.AutoPayItem.Token : oProcessor.PayerIdentifier;
 											cart.Payment.CreditCardPayment.PayerIdentifierToken = cart.Payment.CheckPayment.PayerIdentifierToken;
-											cart.Payment.CheckPayment.m_AccountClass = (StorageCommanderV5.ESTServices.AccountClass)((r.AutoPayRequest.AutoPayItem.AccountClass == StorageCommanderV5.ESTServices.AccountClass.Business) ? 1 : 0);
-											cart.Payment.CheckPayment.m_AccountType = (StorageCommanderV5.ESTServices.AccountType)((r.AutoPayRequest.AutoPayItem.AccountType == StorageCommanderV5.ESTServices.AccountType.Checking) ? 1 : 0);
+											cart.Payment.CheckPayment.m_AccountClass = (ConfigurationManager.ESTServices.AccountClass)((r.AutoPayRequest.AutoPayItem.AccountClass == ConfigurationManager.ESTServices.AccountClass.Business) ? 1 : 0);
+											cart.Payment.CheckPayment.m_AccountType = (ConfigurationManager.ESTServices.AccountType)((r.AutoPayRequest.AutoPayItem.AccountType == ConfigurationManager.ESTServices.AccountType.Checking) ? 1 : 0);
 											cart.Payment.CheckPayment.m_BankNumber = r.AutoPayRequest.AutoPayItem.BankNumber;
 											cart.Payment.CheckPayment.m_CheckNumber = string.Empty;
 											cart.Payment.CheckPayment.m_AccountNumber = r.AutoPayRequest.AutoPayItem.AccountNumber;

@@ -1,6 +1,6 @@
 using QuaneniaSoftware.Windows;
 using QuaneniaSoftware.Windows.Controls.Editors.Primitives;
-using Velsatro.StorageCommander.StorageCommanderV5.ESTServices;
+using Velsatro.StorageCommander.ConfigurationManager.ESTServices;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,5 +1,5 @@
 using System.Windows;
-using Velsatro.StorageCommander.StorageCommanderV5.ESTServices;
+using Velsatro.StorageCommander.ConfigurationManager.ESTServices;
 
 namespace Velsatro.StorageCommander.StorageCommanderV5
 {

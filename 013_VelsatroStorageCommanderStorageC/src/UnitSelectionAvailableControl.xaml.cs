@@ -30,45 +30,45 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             set { SetValue(SelectedUnitListProperty, value); }
         }
 
-        public static DependencyProperty SelectedUnitProperty = DependencyProperty.Register("SelectedUnit", typeof(Velsatro.StorageCommander.StorageCommanderV5.ESTServices._Space), typeof(UnitSelectionAvailableControl));
-        public Velsatro.StorageCommander.StorageCommanderV5.ESTServices._Space SelectedUnit
+        public static DependencyProperty SelectedUnitProperty = DependencyProperty.Register("SelectedUnit", typeof(Velsatro.StorageCommander.ConfigurationManager.ESTServices._Space), typeof(UnitSelectionAvailableControl));
+        public Velsatro.StorageCommander.ConfigurationManager.ESTServices._Space SelectedUnit
         {
-            get { return (Velsatro.StorageCommander.StorageCommanderV5.ESTServices._Space)GetValue(SelectedUnitProperty); }
+            get { return (Velsatro.StorageCommander.ConfigurationManager.ESTServices._Space)GetValue(SelectedUnitProperty); }
             set { SetValue(SelectedUnitProperty, value); }
         }
 
-        public static DependencyProperty SizesProperty = DependencyProperty.Register("Sizes", typeof(Velsatro.StorageCommander.StorageCommanderV5.ESTServices._Size[]), typeof(UnitSelectionAvailableControl));
-        public Velsatro.StorageCommander.StorageCommanderV5.ESTServices._Size[] Sizes
+        public static DependencyProperty SizesProperty = DependencyProperty.Register("Sizes", typeof(Velsatro.StorageCommander.ConfigurationManager.ESTServices._Size[]), typeof(UnitSelectionAvailableControl));
+        public Velsatro.StorageCommander.ConfigurationManager.ESTServices._Size[] Sizes
         {
-            get { return (Velsatro.StorageCommander.StorageCommanderV5.ESTServices._Size[])GetValue(SizesProperty); }
+            get { return (Velsatro.StorageCommander.ConfigurationManager.ESTServices._Size[])GetValue(SizesProperty); }
             set { SetValue(SizesProperty, value); }
         }
 
-        public static DependencyProperty SpacesProperty = DependencyProperty.Register("Spaces", typeof(Velsatro.StorageCommander.StorageCommanderV5.ESTServices._Space[]), typeof(UnitSelectionAvailableControl));
-        public Velsatro.StorageCommander.StorageCommanderV5.ESTServices._Space[] Spaces
+        public static DependencyProperty SpacesProperty = DependencyProperty.Register("Spaces", typeof(Velsatro.StorageCommander.ConfigurationManager.ESTServices._Space[]), typeof(UnitSelectionAvailableControl));
+        public Velsatro.StorageCommander.ConfigurationManager.ESTServices._Space[] Spaces
         {
-            get { return (Velsatro.StorageCommander.StorageCommanderV5.ESTServices._Space[])GetValue(SpacesProperty); }
+            get { return (Velsatro.StorageCommander.ConfigurationManager.ESTServices._Space[])GetValue(SpacesProperty); }
             set { SetValue(SpacesProperty, value); }
         }
 
-        public static DependencyProperty StatusFilterProperty = DependencyProperty.Register("StatusFilter", typeof(Velsatro.StorageCommander.StorageCommanderV5.ESTServices.EnumUnitStatus), typeof(UnitSelectionAvailableControl));
-        public Velsatro.StorageCommander.StorageCommanderV5.ESTServices.EnumUnitStatus StatusFilter
+        public static DependencyProperty StatusFilterProperty = DependencyProperty.Register("StatusFilter", typeof(Velsatro.StorageCommander.ConfigurationManager.ESTServices.EnumUnitStatus), typeof(UnitSelectionAvailableControl));
+        public Velsatro.StorageCommander.ConfigurationManager.ESTServices.EnumUnitStatus StatusFilter
         {
-            get { return (Velsatro.StorageCommander.StorageCommanderV5.ESTServices.EnumUnitStatus)GetValue(StatusFilterProperty); }
+            get { return (Velsatro.StorageCommander.ConfigurationManager.ESTServices.EnumUnitStatus)GetValue(StatusFilterProperty); }
             set { SetValue(StatusFilterProperty, value); }
         }
 
-        public static DependencyProperty UnitFeaturesProperty = DependencyProperty.Register("UnitFeatures", typeof(Velsatro.StorageCommander.StorageCommanderV5.ESTServices._UnitFeature[]), typeof(UnitSelectionAvailableControl));
-        public Velsatro.StorageCommander.StorageCommanderV5.ESTServices._UnitFeature[] UnitFeatures
+        public static DependencyProperty UnitFeaturesProperty = DependencyProperty.Register("UnitFeatures", typeof(Velsatro.StorageCommander.ConfigurationManager.ESTServices._UnitFeature[]), typeof(UnitSelectionAvailableControl));
+        public Velsatro.StorageCommander.ConfigurationManager.ESTServices._UnitFeature[] UnitFeatures
         {
-            get { return (Velsatro.StorageCommander.StorageCommanderV5.ESTServices._UnitFeature[])GetValue(UnitFeaturesProperty); }
+            get { return (Velsatro.StorageCommander.ConfigurationManager.ESTServices._UnitFeature[])GetValue(UnitFeaturesProperty); }
             set { SetValue(UnitFeaturesProperty, value); }
         }
 
-        public static DependencyProperty UnitTypesProperty = DependencyProperty.Register("UnitTypes", typeof(Velsatro.StorageCommander.StorageCommanderV5.ESTServices._DescriptionListItem[]), typeof(UnitSelectionAvailableControl));
-        public Velsatro.StorageCommander.StorageCommanderV5.ESTServices._DescriptionListItem[] UnitTypes
+        public static DependencyProperty UnitTypesProperty = DependencyProperty.Register("UnitTypes", typeof(Velsatro.StorageCommander.ConfigurationManager.ESTServices._DescriptionListItem[]), typeof(UnitSelectionAvailableControl));
+        public Velsatro.StorageCommander.ConfigurationManager.ESTServices._DescriptionListItem[] UnitTypes
         {
-            get { return (Velsatro.StorageCommander.StorageCommanderV5.ESTServices._DescriptionListItem[])GetValue(UnitTypesProperty); }
+            get { return (Velsatro.StorageCommander.ConfigurationManager.ESTServices._DescriptionListItem[])GetValue(UnitTypesProperty); }
             set { SetValue(UnitTypesProperty, value); }
         }
 
@@ -206,7 +206,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             string strList = string.Empty;
             if (listUnits.SelectedItems != null && listUnits.SelectedItems.Count  > 0)
             {
-                foreach (Velsatro.StorageCommander.StorageCommanderV5.ESTServices._Space space in listUnits.SelectedItems)
+                foreach (Velsatro.StorageCommander.ConfigurationManager.ESTServices._Space space in listUnits.SelectedItems)
                 {
                     if (!string.IsNullOrEmpty(strList))
                         strList += ", ";
@@ -235,7 +235,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                         {
                             if (s.IsDescendantOf((ListBoxItem)listUnits.ItemContainerGenerator.ContainerFromIndex(listUnits.SelectedIndex)))
                             {
-                                UnitDoubleClickEventArgs args = new UnitDoubleClickEventArgs((Velsatro.StorageCommander.StorageCommanderV5.ESTServices._Space)this.listUnits.SelectedItem);
+                                UnitDoubleClickEventArgs args = new UnitDoubleClickEventArgs((Velsatro.StorageCommander.ConfigurationManager.ESTServices._Space)this.listUnits.SelectedItem);
                                 if (args != null)
                                 {
                                     args.RoutedEvent = UnitSelectionAvailableControl.UnitDoubleClickEvent;
@@ -259,11 +259,11 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
         /// </summary>
         private void UnitSelectionTemplateSelector(object sender, TemplateRequestedEventArgs e)
         {
-            if (((Velsatro.StorageCommander.StorageCommanderV5.ESTServices._Space)e.DataObject).Status == Velsatro.StorageCommander.StorageCommanderV5.ESTServices.EnumUnitStatus.Rented)
+            if (((Velsatro.StorageCommander.ConfigurationManager.ESTServices._Space)e.DataObject).Status == Velsatro.StorageCommander.ConfigurationManager.ESTServices.EnumUnitStatus.Rented)
                 e.TemplateToUse = this.FindResource("RentedUnitTemplate") as DataTemplate;
-            else if (((Velsatro.StorageCommander.StorageCommanderV5.ESTServices._Space)e.DataObject).Status == Velsatro.StorageCommander.StorageCommanderV5.ESTServices.EnumUnitStatus.Available)
+            else if (((Velsatro.StorageCommander.ConfigurationManager.ESTServices._Space)e.DataObject).Status == Velsatro.StorageCommander.ConfigurationManager.ESTServices.EnumUnitStatus.Available)
                 e.TemplateToUse = this.FindResource("AvailableUnitTemplate") as DataTemplate;
-            else if (((Velsatro.StorageCommander.StorageCommanderV5.ESTServices._Space)e.DataObject).Status == Velsatro.StorageCommander.StorageCommanderV5.ESTServices.EnumUnitStatus.OnHold)
+            else if (((Velsatro.StorageCommander.ConfigurationManager.ESTServices._Space)e.DataObject).Status == Velsatro.StorageCommander.ConfigurationManager.ESTServices.EnumUnitStatus.OnHold)
                 e.TemplateToUse = this.FindResource("OnHoldUnitTemplate") as DataTemplate;
             else e.TemplateToUse = this.FindResource("OtherUnitTemplate") as DataTemplate;
 
@@ -422,7 +422,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                     ListCollectionView lView = CollectionViewSource.GetDefaultView(listUnits.ItemsSource) as ListCollectionView;
                     if (lView != null)
                     {
-                        foreach (Velsatro.StorageCommander.StorageCommanderV5.ESTServices._Space space in this.listUnits.Items)
+                        foreach (Velsatro.StorageCommander.ConfigurationManager.ESTServices._Space space in this.listUnits.Items)
                         {
                             if (space.UnitId == this.SelectedUnit.UnitId)
                             {

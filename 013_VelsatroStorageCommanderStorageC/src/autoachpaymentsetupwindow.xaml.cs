@@ -1,7 +1,7 @@
 using System;
 using System.Windows;
 using System.ComponentModel;
-using Velsatro.StorageCommander.StorageCommanderV5.ESTServices;
+using Velsatro.StorageCommander.ConfigurationManager.ESTServices;
 using System.Linq;
 
 namespace Velsatro.StorageCommander.StorageCommanderV5

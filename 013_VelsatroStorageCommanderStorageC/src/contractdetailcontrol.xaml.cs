@@ -1,4 +1,4 @@
-using Velsatro.StorageCommander.StorageCommanderV5.ESTServices;
+using Velsatro.StorageCommander.ConfigurationManager.ESTServices;
 using Velsatro.StorageCommander.StorageCommanderV5.Rate_Changes;
 using Velsatro.Web.Security;
 using System;

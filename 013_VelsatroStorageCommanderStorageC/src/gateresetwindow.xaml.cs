@@ -3,7 +3,7 @@ using System.Windows;
 using System.ComponentModel;
 using System.Windows.Input;
 using System.IO;
-using Velsatro.StorageCommander.StorageCommanderV5.ESTServices;
+using Velsatro.StorageCommander.ConfigurationManager.ESTServices;
 using System.Collections.Generic;
 using Velsatro.Interact.Gates;
 

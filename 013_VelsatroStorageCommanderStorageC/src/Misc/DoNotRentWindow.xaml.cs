@@ -1,5 +1,5 @@
 using Velsatro.StorageCommander.StorageCommanderV5.Database;
-using Velsatro.StorageCommander.StorageCommanderV5.ESTServices;
+using Velsatro.StorageCommander.ConfigurationManager.ESTServices;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -3,7 +3,7 @@ using System;
 using System.Data.SqlClient;
 using System.Windows;
 
-using Velsatro.StorageCommander.StorageCommanderV5.ESTServices;
+using Velsatro.StorageCommander.ConfigurationManager.ESTServices;
 namespace Velsatro.StorageCommander.StorageCommanderV5.Rate_Changes
 {
     /// <summary>
