@@ -5,12 +5,12 @@ namespace Velsatro.StorageCommander.ConfigurationManager.ESTRegServices {
     public partial class GetAuthorizationRequest {
         
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=0)]
-        public object ra;
+        public Velsatro.Web.Security.RegistrationAuthorization ra;
         
         public GetAuthorizationRequest() {
         }
         
-        public GetAuthorizationRequest(object ra) {
+        public GetAuthorizationRequest(Velsatro.Web.Security.RegistrationAuthorization ra) {
             this.ra = ra;
         }
     }
