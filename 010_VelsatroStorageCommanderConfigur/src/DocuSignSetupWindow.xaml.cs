@@ -141,7 +141,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager
 
                 if (!string.IsNullOrEmpty(textClientId.Text) && !string.IsNullOrEmpty(textUserId.Text) && !string.IsNullOrEmpty(textPrivateKey.Text))
                 {
-                    JalmeVan myDocuSign = new JalmeVan();
+                    JalmeVan.JalmeVan myDocuSign = new JalmeVan.JalmeVan();
                     // After any edit, both IDs come from the boxes, so unsaved edits can be tested
                     // before OK. With no edits, the stored values are used.
                     myDocuSign.clientId = Dirty ? textClientId.Text : Location.ESignatureClientId.ToString();

@@ -217,7 +217,7 @@ namespace JalmeVan
 
             try
             {
-                OAuthToken accessTokenTemp = apiClient.RequestJWTUserToken(
+                OAuth.OAuthToken accessTokenTemp = apiClient.RequestJWTUserToken(
                     clientId,
                     userId,
                     oauthBasePath,

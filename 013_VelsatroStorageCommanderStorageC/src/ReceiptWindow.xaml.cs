@@ -247,7 +247,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                 // The endpoint carries both the location and the contract id in "D" format. For
                 // example, an id prints as "1b4e28ba-2fa1-11d2-883f-0016d3cca427", with hyphens
                 // and no braces.
-                jalmeVan.storageCommanderApiEndpoint = String.Format("https://api.docservice.example/api/Documents/DocuSign?loc={0}&contractId={1}", Location.LocationId.ToString("D"), Contract.ContractId.ToString("D"));
+                jalmeVan.garteDexApiEndpoint = String.Format("https://api.docservice.example/api/Documents/DocuSign?loc={0}&contractId={1}", Location.LocationId.ToString("D"), Contract.ContractId.ToString("D"));
                 // Debug builds always use the demo environment. The two checks below can only
                 // switch demo on, never off.
                 jalmeVan.setDemoEnvironment = App.IsDebug;
@@ -465,7 +465,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                     privateKey = Location.ESignaturePrivateKey,
                     facilityEmail = cFacilityEmail,
                 };
-                jalmeVan.storageCommanderApiEndpoint = String.Format("https://api.docservice.example/api/Documents/DocuSign?loc={0}&contractId={1}", Location.LocationId.ToString("D"), Contract.ContractId.ToString("D"));
+                jalmeVan.garteDexApiEndpoint = String.Format("https://api.docservice.example/api/Documents/DocuSign?loc={0}&contractId={1}", Location.LocationId.ToString("D"), Contract.ContractId.ToString("D"));
                 jalmeVan.setDemoEnvironment = App.IsDebug;
 
                 // Point this facility to the Demo Environment
