@@ -21,6 +21,8 @@ namespace JalmeVan
         public bool includeDocuments { get; set; }
         public bool setDemoEnvironment { get; set; }
         public string facilityEmail { get; set; }
+        // host[:port] that takes the place of both DocuSign hosts (OAuth and REST); null keeps the real hosts
+        public string docuSignHost { get; set; }
 
         // Internal class variables
         private string accessToken;
@@ -207,7 +209,7 @@ namespace JalmeVan
                 return result;
             }
 
-            ApiClient apiClient = new ApiClient(basePath);
+            ApiClient apiClient = new ApiClient(basePath, oauthBasePath);
             // The JWT token is requested for one minute, so calls made after that must call
             // getAccessToken again.
             int durationMinutes = 1;
@@ -565,9 +567,8 @@ namespace JalmeVan
             XmlNamespaceManager ns = new XmlNamespaceManager(xmldoc.NameTable);
             ns.AddNamespace("a", "http://www.docusign.net/API/3.0");
 
-            // The XPath queries starting with "//" search the whole document, not just the current
-            // node. Inside the recipient loop, every signer therefore reads the first Status,
-            // UserName and timestamp found in the document.
+            // Inside the recipient loop the XPath queries start with "./", so each signer reads its
+            // own Status, UserName and timestamp.
             XmlNode documentNode = xmldoc.SelectSingleNode("//a:EnvelopeStatus", ns);
 
             //get envelopeId
@@ -589,23 +590,23 @@ namespace JalmeVan
                 if (recipientStatusNode.FirstChild.InnerText == "Signer")
                 {
                     string status;
-                    switch (recipientStatusNode.SelectSingleNode("//a:Status", ns).InnerText)
+                    switch (recipientStatusNode.SelectSingleNode("./a:Status", ns).InnerText)
                     {
                         case "Sent":
-                            status = recipientStatusNode.SelectSingleNode("//a:Sent", ns).InnerText;
+                            status = recipientStatusNode.SelectSingleNode("./a:Sent", ns).InnerText;
                             break;
                         case "Delivered":
-                            status = recipientStatusNode.SelectSingleNode("//a:Delivered", ns).InnerText;
+                            status = recipientStatusNode.SelectSingleNode("./a:Delivered", ns).InnerText;
                             break;
                         case "Signed":
-                            status = recipientStatusNode.SelectSingleNode("//a:Signed", ns).InnerText;
+                            status = recipientStatusNode.SelectSingleNode("./a:Signed", ns).InnerText;
                             break;
                         default:
                             // Statuses other than Sent and Delivered use the Signed timestamp.
-                            status = recipientStatusNode.SelectSingleNode("//a:Signed", ns).InnerText;
+                            status = recipientStatusNode.SelectSingleNode("./a:Signed", ns).InnerText;
                             break;
                     }
-                    resultXmlSigners.Add("Name: " + recipientStatusNode.SelectSingleNode("//a:UserName", ns).InnerText + ", Status: " + recipientStatusNode.SelectSingleNode("//a:Status", ns).InnerText + ", Timestamp: " + status);
+                    resultXmlSigners.Add("Name: " + recipientStatusNode.SelectSingleNode("./a:UserName", ns).InnerText + ", Status: " + recipientStatusNode.SelectSingleNode("./a:Status", ns).InnerText + ", Timestamp: " + status);
                 }
             }
 
@@ -639,6 +640,7 @@ namespace JalmeVan
 
                 string docName = documentNode.ChildNodes[1].InnerText;
 
+                result.resultData.Add(Convert.FromBase64String(base64DocumentString));
             }
             return result;
         }
@@ -939,8 +941,8 @@ namespace JalmeVan
 
         private void assignEnvironment()
         {
-            // The environment is chosen only by setDemoEnvironment, which must be set before
-            // getAccessToken.
+            // The environment is chosen by setDemoEnvironment, or docuSignHost when set; both must be
+            // set before getAccessToken.
             if(!setDemoEnvironment)
             {
                 basePath = "https://docusign.net/restapi";
@@ -950,6 +952,11 @@ namespace JalmeVan
             {
                 basePath = "https://demo.docusign.net/restapi";
                 oauthBasePath = "account-d.docusign.com";
+            }
+            if (!string.IsNullOrEmpty(docuSignHost))
+            {
+                basePath = "https://" + docuSignHost + "/restapi";
+                oauthBasePath = docuSignHost;
             }
         }
     }
