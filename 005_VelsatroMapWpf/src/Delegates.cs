@@ -1,6 +1,3 @@
-using Velsatro.Data;
-using Velsatro.Data.Wpf;
-
 namespace Velsatro.Map.Wpf
 {
     /// <summary>

@@ -776,8 +776,8 @@ namespace Velsatro.Map.Wpf
                 case MapMode.Display:
                     {
                         ContextMenu = null;
-                        Rect r = new Rect(Velsatro.Map.Wpf.VelsatroMapObject.GetPosition(this), this.DesiredSize);
-                        Rect t = new Rect(Velsatro.Map.Wpf.LinkedTextBlock.GetPosition(this.txt), this.txt.DesiredSize);
+                        Rect r = new Rect(this.GetPosition(), this.DesiredSize);
+                        Rect t = new Rect(this.txt.GetPosition(), this.txt.DesiredSize);
                         if (r.IntersectsWith(t))
                         {
                             txt.IsHitTestVisible = false; // ignore clicks on the text if it overlaps the shape

@@ -175,12 +175,12 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 
                 try
                 {
-                    if (empowerMap != null)
+                    if (velsatroMap != null)
                     {
                         // The map is put into Edit mode before the colours are set and returned to
                         // View mode after. If SetUnitStatus throws, the catch skips the switch
                         // back, and the map stays in Edit mode.
-                        empowerMap.Mode = Map.MapMode.Edit;
+                        velsatroMap.Mode = Map.MapMode.Design;
 
                         // Debug builds use a separate hex palette, while release builds use named
                         // colours. Both branches apply the groups in the same order.
@@ -192,112 +192,112 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                             // applied last so they win.
                             if (rented.Length > 0)
                             {
-                                empowerMap.SetUnitStatus(rented.ToString(), ((Color)ColorConverter.ConvertFromString("#056E6E")));
+                                velsatroMap.SetUnitStatus(rented.ToString(), ((Color)ColorConverter.ConvertFromString("#056E6E")));
                             }
 
                             if (available.Length > 0)
                             {
-                                empowerMap.SetUnitStatus(available.ToString(), ((Color)ColorConverter.ConvertFromString("#909090")));
+                                velsatroMap.SetUnitStatus(available.ToString(), ((Color)ColorConverter.ConvertFromString("#909090")));
                             }
 
                             if (company.Length > 0)
                             {
-                                empowerMap.SetUnitStatus(company.ToString(), ((Color)ColorConverter.ConvertFromString("#FFFFFF")));
+                                velsatroMap.SetUnitStatus(company.ToString(), ((Color)ColorConverter.ConvertFromString("#FFFFFF")));
                             }
 
                             if (reserved.Length > 0)
                             {
-                                empowerMap.SetUnitStatus(reserved.ToString(), ((Color)ColorConverter.ConvertFromString("#47B0B0")));
+                                velsatroMap.SetUnitStatus(reserved.ToString(), ((Color)ColorConverter.ConvertFromString("#47B0B0")));
                             }
 
                             if (unavailable.Length > 0)
                             {
-                                empowerMap.SetUnitStatus(unavailable.ToString(), ((Color)ColorConverter.ConvertFromString("#3A3A3A")));
+                                velsatroMap.SetUnitStatus(unavailable.ToString(), ((Color)ColorConverter.ConvertFromString("#3A3A3A")));
                             }
 
                             // Late groups are applied after the status groups, so a late colour
                             // replaces the rented colour for the same unit.
                             if (overlocked.Length > 0)
                             {
-                                empowerMap.SetUnitStatus(overlocked.ToString(), ((Color)ColorConverter.ConvertFromString("#FC4444")));
+                                velsatroMap.SetUnitStatus(overlocked.ToString(), ((Color)ColorConverter.ConvertFromString("#FC4444")));
                             }
 
                             if (denyGate.Length > 0)
                             {
-                                empowerMap.SetUnitStatus(denyGate.ToString(), ((Color)ColorConverter.ConvertFromString("#FC9744")));
+                                velsatroMap.SetUnitStatus(denyGate.ToString(), ((Color)ColorConverter.ConvertFromString("#FC9744")));
                             }
                             if (auction.Length > 0)
                             {
-                                empowerMap.SetUnitStatus(auction.ToString(), ((Color)ColorConverter.ConvertFromString("#790f97")));
+                                velsatroMap.SetUnitStatus(auction.ToString(), ((Color)ColorConverter.ConvertFromString("#790f97")));
                             }
                             if (pastdue.Length > 0)
                             {
-                                empowerMap.SetUnitStatus(pastdue.ToString(), ((Color)ColorConverter.ConvertFromString("#FEF300")));
+                                velsatroMap.SetUnitStatus(pastdue.ToString(), ((Color)ColorConverter.ConvertFromString("#FEF300")));
                             }
                             if (damaged.Length > 0)
                             {
-                                empowerMap.SetUnitStatus(damaged.ToString(), ((Color)ColorConverter.ConvertFromString("#B75708")));
+                                velsatroMap.SetUnitStatus(damaged.ToString(), ((Color)ColorConverter.ConvertFromString("#B75708")));
                             }
                             if (dirty.Length > 0)
                             {
-                                empowerMap.SetUnitStatus(dirty.ToString(), ((Color)ColorConverter.ConvertFromString("#B70808")));
+                                velsatroMap.SetUnitStatus(dirty.ToString(), ((Color)ColorConverter.ConvertFromString("#B70808")));
                             }
                         }
                         else
                         {
                             if (rented.Length > 0)
                             {
-                                empowerMap.SetUnitStatus(rented.ToString(), Colors.MediumSlateBlue);
+                                velsatroMap.SetUnitStatus(rented.ToString(), Colors.MediumSlateBlue);
                             }
 
                             if (available.Length > 0)
                             {
-                                empowerMap.SetUnitStatus(available.ToString(), Colors.YellowGreen);
+                                velsatroMap.SetUnitStatus(available.ToString(), Colors.YellowGreen);
                             }
 
                             if (company.Length > 0)
                             {
-                                empowerMap.SetUnitStatus(company.ToString(), Colors.PowderBlue);
+                                velsatroMap.SetUnitStatus(company.ToString(), Colors.PowderBlue);
                             }
 
                             if (reserved.Length > 0)
                             {
-                                empowerMap.SetUnitStatus(reserved.ToString(), Colors.MediumOrchid);
+                                velsatroMap.SetUnitStatus(reserved.ToString(), Colors.MediumOrchid);
                             }
 
                             if (unavailable.Length > 0)
                             {
-                                empowerMap.SetUnitStatus(unavailable.ToString(), Colors.Gray);
+                                velsatroMap.SetUnitStatus(unavailable.ToString(), Colors.Gray);
                             }
 
                             if (overlocked.Length > 0)
                             {
-                                empowerMap.SetUnitStatus(overlocked.ToString(), Colors.Red);
+                                velsatroMap.SetUnitStatus(overlocked.ToString(), Colors.Red);
                             }
 
                             if (denyGate.Length > 0)
                             {
-                                empowerMap.SetUnitStatus(denyGate.ToString(), Colors.Yellow);
+                                velsatroMap.SetUnitStatus(denyGate.ToString(), Colors.Yellow);
                             }
                             if (auction.Length > 0)
                             {
-                                empowerMap.SetUnitStatus(auction.ToString(), Colors.Pink);
+                                velsatroMap.SetUnitStatus(auction.ToString(), Colors.Pink);
                             }
                             if (pastdue.Length > 0)
                             {
-                                empowerMap.SetUnitStatus(pastdue.ToString(), Colors.Tan);
+                                velsatroMap.SetUnitStatus(pastdue.ToString(), Colors.Tan);
                             }
                             if (damaged.Length > 0)
                             {
-                                empowerMap.SetUnitStatus(damaged.ToString(), Colors.Coral);
+                                velsatroMap.SetUnitStatus(damaged.ToString(), Colors.Coral);
                             }
                             if (dirty.Length > 0)
                             {
-                                empowerMap.SetUnitStatus(dirty.ToString(), Colors.Brown);
+                                velsatroMap.SetUnitStatus(dirty.ToString(), Colors.Brown);
                             }
                         }
 
-                        empowerMap.Mode = Map.MapMode.View;
+                        velsatroMap.Mode = Map.MapMode.Display;
                     }
                 }
                 catch (Exception err)

@@ -438,7 +438,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 
                 // The map cache folder is fixed; maps are read from and saved to this path.
                 velsatroMap.MapPath = @"c:\users\all users\sc_cache";
-                velsatroMap.Mode = MapMode.FacilityMap;
+                velsatroMap.Mode = MapMode.Display;
                 velsatroMap.MapSaved += velsatroMap_MapSaved;
                 velsatroMap.MouseDoubleClicksUnit += velsatroMap_MouseDoubleClicksUnit;
                 velsatroMap.MouseEntersUnit += velsatroMap_MouseEntersUnit;

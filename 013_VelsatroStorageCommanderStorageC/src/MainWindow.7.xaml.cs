@@ -443,9 +443,9 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                     if (tabMain.Items.IndexOf(tabitemMap) == -1) tabMain.Items.Insert(0, tabitemMap);
                     // Mode is set to neutral both before and after DisplayMap so the loaded map
                     // also ends in neutral mode.
-                    velsatroMap.Mode = MapMode.neutral;
+                    velsatroMap.Mode = MapMode.None;
                     velsatroMap.DisplayMap(App.sFolderPathMaps + LocationId.ToString() + ".map5");
-                    velsatroMap.Mode = MapMode.neutral;
+                    velsatroMap.Mode = MapMode.None;
                     // A saved zoom of zero or less keeps the map's own zoom.
                     if (Settings.Default.LastMapZoom > 0) velsatroMap.Zoom = Convert.ToDouble(Settings.Default.LastMapZoom);
                 }

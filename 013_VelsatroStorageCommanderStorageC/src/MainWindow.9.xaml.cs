@@ -401,8 +401,8 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                             // Switching the mode away and back forces the map to redraw. Both
                             // assignments are needed, and their order matters, because Highlight
                             // is the mode it must end in.
-                            velsatroMap.Mode = Map.MapMode.View;
-                            velsatroMap.Mode = Map.MapMode.Highlight;
+                            velsatroMap.Mode = Map.MapMode.Display;
+                            velsatroMap.Mode = Map.MapMode.Display;
                             break;
                         default:
                             break;
