@@ -6,7 +6,7 @@ namespace Velsatro.Map.Wpf
 {
     /// <summary>
     /// Edits a copy of the shape: its size, rotation, border width, corner and side styles, their
-    /// offsets in map units, and its colours. OK copies the result onto the shape through
+    /// offsets in map units, and its colours (the border only, for an image). OK copies the result onto the shape through
     /// ReplicateAppearanceFrom; Cancel leaves the shape as it was.
     /// </summary>
     public partial class ShapePropertiesWindow : Window
@@ -21,6 +21,8 @@ namespace Velsatro.Map.Wpf
                 bottomRightCmbBx.ItemsSource = Enum.GetValues(typeof(CornerStyles));
             topCmbBx.ItemsSource = bottomCmbBx.ItemsSource = leftCmbBx.ItemsSource =
                 rightCmbBx.ItemsSource = Enum.GetValues(typeof(SideStyles));
+            // An image keeps its picture as Background, which is saved as the picture's data.
+            backgroundBtn.IsEnabled = !(shape is VelsatroMapImage);
             this.shape = shape;
             edited = shape.Clone();
             DataContext = edited;
