@@ -32,7 +32,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             set => SetValue(FpAvailableProperty, value);
         }
 
-        private string filePath = @"C:\ProgramData\sc_cache\sc_reg.exml";
+        private string filePath = App.RegistrationFileName;
 
         public LogInWindow()
         {

@@ -2,6 +2,7 @@ using Velsatro.StorageCommander.StorageCommanderV5.Properties;
 using System;
 using System.IO;
 using System.Windows;
+using System.Windows.Controls;
 using System.Windows.Ink;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
