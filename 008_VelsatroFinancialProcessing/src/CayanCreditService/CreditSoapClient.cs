@@ -1,4 +1,4 @@
-namespace Velsatro.StorageCommander.StorageCommanderV5.CayanCreditService {
+namespace Velsatro.Financial.Processing.CayanCreditService {
     using System.Diagnostics;
     using System;
     
