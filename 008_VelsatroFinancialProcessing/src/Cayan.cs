@@ -8,7 +8,7 @@ using System.Linq;
 using System.Net;
 using System.Reflection;
 using System.Runtime.Serialization;
-using Paygateway;
+using System.Web;
 using System.Xml;
 using System.Xml.Serialization;
 using System.Xml.XPath;

@@ -12,10 +12,10 @@ namespace Velsatro.Financial.Processing
 	using System.Xml;
 	using com.elterel.transit.tsep;
 	using Newtonsoft.Json;
-	using TCLINKCOMLib;
 	using Velsatro.Financial.Processing.TransactionExpressService;
 	using Velsatro.Financial.Processing.AchJson;
-	using Paygateway;
+	using Phone = Velsatro.Financial.Processing.AchJson.Phone;
+	using System.Web;
 	using System.Net.Security;
     using System.Security.Cryptography.X509Certificates;
 

@@ -1271,7 +1271,7 @@ namespace Velsatro.Financial.Processing
                                     }
                                 }
                                 if (sArg == "customer_receipt")
-                                    this.m_creditCard.ReceiptInfo = Paygateway.HttpUtility.UrlDecode(sValue);
+                                    this.m_creditCard.ReceiptInfo = System.Web.HttpUtility.UrlDecode(sValue);
                                 if (sArg == "billing_zip_code")
                                     this.m_creditCard.Zip = sValue;
                                 if (sArg == "billing_address_1")

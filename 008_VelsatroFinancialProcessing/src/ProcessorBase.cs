@@ -63,6 +63,12 @@ namespace Velsatro.Financial.Processing
 
         public CvvResultType m_CvvResponse { get; set; }
 
+        public string m_sTroutD { get; set; }
+
+        public string m_sTicket { get; set; }
+
+        public string CurrencyCode { get; set; }
+
         public string UrlHostedPage { get; set; }
 
         public string UrlAfterHostedPage { get; set; }
