@@ -93,7 +93,13 @@ namespace Velsatro.Financial.Processing
 
                 return string.Empty;
             }
-            set { customerName = value; }
+            set
+            {
+                if (m_creditCard != null)
+                {
+                    m_creditCard.Name = value;
+                }
+            }
         }
         public override string PayerIdentifier
         {
