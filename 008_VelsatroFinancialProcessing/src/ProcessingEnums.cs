@@ -19,8 +19,12 @@ namespace Velsatro.Financial.Processing
         TrustCommerce
     }
 
+    /// <summary>
+    /// A processor's outcome. The default, NotSure, stands until a processor records an answer.
+    /// </summary>
     public enum ResponseType
     {
+        NotSure,
         Pending,
         Approved,
         Declined,
@@ -31,7 +35,6 @@ namespace Velsatro.Financial.Processing
         Decline,
         Success,
         Canceled,
-        NotSure,
         ResponsePending,
         ProcessorResponsePending,
         CancelResponse,
