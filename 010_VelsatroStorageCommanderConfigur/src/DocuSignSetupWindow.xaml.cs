@@ -57,7 +57,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager
             if (!string.IsNullOrEmpty(textPrivateKey.Text))
                 Location.ESignaturePrivateKey = textPrivateKey.Text;
 
-            ESTServices._RegistrationAuthorization myRegistration = App.RegistrationAuthorization;
+            Velsatro.Web.Security.RegistrationAuthorization myRegistration = App.RegistrationAuthorization;
             // Saves the location through the service with the app's registration authorization,
             // then the window closes.
             App.estClient.UpdateLocation(Location, myRegistration);

@@ -81,7 +81,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                 // late.
                 if (((_Contract)e.NewValue).PaidThrough != DateTime.MinValue)
                 {
-                    if (((_Contract)e.NewValue).DelinquencyStatus != EnumDelinquencyStatuses.Current)
+                    if (((_Contract)e.NewValue).DelinquencyStatus != EnumDelinquencyTypes.Current)
                     {
                         // The time of day is dropped so the count is whole calendar days, e.g.
                         // paid through 3/1 at 18:00 and today 3/11 gives 10.
@@ -101,7 +101,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                 {
                     // A rented unit shows "Current" when not delinquent, the unit status when no
                     // late step is set, otherwise the late step's description.
-                    if (((_Contract)e.NewValue).DelinquencyStatus == EnumDelinquencyStatuses.Current)
+                    if (((_Contract)e.NewValue).DelinquencyStatus == EnumDelinquencyTypes.Current)
                         d.SetValue(ContractStatusProperty, "Current");
                     else if (((_Contract)e.NewValue).LateStepId == Guid.Empty)
                         d.SetValue(ContractStatusProperty, ((_Contract)e.NewValue).Unit.Status.ToString());

@@ -463,7 +463,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                     string sTempFolder = App.GetTempFolderUnique();
                     if (tni.FileSource == "PendingQueue")
                     {
-                        var queueItem = App.estClient.GetPendingNotice(tni.PendingId, tni.FileFormat == "SMS" ? EnumPopulatedDocumentFormat.Text : EnumPopulatedDocumentFormat.AdobePDF_pdf, App.RegistrationAuthorization);
+                        var queueItem = App.estClient.GetPendingNotice(tni.PendingId, tni.FileFormat == "SMS" ? EnumPopulatedDocumentFormat.TextMessage_sms : EnumPopulatedDocumentFormat.AdobePDF_pdf, App.RegistrationAuthorization);
                         if (queueItem != null)
                         {
                             if (queueItem.ItemToPrint == null)

@@ -455,7 +455,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             {
                 // Only active contacts pass. An item that is not a _Contact throws on the null,
                 // and the catch leaves Accepted at its default.
-                if ((e.Item as _Contact).Status == EnumContactStatus.Active)
+                if ((e.Item as _Contact).Status == EnumContactStatus.Open)
                     e.Accepted = true;
                 else
                     e.Accepted = false;
@@ -470,7 +470,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             try
             {
                 // Shows every contract whose delinquency status is anything other than Current.
-                if ((e.Item as _Contract).DelinquencyStatus != EnumDelinquencyStatus.Current)
+                if ((e.Item as _Contract).DelinquencyStatus != EnumDelinquencyTypes.Current)
                     e.Accepted = true;
                 else
                     e.Accepted = false;

@@ -343,7 +343,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 		{
 			try
 			{
-				if ((item as _Contract).DelinquencyStatus != DelinquencyStatusType.None)
+				if ((item as _Contract).DelinquencyStatus != EnumDelinquencyTypes.Current)
 				{
 					return true;
 				}
@@ -741,7 +741,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 				moveInWindow.notesCtrl.Entity = moveInWindow.MoveIn.TransactionCart.Contract.Entity;
 				// The autopay option is shown only when the source contract has an autopay type
 				// other than None.
-				var copyWindow = new CopyContractWindow {Owner = this, Contract = contract, HasAutoPay = contract.AutoPayType != _AutoPayType.None};
+				var copyWindow = new CopyContractWindow {Owner = this, Contract = contract, HasAutoPay = contract.AutoPayType != EnumAutoPayTypes.None};
 				// If the copy dialog is cancelled, the move-in still opens with the customer,
 				// alternates and authorized access copied, but no comments, fingerprints, photos
 				// or autopay and no link to the existing contract.

@@ -408,7 +408,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                     // single processor is derived from the location.
                     if (this.Location.Processors == null || this.Location.Processors.Length == 0)
                     {
-                        if (this.Location.ProcessorType != EnumProcessor.NONE)
+                        if (this.Location.ProcessorType != EnumProcessorTypes.None)
                         {
                             this.Location.Processors = new _Processor[] { App.GetProcessorFromLocation(Location) };
                         }

@@ -286,7 +286,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                                 // A contract with no PDF bytes is skipped without any message.
                                 if (noticeItem != null && noticeItem.ItemToPrint != null)
                                 {
-                                    if (noticeItem.NoticeType == ESTServices.EnumNoticeTypes.Contract)
+                                    if (noticeItem.NoticeType == ESTServices.EnumNoticeType.MoveInContract)
                                     {
                                         try
                                         {
@@ -505,7 +505,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                                     isContractSelected = true;  // Let our user know that you can't send DocuSign unless you include the contract.
                                     // Only Contract-type notices with PDF bytes are sent for
                                     // embedded signing.
-                                    if (noticeItem.ItemToPrint != null && noticeItem.NoticeType == ESTServices.EnumNoticeTypes.Contract)
+                                    if (noticeItem.ItemToPrint != null && noticeItem.NoticeType == ESTServices.EnumNoticeType.MoveInContract)
                                     {
                                         try
                                         {

@@ -745,7 +745,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             {
                 newContract.AutoPayId = originalContract.AutoPayId;
             }
-            if (newContract.AutoPayType == EnumAutoPayType.None)
+            if (newContract.AutoPayType == EnumAutoPayTypes.None)
             {
                 newContract.AutoPayType = originalContract.AutoPayType;
             }

@@ -122,7 +122,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 						{
 							// Enum.Parse throws if GateType holds no GateSystem name, which drops
 							// to the catch and reports the update as not successful.
-							_GateInfo item = new _GateInfo { Status = (GateAccess)(int)EnumGateAccess.DownChargeNotice, UnitId = space.UnitId, UnitName = space.Name, Size = space.Size.Description, DenyAccess = false, Rate = space.Size.StandardMonthlyRate, SquareFeet = space.Size.X * space.Size.Y, GateLocale = space.GateLocale, GateType = (GateSystem)Enum.Parse(typeof(GateSystem), space.GateType) };
+							_GateInfo item = new _GateInfo { Status = (GateAccess)(int)GateAccess.DownChargeNotice, UnitId = space.UnitId, UnitName = space.Name, Size = space.Size.Description, DenyAccess = false, Rate = space.Size.StandardMonthlyRate, SquareFeet = space.Size.X * space.Size.Y, GateLocale = space.GateLocale, GateType = (GateSystem)Enum.Parse(typeof(GateSystem), space.GateType) };
 							list.Add(item);
 						}
 					}

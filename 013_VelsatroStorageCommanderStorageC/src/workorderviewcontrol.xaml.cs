@@ -387,11 +387,11 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             {
                 e.Accepted = true;
             }
-            else if ((radioActive.IsChecked ?? false) && (wz.OrderStatus == EnumWorkOrderStatus.Active))
+            else if ((radioActive.IsChecked ?? false) && (wz.OrderStatus == EnumOrderStatus.Open))
             {
                 e.Accepted = true;
             }
-            else if ((radioInactive.IsChecked ?? false) && (wz.OrderStatus != EnumWorkOrderStatus.Active) )
+            else if ((radioInactive.IsChecked ?? false) && (wz.OrderStatus != EnumOrderStatus.Open) )
             {
                 e.Accepted = true;
             }

@@ -625,6 +625,10 @@ namespace Velsatro.StorageCommander.ConfigurationManager.ESTServices {
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
         Other = 3,
+        
+        /// <remarks/>
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        GatedStorageFacility = 4,
     }
     
     /// <remarks/>

@@ -179,6 +179,11 @@ namespace Velsatro.StorageCommander.ConfigurationManager.ESTServices {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         Work = 6,
+        
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        
+        Unknown = 7,
     }
     
     /// <summary>
@@ -245,6 +250,16 @@ namespace Velsatro.StorageCommander.ConfigurationManager.ESTServices {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         TDBank = 9,
+        
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        
+        Unknown = 10,
+        
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        
+        NoProcessor = 11,
     }
 
     
@@ -330,6 +345,11 @@ namespace Velsatro.StorageCommander.ConfigurationManager.ESTServices {
 
         [System.Runtime.Serialization.EnumMemberAttribute()]
         ReportDate = 4,
+        
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        
+        DateStartDate = 8,
     }
 
     /// <summary>
@@ -934,6 +954,46 @@ namespace Velsatro.StorageCommander.ConfigurationManager.ESTServices {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         TransferOut = 46,
+        
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        
+        VALIDATE_CC = 47,
+        
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        
+        AUTH_CC = 48,
+        
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        
+        ContractPosPayment = 49,
+        
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        
+        ContractManualCharge = 50,
+        
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        
+        TokenGeneration = 51,
+        
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        
+        PreAuthorize = 52,
+        
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        
+        POS = 53,
+        
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        
+        ACHReceiptTracking = 54,
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
@@ -955,6 +1015,11 @@ namespace Velsatro.StorageCommander.ConfigurationManager.ESTServices {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         Ready = 3,
+        
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        
+        New = 4,
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
@@ -983,6 +1048,11 @@ namespace Velsatro.StorageCommander.ConfigurationManager.ESTServices {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         OnHold = 5,
+        
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        
+        Delinquent = 6,
     }
 
 }

@@ -133,6 +133,18 @@ namespace Velsatro.StorageCommander.ConfigurationManager.ESTServices {
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
         Custom01 = 22,
+        
+        /// <remarks/>
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Simulation = 23,
+        
+        /// <remarks/>
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        OpenGate = 24,
+        
+        /// <remarks/>
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        VelsatroMemory = 25,
     }
 }
 #pragma warning restore 1591
