@@ -1335,10 +1335,16 @@ namespace Velsatro.StorageCommander.ConfigurationManager.ESTServices {
         private string MiddleNameField;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private System.DateTime MovedInField;
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
         private System.DateTime MovedOutField;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
         private EnumOverlockStatus OverlockedStatusField;
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private System.DateTime PaidThroughField;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
         private string PrimaryPhoneNumberField;
@@ -1577,6 +1583,19 @@ namespace Velsatro.StorageCommander.ConfigurationManager.ESTServices {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.DateTime MovedIn {
+            get {
+                return this.MovedInField;
+            }
+            set {
+                if ((this.MovedInField.Equals(value) != true)) {
+                    this.MovedInField = value;
+                    this.RaisePropertyChanged("MovedIn");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
         public System.DateTime MovedOut {
             get {
                 return this.MovedOutField;
@@ -1598,6 +1617,19 @@ namespace Velsatro.StorageCommander.ConfigurationManager.ESTServices {
                 if ((this.OverlockedStatusField.Equals(value) != true)) {
                     this.OverlockedStatusField = value;
                     this.RaisePropertyChanged("OverlockedStatus");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.DateTime PaidThrough {
+            get {
+                return this.PaidThroughField;
+            }
+            set {
+                if ((this.PaidThroughField.Equals(value) != true)) {
+                    this.PaidThroughField = value;
+                    this.RaisePropertyChanged("PaidThrough");
                 }
             }
         }
