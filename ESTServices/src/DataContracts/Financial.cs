@@ -246,7 +246,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager.ESTServices {
         private string AccountField;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
-        private long? AmountField;
+        private decimal AmountField;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
         private string CategoryField;
@@ -275,7 +275,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager.ESTServices {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public long? Amount {
+        public decimal Amount {
             get {
                 return this.AmountField;
             }
