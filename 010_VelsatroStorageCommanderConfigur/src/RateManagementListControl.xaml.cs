@@ -3,6 +3,7 @@ using System;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using Velsatro.StorageCommander.StorageCommanderV5;
 
 namespace Velsatro.StorageCommander.ConfigurationManager
 {

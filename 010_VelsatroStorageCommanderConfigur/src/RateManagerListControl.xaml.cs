@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using Velsatro.StorageCommander.ConfigurationManager.ESTServices;
+using Velsatro.StorageCommander.StorageCommanderV5;
 
 namespace Velsatro.StorageCommander.ConfigurationManager
 {

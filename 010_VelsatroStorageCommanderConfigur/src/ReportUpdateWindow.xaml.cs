@@ -3,6 +3,7 @@ using System.IO;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
+using Velsatro.StorageCommander.StorageCommanderV5;
 
 namespace Velsatro.StorageCommander.ConfigurationManager
 {

@@ -7,7 +7,6 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using QuaneniaSoftware.Windows.Themes;
 using Velsatro.StorageCommander.StorageCommanderV5.ESTServices;
-using Velsatro.Financial.Processing.TXNTERMINALLib;
 using QuaneniaSoftware.Windows.Controls.Editors;
 using QuaneniaSoftware.Windows;
 using Velsatro.RegistrationFile;

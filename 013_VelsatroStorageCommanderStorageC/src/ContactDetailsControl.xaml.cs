@@ -7,7 +7,6 @@ using System.Net;
 using System.Runtime.Serialization.Json;
 using System.Text;
 using System.IO;
-using Velsatro.StorageCommander.StorageCommanderV5.UserControls;
 using Velsatro.StorageCommander.StorageCommanderV5.ESTServices;
 
 namespace Velsatro.StorageCommander.StorageCommanderV5

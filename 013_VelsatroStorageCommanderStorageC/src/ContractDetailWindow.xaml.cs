@@ -9,7 +9,6 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
 using Velsatro.StorageCommander.StorageCommanderV5.ESTServices;
-using Velsatro.StorageCommander.StorageCommanderV5.FacilityPlan;
 
 #endregion
 

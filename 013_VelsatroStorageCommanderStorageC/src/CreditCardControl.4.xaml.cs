@@ -16,7 +16,6 @@ using System.Windows.Interop;
 using System.Windows.Threading;
 using Vanara.PInvoke;
 using static Velsatro.Financial.Processing.OpenEdge;
-using static Velsatro.Financial.Processing.Users;
 namespace Velsatro.StorageCommander.StorageCommanderV5
 {
     public partial class CreditcardControl : System.Windows.Controls.UserControl

@@ -17,8 +17,6 @@ using Ingenico.FlexInterface;
 using Ingenico.FlexInterface.Windows;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
-using Velsatro.Device.Norlara.EmvSdk;
-using Velsatro.Device.Norlara.Cayan;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;
 

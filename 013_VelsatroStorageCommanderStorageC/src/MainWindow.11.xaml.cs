@@ -1,8 +1,4 @@
-using Velsatro.Documents;
-using Velsatro.Financial.Processing.Monext;
 using Velsatro.Interact.Gates;
-using Velsatro.StorageCommander.Objects;
-using Velsatro.StorageCommander.Reports;
 using Velsatro.StorageCommander.UserControls;
 using Velsatro.StorageCommanderAPI.Logic;
 using Velsatro.StorageCommanderAPI.Util;

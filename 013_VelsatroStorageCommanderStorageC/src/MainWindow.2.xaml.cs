@@ -1,6 +1,4 @@
 using Velsatro.StorageCommander.StorageCommanderV5.ESTServices;
-using Velsatro.StorageCommander.StorageCommanderV5.Helpers;
-using Velsatro.StorageCommander.StorageCommanderV5.TxtCtrlIntegration;
 using Velsatro.StorageCommander.UserControls;
 using Microsoft.ApplicationInsights;
 using StorageCollections;

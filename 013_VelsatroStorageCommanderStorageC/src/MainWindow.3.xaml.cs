@@ -13,11 +13,8 @@ using System.Net.Http;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
-using Velsatro.StorageCommander.ReceiptTransfer;
-using Velsatro.StorageCommander.StorageCommanderV5.Classes.WinFacility;
 using Velsatro.StorageCommander.StorageCommanderV5.Misc;
 using Velsatro.StorageCommander.StorageCommanderV5.Misc.Alerts;
-using Velsatro.StorageCommander.StorageCommanderV5.UserControls;
 using Leadtools.Twain;
 using Newtonsoft.Json;
 

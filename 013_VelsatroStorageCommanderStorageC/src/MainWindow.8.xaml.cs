@@ -1,16 +1,9 @@
   using QuaneniaSoftware.Windows.Media.Animation;
   using DevExpress.Data;
   using DevExpress.Xpf.Carousel;
-  using Velsatro.Financial.Processing.Encapsulated;
   using Velsatro.Map;
   using Velsatro.StorageCommander.StorageCommanderV5.ESTServices;
-  using Velsatro.StorageCommander.StorageCommanderV5.Activities.BaseAndCreditHours;
-  using Velsatro.StorageCommander.StorageCommanderV5.Activities.GroupAccounts;
-  using Velsatro.StorageCommander.StorageCommanderV5.Activities.Reports;
   using Velsatro.StorageCommander.StorageCommanderV5.Activities.Classes;
-  using Velsatro.StorageCommander.StorageCommanderV5.Connections;
-  using Velsatro.StorageCommander.StorageCommanderV5.Signage;
-  using Velsatro.StorageCommander.StorageCommanderV5.Utilities;
   using System;
   using System.Collections.Generic;
   using System.ComponentModel;

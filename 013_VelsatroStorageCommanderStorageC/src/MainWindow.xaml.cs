@@ -6,13 +6,8 @@ using System.Windows.Input;
 using System.Windows.Media.Imaging;
 using System.Windows.Threading;
 using Velsatro.StorageCommander.StorageCommanderV5.ESTServices;
-using Velsatro.StorageCommander.StorageCommanderV5.LanguageResources;
 using Velsatro.StorageCommander.StorageCommanderV5.Misc.Alerts;
-using Velsatro.StorageCommander.StorageCommanderV5.Misc.PreRentBar;
-using Velsatro.StorageCommander.StorageCommanderV5.Misc.Rental_Screening_System;
 using Velsatro.StorageCommander.StorageCommanderV5.Properties;
-using Velsatro.StorageCommander.StorageCommanderV5.Service;
-using Velsatro.StorageCommander.StorageCommanderV5.Utilities.PageParameters;
 using Velsatro.StorageCommander.UserControls;
 using Vanara.PInvoke;
 

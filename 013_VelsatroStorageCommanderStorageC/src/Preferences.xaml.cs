@@ -12,7 +12,6 @@ using System.Windows.Input;
 using System.Windows.Navigation;
 using Velsatro.StorageCommander.StorageCommanderV5.ESTServices;
 using Velsatro.StorageCommander.StorageCommanderV5.Misc.Hardware_Interfaces;
-using Velsatro.StorageCommander.StorageCommanderV5.Misc.Services;
 using Velsatro.StorageCommander.StorageCommanderV5.Properties;
 using Microsoft.Win32;
 using System.Windows.Controls.Primitives;

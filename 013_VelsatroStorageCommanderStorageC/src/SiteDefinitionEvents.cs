@@ -7,6 +7,5 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
     /// Each handler takes the sender plus the event-args type whose name matches its own.
     /// </summary>
     public delegate void DatesDisplayedChangedEventHandler(object sender, DatesDisplayedChangedEventArgs e);
-    public delegate void TemplateRequestedEventHandler(object sender, TemplateRequestedEventArgs e);
     public delegate void UnitDoubleClickEventHandler(object sender, UnitDoubleClickEventArgs e);
 }

@@ -1,4 +1,3 @@
-using Velsatro.StorageCommander.StorageCommanderV5.Database;
 using Velsatro.StorageCommander.StorageCommanderV5.ESTServices;
 using System;
 using System.Collections.Generic;

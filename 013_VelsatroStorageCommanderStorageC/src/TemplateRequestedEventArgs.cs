@@ -1,7 +1,7 @@
 using System.Diagnostics.CodeAnalysis;
 using System.Windows;
 
-namespace Velsatro.StorageCommander.ConfigurationManager
+namespace Velsatro.StorageCommander.StorageCommanderV5
 {
     /// <summary>
     /// Supports getting templates from parent template presenters.

@@ -1,4 +1,4 @@
-namespace Velsatro.StorageCommander.ConfigurationManager {
+namespace Velsatro.StorageCommander.StorageCommanderV5 {
     #region TemplateRequestedEventHandler
     /// <summary>
     /// Handlers receive the sender and a TemplateRequestedEventArgs describing the requested
