@@ -8,8 +8,8 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
     /// <summary>
     /// The program's one telemetry client (App._applicationInsightHelper). Its connection comes
     /// from the Application Insights configuration (ApplicationInsights.config beside the program,
-    /// or the APPLICATIONINSIGHTS_CONNECTION_STRING environment variable); with none set the client
-    /// sends nothing.
+    /// or the APPLICATIONINSIGHTS_CONNECTION_STRING environment variable); with none set, telemetry
+    /// is turned off.
     /// </summary>
     public class ApplicationInsightHelper
     {
@@ -17,7 +17,9 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 
         public ApplicationInsightHelper()
         {
-            _client = new TelemetryClient(TelemetryConfiguration.CreateDefault());
+            TelemetryConfiguration configuration = TelemetryConfiguration.CreateDefault();
+            configuration.DisableTelemetry = string.IsNullOrEmpty(configuration.InstrumentationKey);
+            _client = new TelemetryClient(configuration);
         }
 
         /// <summary>
