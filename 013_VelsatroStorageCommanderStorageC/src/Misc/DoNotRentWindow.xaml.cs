@@ -1,4 +1,3 @@
-using Velsatro.StorageCommander.StorageCommanderV5.Database;
 using Velsatro.StorageCommander.ConfigurationManager.ESTServices;
 using System;
 using System.Collections.Generic;
