@@ -1,10 +1,7 @@
 using Velsatro.Interact.Gates;
 using Velsatro.StorageCommander.UserControls;
-using Velsatro.StorageCommanderAPI.Logic;
-using Velsatro.StorageCommanderAPI.Util;
 using Velsatro.Web.Security;
 using Microsoft.ApplicationInsights;
-using StorageCollectionsLib;
 using System;
 using System.ComponentModel;
 using System.Linq;
@@ -35,7 +32,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
         private System.Windows.Controls.MenuItem menuitemResetGate;
         private System.Windows.Controls.MenuItem menuLanguages;
         private System.Windows.Controls.MenuItem menuItemLangEnglish;
-        private System.Windows.Controls.MenuItem menuItemLangSpanish;
+        internal System.Windows.Controls.MenuItem menuItemLangSpanish;
         private System.Windows.Controls.MenuItem menuItemLangFrenchCA;
         private System.Windows.Controls.MenuItem menuHelp;
         private System.Windows.Controls.TextBlock textUser;
@@ -106,7 +103,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
         private CalendarControl calendarMain;
         private System.Windows.Controls.TabItem tabitemNewCustomer;
         private FacilityLocatorControl facilityLocationCtrl;
-        private ContactDetailsControl contactCtrl;
+        internal ContactDetailsControl contactCtrl;
         private UnitsBySizeControl unitsbysizeCtrl;
         private System.Windows.Controls.Button buttonNewCall;
         private System.Windows.Controls.Button buttonCancelCall;
@@ -141,56 +138,62 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 
             CollectionViewSource mainViewSource = new CollectionViewSource();
             mainViewSource.Filter += CollectionViewSource_MainFilter;
+            BindingOperations.SetBinding(mainViewSource, CollectionViewSource.SourceProperty, new Binding("Contracts") { Source = this });
             Resources.Add("mainViewSource", mainViewSource);
+            // TemplateRequestedOnCustomerList picks one of these for each customer list row.
+            Resources.Add("defaultContractTemplate", ContractRowTemplate(true));
+            Resources.Add("reservedContractTemplate", ContractRowTemplate(true, buttonMoveInReservation_Click, buttonCancelReservation_Click));
 
-            RoutedUICommand endOfDayCommand = AddCommandBinding(CommandBindings, "EndOfDay", EndOfDay, true);
-            AddCommandBinding(CommandBindings, "Exit", Exit, false);
-            AddCommandBinding(CommandBindings, "Payment", Payment, true);
-            AddCommandBinding(CommandBindings, "PaymentList", PaymentList, true);
-            AddCommandBinding(CommandBindings, "MoveIn", MoveIn, true);
-            RoutedUICommand calendarCommand = AddCommandBinding(CommandBindings, "Calendar", Calendar, true);
-            RoutedUICommand transferCommand = AddCommandBinding(CommandBindings, "Transfer", Transfer, true);
-            AddCommandBinding(CommandBindings, "TransferList", TransferList, true);
-            AddCommandBinding(CommandBindings, "MoveOut", MoveOut, true);
-            AddCommandBinding(CommandBindings, "MoveOutList", MoveOutList, true);
-            AddCommandBinding(CommandBindings, "ReturnedCheck", ReturnedCheck, true);
-            AddCommandBinding(CommandBindings, "Merchandise", Merchandise, true);
-            AddCommandBinding(CommandBindings, "ReceiveMerchandise", ReceiveMerchandise, true);
-            AddCommandBinding(CommandBindings, "AdjustMerchandise", AdjustMerchandise, true);
-            AddCommandBinding(CommandBindings, "Contacts", Contacts, true);
-            AddCommandBinding(CommandBindings, "Reports", Reports, true);
-            AddCommandBinding(CommandBindings, "Auctions", Auctions, true);
-            AddCommandBinding(CommandBindings, "RateChanges", this.RateChanges, true);
-            AddCommandBinding(CommandBindings, "About", this.About, false);
-            RoutedUICommand adjustmentCommand = AddCommandBinding(CommandBindings, "Adjustment", Adjustment, true);
-            AddCommandBinding(CommandBindings, "AdjustmentList", AdjustmentList, true);
-            RoutedUICommand reservationCommand = AddCommandBinding(CommandBindings, "Reservation", Reservation, true);
-            AddCommandBinding(CommandBindings, "Support", Support, true);
-            AddCommandBinding(CommandBindings, "ProrateCalculator", ProrateCalculator, true);
-            AddCommandBinding(CommandBindings, "ScheduleMoveOut", ScheduleMoveOut, true);
-            AddCommandBinding(CommandBindings, "LogIn", LogIn, false);
-            AddCommandBinding(CommandBindings, "PendingDocuments", PendingDocuments, true);
-            AddCommandBinding(CommandBindings, "AdvancedSearch", AdvancedSearch, true);
-            AddCommandBinding(CommandBindings, "OtherIncome", OtherIncome, true);
-            AddCommandBinding(CommandBindings, "ChargeAFee", ChargeAFee, true);
-            AddCommandBinding(CommandBindings, "ChargeAFeeList", ChargeAFeeList, true);
-            AddCommandBinding(CommandBindings, "AddAComment", AddAComment, false);
-            AddCommandBinding(CommandBindings, "SendTextMessage", SendTextMessage, false);
-            RoutedUICommand existingContractCommand = AddCommandBinding(CommandBindings, "SetupExistingContract", SetupExistingContract, true);
-            AddCommandBinding(CommandBindings, "ViewPendingAutoCharges", ViewPendingAutoCharges, true);
-            AddCommandBinding(CommandBindings, "ViewPendingLockChanges", ViewPendingLockChanges, false);
-            RoutedUICommand resetGateCommand = AddCommandBinding(CommandBindings, "ResetGate", ResetGate, true);
-            RoutedUICommand backupCommand = AddCommandBinding(CommandBindings, "BackupDatabase", BackupDatabase, true);
-            RoutedUICommand restoreCommand = AddCommandBinding(CommandBindings, "RestoreDatabase", RestoreDatabase, true);
-            AddCommandBinding(CommandBindings, "MerchandiseTransactions", MerchandiseTransactions, true);
-            AddCommandBinding(CommandBindings, "GenerateNotices", GenerateNotices, true);
-            AddCommandBinding(CommandBindings, "LinkContracts", LinkContracts, true);
-            AddCommandBinding(CommandBindings, "UnLinkContracts", UnLinkContracts, true);
+            RoutedCommand endOfDayCommand = AddCommandBinding(CommandBindings, EndOfDayCommand, EndOfDay, true);
+            AddCommandBinding(CommandBindings, ExitCommand, Exit, false);
+            AddCommandBinding(CommandBindings, PaymentCommand, Payment, true);
+            AddCommandBinding(CommandBindings, PaymentListCommand, PaymentList, true);
+            AddCommandBinding(CommandBindings, MoveInCommand, MoveIn, true);
+            RoutedCommand calendarCommand = AddCommandBinding(CommandBindings, CalendarCommand, Calendar, true);
+            RoutedCommand transferCommand = AddCommandBinding(CommandBindings, TransferCommand, Transfer, true);
+            AddCommandBinding(CommandBindings, TransferListCommand, TransferList, true);
+            AddCommandBinding(CommandBindings, MoveOutCommand, MoveOut, true);
+            AddCommandBinding(CommandBindings, MoveOutListCommand, MoveOutList, true);
+            AddCommandBinding(CommandBindings, ReturnedCheckCommand, ReturnedCheck, true);
+            AddCommandBinding(CommandBindings, MerchandiseCommand, Merchandise, true);
+            AddCommandBinding(CommandBindings, ReceiveMerchandiseCommand, ReceiveMerchandise, true);
+            AddCommandBinding(CommandBindings, AdjustMerchandiseCommand, AdjustMerchandise, true);
+            AddCommandBinding(CommandBindings, ContactsCommand, Contacts, true);
+            AddCommandBinding(CommandBindings, ReportsCommand, Reports, true);
+            AddCommandBinding(CommandBindings, AuctionsCommand, Auctions, true);
+            AddCommandBinding(CommandBindings, RateChangesCommand, this.RateChanges, true);
+            AddCommandBinding(CommandBindings, AboutCommand, this.About, false);
+            RoutedCommand adjustmentCommand = AddCommandBinding(CommandBindings, AdjustmentCommand, Adjustment, true);
+            AddCommandBinding(CommandBindings, AdjustmentListCommand, AdjustmentList, true);
+            RoutedCommand reservationCommand = AddCommandBinding(CommandBindings, ReservationCommand, Reservation, true);
+            AddCommandBinding(CommandBindings, SupportCommand, Support, true);
+            AddCommandBinding(CommandBindings, ProrateCalculatorCommand, ProrateCalculator, true);
+            AddCommandBinding(CommandBindings, ScheduleMoveOutCommand, ScheduleMoveOut, true);
+            AddCommandBinding(CommandBindings, LogInCommand, LogIn, false);
+            AddCommandBinding(CommandBindings, PendingDocsCommand, PendingDocuments, true);
+            AddCommandBinding(CommandBindings, AdvancedSearchCommand, AdvancedSearch, true);
+            AddCommandBinding(CommandBindings, OtherIncomeCommand, OtherIncome, true);
+            AddCommandBinding(CommandBindings, ChargeAFeeCommand, ChargeAFee, true);
+            AddCommandBinding(CommandBindings, ChargeAFeeListCommand, ChargeAFeeList, true);
+            AddCommandBinding(CommandBindings, AddCommentCommand, AddAComment, false);
+            AddCommandBinding(CommandBindings, SendTextMessageCommand, SendTextMessage, false);
+            RoutedCommand existingContractCommand = AddCommandBinding(CommandBindings, SetupExistingContractCommand, SetupExistingContract, true);
+            AddCommandBinding(CommandBindings, ViewPendingAutoChargesCommand, ViewPendingAutoCharges, true);
+            AddCommandBinding(CommandBindings, ViewPendingLockChangesCommand, ViewPendingLockChanges, false);
+            RoutedCommand resetGateCommand = AddCommandBinding(CommandBindings, ResetGateCommand, ResetGate, true);
+            RoutedCommand backupCommand = AddCommandBinding(CommandBindings, BackupDatabaseCommand, BackupDatabase, true);
+            RoutedCommand restoreCommand = AddCommandBinding(CommandBindings, RestoreDatabaseCommand, RestoreDatabase, true);
+            AddCommandBinding(CommandBindings, MerchandiseTransactionsCommand, MerchandiseTransactions, true);
+            AddCommandBinding(CommandBindings, GenerateNoticesCommand, GenerateNotices, true);
+            AddCommandBinding(CommandBindings, LinkContractsCommand, LinkContracts, true);
+            AddCommandBinding(CommandBindings, UnLinkContractsCommand, UnLinkContracts, true);
+            AddCommandBinding(CommandBindings, MoveMouseToImageCommand, MoveMouseToImage, true);
+            AddCommandBinding(CommandBindings, SendPodiumReviewCommand, SendPodiumReview, false);
 
             buttonSCPay = new System.Windows.Controls.Button();
-            RoutedUICommand scPayCommand = AddCommandBinding(buttonSCPay.CommandBindings, "SCPay", SCPayButtonClicked, false);
-            AddCommandBinding(CommandBindings, "ScPaySsoLink", GetScPaySsoLink, false);
-            AddCommandBinding(CommandBindings, "ViewAnnouncements", ViewAnnouncementsWindow, false);
+            RoutedCommand scPayCommand = AddCommandBinding(buttonSCPay.CommandBindings, SCPayCommand, SCPayButtonClicked, false);
+            AddCommandBinding(CommandBindings, ScPaySsoCommand, GetScPaySsoLink, false);
+            AddCommandBinding(CommandBindings, ViewAnnouncementsCommand, ViewAnnouncementsWindow, false);
 
             // Menu
             menuMain = new System.Windows.Controls.Menu();
@@ -215,6 +218,18 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             menuitemResetGate = new System.Windows.Controls.MenuItem { Command = resetGateCommand };
             menuMain.Items.Add(menuitemResetGate);
 
+            // The commands that no toolbar button, named menu item or context menu starts get a
+            // menu item each here.
+            System.Windows.Controls.MenuItem menuCommands = new System.Windows.Controls.MenuItem();
+            foreach (RoutedCommand command in new[] { PaymentCommand, MoveInCommand, MoveOutCommand, ChargeAFeeCommand, AddCommentCommand, SendTextMessageCommand, ScheduleMoveOutCommand, ReturnedCheckCommand, OtherIncomeCommand,
+                MerchandiseCommand, ReceiveMerchandiseCommand, AdjustMerchandiseCommand, MerchandiseTransactionsCommand, ContactsCommand, AdvancedSearchCommand, LinkContractsCommand, UnLinkContractsCommand,
+                GenerateNoticesCommand, PendingDocsCommand, ViewPendingAutoChargesCommand, ViewPendingLockChangesCommand, ReportsCommand, RateChangesCommand, AuctionsCommand, ProrateCalculatorCommand,
+                ScPaySsoCommand, LogInCommand, ExitCommand, AboutCommand, SupportCommand, ViewAnnouncementsCommand })
+            {
+                menuCommands.Items.Add(new System.Windows.Controls.MenuItem { Command = command });
+            }
+            menuMain.Items.Add(menuCommands);
+
             menuLanguages = new System.Windows.Controls.MenuItem();
             menuItemLangEnglish = new System.Windows.Controls.MenuItem { IsCheckable = true };
             menuItemLangEnglish.Checked += menuItemEnglish_Checked;
@@ -230,12 +245,14 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 
             menuHelp = new System.Windows.Controls.MenuItem();
             menuHelp.SubmenuOpened += menuHelp_SubmenuOpened;
-            System.Windows.Controls.MenuItem menuitemFacilityPhotos = new System.Windows.Controls.MenuItem { Header = Properties.Resources.StringFacilityPhotos };
-            menuitemFacilityPhotos.Click += MenuItem_Click;
-            menuHelp.Items.Add(menuitemFacilityPhotos);
+            System.Windows.Controls.MenuItem menuitemManual = new System.Windows.Controls.MenuItem();
+            menuitemManual.Click += MenuItem_Click;
+            menuHelp.Items.Add(menuitemManual);
             menuMain.Items.Add(menuHelp);
 
             textUser = new System.Windows.Controls.TextBlock();
+            // LoginEmployee refreshes this binding after it sets App.CurrentEmployee.
+            textUser.SetBinding(TextBlock.TextProperty, new Binding { Path = new PropertyPath("(0).Entity.FirstName", typeof(App).GetProperty("CurrentEmployee")) });
             menuMain.Items.Add(textUser);
 
             // Toolbar
@@ -302,7 +319,8 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             radioSortResvMIDate = new System.Windows.Controls.RadioButton();
             radioSortResvMIDate.Checked += radioSortResvUnit_Checked;
             gridQuickView.Children.Add(radioSortResvMIDate);
-            listReservations = new System.Windows.Controls.ListBox();
+            listReservations = new System.Windows.Controls.ListBox { ItemTemplate = ContractRowTemplate(false, buttonResMoveIn_Click, buttonResCancel_Click) };
+            listReservations.SetBinding(ItemsControl.ItemsSourceProperty, new Binding("QuickListData.Reservations") { Source = this });
             listReservations.MouseDoubleClick += listReservations_MouseDoubleClick;
             gridQuickView.Children.Add(listReservations);
 
@@ -310,13 +328,20 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             buttonPrintPastDue = new System.Windows.Controls.Button { Content = imagePrintPastDue };
             buttonPrintPastDue.Click += buttonPrintPastDue_Click;
             gridQuickView.Children.Add(buttonPrintPastDue);
+            System.Windows.Controls.Button buttonChangeLocks = new System.Windows.Controls.Button();
+            buttonChangeLocks.Click += buttonChangeLocks_Click;
+            gridQuickView.Children.Add(buttonChangeLocks);
             radioSortUnit = new System.Windows.Controls.RadioButton();
             radioSortUnit.Checked += radioSortUnit_Checked;
             gridQuickView.Children.Add(radioSortUnit);
             radioSortPT = new System.Windows.Controls.RadioButton();
             radioSortPT.Checked += radioSortUnit_Checked;
             gridQuickView.Children.Add(radioSortPT);
+            CollectionViewSource lateViewSource = new CollectionViewSource();
+            lateViewSource.Filter += CollectionViewSource_LateFilter;
+            BindingOperations.SetBinding(lateViewSource, CollectionViewSource.SourceProperty, new Binding("QuickListData.PastDue") { Source = this });
             listLate = new System.Windows.Controls.ListBox();
+            listLate.SetBinding(ItemsControl.ItemsSourceProperty, new Binding { Source = lateViewSource });
             listLate.MouseDoubleClick += listLate_MouseDoubleClick;
             System.Windows.Controls.MenuItem menuitemLateDetails = new System.Windows.Controls.MenuItem { Header = "Details" };
             menuitemLateDetails.Click += MenuItem_LastList_Click_Details;
@@ -334,7 +359,8 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             radioSortMODate = new System.Windows.Controls.RadioButton();
             radioSortMODate.Checked += radioSortMOUnit_Checked;
             gridQuickView.Children.Add(radioSortMODate);
-            listSchedMoveOut = new System.Windows.Controls.ListBox();
+            listSchedMoveOut = new System.Windows.Controls.ListBox { ItemTemplate = ContractRowTemplate(false, buttonCancelScheduledMO_Click) };
+            listSchedMoveOut.SetBinding(ItemsControl.ItemsSourceProperty, new Binding("QuickListData.ScheduledMoveOuts") { Source = this });
             System.Windows.Controls.MenuItem menuitemSchedMoveOutDetails = new System.Windows.Controls.MenuItem { Header = "Details" };
             menuitemSchedMoveOutDetails.Click += MenuItem_listSchedMoveOut_Click_Details;
             listSchedMoveOut.ContextMenu = new System.Windows.Controls.ContextMenu();
@@ -347,6 +373,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             textLoadingData = new System.Windows.Controls.TextBlock();
             gridQuickView.Children.Add(textLoadingData);
             listToDo = new System.Windows.Controls.ListBox();
+            listToDo.SetBinding(ItemsControl.ItemsSourceProperty, new Binding("QuickListData.ToDo") { Source = this });
             listToDo.MouseDoubleClick += listToDo_MouseDoubleClick;
             gridQuickView.Children.Add(listToDo);
 
@@ -359,14 +386,20 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             radioSortCDate = new System.Windows.Controls.RadioButton();
             radioSortCDate.Checked += radioSortCName_Checked;
             gridQuickView.Children.Add(radioSortCDate);
+            CollectionViewSource contactViewSource = new CollectionViewSource();
+            contactViewSource.Filter += CollectionViewSource_ContactFilter;
+            BindingOperations.SetBinding(contactViewSource, CollectionViewSource.SourceProperty, new Binding("QuickListData.Contacts") { Source = this });
             listWaiting = new System.Windows.Controls.ListBox();
+            listWaiting.SetBinding(ItemsControl.ItemsSourceProperty, new Binding { Source = contactViewSource });
             listWaiting.MouseDoubleClick += listWaiting_MouseDoubleClick;
             listWaiting.SelectionChanged += listWaiting_SelectionChanged;
             gridQuickView.Children.Add(listWaiting);
 
             listReceiptsByCategory = new System.Windows.Controls.ListBox();
+            listReceiptsByCategory.SetBinding(ItemsControl.ItemsSourceProperty, new Binding("ReceiptsByCategory") { Source = this });
             gridQuickView.Children.Add(listReceiptsByCategory);
             listReceiptsByAccount = new System.Windows.Controls.ListBox();
+            listReceiptsByAccount.SetBinding(ItemsControl.ItemsSourceProperty, new Binding("ReceiptsByAccount") { Source = this });
             gridQuickView.Children.Add(listReceiptsByAccount);
 
             tabitemQuickView.Content = gridQuickView;
@@ -376,6 +409,9 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             tabitemCustUnit = new System.Windows.Controls.TabItem();
             gridLists = new System.Windows.Controls.Grid();
             unitSelectionCtrl = new UnitSelectionControl();
+            unitSelectionCtrl.DataContextChanged += unitSelectionCtrl_DataContextChanged;
+            unitSelectionCtrl.ManipulationStarted += unitSelectionCtrl_ManipulationStarted;
+            unitSelectionCtrl.SourceUpdated += unitSelectionCtrl_SourceUpdated;
             gridLists.Children.Add(unitSelectionCtrl);
             checkShowInactiveCustomers = new System.Windows.Controls.CheckBox();
             checkShowInactiveCustomers.Click += checkShowInactiveCustomers_Click;
@@ -395,10 +431,20 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             buttonClear = new System.Windows.Controls.Button();
             buttonClear.Click += buttonClear_Click;
             gridLists.Children.Add(buttonClear);
-            listCustomers = new System.Windows.Controls.ListBox();
+            listCustomers = new System.Windows.Controls.ListBox { ItemTemplateSelector = new RoutedDataTemplateSelector() };
+            listCustomers.SetBinding(ItemsControl.ItemsSourceProperty, new Binding { Source = mainViewSource });
             listCustomers.MouseDoubleClick += listCustomers_MouseDoubleClick;
             listCustomers.SelectionChanged += listCustomers_SelectionChanged;
             listCustomers.MouseRightButtonUp += listCustomers_MouseRightButtonUp;
+            listCustomers.ContextMenuClosing += listCustomers_ContextMenuClosing;
+            // The list's own commands act on the selected customer; the Podium review item is
+            // added to this menu and removed again by the handlers above.
+            listCustomers.ContextMenu = new System.Windows.Controls.ContextMenu();
+            listCustomers.ContextMenu.Items.Add(new System.Windows.Controls.MenuItem { Header = Cultures.Resources.MainWindowButton_Payment, Command = PaymentListCommand });
+            listCustomers.ContextMenu.Items.Add(new System.Windows.Controls.MenuItem { Header = Cultures.Resources.Universal_MoveDashOut, Command = MoveOutListCommand });
+            listCustomers.ContextMenu.Items.Add(new System.Windows.Controls.MenuItem { Header = Cultures.Resources.Activities_Adjustment, Command = AdjustmentListCommand });
+            listCustomers.ContextMenu.Items.Add(new System.Windows.Controls.MenuItem { Header = Cultures.Resources.MainWindowButton_Transfer, Command = TransferListCommand });
+            listCustomers.ContextMenu.Items.Add(new System.Windows.Controls.MenuItem { Header = Cultures.Resources.Universal_ChargeAnAccount, Command = ChargeAFeeListCommand });
             gridLists.Children.Add(listCustomers);
             tabitemCustUnit.Content = gridLists;
             tabMain.Items.Add(tabitemCustUnit);
@@ -409,6 +455,8 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             gaugeOccupancy = new Velsatro.StorageCommander.UserControls.Gauges.OccupancyGauge();
             gridGauges.Children.Add(gaugeOccupancy);
             gaugeAgingPrepaid = new Velsatro.StorageCommander.UserControls.Gauges.AgingVSPrepaidGauge();
+            gaugeAgingPrepaid.SetBinding(Velsatro.StorageCommander.UserControls.Gauges.AgingVSPrepaidGauge.AgingValueProperty, new Binding("GaugeData.AgingTotal") { Source = this });
+            gaugeAgingPrepaid.SetBinding(Velsatro.StorageCommander.UserControls.Gauges.AgingVSPrepaidGauge.PrepaidValueProperty, new Binding("GaugeData.PrepaidTotal") { Source = this });
             gridGauges.Children.Add(gaugeAgingPrepaid);
             radioNetMTD = new System.Windows.Controls.RadioButton();
             gridGauges.Children.Add(radioNetMTD);
@@ -435,6 +483,8 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             tabitemNewCustomer = new System.Windows.Controls.TabItem();
             System.Windows.Controls.Grid gridNewCustomer = new System.Windows.Controls.Grid();
             facilityLocationCtrl = new FacilityLocatorControl();
+            facilityLocationCtrl.FacilityDirections_Click += FacilityDirectionClick;
+            facilityLocationCtrl.FacilityList_Updated += FacilityListUpdated;
             gridNewCustomer.Children.Add(facilityLocationCtrl);
             contactCtrl = new ContactDetailsControl();
             gridNewCustomer.Children.Add(contactCtrl);
@@ -494,18 +544,17 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
         }
 
         /// <summary>
-        /// Each call makes a new RoutedUICommand named after commandName and binds it to the given
-        /// collection. Controls that use it must get the returned instance, because two commands
-        /// with the same name are still different commands.
+        /// Binds one of the window's static commands to the given collection and returns it, so
+        /// the controls built here and the menus built elsewhere (map, customer list) use the
+        /// same instance.
         /// </summary>
-        private RoutedUICommand AddCommandBinding(CommandBindingCollection bindings, string commandName, ExecutedRoutedEventHandler executed, bool checkCanExecute)
+        private RoutedCommand AddCommandBinding(CommandBindingCollection bindings, RoutedCommand command, ExecutedRoutedEventHandler executed, bool checkCanExecute)
         {
-            RoutedUICommand command = new RoutedUICommand(commandName, commandName, typeof(MainWindow));
             CommandBinding binding = new CommandBinding(command);
             if (checkCanExecute)
             {
-                // Commands bound with checkCanExecute stay disabled until _canContinue is true,
-                // which happens only after the facility has loaded.
+                // Commands bound with checkCanExecute stay disabled until a facility has loaded,
+                // and then follow the user's access to the command's parameter.
                 binding.CanExecute += CommandBinding_CanUserExecute;
             }
             binding.Executed += executed;
@@ -525,545 +574,39 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             return item;
         }
 
-        #endregion
-
-        #region HelperFunctions
-
-
-        private void SetupToolbar()
-        {
-
-            // Large icons are 40 units square and normal icons are 24. Only toolbar buttons whose
-            // Content is an Image are resized.
-            if (_toolbarLargeIcons)
-            {
-                SetToolbarIconSize(40);
-            }
-            else
-            {
-                SetToolbarIconSize(24);
-            }
-            customersVisibleChanged();
-            paymentsVisibleChanged();
-            reportsVisibleChanged();
-        }
-
-        private void SetToolbarIconSize(double size)
-        {
-            foreach (System.Windows.Controls.Button button in toolbarMain.Items.OfType<System.Windows.Controls.Button>())
-            {
-                System.Windows.Controls.Image image = button.Content as System.Windows.Controls.Image;
-                if (image != null)
-                {
-                    image.Width = size;
-                    image.Height = size;
-                }
-            }
-        }
-
-        private void HookUpGauges()
-        {
-            this.DataContext = _facility;
-
-            // Corporate view has no month-to-date figures, so the MTD options are turned off and
-            // the gauges start in year-to-date mode.
-            if (_isCorporate)
-            {
-                radioContactClosureMTD.IsEnabled = false;
-                radioNetMTD.IsEnabled = false;    //MTD not calculated for corp
-                radioContactsMTD.IsEnabled = false;
-                _gaugesShowMTD = false;     //Default to YTD
-            }
-
-            // Despite the name, this is two months before now, and the gauge range is that single
-            // day. If it is the 15th of March now, the range runs from midnight on the 15th of
-            // January to midnight on the 16th.
-            DateTime startOfYearDate = DateTime.Now.AddMonths(-2);    //two months
-            occupancyGauge2 = new GaugeData(startOfYearDate.Date, startOfYearDate.Date.AddDays(1));
-
-            SetGauges();
-        }
-
-
         /// <summary>
-        /// Sets the occupancy gauge scale and the period, then loads every gauge for the current
-        /// facility. Call it again whenever _gaugesShowMTD changes.
+        /// Builds a row for a _ContractListItem: its unit name, last and first names, then one
+        /// button per handler. Each button carries the row's item in its Tag, where the handlers
+        /// read it. With unitOpensContract the unit name is itself the button that opens the
+        /// contract.
         /// </summary>
-        private void SetGauges()
+        private DataTemplate ContractRowTemplate(bool unitOpensContract, params RoutedEventHandler[] clicks)
         {
-            DateTime startOfPeriodDate;
-            DateTime endOfPeriodDate;
-
-            if (_gaugesShowMTD)
+            FrameworkElementFactory row = new FrameworkElementFactory(typeof(StackPanel));
+            row.SetValue(StackPanel.OrientationProperty, Orientation.Horizontal);
+            FrameworkElementFactory unit = new FrameworkElementFactory(unitOpensContract ? typeof(System.Windows.Controls.Button) : typeof(TextBlock));
+            unit.SetBinding(unitOpensContract ? ContentControl.ContentProperty : TextBlock.TextProperty, new Binding("UnitName"));
+            if (unitOpensContract)
             {
-                if (_isCorporate == false)
-                {
-                    CalculationsNS calc = new CalculationsNS();
-                    double mtdNet;
-                    if (calc.GetYTDIncome(_server, out mtdNet) == true)
-                    {
-                        // A goal of zero or less would give an empty scale, so a fixed 0–500 scale
-                        // with no goal label is used instead.
-                        if (mtdNet > 0.0)
-                        {
-                            gaugeOccupancy.myGuage.MinValue = 0.0;
-                            gaugeOccupancy.myGuage.MaxValue = mtdNet;
-                            gaugeOccupancy.myGuage.SublabelText = "Goal: " + mtdNet.ToString("C0");
-                        }
-                        else
-                        {
-                            gaugeOccupancy.myGuage.MinValue = 0.0;
-                            gaugeOccupancy.myGuage.MaxValue = 500.0;
-                            gaugeOccupancy.myGuage.SublabelText = "";
-                        }
-                    }
-                }
-                // The period is the current calendar month, with an exclusive end. On the 15th of
-                // March it runs from the 1st of March to the 1st of April. In December the end
-                // rolls over to the 1st of January of the next year.
-                startOfPeriodDate = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1);
-                endOfPeriodDate = new DateTime(startOfPeriodDate.AddMonths(1).Year, startOfPeriodDate.AddMonths(1).Month, 1);
+                unit.SetBinding(TagProperty, new Binding());
+                unit.AddHandler(ButtonBase.ClickEvent, new RoutedEventHandler(buttonContract_Click));
+                unit.AddHandler(PreviewMouseLeftButtonDownEvent, new MouseButtonEventHandler(buttonContract_PreviewMouseLeftButtonDown));
             }
-            else
+            row.AppendChild(unit);
+            foreach (string path in new[] { "LastName", "FirstName" })
             {
-                if (_isCorporate == false)
-                {
-                    double mtdNet;
-
-                    // The 0–500 scale is set first, so it stays in place when the month-to-date
-                    // lookup fails.
-                    gaugeOccupancy.myGuage.MinValue = 0;
-                    gaugeOccupancy.myGuage.MaxValue = 500.0;
-
-                    CalculationsNS calc = new CalculationsNS();
-                    if (calc.GetMonthToDateIncome(_server, out mtdNet) == true)
-                    {
-                        if (mtdNet > 0.0)
-                        {
-                            gaugeOccupancy.myGuage.MaxValue = mtdNet;
-                            gaugeOccupancy.myGuage.SublabelText = "Goal: " + mtdNet.ToString("C0");
-                        }
-                        else
-                        {
-                            gaugeOccupancy.myGuage.SublabelText = "";
-                        }
-                    }
-                }
-                else
-                {
-                    gaugeOccupancy.myGuage.MinValue = 0.0;
-                    gaugeOccupancy.myGuage.MaxValue = 500.0;
-                }
-
-
-
-                // The period is the current calendar year, from the 1st of January to the 1st of
-                // January of the next year, with an exclusive end.
-                startOfPeriodDate = new DateTime(DateTime.Now.Year, 1, 1);
-                endOfPeriodDate = new DateTime(DateTime.Now.AddYears(1).Year, 1, 1);
+                FrameworkElementFactory text = new FrameworkElementFactory(typeof(TextBlock));
+                text.SetBinding(TextBlock.TextProperty, new Binding(path));
+                row.AppendChild(text);
             }
-
-            // Without a loaded facility no gauge is filled, and each keeps its earlier data.
-            if (_facility is object) gaugeOccupancy.ShowData(_connectionString, _isCorporate, _facility.Number, _isAdmin, _facility.SquareFootCapacity, startOfPeriodDate, endOfPeriodDate);
-            if (_facility is object) gaugeAgingPrepaid.ShowData(_connectionString, _isCorporate, _facility.Number);
-            if (_facility is object) gaugeInsurance.ShowData(_connectionString, _isCorporate, _facility.Number);
-            if (_facility is object) gauageAutoPay.ShowData(_connectionString, _isCorporate, _facility.Number, _isAdmin);
-            if (_facility is object) gaugeLate.ShowData(_connectionString, _isCorporate, _facility.Number, _isAdmin);
-
-        }
-
-
-
-
-
-
-
-        #endregion
-
-
-        #region Event Handlers
-
-        /// <summary>
-        /// Runs only when the window is not already closing. The worker started here loads station
-        /// settings and the facility. The tasks created below are started right after it, not after
-        /// it completes.
-        /// </summary>
-        private void Window_Loaded(object sender, RoutedEventArgs e)
-        {
-
-            Telemetry.TrackWindow(this.GetType().Name);
-
-            if (_closingByUser == false)
+            foreach (RoutedEventHandler click in clicks)
             {
-                BackgroundWorker backgroundWorker = new BackgroundWorker();
-                backgroundWorker.DoWork += new DoWorkEventHandler(backgroundWorker_DoWork);
-                backgroundWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(backgroundWorker_RunWorkerCompleted);
-                backgroundWorker.RunWorkerAsync();
-
-
-                if (_tenant.UseIopSolution)
-                {
-                    menuItemIoTManageGates.IsEnabled = true;
-                    menuItemIoTManageGatesRH.IsEnabled = true;
-                    menuItemIoTDevices.IsEnabled = true;
-                    menuItemAccessPlanLimits.IsEnabled = true;
-                    menuItemAccessPlanRates.IsEnabled = true;
-					menuItemIoTPolicies.IsEnabled = true;
-					mnuOCRauctions.IsEnabled = true;
-
-					menuitemExistingContract.IsEnabled = true;
-
-					HideMenuItemsBecauseOfIop();
-                }
-                else          //NOT Using IOP Solution
-                {
-                    menuItemIoTManageGates.IsEnabled = false;
-                    menuItemIoTManageGatesRH.IsEnabled = false;
-                    menuItemIoTDevices.IsEnabled = false;
-                    menuItemAccessPlanLimits.IsEnabled = false;
-                    menuItemAccessPlanRates.IsEnabled = false;
-					menuItemIoTPolicies.IsEnabled = false;
-					mnuOCRauctions.IsEnabled = false;
-
-					menuitemExistingContract.IsEnabled = false;
-                }
-
-                var validatePendingRenewals = new Task(() =>
-                {
-                    if (_stationSettings is object)
-                    {
-                        AccountMasterLogic acctMast = new AccountMasterLogic(_server);
-                        AccountMasterImports accountImport = new AccountMasterImports();
-                        acctMast.AccountMasterValidatePendingRenewals(_stationSettings.Default_Facility, accountImport, _isCorporate);
-                    }
-                });
-
-                var RateIncreaseCalculateNewRent = new Task(() =>
-                {
-                    AccountMasterLogic acctMast = new AccountMasterLogic(_server);
-                    acctMast.ValidateNewRentAmount(_stationSettings.Default_Facility, _isCorporate);
-                });
-
-                var RateIncrease = new Task(() =>
-                {
-                    AccountMasterLogic logic = new AccountMasterLogic(_server);
-                    logic.RateIncreaseValidation(_isCorporate, _facility.Number, _user.UserID);
-                });
-
-                var AddCodeValidation = new Task(() =>
-                {
-                    AccountMasterLogic logic = new AccountMasterLogic(_server);
-                    logic.AddCodeValidation(_isCorporate, _facility.Number, _user.UserID);
-                });
-
-                var UpdateAllWaitingList = new Task(() =>
-                {
-                    ContactManager contactManager = new ContactManager(_server);
-                    contactManager.UpdateAllWaitingList();
-                });
-
-                validatePendingRenewals.Start();
-                RateIncreaseCalculateNewRent.Start();
-
-                //run these immediatly since they need to run together and there isn't much work here
-                RateIncrease.RunSynchronously();
-                AddCodeValidation.RunSynchronously();
-
-                // The waiting-list update is started last but runs on the thread pool, so it can
-                // finish before or after the tasks above.
-                UpdateAllWaitingList.Start();
+                FrameworkElementFactory button = new FrameworkElementFactory(typeof(System.Windows.Controls.Button));
+                button.SetBinding(TagProperty, new Binding());
+                button.AddHandler(ButtonBase.ClickEvent, click);
+                row.AppendChild(button);
             }
-        }
-
-
-        /// <summary>
-        /// Runs on a worker thread, so it only sets fields and never touches controls. e.Result is
-        /// always true; success is reported through _canContinue.
-        /// </summary>
-        void backgroundWorker_DoWork(object sender, DoWorkEventArgs e)
-        {
-            e.Result = true;
-
-            _stationSettings = GetStationSettings();
-            _canContinue = GetFacility();
-
-            if (_canContinue == true)
-            {
-                _stationPayments = GetStationPayments();
-
-                // A missing station payment record, or a default of Undefined, leaves _transType
-                // at its previous value.
-                if ((_stationPayments is object && _stationPayments.Pay_Method_Default != PaymentsNS.PaymentType.Undefined))
-                {
-                    _transType = _stationPayments.Pay_Method_Default;
-                }
-
-
-                // These loads run only when GetFacility succeeded, because they depend on the
-                // current facility.
-                GetCategories();
-                GetComments();
-                GetPaymentTypes();
-            }
-        }
-
-        /// <summary>
-        /// The worker was started from the UI thread, so this handler runs back on the UI thread.
-        /// That is why it can build the gauges and show a dialog.
-        /// </summary>
-        void backgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
-        {
-            if (_canContinue == true)
-            {
-                // When Backup is false, the current time is stored as the most recent backup.
-                if (_stationSettings.Backup == false)
-                {
-                    _appLocalSettings.Save(SettingName.mostRecentBackup, DateTime.Now.ToString());
-                }
-
-                if (string.IsNullOrEmpty(_tenant.TimeZone_Name) == false)
-                {
-                    // An unknown or invalid time zone name is ignored, and _timezone keeps
-                    // whatever value it had before.
-                    try
-                    {
-                        _timezone = TimeZoneInfo.FindSystemTimeZoneById(_tenant.TimeZone_Name);
-                    }
-                    catch
-                    { }
-                }
-
-                // HookUpGauges sets DataContext and reads _facility, so it has to run after the
-                // worker has loaded the facility.
-                HookUpGauges();
-
-                GetSettings();
-
-                //Perform these tasks on their own thread
-                BackgroundWorker outerbackgroundWorker = new BackgroundWorker();
-                //Background Worker 1
-                outerbackgroundWorker.DoWork += delegate
-                {
-                    // This inner worker starts on a worker thread, so it does not run on the UI
-                    // thread. SetupToolbar changes controls, so it is sent back to the UI thread
-                    // through the Dispatcher.
-                    BackgroundWorker backgroundWorker = new BackgroundWorker();
-                    //Setup Toolbar
-                    backgroundWorker.DoWork += delegate
-                    {
-                        System.Windows.Threading.DispatcherOperation dispatcherOp = this.Dispatcher.BeginInvoke((Action)(() =>
-                        {
-                            SetupToolbar();
-                        }), System.Windows.Threading.DispatcherPriority.Normal);
-                    };
-
-                    backgroundWorker.RunWorkerAsync();
-
-                    //Logs out old sessions
-
-
-                    GateManager gateManager = new GateManager(_server);
-                    // The steps from here on run one after another on the outer worker's thread.
-                    // Each one starts only after the previous one returns.
-                    gateManager.ResetOldSessions();
-
-                    //Validate pending auctions
-                    AuctionManager auctionManager = new AuctionManager(_server);
-                    auctionManager.ValidatePendingAuctions();
-
-                    //Apply map configuration
-                    AccountMasterLogic logic = new AccountMasterLogic(_server);
-                    logic.ModifyInfoBasedOnMapConfigurtion(_facility.Number);
-
-                    //Load credit card errors
-                    PaymentsManager paymentsManager = new PaymentsManager(_server);
-                    _unprocessedCreditCards = paymentsManager.LoadCreditCardErrors();
-
-                    //Check credit cards in the process of being settled
-                    paymentsManager.CheckPendingCreditCardsMT(_server, _user.UserID, _user.Name, _user.TransactionIntID);
-
-
-                    // Balances are refreshed only when _bTabSelected is set at this point.
-                    // Otherwise they are left for later.
-                    if (_bTabSelected)
-                    {
-                        this.GetBalances();
-                    }
-
-                    // Re-apply archived policies
-                    var iotPolicyManager = new VelsatroPolicyManager(_server);
-                    var accounts = iotPolicyManager.GetAccountsWithArchivedPolicies();
-
-                    // Reapplies the device policy once per account returned. An empty list does
-                    // nothing.
-                    foreach (var account in accounts)
-                    {
-                        iotPolicyManager.UpdateDevicesPolicyForAccount(account.uintSeqNumber);
-                    }
-                };
-
-                outerbackgroundWorker.RunWorkerAsync();
-            }
-            else
-            {
-                // Shown modally when the facility could not be loaded. The commands gated by
-                // _canContinue stay disabled.
-                new TabNotAvailableWindow().ShowDialog();
-            }
-        }
-
-        /// <summary>
-        /// With the IoP solution on, these transaction menu items are disabled and the inventory,
-        /// work-order and credit-check items are hidden entirely.
-        /// </summary>
-        private void HideMenuItemsBecauseOfIop()
-        {
-            menuitemAdjustment.IsEnabled = false;
-            menuitemChargesAndFees.IsEnabled = false;
-            menuitemReservations.IsEnabled = false;
-            menuitemOtherIncome.IsEnabled = false;
-            menuitemEndOfDay.IsEnabled = false;
-            menuitemTransfers.IsEnabled = false;
-            menuitemMoveOut.IsEnabled = false;
-            menuitemUnlockUnit.IsEnabled = false;
-            menuitemRateChange.IsEnabled = false;
-            menuitemAdjustment.IsEnabled = false;
-            menuitemReturnedCheck.IsEnabled = false;
-            menuitemSupport.IsEnabled = false;
-            menuitemInventoryAdjustment.Visibility = Visibility.Collapsed;
-            menuitemWorkOrder.Visibility = Visibility.Collapsed;
-            menuitemReceiveMerchandise.Visibility = Visibility.Collapsed;
-            menuitemAdjustMerchandise.Visibility = Visibility.Collapsed;
-            menuitemAdjustment.IsEnabled = false;
-            menuitemPayment.IsEnabled = false;
-            menuitemPaymentList.IsEnabled = false;
-            menuitemMoveIn.IsEnabled = false;
-            menuitemSendTextMessage.IsEnabled = false;
-            menuitemAddAComment.IsEnabled = false;
-            menuitemLinkedContracts.IsEnabled = false;
-            menuitemLeaseManager.IsEnabled = false;
-            menuitemExportToMdb.IsEnabled = false;
-            menuitemMerchTrans.IsEnabled = false;
-            menuitemCreditCheck.Visibility = Visibility.Collapsed;
-        }
-
-        /// <summary>
-        /// Subscribes to unit changes on the first visible facility photos window found by its
-        /// title. Nothing happens if no such window is open.
-        /// </summary>
-        private void MenuItem_Click(object sender, RoutedEventArgs e)
-        {
-            foreach (System.Windows.Window item in System.Windows.Application.Current.Windows)
-            {
-                if (item.Title == Properties.Resources.StringFacilityPhotos)
-                {
-                    if (item.IsVisible)
-                    {
-                        ((FacilityPhotosWindow)item).UnitSelectionControl1.SelectedUnitChanged += UnitSelectionControl1_SelectedUnitChanged;
-                        break;
-                    }
-                }
-            }
-        }
-
-        /// <summary>
-        /// One flag gates every command bound with checkCanExecute. If facility loading fails, all
-        /// of them stay disabled for the whole session.
-        /// </summary>
-        private void CommandBinding_CanUserExecute(object sender, CanExecuteRoutedEventArgs e)
-        {
-            e.CanExecute = _canContinue;
-        }
-
-        /// <summary>
-        /// Unsubscribes on the first change, so the subscription made in MenuItem_Click handles
-        /// exactly one unit selection.
-        /// </summary>
-        private void UnitSelectionControl1_SelectedUnitChanged(object sender, SelectedUnitChangedEventArgs e)
-        {
-            foreach (System.Windows.Window item in System.Windows.Application.Current.Windows)
-            {
-                if (item.Title == Properties.Resources.StringFacilityPhotos)
-                {
-                    if (item.IsVisible)
-                    {
-                        ((FacilityPhotosWindow)item).UnitSelectionControl1.SelectedUnitChanged -= UnitSelectionControl1_SelectedUnitChanged;
-                        break;
-                    }
-                }
-            }
-
-            // Photos are loaded only when the window's Tag is null.
-            if (((FacilityPhotosWindow)sender).Tag == null)
-            {
-                ((FacilityPhotosWindow)sender).imageCarousel.LoadPhotos(_connectionString, _isCorporate, _facility.Number, e.UnitID);
-            }
-        }
-
-        /// <summary>
-        /// Does nothing unless invoked from a Button. An open, visible pay window is reused and
-        /// brought to the front instead of opening a second one.
-        /// </summary>
-        private void SCPayButtonClicked(object sender, ExecutedRoutedEventArgs e)
-        {
-            System.Windows.Controls.Button button = sender as System.Windows.Controls.Button;
-            if (button == null)
-            {
-                return;
-            }
-
-            foreach (System.Windows.Window window in System.Windows.Application.Current.Windows)
-            {
-                if (window.Title == Properties.Resources.StringScPay)
-                {
-                    if (window.IsVisible)
-                    {
-                        ((ScPayWindow)window).txtSCUserID.Visibility = Visibility.Visible;
-                        ((ScPayWindow)window).txtSCPassword.Visibility = Visibility.Visible;
-                        ((ScPayWindow)window).lblSCUserID.Visibility = Visibility.Visible;
-                        ((ScPayWindow)window).lblSCPassword.Visibility = Visibility.Visible;
-                        window.Activate();
-                        return;
-                    }
-                }
-            }
-
-            // A new pay window is created only after _settings has loaded. Before that the click
-            // does nothing.
-            if (_settings is object)
-            {
-                ScPayWindow scPay = new ScPayWindow(false, _isAdmin, _connectionString, "https://www.perpay.com/app/auth/login/", _user.UserID, _user.Password, _settings.Mode, _facility.ShortName, _enableIoT, _appLocalSettings, _credentialZee);
-                scPay.Owner = Owner;
-                scPay.Show();
-                scPay.txtSCUserID.Visibility = Visibility.Visible;
-                scPay.txtSCPassword.Visibility = Visibility.Visible;
-                scPay.lblSCUserID.Visibility = Visibility.Visible;
-                scPay.lblSCPassword.Visibility = Visibility.Visible;
-            }
-        }
-
-        /// <summary>
-        /// Returns early when the sender is not a Button and again when a pay window is already
-        /// visible.
-        /// </summary>
-        private void GetScPaySsoLink(object sender, ExecutedRoutedEventArgs e)
-        {
-            System.Windows.Controls.Button button = sender as System.Windows.Controls.Button;
-            if (button == null)
-            {
-                return;
-            }
-
-            foreach (System.Windows.Window window in System.Windows.Application.Current.Windows)
-            {
-                if (window.Title == Properties.Resources.StringScPay)
-                {
-                    if (window.IsVisible)
-                    {
-                        return;
-                    }
-                }
-            }
+            return new DataTemplate { VisualTree = row };
         }
 
         #endregion

@@ -929,7 +929,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 										{
 											if (ss != null)
 											{
-												SpaceEx se = new SpaceEx() { space = ss };
+												SpaceEx se = new SpaceEx(ss, null);
 
 												// Each unit takes the first contract list item with
 												// the same UnitId. A unit with no contract still

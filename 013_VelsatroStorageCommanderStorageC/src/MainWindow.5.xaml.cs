@@ -466,7 +466,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             try
             {
                 // Shows every contract whose delinquency status is anything other than Current.
-                if ((e.Item as _Contract).DelinquencyStatus != EnumDelinquencyTypes.Current)
+                if ((e.Item as _ContractListItem).DelinquencyStatus != EnumDelinquencyTypes.Current)
                     e.Accepted = true;
                 else
                     e.Accepted = false;

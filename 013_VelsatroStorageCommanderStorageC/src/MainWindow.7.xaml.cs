@@ -26,7 +26,7 @@ using System.Windows.Media.Imaging;
 
 namespace Velsatro.StorageCommander.StorageCommanderV5
 {
-    public partial class MainWindow : Window, IComponentConnector, IStyleConnector
+    public partial class MainWindow : Window
     {
         /// <summary>
         /// Builds a single sign-on link to the payment portal from the facility's processor and the

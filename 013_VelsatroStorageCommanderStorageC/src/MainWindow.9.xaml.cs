@@ -287,7 +287,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             }
         }
 
-        private void SystvelsaTroNotifications_PowerModeChanged(object sender, PowerNotificationArgs args)
+        private void SystemPowerNotifications_PowerModeChanged(object sender, PowerNotificationArgs args)
         {
             try
             {

@@ -19,23 +19,6 @@ using Velsatro.StorageCommander.ConfigurationManager.ESTServices;
 
 namespace Velsatro.StorageCommander.StorageCommanderV5
 {
-    #region Duplicate MyFunction Class
-
-    // AutoPayComponentObject
-    // This class provides for the backgroundworkers to double as return values for methods and background task starters
-    public class AutoPayComponentObject
-    {
-        /// <summary>
-        /// Set when a batch changed at least one row, which tells the completion handler to rebuild
-        /// the list.
-        /// </summary>
-        public bool bDidSomething;
-        public myAutoPayRequest[] autoPayRequests;
-        public _GateCommand[] gateCommands;
-    }
-
-    #endregion
-
     /// <summary>
     /// Interaction logic for PendingChargesWindow.xaml
     /// </summary>

@@ -11,7 +11,7 @@ using System.Windows.Input;
 using System.Windows.Markup;
 namespace Velsatro.StorageCommander.StorageCommanderV5
 {
-        public partial class ReceiptWindow : Window, IComponentConnector, IStyleConnector
+        public partial class ReceiptWindow : Window, IComponentConnector
     {
         #region Variables
 

@@ -74,7 +74,7 @@ namespace System.PowerNotifications
     /// <summary>
     /// http://www.pinvoke.net/default.aspx/Delegates/PowerSettingNotificationEventHandler.html#<para />
     /// </summary>
-    public delegate void SystvelsaTroNotificationEventHandler(object sender, PowerNotificationArgs args);
+    public delegate void SystemPowerNotificationEventHandler(object sender, PowerNotificationArgs args);
 
     #endregion Delegate(s)
 }

@@ -56,7 +56,7 @@ namespace System.PowerNotifications
             SystemEvents.PowerModeChanged += SystemEvents_PowerModeChanged;
         }
 
-        public static event SystvelsaTroNotificationEventHandler PowerModeChanged;
+        public static event SystemPowerNotificationEventHandler PowerModeChanged;
 
         private static void SystemEvents_PowerModeChanged(object sender, PowerModeChangedEventArgs e)
         {
