@@ -219,9 +219,15 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             menuMain.Items.Add(menuitemResetGate);
 
             // The commands that no toolbar button, named menu item or context menu starts get a
-            // menu item each here.
+            // menu item each here. Those the map's menu starts too carry its access ids, which
+            // CommandBinding_CanUserExecute checks.
             System.Windows.Controls.MenuItem menuCommands = new System.Windows.Controls.MenuItem();
-            foreach (RoutedCommand command in new[] { PaymentCommand, MoveInCommand, MoveOutCommand, ChargeAFeeCommand, AddCommentCommand, SendTextMessageCommand, ScheduleMoveOutCommand, ReturnedCheckCommand, OtherIncomeCommand,
+            foreach ((RoutedCommand command, string accessId) in new[] { (PaymentCommand, "4251da0b-f8a2-4fd5-938b-9af86bb42a6f"), (MoveInCommand, "88142994-febc-4f3e-a245-36a85579b0b2"),
+                (MoveOutCommand, "645abf98-062e-45cd-879a-3e6fe3491660"), (ChargeAFeeCommand, "2c9f9249-183c-4e13-91f1-027c407b4759") })
+            {
+                menuCommands.Items.Add(new System.Windows.Controls.MenuItem { Command = command, CommandParameter = accessId });
+            }
+            foreach (RoutedCommand command in new[] { AddCommentCommand, SendTextMessageCommand, ScheduleMoveOutCommand, ReturnedCheckCommand, OtherIncomeCommand,
                 MerchandiseCommand, ReceiveMerchandiseCommand, AdjustMerchandiseCommand, MerchandiseTransactionsCommand, ContactsCommand, AdvancedSearchCommand, LinkContractsCommand, UnLinkContractsCommand,
                 GenerateNoticesCommand, PendingDocsCommand, ViewPendingAutoChargesCommand, ViewPendingLockChangesCommand, ReportsCommand, RateChangesCommand, AuctionsCommand, ProrateCalculatorCommand,
                 ScPaySsoCommand, LogInCommand, ExitCommand, AboutCommand, SupportCommand, ViewAnnouncementsCommand })
@@ -257,13 +263,13 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 
             // Toolbar
             toolbarMain = new System.Windows.Controls.ToolBar();
-            buttonTransfer = new System.Windows.Controls.Button { Command = transferCommand };
+            buttonTransfer = new System.Windows.Controls.Button { Command = transferCommand, CommandParameter = "fb3cf470-1e05-4dec-a22a-bb26c6cf0827" };
             toolbarMain.Items.Add(buttonTransfer);
-            buttonAdjustment = new System.Windows.Controls.Button { Command = adjustmentCommand };
+            buttonAdjustment = new System.Windows.Controls.Button { Command = adjustmentCommand, CommandParameter = "8fee9751-4c6e-4bf9-bcec-875d6532e2f3" };
             toolbarMain.Items.Add(buttonAdjustment);
-            buttonReservation = new System.Windows.Controls.Button { Command = reservationCommand };
+            buttonReservation = new System.Windows.Controls.Button { Command = reservationCommand, CommandParameter = "15938e30-242c-41b4-82d0-c35af6a62d44" };
             toolbarMain.Items.Add(buttonReservation);
-            buttonEndOfDay = new System.Windows.Controls.Button { Command = endOfDayCommand };
+            buttonEndOfDay = new System.Windows.Controls.Button { Command = endOfDayCommand, CommandParameter = "92fef4c6-8eda-41e1-8f41-1dfcc61190eb" };
             toolbarMain.Items.Add(buttonEndOfDay);
             butonCalendar = new System.Windows.Controls.Button { Command = calendarCommand };
             toolbarMain.Items.Add(butonCalendar);
@@ -437,14 +443,15 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             listCustomers.SelectionChanged += listCustomers_SelectionChanged;
             listCustomers.MouseRightButtonUp += listCustomers_MouseRightButtonUp;
             listCustomers.ContextMenuClosing += listCustomers_ContextMenuClosing;
-            // The list's own commands act on the selected customer; the Podium review item is
-            // added to this menu and removed again by the handlers above.
+            // The list's own commands act on the selected customer, under the access ids of the
+            // map's menu items for the same jobs; the Podium review item is added to this menu and
+            // removed again by the handlers above.
             listCustomers.ContextMenu = new System.Windows.Controls.ContextMenu();
-            listCustomers.ContextMenu.Items.Add(new System.Windows.Controls.MenuItem { Header = Cultures.Resources.MainWindowButton_Payment, Command = PaymentListCommand });
-            listCustomers.ContextMenu.Items.Add(new System.Windows.Controls.MenuItem { Header = Cultures.Resources.Universal_MoveDashOut, Command = MoveOutListCommand });
-            listCustomers.ContextMenu.Items.Add(new System.Windows.Controls.MenuItem { Header = Cultures.Resources.Activities_Adjustment, Command = AdjustmentListCommand });
-            listCustomers.ContextMenu.Items.Add(new System.Windows.Controls.MenuItem { Header = Cultures.Resources.MainWindowButton_Transfer, Command = TransferListCommand });
-            listCustomers.ContextMenu.Items.Add(new System.Windows.Controls.MenuItem { Header = Cultures.Resources.Universal_ChargeAnAccount, Command = ChargeAFeeListCommand });
+            listCustomers.ContextMenu.Items.Add(new System.Windows.Controls.MenuItem { Header = Cultures.Resources.MainWindowButton_Payment, Command = PaymentListCommand, CommandParameter = "4251da0b-f8a2-4fd5-938b-9af86bb42a6f" });
+            listCustomers.ContextMenu.Items.Add(new System.Windows.Controls.MenuItem { Header = Cultures.Resources.Universal_MoveDashOut, Command = MoveOutListCommand, CommandParameter = "645abf98-062e-45cd-879a-3e6fe3491660" });
+            listCustomers.ContextMenu.Items.Add(new System.Windows.Controls.MenuItem { Header = Cultures.Resources.Activities_Adjustment, Command = AdjustmentListCommand, CommandParameter = "8fee9751-4c6e-4bf9-bcec-875d6532e2f3" });
+            listCustomers.ContextMenu.Items.Add(new System.Windows.Controls.MenuItem { Header = Cultures.Resources.MainWindowButton_Transfer, Command = TransferListCommand, CommandParameter = "fb3cf470-1e05-4dec-a22a-bb26c6cf0827" });
+            listCustomers.ContextMenu.Items.Add(new System.Windows.Controls.MenuItem { Header = Cultures.Resources.Universal_ChargeAnAccount, Command = ChargeAFeeListCommand, CommandParameter = "2c9f9249-183c-4e13-91f1-027c407b4759" });
             gridLists.Children.Add(listCustomers);
             tabitemCustUnit.Content = gridLists;
             tabMain.Items.Add(tabitemCustUnit);
