@@ -420,6 +420,8 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             unitSelectionCtrl.SourceUpdated += unitSelectionCtrl_SourceUpdated;
             gridLists.Children.Add(unitSelectionCtrl);
             checkShowInactiveCustomers = new System.Windows.Controls.CheckBox();
+            // checkShowInactiveCustomers_Click and the customer list filter read ShowInactive.
+            checkShowInactiveCustomers.SetBinding(ToggleButton.IsCheckedProperty, new Binding("ShowInactive") { Source = this });
             checkShowInactiveCustomers.Click += checkShowInactiveCustomers_Click;
             gridLists.Children.Add(checkShowInactiveCustomers);
             checkSearchPhones = new System.Windows.Controls.CheckBox();
