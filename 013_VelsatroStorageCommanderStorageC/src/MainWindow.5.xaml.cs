@@ -2,12 +2,8 @@ using Velsatro.Financial.Processing;
 using Velsatro.Interact.Gates;
 using Velsatro.Map;
 using Velsatro.Map.Wpf;
-using Velsatro.StorageCommander.Maps;
 using Velsatro.StorageCommander.ConfigurationManager.ESTServices;
-using Velsatro.StorageCommander.StorageCommanderV5.USBAPI;
-using Velsatro.Tools.StorageCommanderV5;
 using Velsatro.Web.Security;
-using IDParser;
 using MailKit;
 using MailKit.Net.Imap;
 using Microsoft.Win32;
@@ -455,7 +451,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             {
                 // Only active contacts pass. An item that is not a _Contact throws on the null,
                 // and the catch leaves Accepted at its default.
-                if ((e.Item as _Contact).Status == EnumContactStatus.Active)
+                if ((e.Item as _Contact).Status == EnumContactStatus.Open)
                     e.Accepted = true;
                 else
                     e.Accepted = false;
@@ -470,7 +466,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             try
             {
                 // Shows every contract whose delinquency status is anything other than Current.
-                if ((e.Item as _Contract).DelinquencyStatus != EnumDelinquencyStatus.Current)
+                if ((e.Item as _ContractListItem).DelinquencyStatus != EnumDelinquencyTypes.Current)
                     e.Accepted = true;
                 else
                     e.Accepted = false;
