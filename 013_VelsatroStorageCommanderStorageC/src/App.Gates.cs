@@ -20,10 +20,10 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 
         private static GenericGate CreateConfiguredGate()
         {
-            GateSystem system;
+            ESTServices.GateSystem system;
             if (!Enum.TryParse(System.Configuration.ConfigurationManager.AppSettings["GateSystem"], out system))
             {
-                system = GateSystem.None;
+                system = ESTServices.GateSystem.None;
             }
             return GenericGate.GateByType(System.Configuration.ConfigurationManager.AppSettings["GateFolder"] ?? String.Empty, system);
         }
@@ -69,22 +69,17 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 
         /// <summary>
         /// Sends a contract's gate command ("Update,ContractId=...,PreviousCode=...") to this
-        /// computer's gate with the contract's current gate information.
+        /// computer's gate. False when there is no gate or it did not take the command.
         /// </summary>
         public static bool ProcessGateCommand(Guid locationId, Guid contractId, string command)
         {
             try
             {
-                if (Gate == null || Gate.Gate == GateSystem.None)
+                if (Gate == null)
                 {
                     return false;
                 }
-                ESTServices._GateInfo gateInfo = estClient.GetGateInfoFor(contractId, RegistrationAuthorization);
-                if (gateInfo == null)
-                {
-                    return false;
-                }
-                return Gate.SendCommand(gateInfo, command);
+                return Gate.SendCommand(command);
             }
             catch (Exception ex)
             {
@@ -100,8 +95,8 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
         {
             try
             {
-                GenericGate secondary = GenericGate.GateByType(Gate == null ? String.Empty : Gate.FileFolder, (GateSystem)(int)gateInfo.GateType, locationId);
-                return secondary.SendCommand(gateInfo, command);
+                GenericGate secondary = GenericGate.GateByType(Gate == null ? String.Empty : Gate.FileFolder, gateInfo.GateType, locationId);
+                return secondary.SendCommand(command);
             }
             catch (Exception ex)
             {
@@ -117,9 +112,9 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
         {
             try
             {
-                if (Gate != null && Gate.Gate != GateSystem.None)
+                if (Gate != null)
                 {
-                    Gate.ResetGateInfo(gateInfo);
+                    Gate.ResetAll(gateInfo);
                 }
             }
             catch (Exception ex)
@@ -133,7 +128,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
         /// </summary>
         public static string GetGateName()
         {
-            return Gate == null || Gate.Gate == GateSystem.None ? String.Empty : Gate.Gate.ToString();
+            return Gate == null || Gate.Gate == ESTServices.GateSystem.None ? String.Empty : Gate.Gate.ToString();
         }
 
         public static string GetGatePath()

@@ -9,24 +9,6 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
     /// </summary>
     public partial class App
     {
-        partial void ShowRegistrationWindow()
-        {
-            RegistrationCodeWindow rg = new RegistrationCodeWindow();
-            rg.ShowDialog();
-        }
-
-        partial void ShowMainWindow()
-        {
-            // RegistrationCodeWindow creates the main window when it registers this computer;
-            // otherwise it is created here.
-            if (!(Application.Current.MainWindow is MainWindow))
-            {
-                Application.Current.MainWindow = new MainWindow();
-            }
-            Application.Current.ShutdownMode = ShutdownMode.OnMainWindowClose;
-            Application.Current.MainWindow.Show();
-        }
-
         /// <summary>
         /// Whether the facility open in the main window is in the USA or Canada; true when no
         /// facility is open or its addresses name no country.

@@ -159,13 +159,13 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 
         /// <summary>
         /// Shows RegistrationCodeWindow, which asks for the registration code and writes the
-        /// registration file. In App.MainWindow.cs (the window opens the main window).
+        /// registration file. In App.Start.cs.
         /// </summary>
         partial void ShowRegistrationWindow();
 
         /// <summary>
         /// Creates the main window (unless the registration window already did), makes it the
-        /// window whose closing ends the program, and shows it. In App.MainWindow.cs.
+        /// window whose closing ends the program, and shows it. In App.Start.cs.
         /// </summary>
         partial void ShowMainWindow();
 
