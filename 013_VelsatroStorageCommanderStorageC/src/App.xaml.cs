@@ -654,18 +654,18 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
         }
 
         /// <summary>
-        /// The first ancestor of the control that is a Window, or null.
+        /// The window the control is in.
         /// </summary>
         public static Window GetTopParent(UserControl us)
         {
-            return GetTopParent(us, typeof(Window));
+            return GetTopParent(us, typeof(Window)) as Window ?? Window.GetWindow(us);
         }
 
         /// <summary>
-        /// The first ancestor of the control (logical, else visual) of the given type or derived
-        /// from it, or null.
+        /// The control's nearest ancestor (logical, else visual) of the given type, for example
+        /// the MoneyControl or TabControl a card control sits in; null when there is none.
         /// </summary>
-        public static Window GetTopParent(UserControl us, Type windowType)
+        public static DependencyObject GetTopParent(UserControl us, Type parentType)
         {
             DependencyObject parent = us;
             while (parent != null)
@@ -676,12 +676,12 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                     next = VisualTreeHelper.GetParent(parent);
                 }
                 parent = next;
-                if (parent is Window && windowType.IsInstanceOfType(parent))
+                if (parent != null && parentType.IsInstanceOfType(parent))
                 {
-                    return (Window)parent;
+                    return parent;
                 }
             }
-            return Window.GetWindow(us);
+            return null;
         }
 
         public static void DoEvents()
@@ -1194,6 +1194,11 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             return MessageBoxShow(null, message, caption, MessageBoxButton.OK, MessageBoxImage.None, MessageBoxResult.None);
         }
 
+        public static MessageBoxResult MessageBoxShow(string message, string caption, MessageBoxButton button)
+        {
+            return MessageBoxShow(null, message, caption, button, MessageBoxImage.None, MessageBoxResult.None);
+        }
+
         public static MessageBoxResult MessageBoxShow(string message, string caption, MessageBoxButton button, MessageBoxImage image)
         {
             return MessageBoxShow(null, message, caption, button, image, MessageBoxResult.None);
@@ -1212,6 +1217,11 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
         public static MessageBoxResult MessageBoxShow(Window owner, string message, string caption)
         {
             return MessageBoxShow(owner, message, caption, MessageBoxButton.OK, MessageBoxImage.None, MessageBoxResult.None);
+        }
+
+        public static MessageBoxResult MessageBoxShow(Window owner, string message, string caption, MessageBoxButton button)
+        {
+            return MessageBoxShow(owner, message, caption, button, MessageBoxImage.None, MessageBoxResult.None);
         }
 
         public static MessageBoxResult MessageBoxShow(Window owner, string message, string caption, MessageBoxButton button, MessageBoxImage image)
