@@ -2,6 +2,7 @@ using Velsatro.Financial.Processing;
 using Velsatro.Ingenico;
 using Velsatro.Registration;
 using Velsatro.StorageCommander.ConfigurationManager.ESTServices;
+using DebitCard = Velsatro.Financial.Processing.DebitCard;
 using Velsatro.StorageCommander.StorageCommanderV5.Properties;
 using System;
 using System.ComponentModel;
@@ -257,7 +258,7 @@ typeof(DebitcardControl));
             // the user sees it.
             App.estClient.UpdatePaymentStatus(paymentTransactionCallResult.TransactionId, pm.m_sResponseText, string.Empty, App.RegistrationAuthorization);
             App.MessageBoxShow(pm.m_sResponseText);
-            if (pm.m_Response == ResponseType.Accept)
+            if (pm.m_Response == ResponseType.Approved)
             {
                 Cart.Payment.ContractId = Cart.TransactionCart.ContractId;
                 Cart.Payment.DebitCardApproval = pm.m_sApprovalCode;
@@ -321,7 +322,7 @@ typeof(DebitcardControl));
                 // object later and needs this value to fetch the hosted-page result.
                 oe.OrderId = orderId = paymentTransactionCallResult.OrderId;
                 oe.Amount = Convert.ToDecimal(doubleDBAmount.Value);
-                oe.EntryMode = OpenEdge.EnumEntryMode.Keyed;
+                oe.EntryMode = OpenEdge.EnumEntryMode.KEYED;
                 oe.IsUsingHostedPage = true;
 
                 bool isInCanada = false;
@@ -345,16 +346,16 @@ typeof(DebitcardControl));
                 {
                     if (isInCanada)
                     {
-                        oe.PosDeviceModel = OpenEdge.EnumPosDeviceModel.IPP320_Canada;
+                        oe.PosDeviceModel = OpenEdge.EnumPosDeviceModel.INGENICO_IPP320_CANADA;
                     }
                     else
                     {
-                        oe.PosDeviceModel = OpenEdge.EnumPosDeviceModel.IPP320_US;
+                        oe.PosDeviceModel = OpenEdge.EnumPosDeviceModel.INGENICO_IPP320_USA;
                     }
                 }
                 else if (Settings.Default.HasIngenico)
                 {
-                    oe.PosDeviceModel = OpenEdge.EnumPosDeviceModel.iSC480;
+                    oe.PosDeviceModel = OpenEdge.EnumPosDeviceModel.INGENICO_ISC250;
                 }
 
                 // This callback is process-wide, so it applies to every HTTPS call the application
@@ -635,7 +636,7 @@ typeof(DebitcardControl));
                                     // change while the page is open.
                                     OpenEdge oe = new OpenEdge();
                                     oe.Merchant = (comboProcessor.SelectedItem as _Processor).RetailToken;
-                                    oe.ChargeType = OpenEdge.EnumChargeType.GetHostedPaymentData;
+                                    oe.ChargeType = OpenEdge.EnumChargeType.DEBIT_CARD_QUERY_PURCHASE;
                                     oe.OrderId = orderId;
                                     oe.ProcessResponse();
                                     if (oe.m_Response != ResponseType.Error && !String.IsNullOrEmpty(oe.m_sResponseText))
@@ -664,7 +665,7 @@ typeof(DebitcardControl));
                                                 App.MessageBoxShow(
                                                     "Unable to record payment in Storage Commander, please try again or contact Technical Support.");
                                             }
-                                            else if (oe.m_Response == ResponseType.Accept)
+                                            else if (oe.m_Response == ResponseType.Approved)
                                             {
                                                 Cart.Payment.ContractId = Cart.TransactionCart.ContractId;
                                                 Cart.Payment.DebitCardApproval = oe.m_sApprovalCode;
@@ -691,7 +692,7 @@ typeof(DebitcardControl));
                                                 Cart.Payment.DebitCardPayment.Account = Cart.Payment.DebitCardPayment.FirstFour +
                                                                                         Cart.Payment.DebitCardPayment.LastFour;
                                                 Cart.Payment.DebitCardPayment.ReceiptInfo = oe.m_creditCard.ReceiptInfo;
-                                                Cart.Payment.DebitCardPayment.CardTypeFromDevice = oe.m_creditCard.CardTypeFromDevice;
+                                                Cart.Payment.DebitCardPayment.CardTypeFromDevice = (ESTServices.CardType)oe.m_creditCard.CardTypeFromDevice;
                                                 // A three-character expiry gets a leading zero, for
                                                 // example "125" becomes "0125". Any other length,
                                                 // including empty or null, is stored unchanged.

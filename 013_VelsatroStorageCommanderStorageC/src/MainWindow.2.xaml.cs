@@ -1,7 +1,7 @@
 using Velsatro.StorageCommander.ConfigurationManager.ESTServices;
 using Velsatro.StorageCommander.UserControls;
 using Microsoft.ApplicationInsights;
-using StorageCollections;
+using StorageCollectionsLib;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

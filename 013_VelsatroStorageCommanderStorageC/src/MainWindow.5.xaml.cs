@@ -3,6 +3,10 @@ using Velsatro.Interact.Gates;
 using Velsatro.Map;
 using Velsatro.Map.Wpf;
 using Velsatro.StorageCommander.ConfigurationManager.ESTServices;
+using Check = Velsatro.StorageCommander.ConfigurationManager.ESTServices.Check;
+using AccountType = Velsatro.StorageCommander.ConfigurationManager.ESTServices.AccountType;
+using CreditCard = Velsatro.StorageCommander.ConfigurationManager.ESTServices.CreditCard;
+using DebitCard = Velsatro.StorageCommander.ConfigurationManager.ESTServices.DebitCard;
 using Velsatro.Web.Security;
 using MailKit;
 using MailKit.Net.Imap;
@@ -62,7 +66,6 @@ using Image = System.Windows.Controls.Image;
 using ListBoxItem = System.Windows.Controls.ListBoxItem;
 using Size = System.Windows.Size;
 using TextBox = System.Windows.Controls.TextBox;
-using MapDataInformation = Velsatro.StorageCommander.Maps.MapDataInformation;
 
 namespace Velsatro.StorageCommander.StorageCommanderV5
 {

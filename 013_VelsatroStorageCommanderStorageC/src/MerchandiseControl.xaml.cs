@@ -437,7 +437,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                     pmr.SendStatusCheck();
                     // Line items are sent only when the terminal reports Idle, so a transaction
                     // already in progress is never overwritten.
-                    if (pmr.ResponseStatusCheck != Cayan.Enum_ResponseStatusCheck.Idle)
+                    if (pmr.ResponseStatusCheck != Cayan.Enum_ResponseStatusCheck.Online)
                     {
                         App.LogError("The Cayan device is not online or active. Please check the device or contact Technical Support.", true);
                         return;
@@ -482,10 +482,10 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                             {
                                 TaxAmount = 0.00M,   // This is the Sales Tax we don't track this yet.  Applies to the whole shopping cart.
                                 Amount = Decimal.Round(pi.product.Amount, 2),
-                                Category = Cayan.LineItem.Enum_Category.Food,
+                                Category = Cayan.LineItem.Enum_Category.Ebt,
                                 Description = pi.product.Description.Length > 35 ? pi.product.Description.Substring(0, 35) : pi.product.Description,
                                 Quantity = pi.cartItem.Quantity,
-                                Type = Cayan.LineItem.Enum_Type.AccountingCode,
+                                Type = Cayan.LineItem.Enum_Type.Sku,
                                 TypeValue = pi.product.AccountId.ToString()
                             };
 

@@ -6,6 +6,10 @@ using Velsatro.Map.Wpf;
 using Velsatro.StorageCommander.StorageCommanderV5.Activities;
 using Velsatro.StorageCommander.StorageCommanderV5.Activities.Classes;
 using Velsatro.StorageCommander.ConfigurationManager.ESTServices;
+using Check = Velsatro.StorageCommander.ConfigurationManager.ESTServices.Check;
+using AccountType = Velsatro.StorageCommander.ConfigurationManager.ESTServices.AccountType;
+using CreditCard = Velsatro.StorageCommander.ConfigurationManager.ESTServices.CreditCard;
+using DebitCard = Velsatro.StorageCommander.ConfigurationManager.ESTServices.DebitCard;
 using Velsatro.StorageCommander.StorageCommanderV5.Misc;
 using Velsatro.StorageCommander.StorageCommanderV5.Properties;
 using Newtonsoft.Json;
@@ -3112,7 +3116,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                             return;
                         }
                         cayan.SendStatusCheck();
-                        if (cayan.ResponseStatusCheck != Cayan.Enum_ResponseStatusCheck.ONLINE_and_READY)
+                        if (cayan.ResponseStatusCheck != Cayan.Enum_ResponseStatusCheck.Online)
                         {
                             App.LogError("The Cayan device is not online or active. Please check the device or contact Technical Support.", true);
                             return;

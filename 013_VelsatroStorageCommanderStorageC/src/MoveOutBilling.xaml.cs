@@ -376,7 +376,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                                     }
 
                                     cayanLineItemBase.Amount = oTrans.Amount;
-                                    cayanLineItemBase.Category = Financial.Processing.Cayan.LineItem.Enum_Category.Type_Default_STD;
+                                    cayanLineItemBase.Category = Financial.Processing.Cayan.LineItem.Enum_Category.None;
                                     // The description is cut to its first 35 characters. Shorter
                                     // text is sent unchanged, and a null Description throws.
                                     cayanLineItemBase.Description = oTrans.Description.Length > 35 ? oTrans.Description.Substring(0, 35) : oTrans.Description;
@@ -384,7 +384,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                                     ((MoveOutWindow)App.GetTopParent(this)).cayanOrderTotal += oTrans.Amount;
                                     cayanLineItemBase.OrderTotal = ((MoveOutWindow)App.GetTopParent(this)).cayanOrderTotal;
                                     cayanLineItemBase.Quantity = 1;
-                                    cayanLineItemBase.Type = Financial.Processing.Cayan.LineItem.Enum_Type.Generic_Product_Service;
+                                    cayanLineItemBase.Type = Financial.Processing.Cayan.LineItem.Enum_Type.Misc;
                                     // The account id of the charge is sent as the line's type
                                     // value.
                                     cayanLineItemBase.TypeValue = oTrans.AccountId.ToString();
@@ -447,13 +447,13 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                                     }
 
                                     cayanLineItemBase.Amount = oTransaction.Amount;
-                                    cayanLineItemBase.Category = Financial.Processing.Cayan.LineItem.Enum_Category.Type_Default_STD;
+                                    cayanLineItemBase.Category = Financial.Processing.Cayan.LineItem.Enum_Category.None;
                                     cayanLineItemBase.Description = oTransaction.Description.Length > 35 ? oTransaction.Description.Substring(0, 35) : oTransaction.Description;
                                     cayanLineItemBase.OrderTax = ((MoveOutWindow)App.GetTopParent(this)).cayanOrderTax;
                                     ((MoveOutWindow)App.GetTopParent(this)).cayanOrderTotal += oTransaction.Amount;
                                     cayanLineItemBase.OrderTotal = ((MoveOutWindow)App.GetTopParent(this)).cayanOrderTotal;
                                     cayanLineItemBase.Quantity = 1;
-                                    cayanLineItemBase.Type = Financial.Processing.Cayan.LineItem.Enum_Type.Generic_Product_Service;
+                                    cayanLineItemBase.Type = Financial.Processing.Cayan.LineItem.Enum_Type.Misc;
                                     cayanLineItemBase.TypeValue = oTransaction.AccountId.ToString();
                                     cayanLineItemOptional = new Financial.Processing.Cayan.LineItem.Add.Request.Optional
                                     {

@@ -147,7 +147,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                     if (this.cayanOrderStarted == true && this.cayan != null)
                     {
                         this.cayan.SendStatusCheck();
-                        if (this.cayan.ResponseStatusCheck != Cayan.Enum_ResponseStatusCheck.Active)
+                        if (this.cayan.ResponseStatusCheck != Cayan.Enum_ResponseStatusCheck.Online)
                         {
                             App.LogError("The Cayan device is not online or active. Please check the device or contact Technical Support.", true);
                             return false;
@@ -166,7 +166,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                             }
                             else
                             {
-                                EndOrder.ExternalPaymentType = Cayan.LineItem.Enum_ExternalPaymentType.None;
+                                EndOrder.ExternalPaymentType = Cayan.LineItem.Enum_ExternalPaymentType.Other;
                             }
                             this.cayan.SendLineItemEndOrder(EndOrder);
                             this.cayanOrderEnded = true;
@@ -823,7 +823,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 
 					//Check if the device is online and active
 					cayan.SendStatusCheck();
-					if (cayan.ResponseStatusCheck != Cayan.Enum_ResponseStatusCheck.Active)
+					if (cayan.ResponseStatusCheck != Cayan.Enum_ResponseStatusCheck.Online)
 					{
 						App.LogError("The Cayan device is not online or active. Please check the device or contact Technical Support.", true);
 						return false;
@@ -1148,7 +1148,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 
 				//Check if the device is online and active
 				cayan.SendStatusCheck();
-				if (cayan.ResponseStatusCheck != Cayan.Enum_ResponseStatusCheck.Active)
+				if (cayan.ResponseStatusCheck != Cayan.Enum_ResponseStatusCheck.Online)
 				{
 					App.LogError("The Cayan device is not online or active. Please check the device or contact Technical Support.", true);
 					return;

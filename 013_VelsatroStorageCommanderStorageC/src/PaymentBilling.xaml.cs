@@ -9,7 +9,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Input;
-using Velsatro.Financial.Processing.Cayan.LineItem;
+using static Velsatro.Financial.Processing.Cayan.LineItem;
 using Velsatro.StorageCommander.ConfigurationManager.ESTServices;
 using Velsatro.StorageCommander.StorageCommanderV5.Properties;
 
@@ -254,7 +254,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                         req.TaxAmount = 0;
 
                      req.Amount = item.Amount;
-                     req.Category = Enum_Category.Product;
+                     req.Category = Enum_Category.None;
                      // Descriptions are cut to 35 characters, so a 50-character description sends
                      // only its first 35.
                      req.Description = item.Description.Length > 35 ? item.Description.Substring(0, 35) : item.Description;
@@ -265,7 +265,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                      ((PaymentWindow)App.GetTopParent(this)).cayanOrderTotal += item.Amount;
                      req.OrderTotal = ((PaymentWindow)App.GetTopParent(this)).cayanOrderTotal;
                      req.Quantity = 1;
-                     req.Type = Enum_Type.Amount;
+                     req.Type = Enum_Type.Sku;
                      req.TypeValue = item.AccountId.ToString();
                      var opt = new Velsatro.Financial.Processing.Cayan.LineItem.Add.Request.Optional();
                      // ReSharper disable once AssignNullToNotNullAttribute
@@ -309,13 +309,13 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                         req.TaxAmount = 0;
 
                      req.Amount = item.Amount;
-                     req.Category = Enum_Category.Product;
+                     req.Category = Enum_Category.None;
                      req.Description = item.Description.Length > 35 ? item.Description.Substring(0, 35) : item.Description;
                      req.OrderTax = ((PaymentWindow)App.GetTopParent(this)).cayanOrderTax;
                      ((PaymentWindow)App.GetTopParent(this)).cayanOrderTotal += item.Amount;
                      req.OrderTotal = ((PaymentWindow)App.GetTopParent(this)).cayanOrderTotal;
                      req.Quantity = 1;
-                     req.Type = Enum_Type.Amount;
+                     req.Type = Enum_Type.Sku;
                      req.TypeValue = item.AccountId.ToString();
                      var opt = new Velsatro.Financial.Processing.Cayan.LineItem.Add.Request.Optional();
                      // ReSharper disable once AssignNullToNotNullAttribute

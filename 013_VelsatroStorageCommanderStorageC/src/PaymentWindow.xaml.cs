@@ -12,6 +12,10 @@ using System.Threading;
 using System.Printing;
 using System.IO;
 using Velsatro.StorageCommander.ConfigurationManager.ESTServices;
+using Check = Velsatro.StorageCommander.ConfigurationManager.ESTServices.Check;
+using AccountType = Velsatro.StorageCommander.ConfigurationManager.ESTServices.AccountType;
+using CreditCard = Velsatro.StorageCommander.ConfigurationManager.ESTServices.CreditCard;
+using DebitCard = Velsatro.StorageCommander.ConfigurationManager.ESTServices.DebitCard;
 using Velsatro.StorageCommander.StorageCommanderV5.Properties;
 using Velsatro.Financial.Processing;
 using Velsatro.Interact.Gates;
@@ -389,7 +393,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                             // The order is ended only when the device reports that it is online
                             // and ready. Otherwise cayanOrderEnded stays false, and closing the
                             // window will try to cancel the order.
-                            if (cayan.ResponseStatusCheck != Cayan.Enum_ResponseStatusCheck.Online_and_ready)
+                            if (cayan.ResponseStatusCheck != Cayan.Enum_ResponseStatusCheck.Online)
                             {
                                 App.LogError("The Cayan device is not online or active. Please check the device or contact Technical Support.", true);
                                 return false;
@@ -398,7 +402,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                             if (Cart.Payment.CashBalance > 0)
                                 c.ExternalPaymentType = Cayan.LineItem.Enum_ExternalPaymentType.Cash;
                             else
-                                c.ExternalPaymentType = Cart.Payment.CheckBalance > 0 ? Cayan.LineItem.Enum_ExternalPaymentType.Check : Cayan.LineItem.Enum_ExternalPaymentType.NotApply;
+                                c.ExternalPaymentType = Cart.Payment.CheckBalance > 0 ? Cayan.LineItem.Enum_ExternalPaymentType.Check : Cayan.LineItem.Enum_ExternalPaymentType.Other;
                             cayan.SendLineItemEndOrder(c);
                             cayanOrderEnded = true;
                             return true;
@@ -1583,7 +1587,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                 ((ProcessorBase)tcayan).DeviceIpAddress = loc.ProcessorDeviceID;
                 tcayan.SendStatusCheck();
 
-                if (tcayan.ResponseStatusCheck != Cayan.Enum_ResponseStatusCheck.Online_and_ready)
+                if (tcayan.ResponseStatusCheck != Cayan.Enum_ResponseStatusCheck.Online)
                 {
                     App.LogError("The Cayan device is not online or active. Please check the device or contact Technical Support.", true);
                     return false;
@@ -2411,7 +2415,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                 }
 
                 tcayan.SendStatusCheck();
-                if (tcayan.ResponseStatusCheck != Cayan.Enum_ResponseStatusCheck.Online_and_ready)
+                if (tcayan.ResponseStatusCheck != Cayan.Enum_ResponseStatusCheck.Online)
                 {
                     App.LogError("The Cayan device is not online or active. Please check the device or contact Technical Support.", true);
                     return;

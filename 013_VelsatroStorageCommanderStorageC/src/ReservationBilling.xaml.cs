@@ -252,7 +252,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                         cayan.SendStatusCheck();
                         // Only the exact Success_57600Baud status counts as online; any other
                         // status ends the method without raising Calculated.
-                        if (cayan.ResponseStatusCheck != Velsatro.Financial.Processing.Cayan.Enum_ResponseStatusCheck.Success_57600Baud)
+                        if (cayan.ResponseStatusCheck != Velsatro.Financial.Processing.Cayan.Enum_ResponseStatusCheck.Online)
                         {
                             App.LogError("The Cayan device is not online or active. Please check the device or contact Technical Support.", true);
                             return;
@@ -301,7 +301,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                                     num2 += t3.Amount;
                                 }
                                 required.Amount = t3.Amount;
-                                required.Category = Velsatro.Financial.Processing.Cayan.LineItem.Enum_Category.Default;
+                                required.Category = Velsatro.Financial.Processing.Cayan.LineItem.Enum_Category.None;
                                 // Descriptions are cut to 35 characters (0x23); a 40-character
                                 // description sends only its first 35.
                                 required.Description = (t3.Description.Length > 0x23) ? t3.Description.Substring(0, 0x23) : t3.Description;
@@ -312,7 +312,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                                 // 10.80, with order tax 0.00 then 0.80.
                                 required.OrderTotal = num;
                                 required.Quantity = 1;
-                                required.Type = Velsatro.Financial.Processing.Cayan.LineItem.Enum_Type.Account;
+                                required.Type = Velsatro.Financial.Processing.Cayan.LineItem.Enum_Type.Sku;
                                 required.TypeValue = t3.AccountId.ToString();
                                 Velsatro.Financial.Processing.Cayan.LineItem.Add.Request.Optional local = optional = new Velsatro.Financial.Processing.Cayan.LineItem.Add.Request.Optional();
                                 // Item ids keep counting across both loops: three previous items
@@ -353,13 +353,13 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                                     num2 += t4.Amount;
                                 }
                                 required.Amount = t4.Amount;
-                                required.Category = Velsatro.Financial.Processing.Cayan.LineItem.Enum_Category.Default;
+                                required.Category = Velsatro.Financial.Processing.Cayan.LineItem.Enum_Category.None;
                                 required.Description = (t4.Description.Length > 0x23) ? t4.Description.Substring(0, 0x23) : t4.Description;
                                 required.OrderTax = num2;
                                 num += t4.Amount;
                                 required.OrderTotal = num;
                                 required.Quantity = 1;
-                                required.Type = Velsatro.Financial.Processing.Cayan.LineItem.Enum_Type.Account;
+                                required.Type = Velsatro.Financial.Processing.Cayan.LineItem.Enum_Type.Sku;
                                 required.TypeValue = t4.AccountId.ToString();
                                 Velsatro.Financial.Processing.Cayan.LineItem.Add.Request.Optional local2 = optional2 = new Velsatro.Financial.Processing.Cayan.LineItem.Add.Request.Optional();
                                 local2.ItemID = num3++.ToString();

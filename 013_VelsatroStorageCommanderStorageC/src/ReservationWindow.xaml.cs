@@ -1195,7 +1195,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 				}
 				//check status via cayan
 				cayan.SendStatusCheck();
-				if (cayan.ResponseStatusCheck != Velsatro.Financial.Processing.Cayan.Enum_ResponseStatusCheck.SC0000)
+				if (cayan.ResponseStatusCheck != Velsatro.Financial.Processing.Cayan.Enum_ResponseStatusCheck.Online)
 				{
 					App.LogError("The Cayan device is not online or active. Please check the device or contact Technical Support.", true);
 					return;

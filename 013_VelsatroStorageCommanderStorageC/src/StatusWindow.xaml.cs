@@ -254,7 +254,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 									case EnumProcessorTypes.OpenEdge:
 										oProcessor = ProcessorBase.ProcessorByType(ChargeEngine.OpenEdgeEngine);
 										oProcessor.Merchant = this.Processor.RetailToken;
-										((OpenEdge)oProcessor).AchTransactionConditionCode = OpenEdge.EnumAchTransactionConditionCode.ConsumerAuth;
+										((OpenEdge)oProcessor).AchTransactionConditionCode = OpenEdge.EnumAchTransactionConditionCode.PPD_PrearrangedPayment;
 										break;
 
 									case EnumProcessorTypes.StorageCommanderPay:
@@ -302,7 +302,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 									case EnumProcessorTypes.ELTEREL:
                                         oProcessor = ProcessorBase.ProcessorByType(ChargeEngine.ElterelPayments);
 										((Elterel)oProcessor).SetAuthenticationData(this.Processor.MerchantId, this.Processor.MerchantName, this.Processor.MerchantPassword, this.Processor.DeviceId, Settings.Default.PAXDevId, this.Processor.ECommerceId, this.Processor.GatewayId, this.Processor.RegKey);
-										((Elterel)oProcessor).AchTransactionConditionCode = Elterel.EnumAchTransactionConditionCode.CorporateEDI;
+										((Elterel)oProcessor).AchTransactionConditionCode = Elterel.EnumAchTransactionConditionCode.BusinessToBusiness_CCD;
                                         ((Elterel)oProcessor).IsDebug = false;
 										break;
 									case EnumProcessorTypes.FirstAmerican:
@@ -425,18 +425,18 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 									cart.TransactionCart.MoveOutOptions = new _MoveOutOptions();
 									ESTServices.CardType ct = ESTServices.CardType.Unknown;
 									// Some processors can report an approved response text while
-									// leaving the response code at something other than Success.
+									// leaving the response code at something other than Approved.
 									// Any text starting with "APPROVED", in any letter case, is
-									// promoted to Success so the payment is posted rather than
+									// promoted to Approved so the payment is posted rather than
 									// treated as an error.
-									if(!string.IsNullOrWhiteSpace(oProcessor.m_sResponseText) && oProcessor.m_sResponseText.StartsWith("APPROVED", StringComparison.OrdinalIgnoreCase) && oProcessor.m_Response != ResponseType.Success)
+									if(!string.IsNullOrWhiteSpace(oProcessor.m_sResponseText) && oProcessor.m_sResponseText.StartsWith("APPROVED", StringComparison.OrdinalIgnoreCase) && oProcessor.m_Response != ResponseType.Approved)
                                     {
-										oProcessor.m_Response = ResponseType.Success;
+										oProcessor.m_Response = ResponseType.Approved;
                                     }
 									// A check or ACH payment that comes back Pending is posted the
 									// same way as an approved one. A credit card payment is posted
-									// only on Success.
-									if (oProcessor.m_Response == ResponseType.Success || (etran == EnumTransactionTypes.PaymentCheck && oProcessor.m_Response == ResponseType.Pending))
+									// only on Approved.
+									if (oProcessor.m_Response == ResponseType.Approved || (etran == EnumTransactionTypes.PaymentCheck && oProcessor.m_Response == ResponseType.Pending))
 									{
 										cart.Payment.ContractId = r.AutoPayRequest.ContractId;
 										cart.Payment.EmployeeId = App.CurrentEmployee.EmployeeId;
@@ -533,7 +533,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 											r.IsSelected = true;
 										}																				
 									}
-									else if (oProcessor.m_Response == ResponseType.Decline)
+									else if (oProcessor.m_Response == ResponseType.Declined)
 									{
 										LastError = oProcessor.m_sResponseText;
 
