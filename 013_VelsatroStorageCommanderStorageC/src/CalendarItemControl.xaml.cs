@@ -5,7 +5,6 @@ namespace Velsatro.StorageCommander.StorageCommanderV5 {
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Input;
-    using Vanara.PInvoke;
     using Velsatro.StorageCommander.StorageCommanderV5.ESTServices;
     using System.Windows.Documents;
 

@@ -14,7 +14,6 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Interop;
 using System.Windows.Threading;
-using Vanara.PInvoke;
 using static Velsatro.Financial.Processing.OpenEdge;
 using static Velsatro.Financial.Processing.Users;
 namespace Velsatro.StorageCommander.StorageCommanderV5

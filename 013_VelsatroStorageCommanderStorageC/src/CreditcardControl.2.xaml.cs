@@ -9,7 +9,6 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using Vanara.PInvoke;
 
 namespace Velsatro.StorageCommander.StorageCommanderV5
 {

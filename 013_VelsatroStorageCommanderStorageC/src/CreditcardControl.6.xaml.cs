@@ -14,8 +14,6 @@ using System.Runtime.InteropServices;
 using Velsatro.Ingenico;
 using Velsatro.Financial.Processing;
 using QuaneniaSoftware.Windows.Controls;
-using System.Windows.Controls.DataVisualization.Charting;
-using Vanara.PInvoke;
 using Visibility = System.Windows.Visibility;
 
 namespace Velsatro.StorageCommander.StorageCommanderV5

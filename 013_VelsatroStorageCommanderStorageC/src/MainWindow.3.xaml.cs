@@ -18,7 +18,6 @@ using Velsatro.StorageCommander.StorageCommanderV5.Classes.WinFacility;
 using Velsatro.StorageCommander.StorageCommanderV5.Misc;
 using Velsatro.StorageCommander.StorageCommanderV5.Misc.Alerts;
 using Velsatro.StorageCommander.StorageCommanderV5.UserControls;
-using Leadtools.Twain;
 using Newtonsoft.Json;
 
 namespace Velsatro.StorageCommander.StorageCommanderV5

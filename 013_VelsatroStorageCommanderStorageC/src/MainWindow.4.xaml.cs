@@ -9,7 +9,6 @@ using System.Windows.Input;
 using System.Windows.Media;
 using Velsatro.StorageCommander.StorageCommanderV5.ESTServices;
 using Velsatro.StorageCommander.StorageCommanderV5.UserControls;
-using Vanara.PInvoke;
 using Application = System.Windows.Forms.Application;
 using MessageBox = System.Windows.Forms.MessageBox;
 using Point = System.Windows.Point;

@@ -8,8 +8,6 @@ using Velsatro.StorageCommander.StorageCommanderV5.USBAPI;
 using Velsatro.Tools.StorageCommanderV5;
 using Velsatro.Web.Security;
 using IDParser;
-using MailKit;
-using MailKit.Net.Imap;
 using Microsoft.Win32;
 using System;
 using System.Collections.Generic;

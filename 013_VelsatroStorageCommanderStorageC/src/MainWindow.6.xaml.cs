@@ -14,7 +14,6 @@ using System.Windows.Media.Imaging;
 using Velsatro.Map.Wpf;
 using Velsatro.StorageCommander.StorageCommanderV5.ESTServices;
 using Velsatro.StorageCommander.StorageCommanderV5.Properties;
-using Vanara.PInvoke;
 
 namespace Velsatro.StorageCommander.StorageCommanderV5
 {

@@ -1,7 +1,5 @@
 using QuaneniaSoftware.Windows.Controls.DocumentModel;
 using QuaneniaSoftware.Windows.Controls.DocumentModel.UI;
-using Clifton.Tools.Arrays;
-using DevExpress.Xpf.PdfViewer;
 using Velsatro;
 using Velsatro.Analytics;
 using Velsatro.Classes;
@@ -24,7 +22,6 @@ using IDParser;
 using Microsoft.ApplicationInsights;
 using StorageCommander.Client.MockClient;
 using StorageCommanderV3.Windows;
-using Swiveler.Utility;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

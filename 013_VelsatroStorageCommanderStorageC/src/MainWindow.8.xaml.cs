@@ -1,6 +1,4 @@
   using QuaneniaSoftware.Windows.Media.Animation;
-  using DevExpress.Data;
-  using DevExpress.Xpf.Carousel;
   using Velsatro.Financial.Processing.Encapsulated;
   using Velsatro.Map;
   using Velsatro.StorageCommander.StorageCommanderV5.ESTServices;
@@ -31,7 +29,6 @@
   using System.Drawing;
   using System.ServiceModel;
 
-  using Vanara.PInvoke;
   using System.Windows.Media;
   using Newtonsoft.Json;
   

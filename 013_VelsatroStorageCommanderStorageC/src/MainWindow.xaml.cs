@@ -14,7 +14,6 @@ using Velsatro.StorageCommander.StorageCommanderV5.Properties;
 using Velsatro.StorageCommander.StorageCommanderV5.Service;
 using Velsatro.StorageCommander.StorageCommanderV5.Utilities.PageParameters;
 using Velsatro.StorageCommander.UserControls;
-using Vanara.PInvoke;
 
 namespace Velsatro.StorageCommander.StorageCommanderV5
 {

@@ -20,7 +20,6 @@ using System.Windows.Threading;
 using System.Net;
 using System.Net.NetworkInformation;
 using static Velsatro.StorageCommander.StorageCommanderV5.PaymentBilling;
-using DevExpress.Xpf.Grid;
 using System.ServiceModel;
 using System.ServiceModel.Configuration;
 

@@ -20,7 +20,6 @@ using StorageCollectionsLib;
 using Twilio;
 using Twilio.Rest.Api.V2010.Account;
 using Twilio.Types;
-using DevExpress.Xpf.PdfViewer;
 
 #endregion
 

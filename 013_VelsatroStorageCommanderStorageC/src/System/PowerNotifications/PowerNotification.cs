@@ -2,9 +2,6 @@ using Microsoft.ApplicationInsights.DataContracts;
 using System;
 using System.Runtime.InteropServices;
 using System.Windows;
-using Vanara.PInvoke;
-using MsgWindows = Vanara.PInvoke.User32;
-using PowerSetting = Vanara.PInvoke.PowrProf;
 
 namespace System.PowerNotifications
 {
