@@ -13,10 +13,6 @@ using System.Runtime.InteropServices;
 using System.Diagnostics;
 using Velsatro.Financial.Processing;
 using Velsatro.Ingenico;
-using Ingenico.FlexInterface;
-using Ingenico.FlexInterface.Windows;
-using CrystalDecisions.CrystalReports.Engine;
-using CrystalDecisions.Shared;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;
 

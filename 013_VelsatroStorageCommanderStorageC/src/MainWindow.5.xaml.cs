@@ -4,8 +4,6 @@ using Velsatro.Map;
 using Velsatro.Map.Wpf;
 using Velsatro.StorageCommander.ConfigurationManager.ESTServices;
 using Velsatro.Web.Security;
-using MailKit;
-using MailKit.Net.Imap;
 using Microsoft.Win32;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,4 @@
   using QuaneniaSoftware.Windows.Media.Animation;
-  using DevExpress.Data;
-  using DevExpress.Xpf.Carousel;
   using Velsatro.Map;
   using Velsatro.StorageCommander.ConfigurationManager.ESTServices;
   using Velsatro.StorageCommander.StorageCommanderV5.Activities.Classes;
@@ -24,7 +22,6 @@
   using System.Drawing;
   using System.ServiceModel;
 
-  using Vanara.PInvoke;
   using System.Windows.Media;
   using Newtonsoft.Json;
   
