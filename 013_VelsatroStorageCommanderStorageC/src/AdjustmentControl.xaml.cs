@@ -5,7 +5,6 @@ using System.Resources;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
-using QuaneniaSoftware.Windows.Themes;
 using Velsatro.StorageCommander.ConfigurationManager.ESTServices;
 using QuaneniaSoftware.Windows.Controls.Editors;
 using QuaneniaSoftware.Windows;

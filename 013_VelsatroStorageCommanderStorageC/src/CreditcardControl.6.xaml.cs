@@ -8,7 +8,6 @@ using System.Windows.Input;
 using System.Windows.Media.Imaging;
 using System.Windows.Threading;
 using QuaneniaSoftware.Windows.Controls.Editors;
-using QuaneniaSoftware.Windows.Controls.Calendars.Gregorian;
 using System.Runtime.InteropServices;
 
 using Velsatro.Ingenico;

@@ -1,5 +1,3 @@
-using QuaneniaSoftware.Windows.Controls.DocumentModel;
-using QuaneniaSoftware.Windows.Controls.DocumentModel.UI;
 using Velsatro;
 using Velsatro.Financial.Processing;
 using Velsatro.Interact.Gates;

@@ -1,4 +1,3 @@
-  using QuaneniaSoftware.Windows.Media.Animation;
   using Velsatro.Map;
   using Velsatro.StorageCommander.ConfigurationManager.ESTServices;
   using Velsatro.StorageCommander.StorageCommanderV5.Activities.Classes;
