@@ -14,7 +14,6 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Interop;
 using System.Windows.Threading;
-using Vanara.PInvoke;
 using static Velsatro.Financial.Processing.OpenEdge;
 namespace Velsatro.StorageCommander.StorageCommanderV5
 {
@@ -94,7 +93,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                     Merchant = processor.RetailToken,
                     OrderId = orderId = _var.OrderId,
                     Amount = Convert.ToDecimal(doubleCCAmount.Value),
-                    EntryMode = EnumEntryMode.ECommecrceCardEntry,
+                    EntryMode = EnumEntryMode.KEYED,
                     IsUsingHostedPage = true,
                 };
 
@@ -123,16 +122,16 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                 {
                     if (oe.IsCanada)
                     {
-                        oe.PosDeviceModel = EnumPosDeviceModel.Canada;
+                        oe.PosDeviceModel = EnumPosDeviceModel.INGENICO_IPP320_CANADA;
                     }
                     else
                     {
-                        oe.PosDeviceModel = EnumPosDeviceModel.USA;
+                        oe.PosDeviceModel = EnumPosDeviceModel.INGENICO_IPP320_USA;
                     }
                 }
                 else if (Properties.Settings.Default.HasIngenico)
                 {
-                    oe.PosDeviceModel = OpenEdge.EnumPosDeviceModel.Ingenico;
+                    oe.PosDeviceModel = OpenEdge.EnumPosDeviceModel.INGENICO_ISC250;
                 }
                 oe.IsUsingHostedPage = true;
 
@@ -303,13 +302,13 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 
                 if (App.IsDebug)
                 {
-                    App.Log("ProcTranKey: " + td.ProcTranKey);
+                    App.Log("ProcTranKey: " + td.TransId);
                 }
 
                 // The processor's transaction key is stored against the server transaction before
                 // the response is checked, so declined, errored and cancelled attempts are linked
                 // too.
-                App.estClient.UpdateProcessorTransactionId(this.LastPaymentTransactionId, td.ProcTranKey, App.RegistrationAuthorization);
+                App.estClient.UpdateProcessorTransactionId(this.LastPaymentTransactionId, td.TransId, App.RegistrationAuthorization);
 
                 if (App.IsDebug)
                 {

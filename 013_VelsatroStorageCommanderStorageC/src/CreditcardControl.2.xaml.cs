@@ -9,7 +9,7 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using Vanara.PInvoke;
+using CreditCard = Velsatro.Financial.Processing.CreditCard;
 
 namespace Velsatro.StorageCommander.StorageCommanderV5
 {

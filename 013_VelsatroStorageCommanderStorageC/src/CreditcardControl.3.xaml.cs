@@ -13,6 +13,7 @@ using System.Windows.Input;
 using System.Threading;
 using System.Net.Http;
 using Newtonsoft.Json;
+using CardType = Velsatro.StorageCommander.ConfigurationManager.ESTServices.CardType;
 using static Velsatro.StorageCommander.StorageCommanderV5.App;
 
 namespace Velsatro.StorageCommander.StorageCommanderV5
@@ -493,7 +494,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                                     Cart.Payment.CreditCardPayment.ReceiptInfo = cayan.m_creditCard.ReceiptInfo;
                                     Cart.Payment.CreditCardTransaction = LastPaymentTransactionId;
                                     Cart.Payment.CreditCardPayment.CVV2 = cayan.m_CvvResponse.ToString();
-                                    Cart.Payment.CreditCardPayment.CardTypeFromDevice = cayan.m_creditCard.CardTypeFromDevice;
+                                    Cart.Payment.CreditCardPayment.CardTypeFromDevice = (CardType)cayan.m_creditCard.CardTypeFromDevice;
                                     // An expiry of three characters has lost its leading zero, for
                                     // example "925" becomes "0925"; other lengths are stored as
                                     // they are.

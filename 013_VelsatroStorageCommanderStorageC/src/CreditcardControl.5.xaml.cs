@@ -8,6 +8,8 @@ using System.Windows.Input;
 using Velsatro.StorageCommander.StorageCommanderV5.Properties;
 using Velsatro.Financial.Processing;
 using Velsatro.Ingenico;
+using CardType = Velsatro.StorageCommander.ConfigurationManager.ESTServices.CardType;
+using CreditCard = Velsatro.StorageCommander.ConfigurationManager.ESTServices.CreditCard;
 
 namespace Velsatro.StorageCommander.StorageCommanderV5
 {
@@ -150,7 +152,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                             Cart.Payment.CreditCardTransaction = LastPaymentTransactionId;
 
                             Cart.Payment.CreditCardPayment.CVV2 = elterel.m_CvvResponse.ToString();
-                            Cart.Payment.CreditCardPayment.CardTypeFromDevice = elterel.m_creditCard.CardTypeFromDevice;
+                            Cart.Payment.CreditCardPayment.CardTypeFromDevice = (CardType)elterel.m_creditCard.CardTypeFromDevice;
                             // A 3-character expiry gets a leading zero, e.g. "925" becomes "0925",
                             // so the month always has two digits. Null, empty or other lengths
                             // pass through unchanged.

@@ -8,14 +8,11 @@ using System.Windows.Input;
 using System.Windows.Media.Imaging;
 using System.Windows.Threading;
 using QuaneniaSoftware.Windows.Controls.Editors;
-using QuaneniaSoftware.Windows.Controls.Calendars.Gregorian;
 using System.Runtime.InteropServices;
 
 using Velsatro.Ingenico;
 using Velsatro.Financial.Processing;
 using QuaneniaSoftware.Windows.Controls;
-using System.Windows.Controls.DataVisualization.Charting;
-using Vanara.PInvoke;
 using Visibility = System.Windows.Visibility;
 
 namespace Velsatro.StorageCommander.StorageCommanderV5
@@ -85,7 +82,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 						{
 							var processor = new OpenEdge();
 							processor.Merchant = ((ESTServices._Processor)comboProcessor.SelectedItem).RetailToken;
-							processor.ChargeType = OpenEdge.EnumChargeType.PostAuth;
+							processor.ChargeType = OpenEdge.EnumChargeType.CREDIT_CARD_QUERY_PAYMENT;
 
 							processor.OrderId = orderId;
 							var prc = (ProcessorBase)processor;
@@ -138,7 +135,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 									Cart.Payment.CreditCardPayment.ReceiptInfo = prc.m_creditCard.ReceiptInfo;
 									Cart.Payment.CreditCardTransaction = LastPaymentTransactionId;
 									Cart.Payment.CreditCardPayment.CVV2 = prc.m_CvvResponse.ToString(); // Needed for Hosted Page
-									Cart.Payment.CreditCardPayment.CardTypeFromDevice = prc.m_creditCard.CardTypeFromDevice;
+									Cart.Payment.CreditCardPayment.CardTypeFromDevice = (ESTServices.CardType)prc.m_creditCard.CardTypeFromDevice;
 									// A three-character expiry is left-padded with a zero, e.g.
 									// "125" becomes "0125", so the month always has two digits.
 									Cart.Payment.CreditCardPayment.ExpDate = (!string.IsNullOrEmpty(prc.m_creditCard.ExpDate) && prc.m_creditCard.ExpDate.Length == 3) ? "0" + prc.m_creditCard.ExpDate : prc.m_creditCard.ExpDate;
