@@ -373,15 +373,12 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 					break;
 
 				case ResponseType.Cancelled:
-				case ResponseType.Canceled:
-				case ResponseType.CancelResponse:
 					buttonScan.IsEnabled = true;
 					EnableChargeCardButton(null);
 					App.MessageBoxShow(App.GetTopParent(this), "Transaction Cancelled");
 					break;
 
 				case ResponseType.Declined:
-				case ResponseType.Decline:
 					buttonScan.IsEnabled = true;
 					EnableChargeCardButton(null);
 					proc.m_sApprovalCode = string.Empty;
@@ -413,8 +410,6 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 
 				case ResponseType.NotSure:
 				case ResponseType.Pending:
-				case ResponseType.ResponsePending:
-				case ResponseType.ProcessorResponsePending:
 					buttonScan.IsEnabled = true;
 					EnableChargeCardButton(null);
 					App.MessageBoxShow(App.GetTopParent(this), "Transaction Response Pending. Please check the terminal and try again.");

@@ -525,7 +525,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                             #region Canceled
                             // The format string has no placeholder, so the response value passed
                             // in is not shown.
-                            case Velsatro.Financial.Processing.ResponseType.Canceled:
+                            case Velsatro.Financial.Processing.ResponseType.Cancelled:
                             {
                                     buttonScanPAX.IsEnabled = true;
                                     Mouse.OverrideCursor = null;

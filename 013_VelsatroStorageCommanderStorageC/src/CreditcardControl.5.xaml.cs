@@ -246,7 +246,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                         }
 
                         break;
-                    case ResponseType.ProcessorResponsePending:
+                    case ResponseType.Pending:
                         buttonScanPAX.IsEnabled = true;
                         Mouse.OverrideCursor = null;
                         EnableChargeCardButton(null);

@@ -536,13 +536,13 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 
                             // A pending or failed result re-enables the button so the operator can
                             // retry after checking the terminal.
-                            case ResponseType.ResponsePending:
+                            case ResponseType.Pending:
                                 EnableChargeCardButton(null);
                                 App.MessageBoxShow("Response Pending, please check the terminal and try again or contact technical support.");
                                 break;
 
                             case ResponseType.Declined:
-                            case ResponseType.CancelResponse:
+                            case ResponseType.Cancelled:
                                 EnableChargeCardButton(null);
                                 // The detailed PayPros error window only opens for declines, not
                                 // cancellations, and only for PayPros or unset processors.
@@ -563,7 +563,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                                     App.MessageBoxShow(App.GetTopParent(this), proc.m_sResponseText);
                                 break;
 
-                            case ResponseType.GeneralCommunicationFailure:
+                            case ResponseType.Error:
                                 EnableChargeCardButton(null);
                                 if (string.IsNullOrEmpty(proc.m_sResponseText))
                                     App.MessageBoxShow(App.GetTopParent(this), proc.m_Response.ToString());
