@@ -172,14 +172,13 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 			buttonScanMove5000.Visibility = processorType == ESTServices.EnumProcessorTypes.TDBank ? Visibility.Visible : Visibility.Collapsed;
 			buttonTdAutopay.Visibility = processorType == ESTServices.EnumProcessorTypes.TDBank ? Visibility.Visible : Visibility.Collapsed;
 			buttonScanIPP320.Visibility = isIngenicoProcessor && processorType != ESTServices.EnumProcessorTypes.PayPros && Settings.Default.HasIPP320 ? Visibility.Visible : Visibility.Collapsed;
-			buttonScanIngenico.Visibility = isIngenicoProcessor && Settings.Default.HasIngenico ? Visibility.Visible : Visibility.Collapsed;
+			buttonScanIngenico.Visibility = isIngenicoProcessor ? Visibility.Visible : Visibility.Collapsed;
 			buttonScanNorlara.Visibility = processorType == ESTServices.EnumProcessorTypes.PayPros && Settings.Default.HasNorlaraSTX ? Visibility.Visible : Visibility.Collapsed;
 			buttonScanCardMini.Visibility = !isTerminalProcessor ? Visibility.Visible : Visibility.Collapsed;
 			checkBoxOpenEdgeKeyedEntry.Visibility = isTerminalProcessor ? Visibility.Visible : Visibility.Collapsed;
-			buttonCancelCayan.Visibility = Visibility.Collapsed;
-			buttonCancelFirstAmerican.Visibility = Visibility.Collapsed;
 
-			if (isTerminalProcessor && CardOnFile == null)
+			// As when a card on file is cleared: these processors charge from here only a card on file.
+			if (isTerminalProcessor && processorType != ESTServices.EnumProcessorTypes.ELTEREL && CardOnFile == null)
 				buttonChargeCard.Visibility = Visibility.Hidden;
 			else
 				buttonChargeCard.Visibility = Visibility.Visible;
