@@ -78,7 +78,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 						// The hosted page sets this hidden field to "done" when it finishes; any
 						// other value means the charge is still in progress, so nothing is stopped
 						// and the next timer tick checks again.
-						if (doc.getElementById("paymentFinishedSignal").getAttribute("value", 0) == @"done")
+						if (Equals(doc.getElementById("paymentFinishedSignal").getAttribute("value", 0), @"done"))
 						{
 							var processor = new OpenEdge();
 							processor.Merchant = ((ESTServices._Processor)comboProcessor.SelectedItem).RetailToken;
