@@ -135,12 +135,12 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 		}
 
 		/// <summary>
-		/// The charge button is on only while nothing has been charged yet and there is an amount and a card
-		/// to charge: a card on file, a swipe, or a keyed number.
+		/// The charge button is on only where charging is allowed, while nothing has been charged yet and
+		/// there is an amount and a card to charge: a card on file, a swipe, or a keyed number.
 		/// </summary>
 		private void EnableChargeCardButton(object sender = null)
 		{
-			if (bCreditCardProcessed || Cart == null || Cart.Payment == null || Cart.Payment.CreditCardProcessed || Cart.Payment.CreditCardPayment == null)
+			if (!AllowCardCharge || bCreditCardProcessed || Cart == null || Cart.Payment == null || Cart.Payment.CreditCardProcessed || Cart.Payment.CreditCardPayment == null)
 			{
 				buttonChargeCard.IsEnabled = false;
 				return;
