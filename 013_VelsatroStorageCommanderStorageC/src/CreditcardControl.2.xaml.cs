@@ -9,6 +9,7 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using CreditCard = Velsatro.Financial.Processing.CreditCard;
 
 namespace Velsatro.StorageCommander.StorageCommanderV5
 {
