@@ -8,8 +8,6 @@ using AccountType = Velsatro.StorageCommander.ConfigurationManager.ESTServices.A
 using CreditCard = Velsatro.StorageCommander.ConfigurationManager.ESTServices.CreditCard;
 using DebitCard = Velsatro.StorageCommander.ConfigurationManager.ESTServices.DebitCard;
 using Velsatro.Web.Security;
-using MailKit;
-using MailKit.Net.Imap;
 using Microsoft.Win32;
 using System;
 using System.Collections.Generic;
