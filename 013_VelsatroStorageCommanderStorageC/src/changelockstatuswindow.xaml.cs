@@ -166,6 +166,10 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 						Contracts.Add(new SelectableContract(false, item));
 					}
 				}
+
+				// Contracts is a plain List, so the view bound before Loaded shows the added rows only
+				// once refreshed.
+				((ListCollectionView)CollectionViewSource.GetDefaultView(listContracts.ItemsSource)).Refresh();
 			}
 			catch (Exception ex)
 			{
