@@ -8,14 +8,11 @@ using System.Windows.Input;
 using System.Windows.Media.Imaging;
 using System.Windows.Threading;
 using QuaneniaSoftware.Windows.Controls.Editors;
-using QuaneniaSoftware.Windows.Controls.Calendars.Gregorian;
 using System.Runtime.InteropServices;
 
 using Velsatro.Ingenico;
 using Velsatro.Financial.Processing;
 using QuaneniaSoftware.Windows.Controls;
-using System.Windows.Controls.DataVisualization.Charting;
-using Vanara.PInvoke;
 using Visibility = System.Windows.Visibility;
 
 namespace Velsatro.StorageCommander.StorageCommanderV5

@@ -1,30 +1,12 @@
-using QuaneniaSoftware.Windows.Controls.DocumentModel;
-using QuaneniaSoftware.Windows.Controls.DocumentModel.UI;
-using Clifton.Tools.Arrays;
-using DevExpress.Xpf.PdfViewer;
 using Velsatro;
-using Velsatro.Analytics;
-using Velsatro.Classes;
-using Velsatro.Digital.Lease;
-using Velsatro.Enumerations;
 using Velsatro.Financial.Processing;
 using Velsatro.Interact.Gates;
 using Velsatro.Map;
 using Velsatro.Map.Wpf;
-using Velsatro.Messaging.Email;
-using Velsatro.Messaging.Text;
-using Velsatro.StorageCommander.StorageCommanderV5.Classes;
 using Velsatro.StorageCommander.ConfigurationManager.ESTServices;
 using Velsatro.StorageCommander.StorageCommanderV5.Properties;
-using Velsatro.StorageCommanderV5;
-using Velsatro.UnitTransfer;
-using Velsatro.UnitTransfer.Transfers;
 using Velsatro.Web.Security;
-using IDParser;
 using Microsoft.ApplicationInsights;
-using StorageCommander.Client.MockClient;
-using StorageCommanderV3.Windows;
-using Swiveler.Utility;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -41,7 +23,7 @@ using System.Windows.Media.Imaging;
 
 namespace Velsatro.StorageCommander.StorageCommanderV5
 {
-    public partial class MainWindow : Window, IComponentConnector, IStyleConnector
+    public partial class MainWindow : Window
     {
         /// <summary>
         /// Builds a single sign-on link to the payment portal from the facility's processor and the

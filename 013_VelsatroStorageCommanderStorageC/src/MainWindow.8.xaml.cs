@@ -1,16 +1,6 @@
-  using QuaneniaSoftware.Windows.Media.Animation;
-  using DevExpress.Data;
-  using DevExpress.Xpf.Carousel;
-  using Velsatro.Financial.Processing.Encapsulated;
   using Velsatro.Map;
   using Velsatro.StorageCommander.ConfigurationManager.ESTServices;
-  using Velsatro.StorageCommander.StorageCommanderV5.Activities.BaseAndCreditHours;
-  using Velsatro.StorageCommander.StorageCommanderV5.Activities.GroupAccounts;
-  using Velsatro.StorageCommander.StorageCommanderV5.Activities.Reports;
   using Velsatro.StorageCommander.StorageCommanderV5.Activities.Classes;
-  using Velsatro.StorageCommander.StorageCommanderV5.Connections;
-  using Velsatro.StorageCommander.StorageCommanderV5.Signage;
-  using Velsatro.StorageCommander.StorageCommanderV5.Utilities;
   using System;
   using System.Collections.Generic;
   using System.ComponentModel;
@@ -31,7 +21,6 @@
   using System.Drawing;
   using System.ServiceModel;
 
-  using Vanara.PInvoke;
   using System.Windows.Media;
   using Newtonsoft.Json;
   

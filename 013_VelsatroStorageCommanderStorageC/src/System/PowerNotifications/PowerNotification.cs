@@ -2,9 +2,6 @@ using Microsoft.ApplicationInsights.DataContracts;
 using System;
 using System.Runtime.InteropServices;
 using System.Windows;
-using Vanara.PInvoke;
-using MsgWindows = Vanara.PInvoke.User32;
-using PowerSetting = Vanara.PInvoke.PowrProf;
 
 namespace System.PowerNotifications
 {
@@ -74,7 +71,7 @@ namespace System.PowerNotifications
     /// <summary>
     /// http://www.pinvoke.net/default.aspx/Delegates/PowerSettingNotificationEventHandler.html#<para />
     /// </summary>
-    public delegate void SystvelsaTroNotificationEventHandler(object sender, PowerNotificationArgs args);
+    public delegate void SystemPowerNotificationEventHandler(object sender, PowerNotificationArgs args);
 
     #endregion Delegate(s)
 }
