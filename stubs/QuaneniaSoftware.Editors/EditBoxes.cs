@@ -160,6 +160,9 @@ namespace QuaneniaSoftware.Windows.Controls.Editors
 
         public bool IsDropDownOpen { get { return (bool)GetValue(IsDropDownOpenProperty); } set { SetValue(IsDropDownOpenProperty, value); } }
 
+        /// <summary>The date part of Value.</summary>
+        public DateTime? DateValue { get { return Value.HasValue ? Value.Value.Date : (DateTime?)null; } }
+
         protected override bool TryParse(string text, out DateTime? value)
         {
             DateTime parsed;
