@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -99,10 +100,11 @@ namespace Velsatro.Financial.Processing
                 Thread aThread = new Thread(() =>
                 {
                     // Submit Void request
+                    // The sale is named by the token its reply gave (PayerIdentifier)
                     response = client.Void(Required_MerchantName,
                         Required_MerchantSiteId,
                         Required_MerchantKey,
-                        (OrderId.ToString()),
+                        PayerIdentifier,
                         RegisterNumber,
 						MerchantTransactionId);
                 });
@@ -858,7 +860,7 @@ namespace Velsatro.Financial.Processing
                                     Required_MerchantSiteId,
                                     Required_MerchantKey,
                                     OrderId.ToString(),
-                                    Amount.ToString(),
+                                    Amount.ToString(CultureInfo.InvariantCulture),
                                     m_creditCard.Account,
                                     m_creditCard.ExpDate,
                                     m_creditCard.Name,
@@ -876,7 +878,7 @@ namespace Velsatro.Financial.Processing
                                 Required_MerchantSiteId,
                                 Required_MerchantKey,
                                 OrderId.ToString(),
-                                Amount.ToString(),
+                                Amount.ToString(CultureInfo.InvariantCulture),
                                 PayerIdentifier,
                                 ClerkId,
                                 MerchantTransactionId);
@@ -889,7 +891,7 @@ namespace Velsatro.Financial.Processing
                             Required_MerchantKey,
                             OrderId.ToString(),
                             PayerIdentifier,
-                            Amount.ToString(),
+                            Amount.ToString(CultureInfo.InvariantCulture),
                             m_creditCard.ExpDate,
                             m_creditCard.Address,
                             m_creditCard.Zip,
@@ -1843,7 +1845,7 @@ namespace Velsatro.Financial.Processing
                         }
                         else
                         {
-                            fullurl += "&Description=" + r.Description;
+                            fullurl += "&Description=" + Uri.EscapeDataString(r.Description);
                         }
                     }
 
@@ -2176,7 +2178,7 @@ namespace Velsatro.Financial.Processing
                         }
                         else
                         {
-                            fullurl += "&Description=" + r.Description;
+                            fullurl += "&Description=" + Uri.EscapeDataString(r.Description);
                         }
                     }
 
@@ -2443,7 +2445,7 @@ namespace Velsatro.Financial.Processing
                     }
                     else
                     {
-                        fulllrl += "&OrderTax=" + r.OrderTax.ToString();
+                        fulllrl += "&OrderTax=" + r.OrderTax.ToString(CultureInfo.InvariantCulture);
                     }
 
                     if (r.OrderTotal.ToString().Length < 1 || r.OrderTotal.ToString().Length > 9)
@@ -2453,7 +2455,7 @@ namespace Velsatro.Financial.Processing
                     }
                     else
                     {
-                        fulllrl += "&OrderTotal=" + r.OrderTotal.ToString();
+                        fulllrl += "&OrderTotal=" + r.OrderTotal.ToString(CultureInfo.InvariantCulture);
                     }
 
                     if (bInvalid)
@@ -2535,7 +2537,7 @@ namespace Velsatro.Financial.Processing
                     }
                     else
                     {
-                        fulllrl += "&OrderTax=" + r.OrderTax.ToString();
+                        fulllrl += "&OrderTax=" + r.OrderTax.ToString(CultureInfo.InvariantCulture);
                     }
 
                     if (r.OrderTotal.ToString().Length < 1 || r.OrderTotal.ToString().Length > 9)
@@ -2545,7 +2547,7 @@ namespace Velsatro.Financial.Processing
                     }
                     else
                     {
-                        fulllrl += "&OrderTotal=" + r.OrderTotal.ToString();
+                        fulllrl += "&OrderTotal=" + r.OrderTotal.ToString(CultureInfo.InvariantCulture);
                     }
 
                     if (bInvalid)
@@ -2762,7 +2764,8 @@ namespace Velsatro.Financial.Processing
                     fullurl += DeviceIpAddress;
                     fullurl += ":8080/v2/pos?Action=Status&Format=XML";
 
-                    // Send our request to the device
+                    // Send our request to the device; any other status, or none, is not ready
+                    ResponseStatusCheck = Enum_ResponseStatusCheck.NotReady;
                     Response_Xml = CallWebServiceProtected(fullurl);
 
                     if (!string.IsNullOrEmpty(Response_Xml))
@@ -4952,7 +4955,7 @@ namespace Velsatro.Financial.Processing
         
         public enum Enum_ResponseKeyedSale { [EnumMember] Success, [EnumMember] Failure, [EnumMember] Declined }
         
-        public enum Enum_ResponseStatusCheck { [EnumMember] Online, [EnumMember] DOWNLOAD_NEEDED }
+        public enum Enum_ResponseStatusCheck { [EnumMember] Online, [EnumMember] DOWNLOAD_NEEDED, [EnumMember] NotReady }
 
         #endregion Passthrough Response Objects
     }

@@ -24,7 +24,7 @@ namespace Velsatro.Financial.Processing
         public string BusinessName = string.Empty;
 
         [DataMember]
-        public CardType CardTypeFromDevice = Processing.CardType.Visa;
+        public CardType CardTypeFromDevice;
 
         [DataMember]
         public string CardholderLanguagePreference { get; set; }

@@ -2791,22 +2791,22 @@ namespace Velsatro.Financial.Processing
 				{
 					if (IsDebug)
 					{
-						URI = "https://cert.web.transaction.transactionexpress.com/TransFirst.Transaction.Web/api/SendTran";
+						URI = GatewayUrl("Elterel.TransactionExpressUrl", "https://cert.web.transaction.transactionexpress.com/TransFirst.Transaction.Web/api/SendTran");
 					}
 					else
 					{
-						URI = "https://transaction.web.transactionexpress.com/TransFirst.Transaction.Web/api/SendTran";
+						URI = GatewayUrl("Elterel.TransactionExpressUrl", "https://transaction.web.transactionexpress.com/TransFirst.Transaction.Web/api/SendTran");
 					}
 				}
 				else
 				{
 					if (IsDebug)
 					{
-						URI = "https://stagegw.transnox.com/servlets/TransNox_API_Server";
+						URI = GatewayUrl("Elterel.TransITUrl", "https://stagegw.transnox.com/servlets/TransNox_API_Server");
 					}
 					else
 					{
-						URI = "https://gateway.transit-pass.com/servlets/TransNox_API_Server";
+						URI = GatewayUrl("Elterel.TransITUrl", "https://gateway.transit-pass.com/servlets/TransNox_API_Server");
 					}
 				}
 
@@ -3923,11 +3923,11 @@ namespace Velsatro.Financial.Processing
 
 				if (IsDebug)
 				{
-					Url = "https://cert.web.transaction.transactionexpress.com/TransFirst.Transaction.Web/api/SendTran";
+					Url = GatewayUrl("Elterel.TransactionExpressUrl", "https://cert.web.transaction.transactionexpress.com/TransFirst.Transaction.Web/api/SendTran");
 				}
 				else
 				{
-					Url = "https://transaction.web.transactionexpress.com/TransFirst.Transaction.Web/api/SendTran";
+					Url = GatewayUrl("Elterel.TransactionExpressUrl", "https://transaction.web.transactionexpress.com/TransFirst.Transaction.Web/api/SendTran");
 				}
 
 				if (IsCreateWallet)

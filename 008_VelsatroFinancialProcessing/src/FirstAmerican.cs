@@ -2893,11 +2893,11 @@ namespace Velsatro.Financial.Processing
 
             if (IsDebug == false)
             {
-                sUrl = "https://secure.goemerchant.com/secure/RestGW/RestGWSrv.svc";
+                sUrl = GatewayUrl("FirstAmerican.Url", "https://secure.goemerchant.com/secure/RestGW/RestGWSrv.svc");
             }
             else
             {
-                sUrl = "https://secure-v.goemerchant.com/secure/RestGW/RestGWSrv.svc";
+                sUrl = GatewayUrl("FirstAmerican.Url", "https://secure-v.goemerchant.com/secure/RestGW/RestGWSrv.svc");
             }
 
             Log(sUrl);

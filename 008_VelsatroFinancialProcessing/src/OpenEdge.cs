@@ -562,16 +562,16 @@ namespace Velsatro.Financial.Processing
                 if (IsDebug)
                 {
                     if (IsUsingHostedPage)
-                        url = "https://ws.test.paygateway.com/HostPayService/v1/hostpay/paypage/";
+                        url = GatewayUrl("OpenEdge.Url", "https://ws.test.paygateway.com/HostPayService/v1/hostpay/paypage/");
                     else
-                        url = "https://ws.test.paygateway.com/api/v1/transactions";
+                        url = GatewayUrl("OpenEdge.Url", "https://ws.test.paygateway.com/api/v1/transactions");
                 }
                 else
                 {
                     if (IsUsingHostedPage)
-                        url = "https://ws.paygateway.com/HostPayService/v1/hostpay/paypage/";
+                        url = GatewayUrl("OpenEdge.Url", "https://ws.paygateway.com/HostPayService/v1/hostpay/paypage/");
                     else
-                        url = "https://ws.paygateway.com/api/v1/transactions";
+                        url = GatewayUrl("OpenEdge.Url", "https://ws.paygateway.com/api/v1/transactions");
                 }
                 Log("URL: " + url);
                 return url;
@@ -725,7 +725,7 @@ namespace Velsatro.Financial.Processing
             // including a zero amount.
             if (DoesChargeTypeRequireAmount())
             {
-                sParameters += "&charge_total=" + this.Amount.ToString();//required value for CC, but not for ACH
+                sParameters += "&charge_total=" + this.Amount.ToString(System.Globalization.CultureInfo.InvariantCulture);//required value for CC, but not for ACH
 
                 if (ChargeType == EnumChargeType.DEBIT_CARD_PURCHASE)
                     sParameters += "&account_type=2";
@@ -1044,9 +1044,9 @@ namespace Velsatro.Financial.Processing
             sParameters += "</GatewayRequest>";
 
             if (IsDebug)
-                FullResponse = PostWebRequest("https://test.t3secure.net/x-chargeweb.dll", sParameters);
+                FullResponse = PostWebRequest(GatewayUrl("OpenEdge.XWebUrl", "https://test.t3secure.net/x-chargeweb.dll"), sParameters);
             else
-                FullResponse = PostWebRequest("https://gw.t3secure.net/x-chargeweb.dll", sParameters);
+                FullResponse = PostWebRequest(GatewayUrl("OpenEdge.XWebUrl", "https://gw.t3secure.net/x-chargeweb.dll"), sParameters);
             Log(FullResponse);
             // Takes the first table of the reply. A reply without a ResponseCode column leaves the
             // status untouched.
@@ -1119,9 +1119,9 @@ namespace Velsatro.Financial.Processing
             sParameters += "</GatewayRequest>";
 
             if (IsDebug)
-                FullResponse = PostWebRequest("https://test.t3secure.net/x-chargeweb.dll", sParameters);
+                FullResponse = PostWebRequest(GatewayUrl("OpenEdge.XWebUrl", "https://test.t3secure.net/x-chargeweb.dll"), sParameters);
             else
-                FullResponse = PostWebRequest("https://gw.t3secure.net/x-chargeweb.dll", sParameters);
+                FullResponse = PostWebRequest(GatewayUrl("OpenEdge.XWebUrl", "https://gw.t3secure.net/x-chargeweb.dll"), sParameters);
             Log(FullResponse);
             XmlReader xmlFile = XmlReader.Create(new StringReader(FullResponse), new XmlReaderSettings());
             DataSet dsXMLData = new DataSet();

@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.IO;
 using System.Net;
 using Newtonsoft.Json;
@@ -114,6 +115,21 @@ namespace Velsatro.Financial.Processing
                 default:
                     return new PayMoverII();
             }
+        }
+
+        /// <summary>
+        /// A gateway's address: when the appSetting names another host (e.g. a stand-in on this
+        /// machine, "http://127.0.0.1:48008"), that host with the real address's path; else the
+        /// real address.
+        /// </summary>
+        protected static string GatewayUrl(string setting, string url)
+        {
+            string host = ConfigurationManager.AppSettings[setting];
+            if (string.IsNullOrWhiteSpace(host))
+            {
+                return url;
+            }
+            return host.TrimEnd('/') + url.Substring(new Uri(url).GetLeftPart(UriPartial.Authority).Length);
         }
 
         public virtual void SendSaleRequest()

@@ -61,11 +61,11 @@ namespace Velsatro.Financial.Processing
         }
 
         /// <summary>
-        /// The gateway's address: the live or the test host by IsDebug, unless set.
+        /// The gateway's address: the live or the test host by IsDebug (or the appSetting Fullsteam.Url's host), unless set.
         /// </summary>
         public string BaseUrl
         {
-            get { return _baseUrl ?? (IsDebug ? UrlDebug : UrlLive); }
+            get { return _baseUrl ?? GatewayUrl("Fullsteam.Url", IsDebug ? UrlDebug : UrlLive); }
             set { _baseUrl = value; }
         }
 

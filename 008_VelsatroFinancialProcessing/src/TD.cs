@@ -365,7 +365,7 @@ namespace Velsatro.Financial.Processing
                         }
                         this.Log(CSVFile);
 
-                        string apiUri = "https://api.na.bambora.com/v1/batchpayments";
+                        string apiUri = GatewayUrl("TD.Url", "https://api.na.bambora.com/v1/batchpayments");
                         this.Log(apiUri);
 
                         string batchFilePasscode = credentials.BatchFileApiPasscode;
@@ -1000,6 +1000,8 @@ namespace Velsatro.Financial.Processing
 
                     // Send request to the host.
                     this.SendMessage(createTokenOneTimeRequestJson, TransactionType.TokenizeWithHost);
+                    TDHostedFieldsJson.Token oneTimeToken = TDHostedFieldsJson.Token.FromJson(this.Response_Json);
+                    this.OneTimeToken = oneTimeToken == null ? string.Empty : oneTimeToken.TokenToken;
                 }
 
                 // Produce our final token request here.
@@ -2712,7 +2714,7 @@ namespace Velsatro.Financial.Processing
                 // Section: APIs->BatchFileAPI->Request URI
 
                 // Begin constructing request URI.
-                string pstrUri = "https://api.na.bambora.com";
+                string pstrUri = GatewayUrl("TD.Url", "https://api.na.bambora.com");
                 string pstrUriDefault = pstrUri;
 
                 // Determine which API we need.
