@@ -1831,7 +1831,7 @@ namespace Velsatro.Financial.Processing
                     }
                     else
                     {
-                        fullurl += "&Amount=" + r.Amount.ToString();
+                        fullurl += "&Amount=" + r.Amount.ToString(CultureInfo.InvariantCulture);
                     }
 
                     fullurl += "&Category=" + GetLineItemEnumCategoryString(r.Category);
@@ -2164,7 +2164,7 @@ namespace Velsatro.Financial.Processing
                     }
                     else
                     {
-                        fullurl += "&Amount=" + r.Amount.ToString();
+                        fullurl += "&Amount=" + r.Amount.ToString(CultureInfo.InvariantCulture);
                     }
 
                     fullurl += "&Category=" + GetLineItemEnumCategoryString(r.Category);

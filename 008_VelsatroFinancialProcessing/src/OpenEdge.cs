@@ -1301,9 +1301,9 @@ namespace Velsatro.Financial.Processing
                                 // reply. The check looks at the whole reply, not only at this
                                 // pair.
                                 if (sArg == "original_authorized_amount" && FullResponse.Contains("captured_amount") == false && !string.IsNullOrEmpty(sValue))//the captured amount wins when present
-                                    this.Amount = Convert.ToDecimal(sValue);
+                                    this.Amount = Convert.ToDecimal(sValue, System.Globalization.CultureInfo.InvariantCulture);
                                 if (sArg == "captured_amount" && !string.IsNullOrEmpty(sValue))
-                                    this.Amount = Convert.ToDecimal(sValue);
+                                    this.Amount = Convert.ToDecimal(sValue, System.Globalization.CultureInfo.InvariantCulture);
                                 if (sArg == "bill_first_name")
                                     m_creditCard.FirstName = sValue;
                                 if (sArg == "bill_last_name")

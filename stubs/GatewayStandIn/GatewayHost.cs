@@ -18,7 +18,6 @@ using System.Net.Sockets;
 using System.Security;
 using System.Text;
 using System.Threading;
-using System.Web;
 using System.Xml.Linq;
 using Newtonsoft.Json.Linq;
 
@@ -139,7 +138,7 @@ namespace GatewayStandIn
         private static decimal Money(string s)
         {
             decimal d;
-            if (!decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out d))
+            if (!decimal.TryParse(s, NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out d))
                 throw new FormatException("Invalid amount '" + s + "'");
             return d;
         }
@@ -200,16 +199,29 @@ namespace GatewayStandIn
             catch (Exception) { }
         }
 
+        // Not System.Web's HttpUtility: under Mono it puts the web configuration in place of the
+        // app.config the gateways' settings come from.
+        private static NameValueCollection ParseForm(string body)
+        {
+            var f = new NameValueCollection();
+            foreach (string pair in body.Split(new[] { '&' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                int eq = pair.IndexOf('=');
+                if (eq > 0) f[Uri.UnescapeDataString(pair.Substring(0, eq).Replace('+', ' '))] = Uri.UnescapeDataString(pair.Substring(eq + 1).Replace('+', ' '));
+            }
+            return f;
+        }
+
         private Reply Gateway(HttpListenerRequest req, string body)
         {
             string path = req.Url.AbsolutePath;
             if (path.StartsWith("/cayan/transport")) return CayanTransport(body);
             if (path.StartsWith("/cayan/credit")) return CayanCredit(body);
-            if (path.EndsWith("/api/v1/transactions")) return OpenEdge(HttpUtility.ParseQueryString(body));
+            if (path.EndsWith("/api/v1/transactions")) return OpenEdge(ParseForm(body));
             if (path.EndsWith("/x-chargeweb.dll")) return XWeb(body);
             if (path.EndsWith("/TransNox_API_Server")) return TransIt(body);
             if (path.EndsWith("/api/SendTran") || path.EndsWith("/api/RecurrProfFromTran")) return TransactionExpress(path, body);
-            if (path.StartsWith("/paygateway")) return PayGateway(HttpUtility.ParseQueryString(body));
+            if (path.StartsWith("/paygateway")) return PayGateway(ParseForm(body));
             if (path.StartsWith("/scripts/") || path.StartsWith("/v1/")) return Bambora(req, path, body);
             if (path.StartsWith("/api/")) return Fullsteam(req, path, body);
             return new Reply { Status = 404, Type = "text/plain", Body = "No gateway at " + path };
@@ -380,7 +392,7 @@ namespace GatewayStandIn
                 return new Reply { Type = "text/plain", Body = string.Join("&", r) + "&" };
             }
             decimal amount;
-            if (!decimal.TryParse(f["charge_total"], NumberStyles.Number, CultureInfo.InvariantCulture, out amount))
+            if (!decimal.TryParse(f["charge_total"], NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out amount))
             {
                 return new Reply { Type = "text/plain", Body = "response_code=3&response_code_text=INVALID REQUEST FIELD charge_total " + f["charge_total"] + "&" };
             }

@@ -1,0 +1,437 @@
+using System;
+using System.Globalization;
+using System.Net.Http;
+using System.Threading;
+using GatewayStandIn;
+using Velsatro.Financial.Processing;
+using Xunit;
+
+namespace StorageCommander.Tests
+{
+    // Starts the gateway stand-in where the test configuration points 008's gateways (app.config)
+    // and the terminals at Device, as the front desk sets DeviceIpAddress.
+    public class GatewayFixture : IDisposable
+    {
+        public const string Device = "127.0.0.8";
+        public readonly GatewayHost Host = new GatewayHost(48008, Device);
+
+        public GatewayFixture() => Host.Start();
+
+        public void Dispose() => Host.Dispose();
+    }
+
+    public class PaymentJobsTests : IClassFixture<GatewayFixture>
+    {
+        private const string Mastercard = "5454545454545454";
+        private static int order = 7000;
+        private readonly GatewayHost host;
+
+        public PaymentJobsTests(GatewayFixture fixture)
+        {
+            host = fixture.Host;
+            host.TerminalCard = "4111111111111111";
+        }
+
+        private static T Processor<T>(ChargeEngine engine, decimal amount) where T : ProcessorBase
+        {
+            var p = (T)ProcessorBase.ProcessorByType(engine);
+            p.OrderId = Interlocked.Increment(ref order);
+            p.Amount = amount;
+            return p;
+        }
+
+        private static void Keyed(CreditCard card, string number)
+        {
+            card.Account = number;
+            card.ExpDate = "1230";
+            card.Name = "Pat Doe";
+            card.Address = "1 Main St";
+            card.Zip = "12345";
+            card.CVV2 = "123";
+        }
+
+        private static void WithCulture(string name, Action action)
+        {
+            CultureInfo saved = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo(name);
+            try { action(); }
+            finally { Thread.CurrentThread.CurrentCulture = saved; }
+        }
+
+        // ---- Cayan ----
+
+        private static Cayan NewCayan(decimal amount, bool device)
+        {
+            Cayan cayan = Processor<Cayan>(ChargeEngine.Cayan, amount);
+            cayan.SetAuthenticationData("Acme", "SITE1", "KEY1");
+            cayan.ClerkId = "7";
+            cayan.FacilityNameDisplayedToCustomer = "Acme Storage";
+            cayan.DeviceIpAddress = device ? GatewayFixture.Device : null;
+            return cayan;
+        }
+
+        [Fact]
+        public void CayanSaleOnTheTerminalGoesThroughATransportKey()
+        {
+            Cayan cayan = NewCayan(25.00M, true);
+            cayan.SendSaleRequest();
+
+            Assert.Equal(ResponseType.Approved, cayan.m_Response);
+            Assert.StartsWith("AU", cayan.m_sApprovalCode);
+            Assert.Equal("1111", cayan.m_creditCard.LastFour);
+            Assert.Contains("Approval Code: " + cayan.m_sApprovalCode, cayan.m_creditCard.ReceiptInfo);
+        }
+
+        [Fact]
+        public void CayanKeyedAuthThenVaultSaleThenVoidWithoutADevice()
+        {
+            Cayan auth = NewCayan(0M, false);
+            Keyed(auth.m_creditCard, Mastercard);
+            auth.AuthOnlyRequest();
+            Assert.Equal(ResponseType.Approved, auth.m_Response);
+            Assert.Equal(CardType.MasterCard, auth.m_creditCard.CardTypeFromDevice);
+
+            Cayan sale = NewCayan(40.00M, false);
+            sale.PayerIdentifier = auth.PayerIdentifier;
+            sale.SendSaleRequest();
+            Assert.Equal(ResponseType.Approved, sale.m_Response);
+            Assert.Equal(40.00M, sale.Amount);
+            Assert.Equal(AvsResultType.MatchBoth, sale.m_AvsResult);
+
+            Cayan cancel = NewCayan(0M, false);
+            cancel.OrderId = sale.OrderId;
+            cancel.PayerIdentifier = sale.PayerIdentifier;
+            cancel.VoidTransactionRequest();
+            Assert.Equal(ResponseType.Approved, cancel.m_Response);
+            cancel.VoidTransactionRequest();
+            Assert.Equal(ResponseType.Error, cancel.m_Response);
+        }
+
+        [Fact]
+        public void CayanStatusCheckReadsOnlyAnOnlineTerminalAsOnline()
+        {
+            Cayan cayan = NewCayan(0M, true);
+            cayan.SendStatusCheck();
+            Assert.Equal(Cayan.Enum_ResponseStatusCheck.Online, cayan.ResponseStatusCheck);
+
+            host.TerminalStatus = "OFFLINE";
+            try { cayan.SendStatusCheck(); }
+            finally { host.TerminalStatus = "ONLINE"; }
+            Assert.Equal(Cayan.Enum_ResponseStatusCheck.NotReady, cayan.ResponseStatusCheck);
+        }
+
+        [Fact]
+        public void CayanLineItemReachesTheDisplayWhole()
+        {
+            Cayan cayan = NewCayan(0M, true);
+            cayan.SendLineItemStartOrderRequest();
+            Assert.Equal(Cayan.LineItem.Enum_Response.Success, cayan.ResponseLineItem);
+
+            WithCulture("fr-CA", () => cayan.SendLineItemAddItem(
+                new Cayan.LineItem.Add.Request.Required { Description = "Lock & Key", Quantity = 1, Amount = 12.50M, TaxAmount = 1.25M, OrderTotal = 13.75M, OrderTax = 1.25M },
+                new Cayan.LineItem.Add.Request.Optional()));
+
+            Assert.Equal(Cayan.LineItem.Enum_Response.Success, cayan.ResponseLineItem);
+            Assert.Equal("Added Lock & Key x1 @ 12.50", cayan.m_sResponseText);
+        }
+
+        // ---- TD (Bambora) ----
+
+        private static TD NewTd(decimal amount)
+        {
+            TD td = Processor<TD>(ChargeEngine.TDBank, amount);
+            td.SetCredentials(300200578, "PAYKEY", "PROFKEY", "BATCHKEY", "REPKEY", 0);
+            return td;
+        }
+
+        private static string TdProfile(string card)
+        {
+            TD td = NewTd(0M);
+            Keyed(td.m_creditCard, card);
+            td.GenerateToken();
+            Assert.Equal(ResponseType.Approved, td.m_Response);
+            return td.PayerIdentifier;
+        }
+
+        [Fact]
+        public void TdTokenizesAKeyedCardIntoAProfileNamingItsType()
+        {
+            TD td = NewTd(0M);
+            Keyed(td.m_creditCard, Mastercard);
+            td.GenerateToken();
+
+            Assert.Equal(ResponseType.Approved, td.m_Response);
+            Assert.False(string.IsNullOrEmpty(td.PayerIdentifier));
+            Assert.Equal("Token Creation: [1] Operation Successful (MasterCard)", td.m_sResponseText);
+        }
+
+        [Fact]
+        public void TdSaleWithAProfileThenVoid()
+        {
+            TD sale = NewTd(30.00M);
+            sale.PayerIdentifier = TdProfile(Mastercard);
+            sale.m_creditCard.Name = "Pat Doe";
+            sale.SendSaleRequest();
+            Assert.Equal(ResponseType.Approved, sale.m_Response);
+            Assert.Equal("5454", sale.m_creditCard.LastFour);
+
+            TD cancel = NewTd(30.00M);
+            cancel.TransId = sale.TransId;
+            cancel.VoidTransactionRequest();
+            Assert.Equal(ResponseType.Approved, cancel.m_Response);
+            Assert.Equal("Voided", cancel.m_sResponseText);
+        }
+
+        [Fact]
+        public void TdSaleDeclinedOrFailedAtTheGateway()
+        {
+            TD declined = NewTd(30.00M);
+            declined.PayerIdentifier = TdProfile(host.DeclinedCard);
+            declined.m_creditCard.Name = "Pat Doe";
+            declined.SendSaleRequest();
+            Assert.Equal(ResponseType.Declined, declined.m_Response);
+            Assert.Equal("DECLINE", declined.m_sResponseText);
+
+            TD failed = NewTd(30.00M);
+            failed.PayerIdentifier = TdProfile(Mastercard);
+            failed.m_creditCard.Name = "Pat Doe";
+            host.FailNextWith = 500;
+            failed.SendSaleRequest();
+            Assert.Equal(ResponseType.Error, failed.m_Response);
+            Assert.StartsWith("Error while connecting to Bambora", failed.m_sResponseText);
+        }
+
+        [Fact]
+        public void TdSaleOnTheTerminal()
+        {
+            TD td = NewTd(25.00M);
+            td.DeviceIpAddress = GatewayFixture.Device;
+            host.TerminalCard = Mastercard;
+            td.SendSaleRequest();
+
+            Assert.Equal(ResponseType.Approved, td.m_Response);
+            Assert.Equal(CardType.MasterCard, td.m_creditCard.CardTypeFromDevice);
+            Assert.Equal("5454", td.m_creditCard.LastFour);
+            Assert.Equal(25.00M, td.Amount);
+            Assert.False(string.IsNullOrEmpty(td.m_sApprovalCode));
+        }
+
+        // ---- OpenEdge ----
+
+        private static OpenEdge NewOpenEdge(decimal amount, string token)
+        {
+            OpenEdge oe = Processor<OpenEdge>(ChargeEngine.OpenEdge, amount);
+            oe.Merchant = "ACCOUNT-TOKEN";
+            oe.PayerIdentifier = token;
+            return oe;
+        }
+
+        private static string XWebAlias(string card)
+        {
+            OpenEdge oe = NewOpenEdge(0M, null);
+            Keyed(oe.m_creditCard, card);
+            oe.GenerateToken("XWEB1", "TERM1", "AUTHKEY");
+            Assert.Equal(ResponseType.Approved, oe.m_Response);
+            return oe.PayerIdentifier;
+        }
+
+        [Fact]
+        public void OpenEdgeXWebAliasThenCreditSaleThenVoid()
+        {
+            OpenEdge sale = NewOpenEdge(45.00M, XWebAlias(Mastercard));
+            sale.SendSaleRequest();
+            Assert.Equal(ResponseType.Approved, sale.m_Response);
+            Assert.Equal(CardType.MasterCard, sale.m_creditCard.CardTypeFromDevice);
+            Assert.Equal(CvvResultType.Match, sale.m_CvvResponse);
+            Assert.Contains("Approval Code: " + sale.m_sApprovalCode, sale.m_creditCard.ReceiptInfo);
+
+            OpenEdge cancel = NewOpenEdge(0M, null);
+            cancel.OrderId = sale.OrderId;
+            cancel.VoidTransactionRequest();
+            Assert.Equal(ResponseType.Approved, cancel.m_Response);
+        }
+
+        [Fact]
+        public void OpenEdgeAuthOnlyAndDebitSale()
+        {
+            string alias = XWebAlias(Mastercard);
+            OpenEdge auth = NewOpenEdge(15.00M, alias);
+            auth.AuthOnlyRequest();
+            Assert.Equal(ResponseType.Approved, auth.m_Response);
+            Assert.Contains("Trans Type: Authorization", auth.m_creditCard.ReceiptInfo);
+
+            OpenEdge debit = NewOpenEdge(20.00M, alias);
+            debit.SendDebitRequest(false);
+            Assert.Equal(ResponseType.Approved, debit.m_Response);
+            Assert.Equal(20.00M, debit.Amount);
+        }
+
+        [Fact]
+        public void OpenEdgeSaleAmountSurvivesACanadianCulture()
+        {
+            OpenEdge sale = NewOpenEdge(12.50M, XWebAlias(Mastercard));
+            WithCulture("fr-CA", () => sale.SendSaleRequest());
+
+            Assert.Equal(ResponseType.Approved, sale.m_Response);
+            Assert.Equal(12.50M, sale.Amount);
+        }
+
+        // ---- Elterel (TransIT, PAX terminal, Transaction Express) ----
+
+        private static Elterel NewElterel(decimal amount)
+        {
+            Elterel el = Processor<Elterel>(ChargeEngine.ElterelPayments, amount);
+            el.SetAuthenticationData("887000003193", "TA5622118", "Pass1234", "88700000319301", "88700000319302", "88700000319303", "9000", "REGKEY1");
+            return el;
+        }
+
+        [Fact]
+        public void ElterelSaleOnThePaxTerminal()
+        {
+            Elterel el = NewElterel(22.00M);
+            el.IsUsingDevice = true;
+            el.DeviceIpAddress = GatewayFixture.Device;
+            el.SendSaleRequest();
+
+            Assert.Equal(ResponseType.Approved, el.m_Response);
+            Assert.StartsWith("AU", el.m_sApprovalCode);
+            Assert.Equal("411111...1111", el.m_creditCard.Account);
+            Assert.False(string.IsNullOrEmpty(el.PayerIdentifier));
+        }
+
+        [Fact]
+        public void ElterelKeyedTokenThenSaleThenVoidOnTransIt()
+        {
+            Elterel token = NewElterel(0M);
+            Keyed(token.m_creditCard, Mastercard);
+            token.GenerateToken();
+            Assert.Equal(ResponseType.Approved, token.m_Response);
+
+            Elterel sale = NewElterel(33.00M);
+            Keyed(sale.m_creditCard, "");
+            sale.PayerIdentifier = token.PayerIdentifier;
+            sale.SendSaleRequest();
+            Assert.Equal(ResponseType.Approved, sale.m_Response);
+            Assert.Equal(AvsResultType.MatchBoth, sale.m_AvsResult);
+
+            Elterel cancel = NewElterel(0M);
+            cancel.TransId = sale.TransId;
+            cancel.VoidTransactionRequest();
+            Assert.Equal(ResponseType.Approved, cancel.m_Response);
+        }
+
+        [Fact]
+        public void ElterelAchDebitThroughTransactionExpressMakesAWallet()
+        {
+            Elterel el = NewElterel(60.00M);
+            el.m_checks.m_RoutingNumber = "011000015";
+            el.m_checks.m_AccountNumber = "123456789";
+            el.m_checks.m_FirstName = "Pat";
+            el.m_checks.m_LastName = "Doe";
+            el.m_checks.m_AddressState = "ma";
+            el.m_checks.m_AddressZip = "02110";
+            el.AchRequest();
+
+            Assert.Equal(ResponseType.Approved, el.m_Response);
+            Assert.Equal("[Approved] Debit of 60.00 accepted", el.m_sResponseText);
+            Assert.False(string.IsNullOrEmpty(el.PayerIdentifier));
+        }
+
+        // ---- PayMoverII (PayGateway SDK) ----
+
+        private static PayMoverII NewPayMover(decimal amount)
+        {
+            PayMoverII pm = Processor<PayMoverII>(ChargeEngine.PaymentsPlus, amount);
+            pm.Merchant = "ACCOUNT-TOKEN";
+            return pm;
+        }
+
+        [Fact]
+        public void PayMoverKeyedCreditSaleThenVoid()
+        {
+            PayMoverII sale = NewPayMover(18.00M);
+            sale.Manual = true;
+            Keyed(sale.m_creditCard, Mastercard);
+            sale.SendSaleRequest();
+            Assert.Equal(ResponseType.Approved, sale.m_Response);
+            Assert.Equal(CvvResultType.Match, sale.m_CvvResponse);
+
+            PayMoverII cancel = NewPayMover(18.00M);
+            cancel.OrderId = sale.OrderId;
+            cancel.VoidTransactionRequest();
+            Assert.Equal(ResponseType.Approved, cancel.m_Response);
+        }
+
+        [Fact]
+        public void PayMoverDebitAndAch()
+        {
+            PayMoverII debit = NewPayMover(50.00M);
+            debit.m_debitCard.TrackII = ";" + Mastercard + "=30121010000000000000?";
+            debit.m_debitCard.EncryptedPin = "1234ABCD1234ABCD";
+            debit.m_debitCard.KeySerialNumber = "FFFF9876543210E00001";
+            debit.SendDebitRequest(false);
+            Assert.Equal(ResponseType.Approved, debit.m_Response);
+
+            PayMoverII ach = NewPayMover(75.00M);
+            ach.m_checks.m_RoutingNumber = "011000015";
+            ach.m_checks.m_AccountNumber = "123456789";
+            ach.m_checks.m_FirstName = "Pat";
+            ach.m_checks.m_LastName = "Doe";
+            ach.AchRequest();
+            Assert.Equal(ResponseType.Approved, ach.m_Response);
+        }
+
+        // ---- StorageCommanderPay (SC Pay) ----
+
+        private static StorageCommanderPay NewScPay(decimal amount)
+        {
+            StorageCommanderPay pay = Processor<StorageCommanderPay>(ChargeEngine.StorageCommanderPay, amount);
+            pay.LanguagePreferenceMerchant = "en-US";
+            pay.IsUsingDevice = true;
+            pay.IsManualEntryRequired = true;
+            pay.SetAuthenticationData("MERCHANT-1", 42);
+            pay.m_creditCard.Address = "1 Main St";
+            pay.m_creditCard.Zip = "12345";
+            pay.m_creditCard.Name = "Pat Doe";
+            return pay;
+        }
+
+        [Fact]
+        public void ScPayTerminalSaleIsFoundByItsRequestId()
+        {
+            StorageCommanderPay pay = NewScPay(27.50M);
+            pay.SendSaleRequest();
+            Assert.Equal(ResponseType.Approved, pay.m_Response);
+            Assert.Equal("1111", pay.m_creditCard.LastFour);
+
+            // The lookup CreditcardControl makes after a terminal charge.
+            using (var http = new HttpClient())
+            {
+                http.DefaultRequestHeaders.Add("Merchant", "MERCHANT-1");
+                string json = http.GetStringAsync(host.Url + "/api/transaction/requestId/" + pay.OrderId).Result;
+                var t = Newtonsoft.Json.JsonConvert.DeserializeObject<FullsteamPayJson.TransactionDetailsResponse>(json).Transaction;
+                Assert.Equal(pay.m_sApprovalCode, t.AuthCode);
+                Assert.Equal(27.50M, t.TotalAmount);
+                Assert.Equal("1111", t.AccountLast4);
+                Assert.Equal(pay.TransId, t.TransactionId.ToString());
+            }
+        }
+
+        [Fact]
+        public void ScPayTokenFromTheTerminalThenTokenSale()
+        {
+            StorageCommanderPay token = NewScPay(0M);
+            host.TerminalCard = Mastercard;
+            token.GenerateToken();
+            Assert.Equal(ResponseType.Approved, token.m_Response);
+
+            StorageCommanderPay sale = NewScPay(19.00M);
+            sale.IsUsingDevice = false;
+            sale.PayerIdentifier = token.PayerIdentifier;
+            sale.SendSaleRequest();
+            Assert.Equal(ResponseType.Approved, sale.m_Response);
+            Assert.Equal("5454", sale.m_creditCard.LastFour);
+            Assert.Equal(CardType.MasterCard, sale.m_creditCard.CardTypeFromDevice);
+        }
+    }
+}
