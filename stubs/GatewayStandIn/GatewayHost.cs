@@ -383,7 +383,7 @@ namespace GatewayStandIn
             string chargeType = f["charge_type"];
             var r = new List<string>();
             Txn t;
-            if (chargeType == "CREDIT_CARD_VOID")
+            if (chargeType == "VOID")
             {
                 t = Find(x => x.Order == f["order_id"] && !x.Voided && x.Auth != null);
                 r.Add("response_code=" + (Void(t) ? "1" : "6"));
@@ -406,10 +406,10 @@ namespace GatewayStandIn
             {
                 r.Add("bank_approval_code=" + t.Auth);
                 r.Add("receipt_transaction_id=" + t.Id);
-                r.Add((chargeType == "CREDIT_CARD_AUTH" ? "original_authorized_amount=" : "captured_amount=") + Money(amount));
+                r.Add((chargeType == "AUTH" ? "original_authorized_amount=" : "captured_amount=") + Money(amount));
                 r.Add("payer_identifier=" + f["payer_identifier"]);
                 r.Add("avs_code=Y");
-                r.Add("credit_card_verification_response=M");
+                r.Add("credit_card_verification_response=1");
             }
             r.Add("span=" + Last4(card));
             r.Add("card_brand=" + Brand(card));
@@ -463,7 +463,7 @@ namespace GatewayStandIn
                 if (t.Auth == null) Fail(reply, "D2020", "Declined");
                 else Pass(reply, "A0000", "Success");
                 reply.Add(new XElement("authCode", t.Auth ?? ""), new XElement("transactionID", t.Id), new XElement("token", t.Token ?? ""),
-                    new XElement("addressVerificationCode", t.Auth == null ? "N" : "Y"), new XElement("cardType", Brand(card)),
+                    new XElement("addressVerificationCode", t.Auth == null ? "N" : "Y"), new XElement("cardType", Brand(card) == "AMEX" ? "X" : Brand(card) == "DISCOVER" ? "R" : Brand(card).Substring(0, 1)),
                     new XElement("transactionAmount", Money(t.Amount)), new XElement("maskedCardNumber", Last4(card)));
             }
             else
@@ -527,7 +527,8 @@ namespace GatewayStandIn
             bool ok = t.Auth != null;
             writer.Write("ResultCode=" + (ok ? "000000" : "000100") + "\nResultTxt=" + (ok ? "APPROVED" : "DECLINED") + "\n"
                 + "AuthCode=" + (t.Auth ?? "") + "\nApprovedAmount=" + (ok ? f["Amount"] : "0") + "\nRequestedAmount=" + f["Amount"] + "\n"
-                + "BogusAccountNum=" + Last4(t.Card) + "\nCardType=" + Brand(t.Card) + "\n"
+                + "BogusAccountNum=" + Last4(t.Card) + "\nCardType=" + Brand(t.Card) + "\nHostCode=" + (ok ? "00" : "05") + "\nHostResponse=" + (ok ? "APPROVAL" : "DECLINE") + "\n"
+                + "Message=" + (ok ? "APPROVED" : "DECLINED") + "\nRefNum=" + t.Id + "\nTimestamp=" + DateTime.Now.ToString("yyyyMMddHHmmss", CultureInfo.InvariantCulture) + "\nAvsResponse=Y\nCvResponse=M\n"
                 + "ExtData=<HRef>" + t.Id + "</HRef><Token>" + (t.Token ?? "") + "</Token><CARDBIN>" + t.Card.Substring(0, 6) + "</CARDBIN><PLNameOnCard>CARD HOLDER</PLNameOnCard><ExpDate>1230</ExpDate>\n\n");
             writer.Flush();
         }
@@ -547,12 +548,21 @@ namespace GatewayStandIn
                 r.Add("state=" + (ok ? "payment_voided" : ""));
                 return Form(r);
             }
+            if (charge == "QUERY_PAYMENT")
+            {
+                Txn t = Find(x => x.Order == f["order_id"]);
+                r.Add("response_code=" + (t != null ? "1" : "4"));
+                r.Add("response_code_text=" + (t != null ? "Successful transaction" : "Illegal transaction request: no payment for order " + f["order_id"]));
+                r.Add("state=" + (t == null ? "" : t.Voided ? "payment_voided" : t.Auth == null ? "payment_declined" : t.Kind == "AUTH" ? "payment_approved" : "payment_deposited"));
+                if (t != null) r.Add("bank_approval_code=" + (t.Auth ?? ""));
+                return Form(r);
+            }
             decimal amount = Money(f["charge_total"]);
             string card;
             if (type == "AchRequest") card = f["account_number"] + "/" + f["routing_number"];
             else if (type == "DebitCardRequest") card = (f["track2"] ?? "").TrimStart(';').Split('=')[0];
             else card = !string.IsNullOrEmpty(f["credit_card_number"]) ? f["credit_card_number"] : CardOf(f["payer_identifier"]);
-            Txn c = Charge(card.Split('/')[0] == DeclinedCard ? DeclinedCard : card, amount, f["order_id"], type);
+            Txn c = Charge(card.Split('/')[0] == DeclinedCard ? DeclinedCard : card, amount, f["order_id"], charge);
             bool approved = c.Auth != null;
             r.Add("response_code=" + (approved ? "1" : "100"));
             r.Add("response_code_text=" + (approved ? "Successful transaction" : "Declined"));

@@ -128,6 +128,11 @@ namespace POSLink
                     writer.Flush();
 
                     object response = request is PaymentRequest ? (object)new PaymentResponse() : new ManageResponse();
+                    // A field the terminal leaves out reads as empty, as Elterel compares them with "".
+                    foreach (FieldInfo f in response.GetType().GetFields())
+                    {
+                        f.SetValue(response, string.Empty);
+                    }
                     var reader = new StreamReader(stream, Encoding.UTF8);
                     string line;
                     while (!string.IsNullOrEmpty(line = reader.ReadLine()))
