@@ -408,7 +408,7 @@ namespace GatewayStandIn
                 r.Add("receipt_transaction_id=" + t.Id);
                 r.Add((chargeType == "AUTH" ? "original_authorized_amount=" : "captured_amount=") + Money(amount));
                 r.Add("payer_identifier=" + f["payer_identifier"]);
-                r.Add("avs_code=Y");
+                r.Add("avs_code=2");
                 r.Add("credit_card_verification_response=1");
             }
             r.Add("span=" + Last4(card));
@@ -641,7 +641,7 @@ namespace GatewayStandIn
             return new JObject
             {
                 ["approved"] = "1", ["auth_code"] = t.Auth, ["amount"] = t.Amount, ["message_id"] = "1", ["message"] = message, ["order_number"] = t.Id,
-                ["card"] = new JObject { ["card_type"] = Brand(t.Card) == "MASTERCARD" ? "MC" : Brand(t.Card) == "VISA" ? "VI" : Brand(t.Card), ["last_four"] = Last4(t.Card), ["cvd_result"] = "1", ["avs_result"] = "1" }
+                ["card"] = new JObject { ["card_type"] = Brand(t.Card) == "MASTERCARD" ? "MC" : Brand(t.Card) == "VISA" ? "VI" : Brand(t.Card), ["last_four"] = Last4(t.Card), ["cvd_result"] = "1", ["avs_result"] = "Y" }
             };
         }
 
