@@ -15,7 +15,6 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using Velsatro.StorageCommander.StorageCommanderV5.Misc;
 using Velsatro.StorageCommander.StorageCommanderV5.Misc.Alerts;
-using Leadtools.Twain;
 using Newtonsoft.Json;
 
 namespace Velsatro.StorageCommander.StorageCommanderV5

@@ -3,9 +3,11 @@ using Velsatro.Interact.Gates;
 using Velsatro.Map;
 using Velsatro.Map.Wpf;
 using Velsatro.StorageCommander.ConfigurationManager.ESTServices;
+using Check = Velsatro.StorageCommander.ConfigurationManager.ESTServices.Check;
+using AccountType = Velsatro.StorageCommander.ConfigurationManager.ESTServices.AccountType;
+using CreditCard = Velsatro.StorageCommander.ConfigurationManager.ESTServices.CreditCard;
+using DebitCard = Velsatro.StorageCommander.ConfigurationManager.ESTServices.DebitCard;
 using Velsatro.Web.Security;
-using MailKit;
-using MailKit.Net.Imap;
 using Microsoft.Win32;
 using System;
 using System.Collections.Generic;
@@ -62,7 +64,6 @@ using Image = System.Windows.Controls.Image;
 using ListBoxItem = System.Windows.Controls.ListBoxItem;
 using Size = System.Windows.Size;
 using TextBox = System.Windows.Controls.TextBox;
-using MapDataInformation = Velsatro.StorageCommander.Maps.MapDataInformation;
 
 namespace Velsatro.StorageCommander.StorageCommanderV5
 {
@@ -466,7 +467,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             try
             {
                 // Shows every contract whose delinquency status is anything other than Current.
-                if ((e.Item as _Contract).DelinquencyStatus != EnumDelinquencyTypes.Current)
+                if ((e.Item as _ContractListItem).DelinquencyStatus != EnumDelinquencyTypes.Current)
                     e.Accepted = true;
                 else
                     e.Accepted = false;

@@ -1,6 +1,3 @@
-using QuaneniaSoftware.Windows.Controls.DocumentModel;
-using QuaneniaSoftware.Windows.Controls.DocumentModel.UI;
-using DevExpress.Xpf.PdfViewer;
 using Velsatro;
 using Velsatro.Financial.Processing;
 using Velsatro.Interact.Gates;
@@ -26,7 +23,7 @@ using System.Windows.Media.Imaging;
 
 namespace Velsatro.StorageCommander.StorageCommanderV5
 {
-    public partial class MainWindow : Window, IComponentConnector, IStyleConnector
+    public partial class MainWindow : Window
     {
         /// <summary>
         /// Builds a single sign-on link to the payment portal from the facility's processor and the
