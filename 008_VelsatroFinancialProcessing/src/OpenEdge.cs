@@ -562,16 +562,16 @@ namespace Velsatro.Financial.Processing
                 if (IsDebug)
                 {
                     if (IsUsingHostedPage)
-                        url = "https://ws.test.paygateway.com/HostPayService/v1/hostpay/paypage/";
+                        url = GatewayUrl("OpenEdge.Url", "https://ws.test.paygateway.com/HostPayService/v1/hostpay/paypage/");
                     else
-                        url = "https://ws.test.paygateway.com/api/v1/transactions";
+                        url = GatewayUrl("OpenEdge.Url", "https://ws.test.paygateway.com/api/v1/transactions");
                 }
                 else
                 {
                     if (IsUsingHostedPage)
-                        url = "https://ws.paygateway.com/HostPayService/v1/hostpay/paypage/";
+                        url = GatewayUrl("OpenEdge.Url", "https://ws.paygateway.com/HostPayService/v1/hostpay/paypage/");
                     else
-                        url = "https://ws.paygateway.com/api/v1/transactions";
+                        url = GatewayUrl("OpenEdge.Url", "https://ws.paygateway.com/api/v1/transactions");
                 }
                 Log("URL: " + url);
                 return url;
@@ -725,7 +725,7 @@ namespace Velsatro.Financial.Processing
             // including a zero amount.
             if (DoesChargeTypeRequireAmount())
             {
-                sParameters += "&charge_total=" + this.Amount.ToString();//required value for CC, but not for ACH
+                sParameters += "&charge_total=" + this.Amount.ToString(System.Globalization.CultureInfo.InvariantCulture);//required value for CC, but not for ACH
 
                 if (ChargeType == EnumChargeType.DEBIT_CARD_PURCHASE)
                     sParameters += "&account_type=2";
@@ -1044,9 +1044,9 @@ namespace Velsatro.Financial.Processing
             sParameters += "</GatewayRequest>";
 
             if (IsDebug)
-                FullResponse = PostWebRequest("https://test.t3secure.net/x-chargeweb.dll", sParameters);
+                FullResponse = PostWebRequest(GatewayUrl("OpenEdge.XWebUrl", "https://test.t3secure.net/x-chargeweb.dll"), sParameters);
             else
-                FullResponse = PostWebRequest("https://gw.t3secure.net/x-chargeweb.dll", sParameters);
+                FullResponse = PostWebRequest(GatewayUrl("OpenEdge.XWebUrl", "https://gw.t3secure.net/x-chargeweb.dll"), sParameters);
             Log(FullResponse);
             // Takes the first table of the reply. A reply without a ResponseCode column leaves the
             // status untouched.
@@ -1119,9 +1119,9 @@ namespace Velsatro.Financial.Processing
             sParameters += "</GatewayRequest>";
 
             if (IsDebug)
-                FullResponse = PostWebRequest("https://test.t3secure.net/x-chargeweb.dll", sParameters);
+                FullResponse = PostWebRequest(GatewayUrl("OpenEdge.XWebUrl", "https://test.t3secure.net/x-chargeweb.dll"), sParameters);
             else
-                FullResponse = PostWebRequest("https://gw.t3secure.net/x-chargeweb.dll", sParameters);
+                FullResponse = PostWebRequest(GatewayUrl("OpenEdge.XWebUrl", "https://gw.t3secure.net/x-chargeweb.dll"), sParameters);
             Log(FullResponse);
             XmlReader xmlFile = XmlReader.Create(new StringReader(FullResponse), new XmlReaderSettings());
             DataSet dsXMLData = new DataSet();
@@ -1301,9 +1301,9 @@ namespace Velsatro.Financial.Processing
                                 // reply. The check looks at the whole reply, not only at this
                                 // pair.
                                 if (sArg == "original_authorized_amount" && FullResponse.Contains("captured_amount") == false && !string.IsNullOrEmpty(sValue))//the captured amount wins when present
-                                    this.Amount = Convert.ToDecimal(sValue);
+                                    this.Amount = Convert.ToDecimal(sValue, System.Globalization.CultureInfo.InvariantCulture);
                                 if (sArg == "captured_amount" && !string.IsNullOrEmpty(sValue))
-                                    this.Amount = Convert.ToDecimal(sValue);
+                                    this.Amount = Convert.ToDecimal(sValue, System.Globalization.CultureInfo.InvariantCulture);
                                 if (sArg == "bill_first_name")
                                     m_creditCard.FirstName = sValue;
                                 if (sArg == "bill_last_name")

@@ -1,6 +1,3 @@
-using QuaneniaSoftware.Windows.Controls.DocumentModel;
-using QuaneniaSoftware.Windows.Controls.DocumentModel.UI;
-using DevExpress.Xpf.PdfViewer;
 using Velsatro;
 using Velsatro.Financial.Processing;
 using Velsatro.Interact.Gates;

@@ -20,9 +20,6 @@ using System.Windows.Threading;
 using System.Net;
 using Twilio.Clients;
 using Twilio.Rest.Pricing.V1;
-using MailKit.Security;
-using MimeKit;
-using MailKit.Net.Smtp;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using System.Net.NetworkInformation;
@@ -147,7 +144,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                     if (this.cayanOrderStarted == true && this.cayan != null)
                     {
                         this.cayan.SendStatusCheck();
-                        if (this.cayan.ResponseStatusCheck != Cayan.Enum_ResponseStatusCheck.Active)
+                        if (this.cayan.ResponseStatusCheck != Cayan.Enum_ResponseStatusCheck.Online)
                         {
                             App.LogError("The Cayan device is not online or active. Please check the device or contact Technical Support.", true);
                             return false;
@@ -166,7 +163,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                             }
                             else
                             {
-                                EndOrder.ExternalPaymentType = Cayan.LineItem.Enum_ExternalPaymentType.None;
+                                EndOrder.ExternalPaymentType = Cayan.LineItem.Enum_ExternalPaymentType.Other;
                             }
                             this.cayan.SendLineItemEndOrder(EndOrder);
                             this.cayanOrderEnded = true;
@@ -823,7 +820,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 
 					//Check if the device is online and active
 					cayan.SendStatusCheck();
-					if (cayan.ResponseStatusCheck != Cayan.Enum_ResponseStatusCheck.Active)
+					if (cayan.ResponseStatusCheck != Cayan.Enum_ResponseStatusCheck.Online)
 					{
 						App.LogError("The Cayan device is not online or active. Please check the device or contact Technical Support.", true);
 						return false;
@@ -1148,7 +1145,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 
 				//Check if the device is online and active
 				cayan.SendStatusCheck();
-				if (cayan.ResponseStatusCheck != Cayan.Enum_ResponseStatusCheck.Active)
+				if (cayan.ResponseStatusCheck != Cayan.Enum_ResponseStatusCheck.Online)
 				{
 					App.LogError("The Cayan device is not online or active. Please check the device or contact Technical Support.", true);
 					return;
