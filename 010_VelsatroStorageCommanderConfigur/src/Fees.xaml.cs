@@ -15,6 +15,8 @@ namespace Velsatro.StorageCommander.ConfigurationManager
 	/// </summary>
 	public partial class Fees : Window
 	{
+		public static readonly IValueConverter NullToFalseConverter = new NullToFalseConverter();
+
 		public static DependencyProperty FacilitiesProperty = DependencyProperty.Register("Facilities", typeof(_Location[]), typeof(Fees));
 		public _Location[] Facilities
 		{

@@ -13,7 +13,6 @@ using System.Windows.Threading;
 
 using Velsatro.StorageCommander.ConfigurationManager.ESTServices;
 using Velsatro.StorageCommander.ConfigurationManager.Properties;
-using Velsatro.StorageCommander.ConfigurationManager.StorageCollectionsService;
 
 using Microsoft.Win32;
 
