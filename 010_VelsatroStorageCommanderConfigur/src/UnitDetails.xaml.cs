@@ -316,7 +316,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager
 
             // GetNames yields the enum member names, so GateType must match one of them exactly.
             // The == comparison is case-sensitive.
-            comboGateOverride.SelectedIndex = overrides.FindIndex(x => x == Space.GateType);
+            comboGateOverride.SelectedIndex = Array.FindIndex(overrides, x => x == Space.GateType);
 
             // The contract is looked up by location and unit name.
             _Contract c = App.estClient.GetContractByLocationAndUnitName(Space.LocationId, Space.Name,
