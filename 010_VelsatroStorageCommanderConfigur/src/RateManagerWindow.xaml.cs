@@ -21,7 +21,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager
         /// </summary>
         public static DependencyProperty LocationsProperty = DependencyProperty.Register("Locations", typeof(ESTServices._Location[]), typeof(RateManagerWindow));
         public static DependencyProperty PickedRMItemsProperty = DependencyProperty.Register("PickedRMItems", typeof(ESTServices._RateManagementItem[]), typeof(RateManagerWindow));
-        public static DependencyProperty RMItemsProperty = DependencyProperty.Register("RMItem", typeof(ESTServices._RateManagementItem[]), typeof(RateManagerWindow));
+        public static DependencyProperty RMItemsProperty = DependencyProperty.Register("RMItems", typeof(ESTServices._RateManagementItem[]), typeof(RateManagerWindow));
 
         /// <summary>
         /// This facility id is read on the worker thread by the rate-schedule load.
