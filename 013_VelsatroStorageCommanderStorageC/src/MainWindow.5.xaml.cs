@@ -4,8 +4,6 @@ using Velsatro.Map;
 using Velsatro.Map.Wpf;
 using Velsatro.StorageCommander.ConfigurationManager.ESTServices;
 using Velsatro.Web.Security;
-using MailKit;
-using MailKit.Net.Imap;
 using Microsoft.Win32;
 using System;
 using System.Collections.Generic;
@@ -466,7 +464,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             try
             {
                 // Shows every contract whose delinquency status is anything other than Current.
-                if ((e.Item as _Contract).DelinquencyStatus != EnumDelinquencyTypes.Current)
+                if ((e.Item as _ContractListItem).DelinquencyStatus != EnumDelinquencyTypes.Current)
                     e.Accepted = true;
                 else
                     e.Accepted = false;

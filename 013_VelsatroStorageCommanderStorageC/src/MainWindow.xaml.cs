@@ -9,7 +9,6 @@ using Velsatro.StorageCommander.ConfigurationManager.ESTServices;
 using Velsatro.StorageCommander.StorageCommanderV5.Misc.Alerts;
 using Velsatro.StorageCommander.StorageCommanderV5.Properties;
 using Velsatro.StorageCommander.UserControls;
-using Vanara.PInvoke;
 
 namespace Velsatro.StorageCommander.StorageCommanderV5
 {
