@@ -1,14 +1,11 @@
 using System.Reflection;
 using System.Runtime.InteropServices;
-using System.Windows;
 
 [assembly: AssemblyTitle("Configuration Manager")]
 [assembly: AssemblyDescription("Storage Commander set-up program")]
 [assembly: AssemblyCompany("Velsatro")]
 [assembly: AssemblyProduct("Storage Commander Configuration Manager")]
 [assembly: ComVisible(false)]
-
-[assembly: ThemeInfo(ResourceDictionaryLocation.None, ResourceDictionaryLocation.SourceAssembly)]
 
 // Every part stays within 0-99: App.ValidateRegistration writes them two digits each into the
 // registration code (CurrentCode) the registration service reads.
