@@ -74,8 +74,8 @@ namespace Velsatro.StorageCommander.ConfigurationManager
                     return;
                 }
 
-                // The bound Amount and IsPercent on taxItem are what get sent; the Round checkbox
-                // and Account combo are not bound in the XAML.
+                // What is bound on taxItem (name, amount, IsPercent, account) is what gets sent;
+                // the Round checkbox has no member in the tax contract.
                 ESTServices.Response_Tax response = App.estClient.UpdateTax(taxItem,
                                                                             App.RegistrationAuthorization);
 
