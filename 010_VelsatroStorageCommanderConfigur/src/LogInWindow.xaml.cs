@@ -139,6 +139,42 @@ using Velsatro.Registration;
 
                     if (App.CurrentEmployee!=null && App.CurrentEmployee.EntityID != Guid.Empty)
                     {
+                        // The default password has to be replaced through the change-password panel.
+                        if (passwordPassword.Password.ToUpper() == "PASSWORD" && !App.IsDemo)
+                        {
+                            if (passwordPassword.Password == newPassword.Password ||
+                                string.IsNullOrEmpty(newPassword.Password) ||
+                                string.IsNullOrEmpty(newConfirmPassword.Password))
+                            {
+                                App.MessageBoxShow("The password is the default password and must be changed to something more secure.");
+                                changePW.IsExpanded = true;
+                                newPassword.Focus();
+                                return;
+                            }
+                        }
+
+                        // A new password entered in the panel is saved in both forms the log in sends.
+                        if (!string.IsNullOrEmpty(newPassword.Password) && !string.IsNullOrEmpty(newConfirmPassword.Password))
+                        {
+                            if (newPassword.Password.Trim() != newConfirmPassword.Password.Trim())
+                            {
+                                App.MessageBoxShow("New passwords do not match.");
+                                return;
+                            }
+
+                            App.CurrentEmployee.Password = newPassword.Password.GetHashCode();
+                            App.CurrentEmployee.EnhancedPassword = shaM.ComputeHash(System.Text.Encoding.UTF8.GetBytes(newPassword.Password));
+
+                            Response_Employee reply = App.estClient.UpdateEmployee(App.CurrentEmployee, App.RegistrationAuthorization);
+                            if (!reply.Success)
+                            {
+                                App.MessageBoxShow(reply.ErrorDescription[0]);
+                                return;
+                            }
+
+                            App.MessageBoxShow("Password successfully updated.");
+                        }
+
                         Employee = App.CurrentEmployee;
                         DialogResult = true;
                         Close();
