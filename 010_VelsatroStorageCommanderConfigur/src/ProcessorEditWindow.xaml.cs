@@ -86,6 +86,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager
         /// </summary>
         private void SaveData(_Processor currentProcessor)
         {
+            currentProcessor.Description = this.textDescription.Text.Trim();
             var _tempProcessorType = comboProcessorTypes.SelectedItem;
 
             // With no selection, nothing is written and ProcessorType keeps its previous value.
@@ -160,6 +161,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager
         /// </summary>
         private void LoadData(_Processor currentProcessor)
         {
+            this.textDescription.Text = currentProcessor.Description;
             switch (currentProcessor.ProcessorType)
             {
                 case EnumProcessorTypes.FirstAmerican:
