@@ -15,7 +15,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager
 	/// </summary>
 	public partial class Fees : Window
 	{
-		public static readonly IValueConverter NullToFalseConverter = new NullToFalseConverter();
+		public static readonly IValueConverter NullToFalseConverter = StorageCommanderV5.NullToFalseConverter.Instance;
 
 		public static DependencyProperty FacilitiesProperty = DependencyProperty.Register("Facilities", typeof(_Location[]), typeof(Fees));
 		public _Location[] Facilities

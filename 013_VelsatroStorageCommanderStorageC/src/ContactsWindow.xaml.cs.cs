@@ -161,9 +161,9 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                     }
                 }
 
-                // A closing reason is required only for contacts whose status is not Active. As
+                // A closing reason is required only for contacts whose status is not Open. As
                 // with the checks above, it is skipped when no reasons are loaded.
-                if (Contact.Status != StatusType.Active)
+                if (Contact.Status != ESTServices.EnumContactStatus.Open)
                 {
                     if (Contact.ReasonId == Guid.Empty)
                     {

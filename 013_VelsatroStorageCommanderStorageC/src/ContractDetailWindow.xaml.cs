@@ -304,7 +304,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5 {
                                         // still completes the command.
                                         if (App.ProcessGateCommand(Contract.Unit.LocationId, Contract.ContractId, cmd.Command)) {
                                             var gateInfo = App.estClient.GetGateInfoFor(Contract.ContractId, App.RegistrationAuthorization);
-                                            if (gateInfo.GateType != Interact.Gates.GateSystem.None)
+                                            if (gateInfo.GateType != ESTServices.GateSystem.None)
                                                 if (!App.SendGateCommandToSecondaryGate(gateInfo, cmd.Command, cmd.LocationID))
                                                     App.MessageBoxShow("Unable to send gate update to secondary security system: " + gateInfo.GateType.ToString() + "\nPlease contact Technical Support");
                                             App.estClient.CompleteCommands(new[] { cmd.CommandId }, App.RegistrationAuthorization);

@@ -43,7 +43,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
         private System.Windows.Controls.Button buttonEndOfDay;
         private System.Windows.Controls.Button butonCalendar;
         private System.Windows.Controls.Button buttonSCPay;
-        private System.Windows.Controls.ComboBox comboCurrentFacility;
+        internal System.Windows.Controls.ComboBox comboCurrentFacility;
         private System.Windows.Controls.Button buttonRefresh;
         private System.Windows.Controls.Button buttonPrint;
         private System.Windows.Controls.TabControl tabMain;

@@ -137,7 +137,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 				Stopwatch t0 = Stopwatch.StartNew();
 				// Gate commands are fetched only when the site is registered and a gate system is
 				// configured. Otherwise the method does nothing and logs no timing.
-				if ((App.RegistrationAuthorization.FacilityId != Guid.Empty) && (App.Gate != null) && (App.Gate.Gate != Interact.Gates.GateSystem.None))
+				if ((App.RegistrationAuthorization.FacilityId != Guid.Empty) && (App.Gate != null) && (App.Gate.Gate != ESTServices.GateSystem.None))
 				{
 					#region Get all Pending gate commands from the web
 

@@ -526,17 +526,17 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 					bool success = App.ProcessGateCommand(Cart.TransactionCart.Contract.Unit.LocationId, Cart.TransactionCart.Contract.ContractId, command.Command);
 					if (success)
 					{
-						Velsatro.Interact.Gates._GateInfo gateInfo = App.estClient.GetGateInfoFor(Cart.TransactionCart.Contract.ContractId, App.RegistrationAuthorization);
+						ESTServices._GateInfo gateInfo = App.estClient.GetGateInfoFor(Cart.TransactionCart.Contract.ContractId, App.RegistrationAuthorization);
 						// A secondary security system, when configured, gets the same delete
 						// command. If it fails, a message is shown but the flow is not stopped.
-						if (gateInfo.GateType != Velsatro.Interact.Gates.GateSystem.None)
+						if (gateInfo.GateType != ESTServices.GateSystem.None)
 						{
 							if(!App.SendGateCommandToSecondaryGate(gateInfo, command.Command, command.LocationID))
 							App.MessageBoxShow("Unable to send gate update to secondary security system: " 
 								+ gateInfo.GateType.ToString() + "\nPlease contract Technical Support");
 						}
 
-						Guid[] completed = App.estClient.CompleteCommands(new Guid[] { command.CommandId }, App.RegistrationAuthorization);
+						Response completed = App.estClient.CompleteCommands(new Guid[] { command.CommandId }, App.RegistrationAuthorization);
 					}
 
 				}

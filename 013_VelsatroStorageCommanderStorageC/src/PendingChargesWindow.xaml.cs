@@ -1006,9 +1006,9 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                                 //Add check info to the processor's checks.
                                 scPay.m_checks = new Velsatro.Financial.Processing.Check
                                 {
-                                    m_AccountClass = contract.AutoPayInfo.AccountClass,
+                                    m_AccountClass = (Velsatro.Financial.Processing.AccountClass)contract.AutoPayInfo.AccountClass,
                                     m_AccountNumber = contract.AutoPayInfo.AccountNumber,
-                                    m_AccountType = contract.AutoPayInfo.AccountType,
+                                    m_AccountType = (Velsatro.Financial.Processing.AccountType)contract.AutoPayInfo.AccountType,
                                     m_BankNumber = contract.AutoPayInfo.BankNumber,
                                     m_CheckNumber = "ACH",
                                     m_RoutingNumber = contract.AutoPayInfo.RoutingNumber,

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
+using QuaneniaSoftware.Windows;
 using QuaneniaSoftware.Windows.Controls.Editors;
 using Velsatro.StorageCommander.ConfigurationManager.ESTServices;
 

@@ -339,10 +339,10 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                     gateCommand.CommandId = commandResult.CommandId;
                     if (App.ProcessGateCommand(this.Cart.TransactionCart.Contract.Unit.LocationId, this.Cart.TransactionCart.Contract.ContractId, gateCommand.Command))
                     {
-                        Velsatro.Interact.Gates._GateInfo gateInfo = App.estClient.GetGateInfoFor(this.Cart.TransactionCart.Contract.ContractId, App.RegistrationAuthorization);
+                        ESTServices._GateInfo gateInfo = App.estClient.GetGateInfoFor(this.Cart.TransactionCart.Contract.ContractId, App.RegistrationAuthorization);
                         // A secondary gate system is updated only when one is configured. A
                         // failure there only warns and the command is still completed.
-                        if (gateInfo.GateType != Velsatro.Interact.Gates.GateSystem.None)
+                        if (gateInfo.GateType != ESTServices.GateSystem.None)
                         {
                             if (!App.SendGateCommandToSecondaryGate(gateInfo, gateCommand.Command, gateCommand.LocationID))
                             {

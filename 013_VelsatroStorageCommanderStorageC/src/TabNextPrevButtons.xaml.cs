@@ -63,6 +63,15 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             set { SetValue(NextButtonNameProperty, value); }
         }
 
+        public static DependencyProperty NextButtonVisibilityProperty = DependencyProperty.Register("NextButtonVisibility", typeof(Visibility),
+            typeof(TabNextPrevButtons), new PropertyMetadata(Visibility.Visible));
+
+        public Visibility NextButtonVisibility
+        {
+            get { return (Visibility)GetValue(NextButtonVisibilityProperty); }
+            set { SetValue(NextButtonVisibilityProperty, value); }
+        }
+
         public static DependencyProperty PrevButtonNameProperty = DependencyProperty.Register("PrevButtonName", typeof(string),
             typeof(TabNextPrevButtons));
 

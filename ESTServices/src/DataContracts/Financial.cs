@@ -2877,6 +2877,22 @@ namespace Velsatro.StorageCommander.ConfigurationManager.ESTServices {
     [System.Runtime.Serialization.DataContractAttribute(Name="_Products", Namespace="http://schemas.datacontract.org/2004/07/Velsatro.Financial")]
     public partial class _Products : object, System.Runtime.Serialization.IExtensibleDataObject, System.ComponentModel.INotifyPropertyChanged {
         
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private bool CurrentMonthField;
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public bool CurrentMonth {
+            get {
+                return this.CurrentMonthField;
+            }
+            set {
+                if ((this.CurrentMonthField.Equals(value) != true)) {
+                    this.CurrentMonthField = value;
+                    this.RaisePropertyChanged("CurrentMonth");
+                }
+            }
+        }
+        
         [System.NonSerializedAttribute()]
         private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
         
@@ -4222,6 +4238,54 @@ namespace Velsatro.StorageCommander.ConfigurationManager.ESTServices {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Runtime.Serialization.DataContractAttribute(Name="_ShoppingCart", Namespace="http://schemas.datacontract.org/2004/07/Velsatro.Financial")]
     public partial class _ShoppingCart : object, System.Runtime.Serialization.IExtensibleDataObject, System.ComponentModel.INotifyPropertyChanged {
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private bool IsTaxExemptField;
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public bool IsTaxExempt {
+            get {
+                return this.IsTaxExemptField;
+            }
+            set {
+                if ((this.IsTaxExemptField.Equals(value) != true)) {
+                    this.IsTaxExemptField = value;
+                    this.RaisePropertyChanged("IsTaxExempt");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private string TaxExemptIdField;
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string TaxExemptId {
+            get {
+                return this.TaxExemptIdField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.TaxExemptIdField, value) != true)) {
+                    this.TaxExemptIdField = value;
+                    this.RaisePropertyChanged("TaxExemptId");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private bool IsCalculatedField;
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public bool IsCalculated {
+            get {
+                return this.IsCalculatedField;
+            }
+            set {
+                if ((this.IsCalculatedField.Equals(value) != true)) {
+                    this.IsCalculatedField = value;
+                    this.RaisePropertyChanged("IsCalculated");
+                }
+            }
+        }
         
         [System.NonSerializedAttribute()]
         private System.Runtime.Serialization.ExtensionDataObject extensionDataField;

@@ -129,6 +129,22 @@ namespace Velsatro.StorageCommander.ConfigurationManager.ESTServices {
     public partial class Response_Adjust : Response {
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private bool IsSelectedField;
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public bool IsSelected {
+            get {
+                return this.IsSelectedField;
+            }
+            set {
+                if ((this.IsSelectedField.Equals(value) != true)) {
+                    this.IsSelectedField = value;
+                    this.RaisePropertyChanged("IsSelected");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
         private decimal AdjustmentAmountField;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
