@@ -100,6 +100,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager
                     else
                     {
                         App.MessageBoxShow("Unable to verify registration (the file does not exist).  If this problem persists, please contact Technical Support");
+                        Environment.Exit(0);
                         return;
                     }
                 }
@@ -111,7 +112,8 @@ namespace Velsatro.StorageCommander.ConfigurationManager
                 //a3.  existing reg file, server ids match good
                 //a4.  existing reg file, server ids don't match, user retries or cancels
                 string sRegFilename = String.Format("{0}{1}", App.sTempFolder, Velsatro.StorageCommander.ConfigurationManager.Properties.Settings.Default.RegFileName);
-                if (System.IO.File.Exists(this.filePath))
+                // The file checked is the one loaded and the one 013 writes (its App.RegistrationFileName).
+                if (System.IO.File.Exists(sRegFilename))
                 {
                     // Order matters: loading sets RegistrationAuthorization and estClient's
                     // address, and the location lookup uses both.
@@ -539,6 +541,10 @@ namespace Velsatro.StorageCommander.ConfigurationManager
             EventManager.RegisterClassHandler(typeof(System.Windows.Controls.TextBox),
                                               UIElement.GotFocusEvent,
                                               new RoutedEventHandler(TextBox_GotFocus));
+            // After a first-run registration the constructor has already shown the ConfigWindow
+            // that RegistrationCodeWindow created; StartupUri must not open a second one.
+            if (this.MainWindow is ConfigWindow)
+                this.StartupUri = null;
             base.OnStartup(e);
         }
 

@@ -396,6 +396,11 @@ namespace Velsatro.StorageCommander.ConfigurationManager
 
         private void RateChanges(object sender, ExecutedRoutedEventArgs e)
         {
+            // 013's window calls the service through 013's App statics; in this program they are
+            // this program's client (the stand-alone start may have made one) and authorization.
+            if (StorageCommanderV5.App.estClient == null)
+                StorageCommanderV5.App.estClient = App.estClient;
+            StorageCommanderV5.App.RegistrationAuthorization = App.RegistrationAuthorization;
             Window w = new StorageCommanderV5.RateChanges();
             w.Owner = this;
             w.ShowDialog();

@@ -103,7 +103,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager
                     Location = l
                 };
 
-                bool result = facility.ShowDialog() == false;
+                bool result = facility.ShowDialog() == true;
 
                 if (result)
                 {
