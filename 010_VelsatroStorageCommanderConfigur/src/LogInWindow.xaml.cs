@@ -38,7 +38,8 @@ using Velsatro.Registration;
         }
         #endregion
 
-        string filePath = @"C:\ProgramData\sc_cache\sc_reg.exml";
+        // The registration file the App loads and this window writes (013 uses the same path).
+        string filePath = App.sTempFolder + Velsatro.StorageCommander.ConfigurationManager.Properties.Settings.Default.RegFileName;
 
         #region Constructor
         public LogInWindow()
