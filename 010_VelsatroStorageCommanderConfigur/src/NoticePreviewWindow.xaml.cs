@@ -202,7 +202,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager
             this.dockPanel.Controls.Add(tx);
             this.tx.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tx.ViewMode = TXTextControl.ViewMode.WebLayout;
-            this.tx.Load(this.binaryData, TXTextControl.BinaryStreamType.RTFFormat);
+            this.tx.Load(this.binaryData, TXTextControl.BinaryStreamType.MSWord);
             ReplaceFieldsWithTestData();
             TestTransactions();
         }
