@@ -1,7 +1,8 @@
 // Stand-in for the DevExpress WPF carousel (DevExpress.Xpf.Carousel), which no registry serves;
 // 013's ImageCarouselControl places dxca:CarouselItemsControl and dxca:CarouselNavigator in XAML
-// and sets only ItemsSource and ItemTemplate. The items control lays its items out in a row that
-// scrolls sideways; the navigator moves its Carousel's selection back and forth.
+// and sets ItemsSource, ItemTemplate and SelectedIndex. The items control lays its items out in a row
+// that scrolls sideways and, like a carousel, always has an active item (the first until moved);
+// the navigator moves its Carousel's selection back and forth.
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
@@ -17,6 +18,7 @@ namespace DevExpress.Xpf.Carousel
             ItemsPanel = new ItemsPanelTemplate(panel);
             ScrollViewer.SetHorizontalScrollBarVisibility(this, ScrollBarVisibility.Auto);
             ScrollViewer.SetVerticalScrollBarVisibility(this, ScrollBarVisibility.Disabled);
+            IsSynchronizedWithCurrentItem = true;
         }
     }
 
