@@ -628,7 +628,7 @@ typeof(DebitcardControl));
                             {
                                 // Only the exact value "done" triggers the result lookup. Any
                                 // other value leaves the timer running.
-                                if (doc.getElementById("paymentFinishedSignal").getAttribute("value", 0) == "done")
+                                if (Equals(doc.getElementById("paymentFinishedSignal").getAttribute("value", 0), "done"))
                                 {
                                     // A fresh OpenEdge object is used for the lookup. It is tied
                                     // to the earlier request only by orderId and the selected

@@ -259,7 +259,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
         }
 
         /// <summary>
-        /// Raised by the four method-total TextBlocks, because their bindings set
+        /// Raised by the four method-total TextBlocks and the total due, because their bindings set
         /// NotifyOnTargetUpdated. Any change to a method balance therefore recomputes BalanceDue.
         /// </summary>
         private void paymentAmount_TargetUpdated(object sender, DataTransferEventArgs e)
