@@ -450,8 +450,8 @@ typeof(DebitcardControl));
         {
             UpdateStatus("Waiting for customer PIN entry...");
             App.Ing.EnablePinDataEvents(true);
-            // The PIN prompt amount comes from Payment.DebitCardBalance, not from the amount box
-            // shown to the customer.
+            // The PIN prompt amount comes from Payment.DebitCardBalance, the value the amount box
+            // is bound to.
             App.Ing.SetupMSRData(this.Payment.DebitCardBalance, true, true);
         }
 
