@@ -28,7 +28,10 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
         public static string sTempFolder;
         public static ESTServices.ESTServicesClient estClient;
         public static Velsatro.Web.Security.RegistrationAuthorization RegistrationAuthorization;
-        public static ESTServices._Employee CurrentEmployee;
+        /// <summary>
+        /// A property, so the main window's user name can bind to it.
+        /// </summary>
+        public static ESTServices._Employee CurrentEmployee { get; set; }
         public static bool IsStandAlone;
         public static Velsatro.Ingenico.Ingenico Ing;
         public static AnnouncementSettings announcementSettings = new AnnouncementSettings();

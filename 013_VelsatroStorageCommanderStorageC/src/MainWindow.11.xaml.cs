@@ -293,7 +293,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             tabMain.SelectionChanged += tabMain_SelectionChanged;
 
             // Map
-            tabitemMap = new System.Windows.Controls.TabItem();
+            tabitemMap = new System.Windows.Controls.TabItem { Name = "tabitemMap" };
             gridMap = new System.Windows.Controls.Grid();
             contractInfo = new ContractInfo();
             gridMap.Children.Add(contractInfo);
@@ -309,7 +309,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             tabMain.Items.Add(tabitemMap);
 
             // Quick view
-            tabitemQuickView = new System.Windows.Controls.TabItem();
+            tabitemQuickView = new System.Windows.Controls.TabItem { Name = "tabitemQuickView" };
             gridQuickView = new System.Windows.Controls.Grid();
 
             imagePrintResv = new System.Windows.Controls.Image();
@@ -412,7 +412,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             tabMain.Items.Add(tabitemQuickView);
 
             // Customers and units
-            tabitemCustUnit = new System.Windows.Controls.TabItem();
+            tabitemCustUnit = new System.Windows.Controls.TabItem { Name = "tabitemCustUnit" };
             gridLists = new System.Windows.Controls.Grid();
             unitSelectionCtrl = new UnitSelectionControl();
             unitSelectionCtrl.DataContextChanged += unitSelectionCtrl_DataContextChanged;
@@ -459,7 +459,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             tabMain.Items.Add(tabitemCustUnit);
 
             // Gauges
-            tabitemGauges = new System.Windows.Controls.TabItem();
+            tabitemGauges = new System.Windows.Controls.TabItem { Name = "tabitemGauges" };
             gridGauges = new System.Windows.Controls.Grid();
             gaugeOccupancy = new Velsatro.StorageCommander.UserControls.Gauges.OccupancyGauge();
             gridGauges.Children.Add(gaugeOccupancy);
@@ -483,13 +483,13 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             tabMain.Items.Add(tabitemGauges);
 
             // Calendar
-            tabitemCalendar = new System.Windows.Controls.TabItem();
+            tabitemCalendar = new System.Windows.Controls.TabItem { Name = "tabitemCalendar" };
             calendarMain = new CalendarControl();
             tabitemCalendar.Content = calendarMain;
             tabMain.Items.Add(tabitemCalendar);
 
             // New customer
-            tabitemNewCustomer = new System.Windows.Controls.TabItem();
+            tabitemNewCustomer = new System.Windows.Controls.TabItem { Name = "tabitemNewCustomer" };
             System.Windows.Controls.Grid gridNewCustomer = new System.Windows.Controls.Grid();
             facilityLocationCtrl = new FacilityLocatorControl();
             facilityLocationCtrl.FacilityDirections_Click += FacilityDirectionClick;
@@ -518,7 +518,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             tabMain.Items.Add(tabitemNewCustomer);
 
             // Work orders
-            tabitemWorkOrders = new System.Windows.Controls.TabItem();
+            tabitemWorkOrders = new System.Windows.Controls.TabItem { Name = "tabitemWorkOrders" };
             workOrderViewControl = new WorkOrderViewControl();
             tabitemWorkOrders.Content = workOrderViewControl;
             tabMain.Items.Add(tabitemWorkOrders);
@@ -550,6 +550,14 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             root.Children.Add(statusbarMain);
             root.Children.Add(tabMain);
             Content = root;
+
+            // tabMain_SelectionChanged loads a tab's data by its Name, and RestoreSettings finds
+            // the last tab with FindName, which searches the window's name scope.
+            NameScope.SetNameScope(this, new NameScope());
+            foreach (System.Windows.Controls.TabItem tab in tabMain.Items)
+            {
+                RegisterName(tab.Name, tab);
+            }
         }
 
         /// <summary>
