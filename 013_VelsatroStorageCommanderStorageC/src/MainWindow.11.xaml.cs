@@ -485,6 +485,8 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             // Calendar
             tabitemCalendar = new System.Windows.Controls.TabItem { Name = "tabitemCalendar" };
             calendarMain = new CalendarControl();
+            // The calendar asks for its events and adds reminders at its own Location.
+            calendarMain.SetBinding(CalendarControl.LocationProperty, new Binding("CurrentFacility") { Source = this });
             tabitemCalendar.Content = calendarMain;
             tabMain.Items.Add(tabitemCalendar);
 
