@@ -1323,7 +1323,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                             // receipt notice. Only the first notice is shown.
                             if (resp.RecieptNoticeID != null && resp.RecieptNoticeID.Length > 0)
                             {
-                                ReceiptWindow rw = new ReceiptWindow() { Contract = this.Contract, Location = this.Location, Entity = this.Contract.Entity, IsMoveIn = false };
+                                ReceiptWindow rw = new ReceiptWindow() { Owner = App.GetTopParent(this), Contract = this.Contract, Location = this.Location, Entity = this.Contract.Entity, IsMoveIn = false };
                                 rw.DocList = new List<_DescriptionListItem>
                                 {
                                     new _DescriptionListItem
