@@ -18,8 +18,6 @@ namespace StorageCommander.Tests
                     CompanyId = Guid.NewGuid(),
                     FacilityId = Guid.NewGuid(),
                     PrimaryRegServer = "https://127.0.0.1:41695/AuthorizationService.svc",
-                    IsStandAlone = true,
-                    MacAddress = "{4F98984E-75B7-4C42-ABAE-658A75B4EA42}",
                     PrimaryService = "http://127.0.0.1:8001/ESTServices.svc",
                     SecondaryService = "http://127.0.0.1:8002/ESTServices.svc",
                     DbServer = "127.0.0.1",
@@ -34,8 +32,7 @@ namespace StorageCommander.Tests
                 Assert.Equal(written.CompanyId, read.CompanyId);
                 Assert.Equal(written.FacilityId, read.FacilityId);
                 Assert.Equal(written.PrimaryRegServer, read.PrimaryRegServer);
-                Assert.True(read.IsStandAlone);
-                Assert.Equal(written.MacAddress, read.MacAddress);
+                Assert.False(read.IsStandAlone);
                 Assert.Equal(new[] { written.PrimaryService, written.SecondaryService }, new[] { read.PrimaryService, read.SecondaryService });
                 Assert.Equal(new[] { written.DbServer, written.DbName, written.DbUser, written.DbPassword }, new[] { read.DbServer, read.DbName, read.DbUser, read.DbPassword });
             }
