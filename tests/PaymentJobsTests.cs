@@ -286,7 +286,7 @@ namespace StorageCommander.Tests
         }
 
         [Fact]
-        public void ElterelSaleOnThePaxTerminal()
+        public void ElterelSaleOnThePaxTerminalThenVoid()
         {
             Elterel el = NewElterel(22.00M);
             el.IsUsingDevice = true;
@@ -297,13 +297,18 @@ namespace StorageCommander.Tests
             Assert.StartsWith("AU", el.m_sApprovalCode);
             Assert.Equal("411111...1111", el.m_creditCard.Account);
             Assert.False(string.IsNullOrEmpty(el.PayerIdentifier));
+
+            Elterel cancel = NewElterel(0M);
+            cancel.TransId = el.TransId;
+            cancel.VoidTransactionRequest();
+            Assert.Equal(ResponseType.Approved, cancel.m_Response);
         }
 
         [Fact]
         public void ElterelKeyedTokenThenSaleThenVoidOnTransIt()
         {
             Elterel token = NewElterel(0M);
-            Keyed(token.m_creditCard, Mastercard);
+            Keyed(token.m_creditCard, "4111111111111111");
             token.GenerateToken();
             Assert.Equal(ResponseType.Approved, token.m_Response);
 

@@ -2196,7 +2196,7 @@ namespace Velsatro.Financial.Processing
 
 										if (rt == ResponseType.Approved)
 										{
-											TransId = response2.TransactionID;
+											// TransId stays the sale's id: a void of this sale needs it, not the card-on-file authorisation's.
 										}
 									}
 								}
@@ -2565,7 +2565,7 @@ namespace Velsatro.Financial.Processing
 
 												if (rt == ResponseType.Approved)
 												{
-													TransId = response2.TransactionID;
+													// TransId stays the sale's id: a void of this sale needs it, not the card-on-file authorisation's.
 												}
 											}
 										}
