@@ -1725,6 +1725,11 @@ namespace Velsatro.Financial.Processing
 						response.Result.ResponseCode = dv[0]["responseCode"].ToString();
 					}
 
+					if (dv.Table.Columns.Contains("transactionID"))
+					{
+						response.TransactionID = dv[0]["transactionID"].ToString();
+					}
+
 					m_sResponseText = FormatResponseText(response.Result.ResponseCode, response.Result.ResponseMessage);
 
 					if (response.Result.Status == Enum_PassFail.PASS)
@@ -2338,6 +2343,11 @@ namespace Velsatro.Financial.Processing
 								if (dv.Table.Columns.Contains("responseCode"))
 								{
 									response2.Result.ResponseCode = dv[0]["responseCode"].ToString();
+								}
+
+								if (dv.Table.Columns.Contains("transactionID"))
+								{
+									response2.TransactionID = dv[0]["transactionID"].ToString();
 								}
 
 								m_sResponseText = FormatResponseText(response2.Result.ResponseCode, response2.Result.ResponseMessage);
