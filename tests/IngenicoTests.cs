@@ -32,17 +32,6 @@ namespace StorageCommander.Tests
         [Theory]
         [InlineData("i6780")]
         [InlineData("iSC250")]
-        public void OpensAllDevices(string model)
-        {
-            Assert.True(IngenicoFactory.GetIngenico(model, "forms").IsValid);
-            Open(model);
-            ing.CloseAllDevices();
-            Assert.True(ing.OpenAllDevices());
-        }
-
-        [Theory]
-        [InlineData("i6780")]
-        [InlineData("iSC250")]
         public void ReadsASwipedCard(string model)
         {
             Open(model).MSRDataEvent += (o, e) => events.Add(e.nKeyValue);

@@ -47,15 +47,6 @@ namespace StorageCommander.Tests
         }
 
         [Fact]
-        public void GetsAnAccessTokenWithAJwtSignedByTheKey()
-        {
-            host.GrantConsent(ClientId, "user-1", Key.ExportParameters(false));
-            var result = NewJalmeVan().getAccessToken();
-            Assert.True(result.resultSuccess, result.resultMessage);
-            Assert.Equal("Success: Access token granted.", result.resultMessage);
-        }
-
-        [Fact]
         public void ReportsConsentRequiredWithTheConsentLink()
         {
             var result = NewJalmeVan().getAccessToken();

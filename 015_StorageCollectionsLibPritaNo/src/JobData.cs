@@ -38,10 +38,10 @@ namespace StorageCollectionsLib.PritaNo {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://pritanos.net/automatedui/")]
     public partial class JobDataEx : object, System.ComponentModel.INotifyPropertyChanged {
         
-        private System.Data.DataTable jobsField;
+        private JobsTable jobsField;
         
         [System.Xml.Serialization.XmlElementAttribute(Order=0)]
-        public System.Data.DataTable Jobs {
+        public JobsTable Jobs {
             get {
                 return this.jobsField;
             }
@@ -58,6 +58,14 @@ namespace StorageCollectionsLib.PritaNo {
             if ((propertyChanged != null)) {
                 propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
             }
+        }
+    }
+    
+    /// <summary>The jobs table of a status reply, enumerating its rows.</summary>
+    public class JobsTable : System.Data.DataTable, System.Collections.IEnumerable {
+        
+        public System.Collections.IEnumerator GetEnumerator() {
+            return this.Rows.GetEnumerator();
         }
     }
 }

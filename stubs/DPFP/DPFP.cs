@@ -10,7 +10,6 @@ namespace DPFP
 {
     public class Sample
     {
-        public Sample(int width, int height, byte[] pixels) { Width = width; Height = height; Pixels = pixels; }
         public int Width { get; private set; }
         public int Height { get; private set; }
         public byte[] Pixels { get; private set; }

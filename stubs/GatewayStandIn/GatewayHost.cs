@@ -47,6 +47,11 @@ namespace GatewayStandIn
         public string DeclinedCard = "4000300011112220";
         /// <summary>The card the terminals read (swiped, dipped or keyed on the device).</summary>
         public string TerminalCard = "4111111111111111";
+        /// <summary>The name and expiry (MMYY) the terminals read with TerminalCard.</summary>
+        public string TerminalName, TerminalExpiry;
+        /// <summary>The billing street, ZIP and card code on file for the cards a test presents; AVS and CVV
+        /// results compare what a request sends against them.</summary>
+        public string CardStreet, CardZip, CardCvv;
         /// <summary>What the CED reports to a status check.</summary>
         public string TerminalStatus = "ONLINE";
         /// <summary>When set, the next gateway request is answered with this HTTP status and a plain-text body.</summary>
@@ -134,6 +139,17 @@ namespace GatewayStandIn
                 default: return "UNKNOWN";
             }
         }
+
+        /// <summary>AVS of what a request sent: Y street and ZIP match, A street only, Z ZIP only, N neither, U none sent.</summary>
+        private string Avs(string street, string zip)
+        {
+            if (string.IsNullOrEmpty(street) && string.IsNullOrEmpty(zip)) return "U";
+            bool s = string.Equals(street?.Trim(), CardStreet, StringComparison.OrdinalIgnoreCase), z = zip?.Trim() == CardZip;
+            return s && z ? "Y" : s ? "A" : z ? "Z" : "N";
+        }
+
+        /// <summary>CVV result of what a request sent: M match, N no match, P none sent.</summary>
+        private string Cvv(string code) { return string.IsNullOrEmpty(code) ? "P" : code == CardCvv ? "M" : "N"; }
 
         private static decimal Money(string s)
         {
@@ -297,8 +313,8 @@ namespace GatewayStandIn
                     new XElement(CreditNs + "CardNumber", t == null ? "" : "************" + Last4(t.Card)),
                     new XElement(CreditNs + "Cardholder", Arg(call, "cardholder") ?? ""),
                     new XElement(CreditNs + "CardType", t == null ? "" : Brand(t.Card)),
-                    new XElement(CreditNs + "AvsResponse", t == null || t.Auth == null ? "N" : "Y"),
-                    new XElement(CreditNs + "CvResponse", t == null || t.Auth == null ? "N" : "M"),
+                    new XElement(CreditNs + "AvsResponse", t == null ? "" : Avs(Arg(call, "avsStreetAddress"), Arg(call, "avsStreetZipCode"))),
+                    new XElement(CreditNs + "CvResponse", t == null ? "" : Cvv(Arg(call, "cardSecurityCode"))),
                     new XElement(CreditNs + "ErrorMessage", error))));
         }
 
@@ -322,7 +338,7 @@ namespace GatewayStandIn
                     new XElement("AmountApproved", t.Auth == null ? "0.00" : Money(amount)),
                     new XElement("AuthorizationCode", t.Auth ?? ""),
                     new XElement("Token", t.Token ?? ""),
-                    new XElement("Cardholder", "CARD HOLDER"),
+                    new XElement("Cardholder", TerminalName),
                     new XElement("AccountNumber", "************" + Last4(t.Card)),
                     new XElement("PaymentType", Brand(t.Card)),
                     new XElement("EntryMode", "SWIPE"),
@@ -408,8 +424,8 @@ namespace GatewayStandIn
                 r.Add("receipt_transaction_id=" + t.Id);
                 r.Add((chargeType == "AUTH" ? "original_authorized_amount=" : "captured_amount=") + Money(amount));
                 r.Add("payer_identifier=" + f["payer_identifier"]);
-                r.Add("avs_code=2");
-                r.Add("credit_card_verification_response=1");
+                r.Add("avs_code=" + Avs(f["bill_address_one"], f["bill_postal_code"]) switch { "Y" => "2", "A" => "4", "Z" => "6", "N" => "1", _ => "7" });
+                r.Add("credit_card_verification_response=" + Cvv(f["credit_card_verification_number"]) switch { "M" => "1", "N" => "2", _ => "3" });
             }
             r.Add("span=" + Last4(card));
             r.Add("card_brand=" + Brand(card));
@@ -463,7 +479,7 @@ namespace GatewayStandIn
                 if (t.Auth == null) Fail(reply, "D2020", "Declined");
                 else Pass(reply, "A0000", "Success");
                 reply.Add(new XElement("authCode", t.Auth ?? ""), new XElement("transactionID", t.Id), new XElement("token", t.Token ?? ""),
-                    new XElement("addressVerificationCode", t.Auth == null ? "N" : "Y"), new XElement("cardType", Brand(card) == "AMEX" ? "X" : Brand(card) == "DISCOVER" ? "R" : Brand(card).Substring(0, 1)),
+                    new XElement("addressVerificationCode", Avs(v("addressLine1"), v("zip"))), new XElement("cardType", Brand(card) == "AMEX" ? "X" : Brand(card) == "DISCOVER" ? "R" : Brand(card).Substring(0, 1)),
                     new XElement("transactionAmount", Money(t.Amount)), new XElement("maskedCardNumber", Last4(card)));
             }
             else
@@ -528,8 +544,8 @@ namespace GatewayStandIn
             writer.Write("ResultCode=" + (ok ? "000000" : "000100") + "\nResultTxt=" + (ok ? "APPROVED" : "DECLINED") + "\n"
                 + "AuthCode=" + (t.Auth ?? "") + "\nApprovedAmount=" + (ok ? f["Amount"] : "0") + "\nRequestedAmount=" + f["Amount"] + "\n"
                 + "BogusAccountNum=" + Last4(t.Card) + "\nCardType=" + Brand(t.Card) + "\nHostCode=" + (ok ? "00" : "05") + "\nHostResponse=" + (ok ? "APPROVAL" : "DECLINE") + "\n"
-                + "Message=" + (ok ? "APPROVED" : "DECLINED") + "\nRefNum=" + t.Id + "\nTimestamp=" + DateTime.Now.ToString("yyyyMMddHHmmss", CultureInfo.InvariantCulture) + "\nAvsResponse=Y\nCvResponse=M\n"
-                + "ExtData=<HRef>" + t.Id + "</HRef><Token>" + (t.Token ?? "") + "</Token><CARDBIN>" + t.Card.Substring(0, 6) + "</CARDBIN><PLNameOnCard>CARD HOLDER</PLNameOnCard><ExpDate>1230</ExpDate>\n\n");
+                + "Message=" + (ok ? "APPROVED" : "DECLINED") + "\nRefNum=" + t.Id + "\nTimestamp=" + DateTime.Now.ToString("yyyyMMddHHmmss", CultureInfo.InvariantCulture) + "\nAvsResponse=" + Avs(f.TryGetValue("Street", out value) ? value : null, f.TryGetValue("Zip", out value) ? value : null) + "\nCvResponse=P\n"
+                + "ExtData=<HRef>" + t.Id + "</HRef><Token>" + (t.Token ?? "") + "</Token><CARDBIN>" + t.Card.Substring(0, 6) + "</CARDBIN><PLNameOnCard>" + TerminalName + "</PLNameOnCard><ExpDate>" + TerminalExpiry + "</ExpDate>\n\n");
             writer.Flush();
         }
 
@@ -577,8 +593,8 @@ namespace GatewayStandIn
             else
             {
                 r.Add("captured_amount=" + Money(amount));
-                r.Add("avs_code=" + (approved ? "Y" : "N"));
-                r.Add("credit_card_verification_response=" + (approved ? "M" : "N"));
+                r.Add("avs_code=" + Avs(f["bill_address_one"], f["bill_postal_code"]));
+                r.Add("credit_card_verification_response=" + Cvv(f["credit_card_verification_number"]));
                 if (f["manage_payer_data"] == "true" && approved) r.Add("payer_identifier=" + c.Token);
                 r.Add("span=" + Last4(card));
             }
@@ -623,7 +639,7 @@ namespace GatewayStandIn
                 Txn t = Charge(card, (decimal)b["amount"], null, "SALE");
                 if (t.Auth == null)
                     return Json(new JObject { ["code"] = 7, ["category"] = 1, ["message"] = "DECLINE" }, 402);
-                return Json(SaleJson(t, "Approved"));
+                return Json(SaleJson(t, "Approved", Avs((string)b.SelectToken("billing.address_line1"), (string)b.SelectToken("billing.postal_code")), Cvv((string)b.SelectToken("card.cvd"))));
             }
             string[] parts = path.Split('/');
             if (parts.Length == 5 && parts[4] == "void")
@@ -631,17 +647,17 @@ namespace GatewayStandIn
                 Txn t = Find(x => x.Id == parts[3]);
                 if (t == null || t.Amount != (decimal)b["amount"] || !Void(t))
                     return Json(new JObject { ["code"] = 194, ["category"] = 3, ["message"] = "Payment " + parts[3] + " can not be voided" }, 400);
-                return Json(SaleJson(t, "Voided"));
+                return Json(SaleJson(t, "Voided", "U", "P"));
             }
             return Json(new JObject { ["code"] = 404, ["category"] = 3, ["message"] = "No such resource " + path }, 404);
         }
 
-        private static JObject SaleJson(Txn t, string message)
+        private static JObject SaleJson(Txn t, string message, string avs, string cvv)
         {
             return new JObject
             {
                 ["approved"] = "1", ["auth_code"] = t.Auth, ["amount"] = t.Amount, ["message_id"] = "1", ["message"] = message, ["order_number"] = t.Id,
-                ["card"] = new JObject { ["card_type"] = Brand(t.Card) == "MASTERCARD" ? "MC" : Brand(t.Card) == "VISA" ? "VI" : Brand(t.Card), ["last_four"] = Last4(t.Card), ["cvd_result"] = "1", ["avs_result"] = "Y" }
+                ["card"] = new JObject { ["card_type"] = Brand(t.Card) == "MASTERCARD" ? "MC" : Brand(t.Card) == "VISA" ? "VI" : Brand(t.Card), ["last_four"] = Last4(t.Card), ["cvd_result"] = cvv == "M" ? "1" : cvv == "N" ? "2" : "6", ["avs_result"] = avs }
             };
         }
 
@@ -725,7 +741,7 @@ namespace GatewayStandIn
                 ["isSuccessful"] = ok,
                 ["responseCode"] = ok ? 0 : 1,
                 ["transactionID"] = c.Id,
-                ["issuerResponseDetails"] = new JObject { ["issuerResponseCode"] = ok ? "00" : "05", ["issuerResponseDescription"] = ok ? "APPROVAL" : "DECLINE", ["authCode"] = c.Auth, ["avsResponseCode"] = ok ? "Y" : "N", ["cvvResponseCode"] = ok ? "M" : "N" },
+                ["issuerResponseDetails"] = new JObject { ["issuerResponseCode"] = ok ? "00" : "05", ["issuerResponseDescription"] = ok ? "APPROVAL" : "DECLINE", ["authCode"] = c.Auth, ["avsResponseCode"] = Avs((string)b.SelectToken("billingInformation.address1"), (string)b.SelectToken("billingInformation.zip")), ["cvvResponseCode"] = Cvv((string)b["cvv"]) },
                 ["amountDetails"] = new JObject { ["approvedTotalAmount"] = ok ? Money(c.Amount) : "0.00" },
                 ["accountDetails"] = new JObject { ["paymentMethod"] = Brand(c.Card) == "VISA" ? 1 : Brand(c.Card) == "MASTERCARD" ? 2 : 5, ["paymentAccountLast4"] = Last4(c.Card.Split('/')[0]), ["nameOnAccount"] = b["billingInformation"]?["nameOnAccount"] }
             };

@@ -74,10 +74,6 @@ namespace OposDevices
 
         public void Check(int controlId, bool on) { Checks[controlId] = on ? 1 : 0; }
 
-        public void Choose(int groupId, int controlId) { Radios[groupId] = controlId; }
-
-        public void TypeText(string text) { KeyPadText = text; }
-
         /// <summary>The customer signs: each stroke is x,y pairs.</summary>
         public void Sign(params int[][] strokes) { Strokes.AddRange(strokes); }
 

@@ -35,16 +35,6 @@ namespace ctlMTNorlaraAPI
     {
     }
 
-    [ComImport, Guid("5D2A8E9B-6E4A-4B5C-9C2B-2E7F3B1A0D11"), CoClass(typeof(MTNorlaraAPIClass))]
-    public interface MTNorlaraAPI : _MTNorlaraAPI, __MTNorlaraAPI_Event
-    {
-    }
-
-    [ComImport, Guid("89DD9F9F-BEC5-440B-9B40-22287276BDD0"), ClassInterface(ClassInterfaceType.None)]
-    public class MTNorlaraAPIClass
-    {
-    }
-
     [ClassInterface(ClassInterfaceType.None)]
     public sealed class __MTNorlaraAPI_SinkHelper : __MTNorlaraAPI
     {

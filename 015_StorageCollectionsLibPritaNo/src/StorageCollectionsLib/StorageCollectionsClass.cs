@@ -395,7 +395,7 @@ namespace  StorageCollectionsLib
             {
                 // Only the first row's Status is returned. If the result is null or has no rows,
                 // the method returns "Error".
-                foreach (DataRow dr in sv.Jobs.Rows)
+                foreach (DataRow dr in sv.Jobs)
                 {
                     return dr["Status"].ToString();
                 }
