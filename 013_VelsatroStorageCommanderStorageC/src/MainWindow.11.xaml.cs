@@ -142,7 +142,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             Resources.Add("mainViewSource", mainViewSource);
             // TemplateRequestedOnCustomerList picks one of these for each customer list row.
             Resources.Add("defaultContractTemplate", ContractRowTemplate(true));
-            Resources.Add("reservedContractTemplate", ContractRowTemplate(true, buttonMoveInReservation_Click, buttonCancelReservation_Click));
+            Resources.Add("reservedContractTemplate", ContractRowTemplate(true, (Cultures.Resources.Universal_MoveDashIn, buttonMoveInReservation_Click), (Cultures.Resources.Universal_Cancel, buttonCancelReservation_Click)));
 
             RoutedCommand endOfDayCommand = AddCommandBinding(CommandBindings, EndOfDayCommand, EndOfDay, true);
             AddCommandBinding(CommandBindings, ExitCommand, Exit, false);
@@ -198,11 +198,11 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             // Menu
             menuMain = new System.Windows.Controls.Menu();
 
-            menuitemDefaults = new System.Windows.Controls.MenuItem();
+            menuitemDefaults = new System.Windows.Controls.MenuItem { Header = "Defaults" };
             menuitemDefaults.Click += menuitemDefaults_Click;
             menuMain.Items.Add(menuitemDefaults);
 
-            menuitemPreferences = new System.Windows.Controls.MenuItem();
+            menuitemPreferences = new System.Windows.Controls.MenuItem { Header = "Preferences" };
             menuitemPreferences.Click += menuitemPreferences_Click;
             menuMain.Items.Add(menuitemPreferences);
 
@@ -220,14 +220,15 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 
             // The commands that no toolbar button, named menu item or context menu starts get a
             // menu item each here. Those the map's menu starts too carry its access ids, which
-            // CommandBinding_CanUserExecute checks.
-            System.Windows.Controls.MenuItem menuCommands = new System.Windows.Controls.MenuItem();
+            // CommandBinding_CanUserExecute checks. Add Comment, Send Text Message and Other Income
+            // are left out: their handlers need a list row or a contract, or do nothing.
+            System.Windows.Controls.MenuItem menuCommands = new System.Windows.Controls.MenuItem { Header = "Commands" };
             foreach ((RoutedCommand command, string accessId) in new[] { (PaymentCommand, "4251da0b-f8a2-4fd5-938b-9af86bb42a6f"), (MoveInCommand, "88142994-febc-4f3e-a245-36a85579b0b2"),
                 (MoveOutCommand, "645abf98-062e-45cd-879a-3e6fe3491660"), (ChargeAFeeCommand, "2c9f9249-183c-4e13-91f1-027c407b4759") })
             {
                 menuCommands.Items.Add(new System.Windows.Controls.MenuItem { Command = command, CommandParameter = accessId });
             }
-            foreach (RoutedCommand command in new[] { AddCommentCommand, SendTextMessageCommand, ScheduleMoveOutCommand, ReturnedCheckCommand, OtherIncomeCommand,
+            foreach (RoutedCommand command in new[] { ScheduleMoveOutCommand, ReturnedCheckCommand,
                 MerchandiseCommand, ReceiveMerchandiseCommand, AdjustMerchandiseCommand, MerchandiseTransactionsCommand, ContactsCommand, AdvancedSearchCommand, LinkContractsCommand, UnLinkContractsCommand,
                 GenerateNoticesCommand, PendingDocsCommand, ViewPendingAutoChargesCommand, ViewPendingLockChangesCommand, ReportsCommand, RateChangesCommand, AuctionsCommand, ProrateCalculatorCommand,
                 ScPaySsoCommand, LogInCommand, ExitCommand, AboutCommand, SupportCommand, ViewAnnouncementsCommand })
@@ -236,22 +237,22 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             }
             menuMain.Items.Add(menuCommands);
 
-            menuLanguages = new System.Windows.Controls.MenuItem();
-            menuItemLangEnglish = new System.Windows.Controls.MenuItem { IsCheckable = true };
+            menuLanguages = new System.Windows.Controls.MenuItem { Header = "Languages" };
+            menuItemLangEnglish = new System.Windows.Controls.MenuItem { Header = "English", IsCheckable = true };
             menuItemLangEnglish.Checked += menuItemEnglish_Checked;
             menuLanguages.Items.Add(menuItemLangEnglish);
-            menuItemLangSpanish = new System.Windows.Controls.MenuItem { IsCheckable = true };
+            menuItemLangSpanish = new System.Windows.Controls.MenuItem { Header = "Spanish", IsCheckable = true };
             menuItemLangSpanish.Checked += menuItemSpanish_Checked;
             menuLanguages.Items.Add(menuItemLangSpanish);
-            menuItemLangFrenchCA = new System.Windows.Controls.MenuItem { IsCheckable = true };
+            menuItemLangFrenchCA = new System.Windows.Controls.MenuItem { Header = "French (Canada)", IsCheckable = true };
             menuItemLangFrenchCA.Checked += MenuItemLangFrenchCA_Checked;
             menuItemLangFrenchCA.Unchecked += MenuItemLangFrenchCA_Unchecked;
             menuLanguages.Items.Add(menuItemLangFrenchCA);
             menuMain.Items.Add(menuLanguages);
 
-            menuHelp = new System.Windows.Controls.MenuItem();
+            menuHelp = new System.Windows.Controls.MenuItem { Header = "Help" };
             menuHelp.SubmenuOpened += menuHelp_SubmenuOpened;
-            System.Windows.Controls.MenuItem menuitemManual = new System.Windows.Controls.MenuItem();
+            System.Windows.Controls.MenuItem menuitemManual = new System.Windows.Controls.MenuItem { Header = "Manual" };
             menuitemManual.Click += MenuItem_Click;
             menuHelp.Items.Add(menuitemManual);
             menuMain.Items.Add(menuHelp);
@@ -261,30 +262,31 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             textUser.SetBinding(TextBlock.TextProperty, new Binding { Path = new PropertyPath("(0).Entity.FirstName", typeof(App).GetProperty("CurrentEmployee")) });
             menuMain.Items.Add(textUser);
 
-            // Toolbar
+            // Toolbar. A button, unlike a menu item, does not show its command's text by itself.
             toolbarMain = new System.Windows.Controls.ToolBar();
-            buttonTransfer = new System.Windows.Controls.Button { Command = transferCommand, CommandParameter = "fb3cf470-1e05-4dec-a22a-bb26c6cf0827" };
+            buttonTransfer = new System.Windows.Controls.Button { Command = transferCommand, CommandParameter = "fb3cf470-1e05-4dec-a22a-bb26c6cf0827", Content = ((RoutedUICommand)transferCommand).Text };
             toolbarMain.Items.Add(buttonTransfer);
-            buttonAdjustment = new System.Windows.Controls.Button { Command = adjustmentCommand, CommandParameter = "8fee9751-4c6e-4bf9-bcec-875d6532e2f3" };
+            buttonAdjustment = new System.Windows.Controls.Button { Command = adjustmentCommand, CommandParameter = "8fee9751-4c6e-4bf9-bcec-875d6532e2f3", Content = ((RoutedUICommand)adjustmentCommand).Text };
             toolbarMain.Items.Add(buttonAdjustment);
-            buttonReservation = new System.Windows.Controls.Button { Command = reservationCommand, CommandParameter = "15938e30-242c-41b4-82d0-c35af6a62d44" };
+            buttonReservation = new System.Windows.Controls.Button { Command = reservationCommand, CommandParameter = "15938e30-242c-41b4-82d0-c35af6a62d44", Content = ((RoutedUICommand)reservationCommand).Text };
             toolbarMain.Items.Add(buttonReservation);
-            buttonEndOfDay = new System.Windows.Controls.Button { Command = endOfDayCommand, CommandParameter = "92fef4c6-8eda-41e1-8f41-1dfcc61190eb" };
+            buttonEndOfDay = new System.Windows.Controls.Button { Command = endOfDayCommand, CommandParameter = "92fef4c6-8eda-41e1-8f41-1dfcc61190eb", Content = ((RoutedUICommand)endOfDayCommand).Text };
             toolbarMain.Items.Add(buttonEndOfDay);
-            butonCalendar = new System.Windows.Controls.Button { Command = calendarCommand };
+            butonCalendar = new System.Windows.Controls.Button { Command = calendarCommand, Content = ((RoutedUICommand)calendarCommand).Text };
             toolbarMain.Items.Add(butonCalendar);
             buttonSCPay.Command = scPayCommand;
+            buttonSCPay.Content = ((RoutedUICommand)scPayCommand).Text;
             toolbarMain.Items.Add(buttonSCPay);
 
-            comboCurrentFacility = new System.Windows.Controls.ComboBox();
+            comboCurrentFacility = new System.Windows.Controls.ComboBox { DisplayMemberPath = "Description" };
             comboCurrentFacility.SelectionChanged += comboCurrentFacility_SelectionChanged;
             toolbarMain.Items.Add(comboCurrentFacility);
 
-            buttonRefresh = new System.Windows.Controls.Button();
+            buttonRefresh = new System.Windows.Controls.Button { Content = "Refresh" };
             buttonRefresh.Click += buttonRefresh_Click;
             toolbarMain.Items.Add(buttonRefresh);
 
-            buttonPrint = new System.Windows.Controls.Button();
+            buttonPrint = new System.Windows.Controls.Button { Content = "Print" };
             buttonPrint.Click += buttonPrint_Click;
             toolbarMain.Items.Add(buttonPrint);
 
@@ -293,56 +295,71 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             tabMain.SelectionChanged += tabMain_SelectionChanged;
 
             // Map
-            tabitemMap = new System.Windows.Controls.TabItem { Name = "tabitemMap" };
+            tabitemMap = new System.Windows.Controls.TabItem { Name = "tabitemMap", Header = "Map" };
             gridMap = new System.Windows.Controls.Grid();
+            // The contract info and, under it, the image carousel fill column 0; the map fills
+            // column 1, where CloseFacilityMaps puts a reloaded map too.
+            gridMap.ColumnDefinitions.Add(new ColumnDefinition());
+            gridMap.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(3, GridUnitType.Star) });
+            DockPanel panelContract = new DockPanel();
+            gridMap.Children.Add(panelContract);
             contractInfo = new ContractInfo();
-            gridMap.Children.Add(contractInfo);
+            DockPanel.SetDock(contractInfo, Dock.Top);
+            panelContract.Children.Add(contractInfo);
             imageCarousel = new ImageCarouselControl();
-            gridMap.Children.Add(imageCarousel);
+            panelContract.Children.Add(imageCarousel);
             velsatroMap = new Velsatro.Map.Wpf.VelsatroMap();
             velsatroMap.MapSaved += velsatroMap_MapSaved;
             velsatroMap.MouseDoubleClicksUnit += velsatroMap_MouseDoubleClicksUnit;
             velsatroMap.MouseEntersUnit += velsatroMap_MouseEntersUnit;
             velsatroMap.MouseRightClicksUnit += velsatroMap_MouseRightClicksUnit;
+            Grid.SetColumn(velsatroMap, 1);
             gridMap.Children.Add(velsatroMap);
             tabitemMap.Content = gridMap;
             tabMain.Items.Add(tabitemMap);
 
             // Quick view
-            tabitemQuickView = new System.Windows.Controls.TabItem { Name = "tabitemQuickView" };
+            tabitemQuickView = new System.Windows.Controls.TabItem { Name = "tabitemQuickView", Header = "Quick View" };
             gridQuickView = new System.Windows.Controls.Grid();
+            // Each list fills a cell of its own, under a panel of its print and sort buttons.
+            UniformGrid quickLists = new UniformGrid { Columns = 4 };
+            gridQuickView.Children.Add(quickLists);
 
+            WrapPanel panelResv = new WrapPanel();
+            DockPanel.SetDock(panelResv, Dock.Top);
             imagePrintResv = new System.Windows.Controls.Image();
-            buttonPrintResv = new System.Windows.Controls.Button { Content = imagePrintResv };
+            buttonPrintResv = new System.Windows.Controls.Button { Content = "Print Reservations" };
             buttonPrintResv.Click += buttonPrintResv_Click;
-            gridQuickView.Children.Add(buttonPrintResv);
-            radioSortResvUnit = new System.Windows.Controls.RadioButton();
+            panelResv.Children.Add(buttonPrintResv);
+            radioSortResvUnit = new System.Windows.Controls.RadioButton { Content = "Unit", GroupName = "Reservations" };
             radioSortResvUnit.Checked += radioSortResvUnit_Checked;
-            gridQuickView.Children.Add(radioSortResvUnit);
-            radioSortResvName = new System.Windows.Controls.RadioButton();
+            panelResv.Children.Add(radioSortResvUnit);
+            radioSortResvName = new System.Windows.Controls.RadioButton { Content = "Name", GroupName = "Reservations" };
             radioSortResvName.Checked += radioSortResvUnit_Checked;
-            gridQuickView.Children.Add(radioSortResvName);
-            radioSortResvMIDate = new System.Windows.Controls.RadioButton();
+            panelResv.Children.Add(radioSortResvName);
+            radioSortResvMIDate = new System.Windows.Controls.RadioButton { Content = "Move-In Date", GroupName = "Reservations" };
             radioSortResvMIDate.Checked += radioSortResvUnit_Checked;
-            gridQuickView.Children.Add(radioSortResvMIDate);
-            listReservations = new System.Windows.Controls.ListBox { ItemTemplate = ContractRowTemplate(false, buttonResMoveIn_Click, buttonResCancel_Click) };
+            panelResv.Children.Add(radioSortResvMIDate);
+            listReservations = new System.Windows.Controls.ListBox { ItemTemplate = ContractRowTemplate(false, (Cultures.Resources.Universal_MoveDashIn, buttonResMoveIn_Click), (Cultures.Resources.Universal_Cancel, buttonResCancel_Click)) };
             listReservations.SetBinding(ItemsControl.ItemsSourceProperty, new Binding("QuickListData.Reservations") { Source = this });
             listReservations.MouseDoubleClick += listReservations_MouseDoubleClick;
-            gridQuickView.Children.Add(listReservations);
+            quickLists.Children.Add(new DockPanel { Children = { panelResv, listReservations } });
 
+            WrapPanel panelPastDue = new WrapPanel();
+            DockPanel.SetDock(panelPastDue, Dock.Top);
             imagePrintPastDue = new System.Windows.Controls.Image();
-            buttonPrintPastDue = new System.Windows.Controls.Button { Content = imagePrintPastDue };
+            buttonPrintPastDue = new System.Windows.Controls.Button { Content = "Print Past Due" };
             buttonPrintPastDue.Click += buttonPrintPastDue_Click;
-            gridQuickView.Children.Add(buttonPrintPastDue);
-            System.Windows.Controls.Button buttonChangeLocks = new System.Windows.Controls.Button();
+            panelPastDue.Children.Add(buttonPrintPastDue);
+            System.Windows.Controls.Button buttonChangeLocks = new System.Windows.Controls.Button { Content = "Change Locks" };
             buttonChangeLocks.Click += buttonChangeLocks_Click;
-            gridQuickView.Children.Add(buttonChangeLocks);
-            radioSortUnit = new System.Windows.Controls.RadioButton();
+            panelPastDue.Children.Add(buttonChangeLocks);
+            radioSortUnit = new System.Windows.Controls.RadioButton { Content = "Unit", GroupName = "PastDue" };
             radioSortUnit.Checked += radioSortUnit_Checked;
-            gridQuickView.Children.Add(radioSortUnit);
-            radioSortPT = new System.Windows.Controls.RadioButton();
+            panelPastDue.Children.Add(radioSortUnit);
+            radioSortPT = new System.Windows.Controls.RadioButton { Content = "Paid Through", GroupName = "PastDue" };
             radioSortPT.Checked += radioSortUnit_Checked;
-            gridQuickView.Children.Add(radioSortPT);
+            panelPastDue.Children.Add(radioSortPT);
             CollectionViewSource lateViewSource = new CollectionViewSource();
             lateViewSource.Filter += CollectionViewSource_LateFilter;
             BindingOperations.SetBinding(lateViewSource, CollectionViewSource.SourceProperty, new Binding("QuickListData.PastDue") { Source = this });
@@ -353,45 +370,51 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             menuitemLateDetails.Click += MenuItem_LastList_Click_Details;
             listLate.ContextMenu = new System.Windows.Controls.ContextMenu();
             listLate.ContextMenu.Items.Add(menuitemLateDetails);
-            gridQuickView.Children.Add(listLate);
+            quickLists.Children.Add(new DockPanel { Children = { panelPastDue, listLate } });
 
+            WrapPanel panelSchedMoveOut = new WrapPanel();
+            DockPanel.SetDock(panelSchedMoveOut, Dock.Top);
             imagePrintSMO = new System.Windows.Controls.Image();
-            buttonPrintSMO = new System.Windows.Controls.Button { Content = imagePrintSMO };
+            buttonPrintSMO = new System.Windows.Controls.Button { Content = "Print Scheduled Move-Outs" };
             buttonPrintSMO.Click += buttonPrintSMO_Click;
-            gridQuickView.Children.Add(buttonPrintSMO);
-            radioSortMOUnit = new System.Windows.Controls.RadioButton();
+            panelSchedMoveOut.Children.Add(buttonPrintSMO);
+            radioSortMOUnit = new System.Windows.Controls.RadioButton { Content = "Unit", GroupName = "ScheduledMoveOuts" };
             radioSortMOUnit.Checked += radioSortMOUnit_Checked;
-            gridQuickView.Children.Add(radioSortMOUnit);
-            radioSortMODate = new System.Windows.Controls.RadioButton();
+            panelSchedMoveOut.Children.Add(radioSortMOUnit);
+            radioSortMODate = new System.Windows.Controls.RadioButton { Content = "Move-Out Date", GroupName = "ScheduledMoveOuts" };
             radioSortMODate.Checked += radioSortMOUnit_Checked;
-            gridQuickView.Children.Add(radioSortMODate);
-            listSchedMoveOut = new System.Windows.Controls.ListBox { ItemTemplate = ContractRowTemplate(false, buttonCancelScheduledMO_Click) };
+            panelSchedMoveOut.Children.Add(radioSortMODate);
+            listSchedMoveOut = new System.Windows.Controls.ListBox { ItemTemplate = ContractRowTemplate(false, (Cultures.Resources.Universal_Cancel, buttonCancelScheduledMO_Click)) };
             listSchedMoveOut.SetBinding(ItemsControl.ItemsSourceProperty, new Binding("QuickListData.ScheduledMoveOuts") { Source = this });
             System.Windows.Controls.MenuItem menuitemSchedMoveOutDetails = new System.Windows.Controls.MenuItem { Header = "Details" };
             menuitemSchedMoveOutDetails.Click += MenuItem_listSchedMoveOut_Click_Details;
             listSchedMoveOut.ContextMenu = new System.Windows.Controls.ContextMenu();
             listSchedMoveOut.ContextMenu.Items.Add(menuitemSchedMoveOutDetails);
-            gridQuickView.Children.Add(listSchedMoveOut);
+            quickLists.Children.Add(new DockPanel { Children = { panelSchedMoveOut, listSchedMoveOut } });
 
-            buttonPrintToDo = new System.Windows.Controls.Button();
+            WrapPanel panelToDo = new WrapPanel();
+            DockPanel.SetDock(panelToDo, Dock.Top);
+            buttonPrintToDo = new System.Windows.Controls.Button { Content = "Print To Do" };
             buttonPrintToDo.Click += buttonPrintToDo_Click;
-            gridQuickView.Children.Add(buttonPrintToDo);
-            textLoadingData = new System.Windows.Controls.TextBlock();
-            gridQuickView.Children.Add(textLoadingData);
+            panelToDo.Children.Add(buttonPrintToDo);
+            textLoadingData = new System.Windows.Controls.TextBlock { Text = "Loading Data" };
+            panelToDo.Children.Add(textLoadingData);
             listToDo = new System.Windows.Controls.ListBox();
             listToDo.SetBinding(ItemsControl.ItemsSourceProperty, new Binding("QuickListData.ToDo") { Source = this });
             listToDo.MouseDoubleClick += listToDo_MouseDoubleClick;
-            gridQuickView.Children.Add(listToDo);
+            quickLists.Children.Add(new DockPanel { Children = { panelToDo, listToDo } });
 
-            buttonPrintContacts = new System.Windows.Controls.Button();
+            WrapPanel panelContacts = new WrapPanel();
+            DockPanel.SetDock(panelContacts, Dock.Top);
+            buttonPrintContacts = new System.Windows.Controls.Button { Content = "Print Contacts" };
             buttonPrintContacts.Click += buttonPrintContacts_Click;
-            gridQuickView.Children.Add(buttonPrintContacts);
-            radioSortCName = new System.Windows.Controls.RadioButton();
+            panelContacts.Children.Add(buttonPrintContacts);
+            radioSortCName = new System.Windows.Controls.RadioButton { Content = "Name", GroupName = "Contacts" };
             radioSortCName.Checked += radioSortCName_Checked;
-            gridQuickView.Children.Add(radioSortCName);
-            radioSortCDate = new System.Windows.Controls.RadioButton();
+            panelContacts.Children.Add(radioSortCName);
+            radioSortCDate = new System.Windows.Controls.RadioButton { Content = "Date", GroupName = "Contacts" };
             radioSortCDate.Checked += radioSortCName_Checked;
-            gridQuickView.Children.Add(radioSortCDate);
+            panelContacts.Children.Add(radioSortCDate);
             CollectionViewSource contactViewSource = new CollectionViewSource();
             contactViewSource.Filter += CollectionViewSource_ContactFilter;
             BindingOperations.SetBinding(contactViewSource, CollectionViewSource.SourceProperty, new Binding("QuickListData.Contacts") { Source = this });
@@ -399,46 +422,53 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             listWaiting.SetBinding(ItemsControl.ItemsSourceProperty, new Binding { Source = contactViewSource });
             listWaiting.MouseDoubleClick += listWaiting_MouseDoubleClick;
             listWaiting.SelectionChanged += listWaiting_SelectionChanged;
-            gridQuickView.Children.Add(listWaiting);
+            quickLists.Children.Add(new DockPanel { Children = { panelContacts, listWaiting } });
 
             listReceiptsByCategory = new System.Windows.Controls.ListBox();
             listReceiptsByCategory.SetBinding(ItemsControl.ItemsSourceProperty, new Binding("ReceiptsByCategory") { Source = this });
-            gridQuickView.Children.Add(listReceiptsByCategory);
+            quickLists.Children.Add(listReceiptsByCategory);
             listReceiptsByAccount = new System.Windows.Controls.ListBox();
             listReceiptsByAccount.SetBinding(ItemsControl.ItemsSourceProperty, new Binding("ReceiptsByAccount") { Source = this });
-            gridQuickView.Children.Add(listReceiptsByAccount);
+            quickLists.Children.Add(listReceiptsByAccount);
 
             tabitemQuickView.Content = gridQuickView;
             tabMain.Items.Add(tabitemQuickView);
 
             // Customers and units
-            tabitemCustUnit = new System.Windows.Controls.TabItem { Name = "tabitemCustUnit" };
+            tabitemCustUnit = new System.Windows.Controls.TabItem { Name = "tabitemCustUnit", Header = "Customers/Units" };
             gridLists = new System.Windows.Controls.Grid();
+            // The search controls sit above the customer list in column 0; the unit list fills
+            // column 1.
+            gridLists.ColumnDefinitions.Add(new ColumnDefinition());
+            gridLists.ColumnDefinitions.Add(new ColumnDefinition());
+            StackPanel panelSearch = new StackPanel();
+            DockPanel.SetDock(panelSearch, Dock.Top);
             unitSelectionCtrl = new UnitSelectionControl();
+            Grid.SetColumn(unitSelectionCtrl, 1);
             unitSelectionCtrl.DataContextChanged += unitSelectionCtrl_DataContextChanged;
             unitSelectionCtrl.ManipulationStarted += unitSelectionCtrl_ManipulationStarted;
             unitSelectionCtrl.SourceUpdated += unitSelectionCtrl_SourceUpdated;
             gridLists.Children.Add(unitSelectionCtrl);
-            checkShowInactiveCustomers = new System.Windows.Controls.CheckBox();
+            checkShowInactiveCustomers = new System.Windows.Controls.CheckBox { Content = "Show Inactive Customers" };
             // checkShowInactiveCustomers_Click and the customer list filter read ShowInactive.
             checkShowInactiveCustomers.SetBinding(ToggleButton.IsCheckedProperty, new Binding("ShowInactive") { Source = this });
             checkShowInactiveCustomers.Click += checkShowInactiveCustomers_Click;
-            gridLists.Children.Add(checkShowInactiveCustomers);
-            checkSearchPhones = new System.Windows.Controls.CheckBox();
+            panelSearch.Children.Add(checkShowInactiveCustomers);
+            checkSearchPhones = new System.Windows.Controls.CheckBox { Content = "Search Phones" };
             checkSearchPhones.Click += checkSearchPhones_Click;
-            gridLists.Children.Add(checkSearchPhones);
-            radioSortContractName = new System.Windows.Controls.RadioButton();
+            panelSearch.Children.Add(checkSearchPhones);
+            radioSortContractName = new System.Windows.Controls.RadioButton { Content = "Name" };
             radioSortContractName.Checked += radioSortContractName_Checked;
-            gridLists.Children.Add(radioSortContractName);
-            radioSortContractUnit = new System.Windows.Controls.RadioButton();
+            panelSearch.Children.Add(radioSortContractName);
+            radioSortContractUnit = new System.Windows.Controls.RadioButton { Content = "Unit" };
             radioSortContractUnit.Checked += radioSortContractName_Checked;
-            gridLists.Children.Add(radioSortContractUnit);
+            panelSearch.Children.Add(radioSortContractUnit);
             textboxSearchContract = new System.Windows.Controls.TextBox();
             textboxSearchContract.TextChanged += textboxSearchContract_TextChanged;
-            gridLists.Children.Add(textboxSearchContract);
-            buttonClear = new System.Windows.Controls.Button();
+            panelSearch.Children.Add(textboxSearchContract);
+            buttonClear = new System.Windows.Controls.Button { Content = "Clear" };
             buttonClear.Click += buttonClear_Click;
-            gridLists.Children.Add(buttonClear);
+            panelSearch.Children.Add(buttonClear);
             listCustomers = new System.Windows.Controls.ListBox { ItemTemplateSelector = new RoutedDataTemplateSelector() };
             listCustomers.SetBinding(ItemsControl.ItemsSourceProperty, new Binding { Source = mainViewSource });
             listCustomers.MouseDoubleClick += listCustomers_MouseDoubleClick;
@@ -454,36 +484,39 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             listCustomers.ContextMenu.Items.Add(new System.Windows.Controls.MenuItem { Header = Cultures.Resources.Activities_Adjustment, Command = AdjustmentListCommand, CommandParameter = "8fee9751-4c6e-4bf9-bcec-875d6532e2f3" });
             listCustomers.ContextMenu.Items.Add(new System.Windows.Controls.MenuItem { Header = Cultures.Resources.MainWindowButton_Transfer, Command = TransferListCommand, CommandParameter = "fb3cf470-1e05-4dec-a22a-bb26c6cf0827" });
             listCustomers.ContextMenu.Items.Add(new System.Windows.Controls.MenuItem { Header = Cultures.Resources.Universal_ChargeAnAccount, Command = ChargeAFeeListCommand, CommandParameter = "2c9f9249-183c-4e13-91f1-027c407b4759" });
-            gridLists.Children.Add(listCustomers);
+            gridLists.Children.Add(new DockPanel { Children = { panelSearch, listCustomers } });
             tabitemCustUnit.Content = gridLists;
             tabMain.Items.Add(tabitemCustUnit);
 
             // Gauges
-            tabitemGauges = new System.Windows.Controls.TabItem { Name = "tabitemGauges" };
+            tabitemGauges = new System.Windows.Controls.TabItem { Name = "tabitemGauges", Header = "Gauges" };
             gridGauges = new System.Windows.Controls.Grid();
+            // Each gauge and button fills a cell of its own.
+            UniformGrid gauges = new UniformGrid();
+            gridGauges.Children.Add(gauges);
             gaugeOccupancy = new Velsatro.StorageCommander.UserControls.Gauges.OccupancyGauge();
-            gridGauges.Children.Add(gaugeOccupancy);
+            gauges.Children.Add(gaugeOccupancy);
             gaugeAgingPrepaid = new Velsatro.StorageCommander.UserControls.Gauges.AgingVSPrepaidGauge();
             gaugeAgingPrepaid.SetBinding(Velsatro.StorageCommander.UserControls.Gauges.AgingVSPrepaidGauge.AgingValueProperty, new Binding("GaugeData.AgingTotal") { Source = this });
             gaugeAgingPrepaid.SetBinding(Velsatro.StorageCommander.UserControls.Gauges.AgingVSPrepaidGauge.PrepaidValueProperty, new Binding("GaugeData.PrepaidTotal") { Source = this });
-            gridGauges.Children.Add(gaugeAgingPrepaid);
-            radioNetMTD = new System.Windows.Controls.RadioButton();
-            gridGauges.Children.Add(radioNetMTD);
+            gauges.Children.Add(gaugeAgingPrepaid);
+            radioNetMTD = new System.Windows.Controls.RadioButton { Content = "Net MTD" };
+            gauges.Children.Add(radioNetMTD);
             gaugeInsurance = new Velsatro.StorageCommander.UserControls.Gauges.InsuranceSaturation();
-            gridGauges.Children.Add(gaugeInsurance);
+            gauges.Children.Add(gaugeInsurance);
             gauageAutoPay = new Velsatro.StorageCommander.UserControls.Gauges.AutoPayGauge();
-            gridGauges.Children.Add(gauageAutoPay);
-            radioContactClosureMTD = new System.Windows.Controls.RadioButton();
-            gridGauges.Children.Add(radioContactClosureMTD);
-            radioContactsMTD = new System.Windows.Controls.RadioButton();
-            gridGauges.Children.Add(radioContactsMTD);
+            gauges.Children.Add(gauageAutoPay);
+            radioContactClosureMTD = new System.Windows.Controls.RadioButton { Content = "Contact Closure MTD" };
+            gauges.Children.Add(radioContactClosureMTD);
+            radioContactsMTD = new System.Windows.Controls.RadioButton { Content = "Contacts MTD" };
+            gauges.Children.Add(radioContactsMTD);
             gaugeLate = new Velsatro.StorageCommander.UserControls.Gauges.LateGauge();
-            gridGauges.Children.Add(gaugeLate);
+            gauges.Children.Add(gaugeLate);
             tabitemGauges.Content = gridGauges;
             tabMain.Items.Add(tabitemGauges);
 
             // Calendar
-            tabitemCalendar = new System.Windows.Controls.TabItem { Name = "tabitemCalendar" };
+            tabitemCalendar = new System.Windows.Controls.TabItem { Name = "tabitemCalendar", Header = "Calendar" };
             calendarMain = new CalendarControl();
             // The calendar asks for its events and adds reminders at its own Location.
             calendarMain.SetBinding(CalendarControl.LocationProperty, new Binding("CurrentFacility") { Source = this });
@@ -491,36 +524,41 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             tabMain.Items.Add(tabitemCalendar);
 
             // New customer
-            tabitemNewCustomer = new System.Windows.Controls.TabItem { Name = "tabitemNewCustomer" };
+            tabitemNewCustomer = new System.Windows.Controls.TabItem { Name = "tabitemNewCustomer", Header = "New Customer" };
             System.Windows.Controls.Grid gridNewCustomer = new System.Windows.Controls.Grid();
+            // The three controls side by side, the call buttons in a row under them.
+            StackPanel panelCall = new StackPanel { Orientation = Orientation.Horizontal };
+            DockPanel.SetDock(panelCall, Dock.Bottom);
+            UniformGrid panelNewCustomer = new UniformGrid { Rows = 1 };
+            gridNewCustomer.Children.Add(new DockPanel { Children = { panelCall, panelNewCustomer } });
             facilityLocationCtrl = new FacilityLocatorControl();
             facilityLocationCtrl.FacilityDirections_Click += FacilityDirectionClick;
             facilityLocationCtrl.FacilityList_Updated += FacilityListUpdated;
-            gridNewCustomer.Children.Add(facilityLocationCtrl);
+            panelNewCustomer.Children.Add(facilityLocationCtrl);
             contactCtrl = new ContactDetailsControl();
-            gridNewCustomer.Children.Add(contactCtrl);
+            panelNewCustomer.Children.Add(contactCtrl);
             unitsbysizeCtrl = new UnitsBySizeControl();
-            gridNewCustomer.Children.Add(unitsbysizeCtrl);
-            buttonNewCall = new System.Windows.Controls.Button();
+            panelNewCustomer.Children.Add(unitsbysizeCtrl);
+            buttonNewCall = new System.Windows.Controls.Button { Content = "New Call" };
             buttonNewCall.Click += buttonNewCall_Click;
-            gridNewCustomer.Children.Add(buttonNewCall);
-            buttonCancelCall = new System.Windows.Controls.Button();
+            panelCall.Children.Add(buttonNewCall);
+            buttonCancelCall = new System.Windows.Controls.Button { Content = "Cancel Call" };
             buttonCancelCall.Click += buttonCancelCall_Click;
-            gridNewCustomer.Children.Add(buttonCancelCall);
-            buttonMove = new System.Windows.Controls.Button();
+            panelCall.Children.Add(buttonCancelCall);
+            buttonMove = new System.Windows.Controls.Button { Content = Cultures.Resources.ContractDetailCtrl_MoveIn };
             buttonMove.Click += buttonMove_Click;
-            gridNewCustomer.Children.Add(buttonMove);
-            buttonReserver = new System.Windows.Controls.Button();
+            panelCall.Children.Add(buttonMove);
+            buttonReserver = new System.Windows.Controls.Button { Content = Cultures.Resources.MainWindow_NewInquiry_ReserveUnit };
             buttonReserver.Click += buttonReserver_Click;
-            gridNewCustomer.Children.Add(buttonReserver);
-            buttonSaveAsContact = new System.Windows.Controls.Button();
+            panelCall.Children.Add(buttonReserver);
+            buttonSaveAsContact = new System.Windows.Controls.Button { Content = "Save as Contact" };
             buttonSaveAsContact.Click += buttonSaveAsContact_Click;
-            gridNewCustomer.Children.Add(buttonSaveAsContact);
+            panelCall.Children.Add(buttonSaveAsContact);
             tabitemNewCustomer.Content = gridNewCustomer;
             tabMain.Items.Add(tabitemNewCustomer);
 
             // Work orders
-            tabitemWorkOrders = new System.Windows.Controls.TabItem { Name = "tabitemWorkOrders" };
+            tabitemWorkOrders = new System.Windows.Controls.TabItem { Name = "tabitemWorkOrders", Header = "Work Orders" };
             workOrderViewControl = new WorkOrderViewControl();
             tabitemWorkOrders.Content = workOrderViewControl;
             tabMain.Items.Add(tabitemWorkOrders);
@@ -533,7 +571,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             barUnavailable = AddStatusItem(Status_MouseLeftButtonUp);
             barCompany = AddStatusItem(Status_MouseLeftButtonUp);
             barReserved = AddStatusItem(Status_MouseLeftButtonUp);
-            System.Windows.Controls.Border borderStatus = new System.Windows.Controls.Border();
+            System.Windows.Controls.Border borderStatus = new System.Windows.Controls.Border { Child = new TextBlock { Text = "Unit List" } };
             borderStatus.MouseLeftButtonUp += Border_MouseLeftButtonUp;
             statusbarMain.Items.Add(borderStatus);
             barDamaged = AddStatusItem(Status_MouseLeftButtonUp);
@@ -588,6 +626,8 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
         private StatusBarItem AddStatusItem(MouseButtonEventHandler mouseLeftButtonUp)
         {
             StatusBarItem item = new StatusBarItem();
+            // UpdateStausBarItems sets each item's BarItem, whose name the item shows.
+            item.SetBinding(ContentControl.ContentProperty, new Binding("BarItemName"));
             item.MouseLeftButtonUp += mouseLeftButtonUp;
             statusbarMain.Items.Add(item);
             return item;
@@ -595,11 +635,11 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 
         /// <summary>
         /// Builds a row for a _ContractListItem: its unit name, last and first names, then one
-        /// button per handler. Each button carries the row's item in its Tag, where the handlers
+        /// button per caption and handler. Each button carries the row's item in its Tag, where the handlers
         /// read it. With unitOpensContract the unit name is itself the button that opens the
         /// contract.
         /// </summary>
-        private DataTemplate ContractRowTemplate(bool unitOpensContract, params RoutedEventHandler[] clicks)
+        private DataTemplate ContractRowTemplate(bool unitOpensContract, params (string caption, RoutedEventHandler click)[] buttons)
         {
             FrameworkElementFactory row = new FrameworkElementFactory(typeof(StackPanel));
             row.SetValue(StackPanel.OrientationProperty, Orientation.Horizontal);
@@ -618,9 +658,10 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                 text.SetBinding(TextBlock.TextProperty, new Binding(path));
                 row.AppendChild(text);
             }
-            foreach (RoutedEventHandler click in clicks)
+            foreach ((string caption, RoutedEventHandler click) in buttons)
             {
                 FrameworkElementFactory button = new FrameworkElementFactory(typeof(System.Windows.Controls.Button));
+                button.SetValue(ContentControl.ContentProperty, caption);
                 button.SetBinding(TagProperty, new Binding());
                 button.AddHandler(ButtonBase.ClickEvent, click);
                 row.AppendChild(button);

@@ -23,60 +23,61 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
         /// <summary>
         /// Commands are static so the XAML can bind to them by type; this class only declares them,
         /// and their handlers must be wired through CommandBindings for any menu item or key using
-        /// them to become enabled.
+        /// them to become enabled. Each carries as its text the culture string that names it, else
+        /// its name, which a menu item shows as its header.
         /// </summary>
-        public static RoutedCommand AboutCommand = new RoutedCommand();
-        public static RoutedCommand AddCommentCommand = new RoutedCommand();
-        public static RoutedCommand AdjustmentCommand = new RoutedCommand();
-        public static RoutedCommand AdjustmentListCommand = new RoutedCommand();
-        public static RoutedCommand AdjustMerchandiseCommand = new RoutedCommand();
-        public static RoutedCommand AdvancedSearchCommand = new RoutedCommand();
-        public static RoutedCommand AuctionsCommand = new RoutedCommand();
-        public static RoutedCommand BackupDatabaseCommand = new RoutedCommand();
-        public static RoutedCommand CalendarCommand = new RoutedCommand();
-        public static RoutedCommand ChargeAFeeCommand = new RoutedCommand();
-        public static RoutedCommand ChargeAFeeListCommand = new RoutedCommand();
-        public static RoutedCommand ContactsCommand = new RoutedCommand();
-        public static RoutedCommand LinkContractsCommand = new RoutedCommand();
-        public static RoutedCommand EndOfDayCommand = new RoutedCommand();
-        public static RoutedCommand ExitCommand = new RoutedCommand();
-        public static RoutedCommand GenerateNoticesCommand = new RoutedCommand();
-        public static RoutedCommand LogInCommand = new RoutedCommand();
-        public static RoutedCommand MerchandiseCommand = new RoutedCommand();
-        public static RoutedCommand MerchandiseTransactionsCommand = new RoutedCommand();
-        public static RoutedCommand MoveInCommand = new RoutedCommand();
+        public static RoutedCommand AboutCommand = new RoutedUICommand("About", "About", typeof(MainWindow));
+        public static RoutedCommand AddCommentCommand = new RoutedUICommand(Cultures.Resources.AddComment_Title, "AddAComment", typeof(MainWindow));
+        public static RoutedCommand AdjustmentCommand = new RoutedUICommand(Cultures.Resources.Activities_Adjustment, "Adjustment", typeof(MainWindow));
+        public static RoutedCommand AdjustmentListCommand = new RoutedUICommand("AdjustmentList", "AdjustmentList", typeof(MainWindow));
+        public static RoutedCommand AdjustMerchandiseCommand = new RoutedUICommand("AdjustMerchandise", "AdjustMerchandise", typeof(MainWindow));
+        public static RoutedCommand AdvancedSearchCommand = new RoutedUICommand("AdvancedSearch", "AdvancedSearch", typeof(MainWindow));
+        public static RoutedCommand AuctionsCommand = new RoutedUICommand("Auctions", "Auctions", typeof(MainWindow));
+        public static RoutedCommand BackupDatabaseCommand = new RoutedUICommand("BackupDatabase", "BackupDatabase", typeof(MainWindow));
+        public static RoutedCommand CalendarCommand = new RoutedUICommand("Calendar", "Calendar", typeof(MainWindow));
+        public static RoutedCommand ChargeAFeeCommand = new RoutedUICommand(Cultures.Resources.Universal_ChargeAnAccount, "ChargeAFee", typeof(MainWindow));
+        public static RoutedCommand ChargeAFeeListCommand = new RoutedUICommand("ChargeAFeeList", "ChargeAFeeList", typeof(MainWindow));
+        public static RoutedCommand ContactsCommand = new RoutedUICommand("Contacts", "Contacts", typeof(MainWindow));
+        public static RoutedCommand LinkContractsCommand = new RoutedUICommand("LinkContracts", "LinkContracts", typeof(MainWindow));
+        public static RoutedCommand EndOfDayCommand = new RoutedUICommand("EndOfDay", "EndOfDay", typeof(MainWindow));
+        public static RoutedCommand ExitCommand = new RoutedUICommand("Exit", "Exit", typeof(MainWindow));
+        public static RoutedCommand GenerateNoticesCommand = new RoutedUICommand("GenerateNotices", "GenerateNotices", typeof(MainWindow));
+        public static RoutedCommand LogInCommand = new RoutedUICommand("LogIn", "LogIn", typeof(MainWindow));
+        public static RoutedCommand MerchandiseCommand = new RoutedUICommand("Merchandise", "Merchandise", typeof(MainWindow));
+        public static RoutedCommand MerchandiseTransactionsCommand = new RoutedUICommand("MerchandiseTransactions", "MerchandiseTransactions", typeof(MainWindow));
+        public static RoutedCommand MoveInCommand = new RoutedUICommand(Cultures.Resources.Universal_MoveDashIn, "MoveIn", typeof(MainWindow));
         /// <summary>
         /// Each command is a distinct RoutedCommand instance, so two commands never share handlers
         /// even when their names look related, such as MoveOutCommand and MoveOutListCommand.
         /// </summary>
-        public static RoutedCommand MoveMouseToImageCommand = new RoutedCommand();
-        public static RoutedCommand MoveOutCommand = new RoutedCommand();
-        public static RoutedCommand MoveOutListCommand = new RoutedCommand();
-        public static RoutedCommand OtherIncomeCommand = new RoutedCommand();
-        public static RoutedCommand PaymentCommand = new RoutedCommand();
-        public static RoutedCommand PaymentListCommand = new RoutedCommand();
-        public static RoutedCommand PendingDocsCommand = new RoutedCommand();
-        public static RoutedCommand ProrateCalculatorCommand = new RoutedCommand();
-        public static RoutedCommand RateChangesCommand = new RoutedCommand();
-        public static RoutedCommand ReceiveMerchandiseCommand = new RoutedCommand();
-        public static RoutedCommand ReportsCommand = new RoutedCommand();
-        public static RoutedCommand ReservationCommand = new RoutedCommand();
-        public static RoutedCommand ResetGateCommand = new RoutedCommand();
-        public static RoutedCommand RestoreDatabaseCommand = new RoutedCommand();
-        public static RoutedCommand ReturnedCheckCommand = new RoutedCommand();
-        public static RoutedCommand ScheduleMoveOutCommand = new RoutedCommand();
-        public static RoutedCommand SCPayCommand = new RoutedCommand();
-        public static RoutedCommand ScPaySsoCommand = new RoutedCommand();
-        public static RoutedCommand SendPodiumReviewCommand = new RoutedCommand();
-        public static RoutedCommand SendTextMessageCommand = new RoutedCommand();
-        public static RoutedCommand SetupExistingContractCommand = new RoutedCommand();
-        public static RoutedCommand SupportCommand = new RoutedCommand();
-        public static RoutedCommand TransferCommand = new RoutedCommand();
-        public static RoutedCommand TransferListCommand = new RoutedCommand();
-        public static RoutedCommand UnLinkContractsCommand = new RoutedCommand();
-        public static RoutedCommand ViewAnnouncementsCommand = new RoutedCommand();
-        public static RoutedCommand ViewPendingAutoChargesCommand = new RoutedCommand();
-        public static RoutedCommand ViewPendingLockChangesCommand = new RoutedCommand();
+        public static RoutedCommand MoveMouseToImageCommand = new RoutedUICommand("MoveMouseToImage", "MoveMouseToImage", typeof(MainWindow));
+        public static RoutedCommand MoveOutCommand = new RoutedUICommand(Cultures.Resources.Universal_MoveDashOut, "MoveOut", typeof(MainWindow));
+        public static RoutedCommand MoveOutListCommand = new RoutedUICommand("MoveOutList", "MoveOutList", typeof(MainWindow));
+        public static RoutedCommand OtherIncomeCommand = new RoutedUICommand("OtherIncome", "OtherIncome", typeof(MainWindow));
+        public static RoutedCommand PaymentCommand = new RoutedUICommand(Cultures.Resources.MainWindowButton_Payment, "Payment", typeof(MainWindow));
+        public static RoutedCommand PaymentListCommand = new RoutedUICommand("PaymentList", "PaymentList", typeof(MainWindow));
+        public static RoutedCommand PendingDocsCommand = new RoutedUICommand("PendingDocuments", "PendingDocuments", typeof(MainWindow));
+        public static RoutedCommand ProrateCalculatorCommand = new RoutedUICommand("ProrateCalculator", "ProrateCalculator", typeof(MainWindow));
+        public static RoutedCommand RateChangesCommand = new RoutedUICommand("RateChanges", "RateChanges", typeof(MainWindow));
+        public static RoutedCommand ReceiveMerchandiseCommand = new RoutedUICommand("ReceiveMerchandise", "ReceiveMerchandise", typeof(MainWindow));
+        public static RoutedCommand ReportsCommand = new RoutedUICommand("Reports", "Reports", typeof(MainWindow));
+        public static RoutedCommand ReservationCommand = new RoutedUICommand(Cultures.Resources.MainWindowButton_Reservation, "Reservation", typeof(MainWindow));
+        public static RoutedCommand ResetGateCommand = new RoutedUICommand("ResetGate", "ResetGate", typeof(MainWindow));
+        public static RoutedCommand RestoreDatabaseCommand = new RoutedUICommand("RestoreDatabase", "RestoreDatabase", typeof(MainWindow));
+        public static RoutedCommand ReturnedCheckCommand = new RoutedUICommand("ReturnedCheck", "ReturnedCheck", typeof(MainWindow));
+        public static RoutedCommand ScheduleMoveOutCommand = new RoutedUICommand("ScheduleMoveOut", "ScheduleMoveOut", typeof(MainWindow));
+        public static RoutedCommand SCPayCommand = new RoutedUICommand("SCPay", "SCPay", typeof(MainWindow));
+        public static RoutedCommand ScPaySsoCommand = new RoutedUICommand("ScPaySsoLink", "ScPaySsoLink", typeof(MainWindow));
+        public static RoutedCommand SendPodiumReviewCommand = new RoutedUICommand("SendPodiumReview", "SendPodiumReview", typeof(MainWindow));
+        public static RoutedCommand SendTextMessageCommand = new RoutedUICommand("SendTextMessage", "SendTextMessage", typeof(MainWindow));
+        public static RoutedCommand SetupExistingContractCommand = new RoutedUICommand("SetupExistingContract", "SetupExistingContract", typeof(MainWindow));
+        public static RoutedCommand SupportCommand = new RoutedUICommand("Support", "Support", typeof(MainWindow));
+        public static RoutedCommand TransferCommand = new RoutedUICommand(Cultures.Resources.MainWindowButton_Transfer, "Transfer", typeof(MainWindow));
+        public static RoutedCommand TransferListCommand = new RoutedUICommand("TransferList", "TransferList", typeof(MainWindow));
+        public static RoutedCommand UnLinkContractsCommand = new RoutedUICommand("UnLinkContracts", "UnLinkContracts", typeof(MainWindow));
+        public static RoutedCommand ViewAnnouncementsCommand = new RoutedUICommand("ViewAnnouncements", "ViewAnnouncements", typeof(MainWindow));
+        public static RoutedCommand ViewPendingAutoChargesCommand = new RoutedUICommand("ViewPendingAutoCharges", "ViewPendingAutoCharges", typeof(MainWindow));
+        public static RoutedCommand ViewPendingLockChangesCommand = new RoutedUICommand("ViewPendingLockChanges", "ViewPendingLockChanges", typeof(MainWindow));
         /// <summary>
         /// Delegate for clearing temp files through a dispatcher or asynchronous invoke, where a
         /// concrete delegate type is required.
