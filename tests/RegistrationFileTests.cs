@@ -43,6 +43,25 @@ namespace StorageCommander.Tests
         }
 
         [Fact]
+        public void RefusesAHandWrittenStandAloneFile()
+        {
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".exml");
+            try
+            {
+                File.WriteAllText(path, "<RegistrationFile><CompanyId>" + Guid.NewGuid() + "</CompanyId><IsStandAlone>true</IsStandAlone></RegistrationFile>");
+
+                var read = new RegistrationFile();
+                Assert.False(read.ReadRegistration(path));
+                Assert.Equal("Stand-alone registrations are not accepted.", read.LastError);
+                Assert.Equal(Guid.Empty, read.CompanyId);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
         public void ReadingAMissingFileFailsWithItsReason()
         {
             var reg = new RegistrationFile();

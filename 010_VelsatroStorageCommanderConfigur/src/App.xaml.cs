@@ -226,8 +226,8 @@ namespace Velsatro.StorageCommander.ConfigurationManager
                         }
                     }
 
-                    // A stand-alone key is authorized locally from the file's own values, without
-                    // calling the registration service.
+                    // Not reached: ReadRegistration refuses a stand-alone file, so every
+                    // registration is authorized by the registration service below.
                     RegistrationAuthorization = new Velsatro.Web.Security.RegistrationAuthorization()
                     {
                         CompanyId = regFile.CompanyId,
@@ -541,11 +541,12 @@ namespace Velsatro.StorageCommander.ConfigurationManager
             EventManager.RegisterClassHandler(typeof(System.Windows.Controls.TextBox),
                                               UIElement.GotFocusEvent,
                                               new RoutedEventHandler(TextBox_GotFocus));
-            // After a first-run registration the constructor has already shown the ConfigWindow
-            // that RegistrationCodeWindow created; StartupUri must not open a second one.
-            if (this.MainWindow is ConfigWindow)
-                this.StartupUri = null;
             base.OnStartup(e);
+            // The one ConfigWindow. After a first-run registration RegistrationCodeWindow has
+            // already made it and the constructor has shown it.
+            if (!(this.MainWindow is ConfigWindow))
+                this.MainWindow = new ConfigWindow();
+            this.MainWindow.Show();
         }
 
         /// <summary>

@@ -114,7 +114,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager
 
                 Application.Current.ShutdownMode = ShutdownMode.OnMainWindowClose;
 
-                Application.Current.StartupUri = new Uri("ConfigWindow.xaml", UriKind.RelativeOrAbsolute);
+                // The App shows this window; a StartupUri would open a second one.
                 Application.Current.MainWindow = (ConfigWindow)new ConfigWindow();
                 Mouse.OverrideCursor = null;
             }

@@ -205,9 +205,9 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
         #region Registration and Security Code
 
         /// <summary>
-        /// Reads the registration file and validates it with the registration service (a
-        /// stand-alone key: against this computer). Every failure ends the program. Success
-        /// leaves RegistrationAuthorization set and estClient pointed at the authorized service.
+        /// Reads the registration file and validates it with the registration service. Every
+        /// failure ends the program. Success leaves RegistrationAuthorization set and estClient
+        /// pointed at the authorized service.
         /// </summary>
         public static void LoadRegistrationInformation()
         {
@@ -222,63 +222,16 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                     return;
                 }
 
-                if (regFile.IsStandAlone)
+                // ReadRegistration refuses a stand-alone file, so the registration service
+                // authorizes every registration.
+                RegistrationAuthorization = ValidateRegistration(regFile);
+                if (RegistrationAuthorization == null)
                 {
-                    IsStandAlone = true;
-                    if (string.IsNullOrEmpty(regFile.MacAddress))
-                    {
-                        regFile.MacAddress = GetMacAddress();
-                        if (regFile.WriteRegistration(RegistrationFileName) == false)
-                        {
-                            App.MessageBoxShow("Error: Failed to update the local registration file (Computer Id)");
-                            Environment.Exit(0);
-                            return;
-                        }
-                    }
-                    else
-                    {
-                        if (regFile.MacAddress != GetMacAddress())
-                        {
-                            App.MessageBoxShow("Error: This registration is not valid for this computer. Please contact Technical Support.");
-                            Environment.Exit(0);
-                            return;
-                        }
-                    }
-
-                    RegistrationAuthorization = new Velsatro.Web.Security.RegistrationAuthorization()
-                    {
-                        CompanyId = regFile.CompanyId,
-                        FacilityId = regFile.FacilityId,
-                        ComputerId = regFile.MacAddress,
-                        AccessAuthorized = true,
-                        AccessDeniedReason = "Current",
-                        EmployeeId = Guid.Empty,
-                        CurrentCode = Guid.Empty,
-                        MerchantId = "",
-                        PrimaryService = regFile.PrimaryService,
-                        SecondaryService = regFile.SecondaryService,
-                        DatabaseName = regFile.DbName,
-                        UserId = regFile.DbUser,
-                        Password = regFile.DbPassword,
-                        ServerName = regFile.DbServer
-                    };
-
-                    if (!String.IsNullOrEmpty(RegistrationAuthorization.PrimaryService))
-                    {
-                        estClient.Endpoint.Address = new System.ServiceModel.EndpointAddress(RegistrationAuthorization.PrimaryService);
-                    }
+                    App.MessageBoxShow("Unable to validate registration.  If this problem persists, please contact Technical Support");
+                    Environment.Exit(0);
+                    return;
                 }
-                else
-                {
-                    RegistrationAuthorization = ValidateRegistration(regFile);
-                    if (RegistrationAuthorization == null)
-                    {
-                        App.MessageBoxShow("Unable to validate registration.  If this problem persists, please contact Technical Support");
-                        Environment.Exit(0);
-                        return;
-                    }
-                    estClient.Endpoint.Address = new System.ServiceModel.EndpointAddress(RegistrationAuthorization.PrimaryService);
-                }
+                estClient.Endpoint.Address = new System.ServiceModel.EndpointAddress(RegistrationAuthorization.PrimaryService);
             }
             catch (Exception ex)
             {

@@ -113,9 +113,9 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                 base.OnClosed(e);
 
                 System.Windows.Application.Current.ShutdownMode = System.Windows.ShutdownMode.OnMainWindowClose;
-                System.Windows.Application.Current.StartupUri = new Uri("MainWindow.xaml", UriKind.RelativeOrAbsolute);
                 // Once this becomes MainWindow, closing it ends the application under
-                // OnMainWindowClose.
+                // OnMainWindowClose. App.ShowMainWindow shows it; there is no MainWindow.xaml for
+                // a StartupUri to load.
                 System.Windows.Application.Current.MainWindow = new MainWindow();
 
                 Mouse.OverrideCursor = null;

@@ -8,7 +8,8 @@ namespace Velsatro.Registration
     /// The local registration file (sc_reg.exml and the other *.exml files in the program's data
     /// folder): the company and facility this installation is registered to and the registration
     /// service that authorizes it. A stand-alone key also carries the computer id it is bound to,
-    /// its services and its database login. The file is this class written as plain XML.
+    /// its services and its database login. The file is this class written as plain XML, so
+    /// ReadRegistration refuses a stand-alone file: anyone could write one by hand.
     /// </summary>
     public class RegistrationFile
     {
@@ -46,6 +47,11 @@ namespace Velsatro.Registration
                 using (FileStream stream = File.OpenRead(fileName))
                 {
                     read = (RegistrationFile)new XmlSerializer(typeof(RegistrationFile)).Deserialize(stream);
+                }
+                if (read.IsStandAlone)
+                {
+                    LastError = "Stand-alone registrations are not accepted.";
+                    return false;
                 }
                 CompanyId = read.CompanyId;
                 FacilityId = read.FacilityId;
