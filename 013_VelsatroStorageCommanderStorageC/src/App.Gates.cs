@@ -106,20 +106,19 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
         }
 
         /// <summary>
-        /// Replaces everything the gate holds for the location with the given units.
+        /// Replaces everything the gate holds for the location with the given units. False when
+        /// there is no gate or it did not take the reset.
         /// </summary>
-        public static void ResetGateInfo(Guid locationId, ESTServices._GateInfo[] gateInfo)
+        public static bool ResetGateInfo(Guid locationId, ESTServices._GateInfo[] gateInfo)
         {
             try
             {
-                if (Gate != null)
-                {
-                    Gate.ResetAll(gateInfo);
-                }
+                return Gate != null && Gate.ResetAll(gateInfo);
             }
             catch (Exception ex)
             {
                 LogError(ex);
+                return false;
             }
         }
 

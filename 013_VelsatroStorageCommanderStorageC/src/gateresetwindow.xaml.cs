@@ -92,6 +92,8 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 			try
 			{
 				List<_GateInfo> list = new List<_GateInfo>();
+				// Set only when the gate took the reset; nothing sent is reported as not successful.
+				bool bSent = false;
 
 				buttonContinue.IsEnabled = false;
 				buttonContinue.Visibility = Visibility.Hidden;
@@ -146,7 +148,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 								// simulation right after, so the rest of the program still sees
 								// the simulator.
 								App.Gate = GenericGate.GateByType(gateMap.Split(',')[2], (GateSystem)Enum.Parse(typeof(GateSystem), gateMap.Split(',')[1]));
-								App.ResetGateInfo(_locationId, list.ToArray());
+								bSent = App.ResetGateInfo(_locationId, list.ToArray());
 								App.Gate = GenericGate.GateByType("", GateSystem.Simulation);
 								break;
 							}
@@ -155,13 +157,13 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 				}
 				else if (list.Count > 0)
 				{
-					App.ResetGateInfo(_locationId, list.ToArray());
+					bSent = App.ResetGateInfo(_locationId, list.ToArray());
 				}
 
 
 				Mouse.OverrideCursor = null;
 				buttonCancel.Content = "Close";
-				textStatus.Text = "Update Complete.";
+				textStatus.Text = bSent ? "Update Complete." : "Update Not Successful.";
 				textStatus.FontWeight = FontWeights.Bold;
 				App.DoEvents();
 			}
