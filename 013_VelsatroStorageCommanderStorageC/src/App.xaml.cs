@@ -146,9 +146,8 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 
                 if (Settings.Default.HasIngenico)
                 {
-                    // Preferences creates the device the same way; the iSC250 is the first model
-                    // it offers.
-                    Ing = IngenicoFactory.GetIngenico("iSC250", System.Windows.Forms.Application.StartupPath);
+                    // Preferences creates the device the same way, for the model it saved.
+                    Ing = IngenicoFactory.GetIngenico(Settings.Default.IngenicoDevice, System.Windows.Forms.Application.StartupPath);
                 }
 
                 ShowMainWindow();
@@ -1032,29 +1031,36 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
         }
 
         /// <summary>
-        /// Sends the mail through the location's SMTP server (SMTP, EmailPort, UseSSL), from its
-        /// reply-to address, with a copy to that address when SendEmailCopyToFacility is set.
+        /// Sends the mail as 010's e-mail settings set it up: through the location's SMTP server
+        /// (SMTP, EmailPort, UseSSL), logged in with LoginId/LoginPwd when UseLogin is set, from the
+        /// facility's e-mail (LocationInfo.Email), replies to EmailReplyTo when one is set, with a
+        /// copy to the reply-to (else the facility's) address when SendEmailCopyToFacility is set.
         /// isBodyHtml sends the body as HTML; quiet logs a failure without showing it.
         /// </summary>
         public static bool EmailToCustomer(ESTServices._Location location, string to, string subject, string body, byte[][] files, string[] fileNames, bool isBodyHtml = false, bool quiet = false)
         {
             try
             {
-                if (location == null || String.IsNullOrWhiteSpace(location.SMTP) || String.IsNullOrWhiteSpace(location.EmailReplyTo) || String.IsNullOrWhiteSpace(to))
+                if (location == null || String.IsNullOrWhiteSpace(location.SMTP) || location.LocationInfo == null || String.IsNullOrWhiteSpace(location.LocationInfo.Email) || String.IsNullOrWhiteSpace(to))
                 {
-                    LogError("Error: The facility's e-mail settings (server and reply address) or the recipient are missing.", quiet);
+                    LogError("Error: The facility's e-mail settings (server and e-mail address) or the recipient are missing.", quiet);
                     return false;
                 }
+                string facilityAddress = String.IsNullOrWhiteSpace(location.EmailReplyTo) ? location.LocationInfo.Email : location.EmailReplyTo;
                 using (System.Net.Mail.MailMessage message = new System.Net.Mail.MailMessage())
                 {
-                    message.From = new System.Net.Mail.MailAddress(location.EmailReplyTo);
+                    message.From = new System.Net.Mail.MailAddress(location.LocationInfo.Email, "Storage Commander 5");
+                    if (!String.IsNullOrWhiteSpace(location.EmailReplyTo))
+                    {
+                        message.ReplyToList.Add(location.EmailReplyTo);
+                    }
                     foreach (string address in to.Split(new[] { ';', ',' }, StringSplitOptions.RemoveEmptyEntries))
                     {
                         message.To.Add(address.Trim());
                     }
                     if (Settings.Default.SendEmailCopyToFacility)
                     {
-                        message.Bcc.Add(location.EmailReplyTo);
+                        message.Bcc.Add(facilityAddress);
                     }
                     message.Subject = subject;
                     message.Body = body;
@@ -1075,6 +1081,10 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                             client.Port = location.EmailPort;
                         }
                         client.EnableSsl = location.UseSSL;
+                        if (location.UseLogin)
+                        {
+                            client.Credentials = new System.Net.NetworkCredential(location.LoginId, location.LoginPwd);
+                        }
                         client.Send(message);
                     }
                 }

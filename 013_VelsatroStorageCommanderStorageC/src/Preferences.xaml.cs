@@ -166,6 +166,26 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             // Save the path to Norlara
             Settings.Default.MagtekNorlaraSTX = this.comboNorlara.SelectedValue.ToString();
 
+            // Save the devices. The start-up and Reset open the saved Ingenico model; the Move/5000
+            // is the TD Bank terminal, at TDBankIP. Cayan and the SC Pay terminal both read
+            // TerminalID, so the Cayan box counts when Cayan is checked.
+            Settings.Default.HasIngenico = this.checkIngenico.IsChecked.GetValueOrDefault();
+            if (this.comboIngencio.SelectedIndex >= 0)
+            {
+                Settings.Default.IngenicoDevice = this.comboIngencio.SelectedValue.ToString();
+            }
+            Settings.Default.HasMini = this.checkMini.IsChecked.GetValueOrDefault();
+            Settings.Default.HasIPP320 = this.checkIPP320.IsChecked.GetValueOrDefault();
+            Settings.Default.HasCayan = this.checkCayan.IsChecked.GetValueOrDefault();
+            Settings.Default.CayanLineItems = this.checkCayanLineItems.IsChecked.GetValueOrDefault();
+            Settings.Default.TerminalID = Settings.Default.HasCayan ? this.textboxTerminalID.Text : this.textboxSCPayTerminalID.Text;
+            Settings.Default.HasPAX = this.checkPAX.IsChecked.GetValueOrDefault();
+            Settings.Default.PAXDevId = this.textboxPAX.Text;
+            Settings.Default.PAXIP = this.textPaxIp.Text;
+            Settings.Default.HasTokenWorks = this.checkTokwnWorks.IsChecked.GetValueOrDefault();
+            Settings.Default.HasMove5000 = this.checkMove5000.IsChecked.GetValueOrDefault();
+            Settings.Default.TDBankIP = this.textMove5000IpAddress.Text;
+
             // Save preferences
             Settings.Default.Save();
             
@@ -331,6 +351,20 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                     GetMagtekDevices();
 
                     this.checkboxCustomerWindow.IsChecked = Settings.Default.CustomerWindowEnabled;
+
+                    this.checkIngenico.IsChecked = Settings.Default.HasIngenico;
+                    this.comboIngencio.SelectedValue = Settings.Default.IngenicoDevice;
+                    this.checkMini.IsChecked = Settings.Default.HasMini;
+                    this.checkIPP320.IsChecked = Settings.Default.HasIPP320;
+                    this.textboxSCPayTerminalID.Text = this.textboxTerminalID.Text = Settings.Default.TerminalID;
+                    this.checkCayan.IsChecked = Settings.Default.HasCayan;
+                    this.checkCayanLineItems.IsChecked = Settings.Default.CayanLineItems;
+                    this.checkPAX.IsChecked = Settings.Default.HasPAX;
+                    this.textboxPAX.Text = Settings.Default.PAXDevId;
+                    this.textPaxIp.Text = Settings.Default.PAXIP;
+                    this.checkTokwnWorks.IsChecked = Settings.Default.HasTokenWorks;
+                    this.checkMove5000.IsChecked = Settings.Default.HasMove5000;
+                    this.textMove5000IpAddress.Text = Settings.Default.TDBankIP;
 
                 }
             }

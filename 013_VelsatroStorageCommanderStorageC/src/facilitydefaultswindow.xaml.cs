@@ -263,6 +263,29 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                         comboSchemas.SelectedIndex = 0;
 
                     textPrinterName.Text = Properties.Settings.Default.ReceiptPrinter;
+                    // What OK saves, so OK keeps what was not changed.
+                    checkboxAlternates.IsChecked = Properties.Settings.Default.Alternates;
+                    checkboxAuthAccess.IsChecked = Properties.Settings.Default.AuthorizedAccess;
+                    checkboxEmployer.IsChecked = Properties.Settings.Default.Employer;
+                    checkboxFingerprints.IsChecked = Properties.Settings.Default.Fingerprints;
+                    checkboxPhotos.IsChecked = Properties.Settings.Default.Photos;
+                    rbuttonMIPrompt.IsChecked = Properties.Settings.Default.MiPrompt;
+                    rbuttonMINone.IsChecked = Properties.Settings.Default.MiNone;
+                    rbuttonMIPrint.IsChecked = Properties.Settings.Default.MiPrint;
+                    rbuttonMIEmail.IsChecked = Properties.Settings.Default.MiEmail;
+                    rbuttonMIBoth.IsChecked = Properties.Settings.Default.MiBoth;
+                    nbrMIcopies.Value = Properties.Settings.Default.MiPrintCount;
+                    rbuttonPmtPrompt.IsChecked = Properties.Settings.Default.PayPrompt;
+                    rbuttonPmtNone.IsChecked = Properties.Settings.Default.PayNone;
+                    rbuttonPmtPrint.IsChecked = Properties.Settings.Default.PayPrint;
+                    rbuttonPmtEmail.IsChecked = Properties.Settings.Default.PayEmail;
+                    rbuttonPmtBoth.IsChecked = Properties.Settings.Default.PayBoth;
+                    nbrPmtcopies.Value = Properties.Settings.Default.PayPrintCount;
+                    tbSigWidth.Text = Properties.Settings.Default.sigWidth.ToString();
+                    tbSigHeight.Text = Properties.Settings.Default.sigHeight.ToString();
+                    checkAllowActionsDuringAutopay.IsChecked = Properties.Settings.Default.AllowActionsDuringAutopay;
+                    checkSendCopyOfEmailToFacility.IsChecked = Properties.Settings.Default.SendEmailCopyToFacility;
+                    checkMoveOutBalanceAllowTransferToAnyUnit.IsChecked = Properties.Settings.Default.MoveOutBalanceAllowTransferToAnyUnit;
                     try
                     {
                         // The processor picker is shown only when the location has more than one

@@ -1,6 +1,7 @@
 //------------------------------------------------------------------------------
 // The program's user settings (per user, saved with Save()). The ones nothing in the program
-// writes (device settings, RegFileName, ...) take their values from app.config.
+// writes (RegFileName, ...) take their values from app.config; the device settings start from
+// there until Preferences saves them.
 //------------------------------------------------------------------------------
 
 namespace Velsatro.StorageCommander.StorageCommanderV5.Properties {
@@ -393,12 +394,72 @@ namespace Velsatro.StorageCommander.StorageCommanderV5.Properties {
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool HasMini {
+            get {
+                return ((bool)(this["HasMini"]));
+            }
+            set {
+                this["HasMini"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool HasMove5000 {
+            get {
+                return ((bool)(this["HasMove5000"]));
+            }
+            set {
+                this["HasMove5000"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
         public bool HasNorlaraSTX {
             get {
                 return ((bool)(this["HasNorlaraSTX"]));
             }
             set {
                 this["HasNorlaraSTX"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool HasPAX {
+            get {
+                return ((bool)(this["HasPAX"]));
+            }
+            set {
+                this["HasPAX"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool HasTokenWorks {
+            get {
+                return ((bool)(this["HasTokenWorks"]));
+            }
+            set {
+                this["HasTokenWorks"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("iSC250")]
+        public string IngenicoDevice {
+            get {
+                return ((string)(this["IngenicoDevice"]));
+            }
+            set {
+                this["IngenicoDevice"] = value;
             }
         }
         
