@@ -401,8 +401,10 @@ namespace Velsatro.StorageCommander.ConfigurationManager
             if (StorageCommanderV5.App.estClient == null)
                 StorageCommanderV5.App.estClient = App.estClient;
             StorageCommanderV5.App.RegistrationAuthorization = App.RegistrationAuthorization;
-            Window w = new StorageCommanderV5.RateChanges();
+            StorageCommanderV5.RateChanges w = new StorageCommanderV5.RateChanges();
             w.Owner = this;
+            w.Locations = App.CurrentEmployee.Locations;
+            w.SelectedFacility = App.RegistrationAuthorization.FacilityId;
             w.ShowDialog();
         }
 

@@ -142,6 +142,8 @@ namespace Velsatro.StorageCommander.ConfigurationManager
                 App.WaitCursorChange();
                 this._location = ((ESTServices._Location)this.comboFacility.SelectedItem).LocationId;
                 _workerRM.RunWorkerAsync();
+                // The list control saves the schedule for this facility.
+                this.rateControl.Location = (ESTServices._Location)this.comboFacility.SelectedItem;
             }
             catch (Exception ex)
             {

@@ -18,8 +18,19 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 			this.InitializeComponent();
 		}
 
+        /// <summary>
+        /// Hands the enrolled finger's image and template and the name to the caller. Until the
+        /// enrolment has made a template, OK closes without a result.
+        /// </summary>
         private void Button_Click(object sender, RoutedEventArgs e)
         {
+            if (registerFingerprint.FPTemplate != null)
+            {
+                newBitmap   = registerFingerprint.fpBitmapImage;
+                newTemplate = registerFingerprint.FPTemplate.Bytes;
+                newName     = textboxName.Text;
+                DialogResult = true;
+            }
             Close();
         }
 

@@ -1,6 +1,6 @@
 // Stand-in for the DigitalPersona One Touch for Windows SDK (DPFP, DPFP.Capture, DPFP.Processing,
 // DPFP.Verification), which is not served, and for its fingerprint reader, a device. It holds only
-// the members 003 and 006 call. A sample is a grayscale image; features are its 8x8 block means; a
+// the members 003, 006 and 013 call. A sample is a grayscale image; features are its 8x8 block means; a
 // template is the mean of four enrolment feature sets; verification compares block means.
 using System;
 using System.Drawing;
@@ -24,6 +24,9 @@ namespace DPFP
     public class Template
     {
         internal double[] Blocks = new double[0];
+
+        /// <summary>The template as stored: its block means, 8 bytes each.</summary>
+        public byte[] Bytes { get { return Blocks.SelectMany(BitConverter.GetBytes).ToArray(); } }
     }
 }
 
