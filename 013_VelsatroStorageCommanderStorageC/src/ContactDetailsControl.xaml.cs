@@ -223,7 +223,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                         // Setting SelectedValue back raises SelectionChanged again; there
                         // "Converted" is the removed item, so the rule does not fire a second
                         // time.
-                        comboStatus.SelectedValue = e.RemovedItems[0].ToString();
+                        comboStatus.SelectedValue = e.RemovedItems[0];
                         return;
                     }
                     // Leaving "Open" for any other status stamps today's date as the closure date.

@@ -1031,6 +1031,9 @@ namespace Velsatro.StorageCommander.ConfigurationManager.ESTServices {
         private string DescriptionField;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private System.Guid OutcomeIdField;
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
         private bool UpdateFollowUpDateField;
         
         [global::System.ComponentModel.BrowsableAttribute(false)]
@@ -1065,6 +1068,19 @@ namespace Velsatro.StorageCommander.ConfigurationManager.ESTServices {
                 if ((object.ReferenceEquals(this.DescriptionField, value) != true)) {
                     this.DescriptionField = value;
                     this.RaisePropertyChanged("Description");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Guid OutcomeId {
+            get {
+                return this.OutcomeIdField;
+            }
+            set {
+                if ((this.OutcomeIdField.Equals(value) != true)) {
+                    this.OutcomeIdField = value;
+                    this.RaisePropertyChanged("OutcomeId");
                 }
             }
         }
