@@ -959,6 +959,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5 {
                     }
 
                     customerEdit.Entity = Contract.Entity;
+                    unitEdit.Space = Contract.Unit;
 
                     contractDetailControl.ContractToEdit = Contract;
                     contractDetailControl.Location = Location;
@@ -1020,6 +1021,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5 {
                     vehicleEdit.IsDirty = false;
                     customerEdit.IsDirty = false;
                     notesCtrl.IsDirty = false;
+                    contractDetailControl.bGateWasModified = false;
 
                     if (!string.IsNullOrEmpty(Contract.Entity.Alerts)) {
                         AlertWindow win = new AlertWindow { Owner = this, AlertText = Contract.Entity.Alerts };

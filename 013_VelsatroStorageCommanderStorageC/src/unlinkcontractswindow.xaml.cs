@@ -84,6 +84,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             this.Contract.Entity = new _Entity();
             this.Contract.EntityId = Guid.Empty;
             this.Contract.Entity.Employer = new _Entity[1] { new _Entity() };
+            this.Employer = this.Contract.Entity.Employer[0];
             this.customerEditControl.textFirst.Focus();
         }
 
