@@ -95,7 +95,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                 _Location[] locations = App.estClient.GetLocations(new Guid[] { contracts[0].Unit.LocationId }, true, false, EnumLocationTypes.Facility, App.RegistrationAuthorization);
                 ContractDetailWindow window = new ContractDetailWindow
                 {
-                    Owner = this,
+                    Owner = Application.Current.MainWindow,
                     Contract = contracts[0],
                     Location = locations != null && locations.Length > 0 ? locations[0] : ((MainWindow)Application.Current.MainWindow).CurrentFacility
                 };

@@ -17,8 +17,8 @@ namespace Velsatro.StorageCommander.StorageCommanderV5.Misc
         public _Location Location { get; set; }
         public string PrimaryPhoneNumber { get; set; }
         /// <summary>
-        /// Never assigned here; the Reason column binds to Contract.PermissionToRent.Comment
-        /// instead.
+        /// Never assigned here; the Reason column binds to Contract.MoveOutReason (do-not-rent is
+        /// set at move-out) instead.
         /// </summary>
         public string Reason { get; set; }
     }
