@@ -152,6 +152,94 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             {
                 buttons.EnableFinish = false;
                 App.WaitCursorChange();
+
+                // As in the move-out, each tender gets its own server transaction id before
+                // ProcessTransfer; the payment is on CartIn (the money control's cart) and the ids
+                // are taken against the contract being transferred out of, the one that exists.
+                Guid contractId = CartOut.TransactionCart.Contract.ContractId;
+                Response_PayTran payTran;
+                if (moneyControl.creditcardControl.checkTermPhoneCharge.IsChecked.GetValueOrDefault() &&
+                    !string.IsNullOrEmpty(CartIn.Payment.CreditCardApproval))
+                {
+                    if (string.IsNullOrEmpty(moneyControl.creditcardControl.textCreditCardNumber.Text) ||
+                        moneyControl.creditcardControl.textCreditCardNumber.Text.Length < 4)
+                    {
+                        App.WaitCursorChange(true);
+                        App.MessageBoxShow("Please enter at least the last four digits of the credit card.");
+                        moneyControl.creditcardControl.textCreditCardNumber.Focus();
+                        buttons.EnableFinish = true;
+                        return;
+                    }
+
+                    payTran = App.estClient.GetPaymentTransaction(contractId, EnumTransactionTypes.PaymentCreditCard, App.RegistrationAuthorization);
+                    if (!payTran.Success)
+                    {
+                        App.WaitCursorChange(true);
+                        App.MessageBoxShow(payTran.ErrorDescription[0]);
+                        buttons.EnableFinish = true;
+                        return;
+                    }
+                    CartIn.Payment.CreditCardTransaction = payTran.TransactionId;
+                    CartIn.Payment.CreditCardProcessed = true;
+                    App.estClient.UpdatePaymentStatus(payTran.TransactionId, "", "", App.RegistrationAuthorization);
+                }
+                else if (CartIn.Payment.CreditCardBalance > 0 && !CartIn.Payment.CreditCardProcessed)
+                {
+                    App.WaitCursorChange(true);
+                    App.MessageBoxShow("An amount has been entered for a credit card, yet it has not been processed.\n\nClick the \"Charge Card\" button to process the card.",
+                        "Payment Error", MessageBoxButton.OK, MessageBoxImage.Error);
+                    moneyControl.tabitemCredit.Focus();
+                    buttons.EnableFinish = true;
+                    return;
+                }
+
+                if (CartIn.Payment.CheckBalance > 0 && !CartIn.Payment.CheckProcessed)
+                {
+                    if (string.IsNullOrEmpty(CartIn.Payment.CheckPayment.m_CheckNumber))
+                    {
+                        App.WaitCursorChange(true);
+                        App.MessageBoxShow("Check number is required.", "Payment Error", MessageBoxButton.OK, MessageBoxImage.Error);
+                        moneyControl.checkControl.textboxCheckNumber.Focus();
+                        buttons.EnableFinish = true;
+                        return;
+                    }
+
+                    payTran = App.estClient.GetPaymentTransaction(contractId, EnumTransactionTypes.PaymentCheck, App.RegistrationAuthorization);
+                    if (!payTran.Success)
+                    {
+                        App.WaitCursorChange(true);
+                        App.MessageBoxShow(payTran.ErrorDescription[0]);
+                        buttons.EnableFinish = true;
+                        return;
+                    }
+                    CartIn.Payment.CheckTransaction = payTran.TransactionId;
+                    CartIn.Payment.CheckProcessed = true;
+                    App.estClient.UpdatePaymentStatus(payTran.TransactionId, "Non-ACH", "", App.RegistrationAuthorization);
+                }
+
+                if (CartIn.Payment.DebitCardBalance > 0 && !CartIn.Payment.DebitCardProcessed)
+                {
+                    App.WaitCursorChange(true);
+                    App.MessageBoxShow("An amount has been entered for a debit card, but the transaction has not been processed.",
+                        "Payment Error", MessageBoxButton.OK, MessageBoxImage.Error);
+                    moneyControl.tabitemDebit.Focus();
+                    buttons.EnableFinish = true;
+                    return;
+                }
+
+                if (CartIn.Payment.CashBalance > 0)
+                {
+                    payTran = App.estClient.GetPaymentTransaction(contractId, EnumTransactionTypes.PaymentCash, App.RegistrationAuthorization);
+                    if (!payTran.Success)
+                    {
+                        App.WaitCursorChange(true);
+                        App.MessageBoxShow(payTran.ErrorDescription[0]);
+                        buttons.EnableFinish = true;
+                        return;
+                    }
+                    CartIn.Payment.CashTransaction = payTran.TransactionId;
+                }
+
                 Response_Transfer response = App.estClient.ProcessTransfer(CartOut, CartIn, App.RegistrationAuthorization);
                 App.WaitCursorChange(true);
                 if (!response.Success)
