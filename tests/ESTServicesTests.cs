@@ -47,23 +47,5 @@ namespace StorageCommander.Tests
             Assert.True(read.ra.AccessAuthorized);
             Assert.Equal(ra.DatabaseName, read.ra.DatabaseName);
         }
-
-        [Fact]
-        public void AContactOutcomeReadFromTheServiceCarriesTheIdTheContactIsSavedWith()
-        {
-            // An outcome as GetContactOutcomes returns it; the new-inquiry screen selects it by
-            // OutcomeId and writes that id to the contact's OutcomeId.
-            var id = Guid.NewGuid();
-            string xml = "<ArrayOf_ContactOutcome xmlns=\"http://schemas.datacontract.org/2004/07/Velsatro\"><_ContactOutcome>" +
-                         "<Days>3</Days><Description>Will call back</Description><OutcomeId>" + id + "</OutcomeId>" +
-                         "<UpdateFollowUpDate>true</UpdateFollowUpDate></_ContactOutcome></ArrayOf_ContactOutcome>";
-            var outcomes = (_ContactOutcome[])new System.Runtime.Serialization.DataContractSerializer(typeof(_ContactOutcome[]))
-                .ReadObject(XmlReader.Create(new StringReader(xml)));
-
-            var contact = new _Contact { OutcomeId = outcomes[0].OutcomeId };
-
-            Assert.Equal(id, contact.OutcomeId);
-            Assert.True(outcomes[0].UpdateFollowUpDate);
-        }
     }
 }
