@@ -438,5 +438,26 @@ namespace StorageCommander.Tests
             Assert.Equal("5454", sale.m_creditCard.LastFour);
             Assert.Equal(CardType.MasterCard, sale.m_creditCard.CardTypeFromDevice);
         }
+
+        [Fact]
+        public void ScPaySaleThenVoidAsTheReversalSendsIt()
+        {
+            StorageCommanderPay sale = NewScPay(33.00M);
+            sale.SendSaleRequest();
+            Assert.Equal(ResponseType.Approved, sale.m_Response);
+
+            // As App.VoidCreditCardTransaction sets it up: merchant only, order, processor id, amount.
+            StorageCommanderPay cancel = (StorageCommanderPay)ProcessorBase.ProcessorByType(ChargeEngine.StorageCommanderPay);
+            cancel.SetAuthenticationData("MERCHANT-1");
+            cancel.OrderId = sale.OrderId;
+            cancel.TransId = sale.TransId;
+            cancel.Amount = 33.00M;
+            cancel.cardholderPresent = false;
+            cancel.VoidTransactionRequest();
+            Assert.Equal(ResponseType.Approved, cancel.m_Response);
+            Assert.Equal(33.00M, cancel.Amount);
+            cancel.VoidTransactionRequest();
+            Assert.Equal(ResponseType.Error, cancel.m_Response);
+        }
     }
 }

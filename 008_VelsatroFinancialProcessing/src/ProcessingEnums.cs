@@ -81,11 +81,11 @@ namespace Velsatro.Financial.Processing
         UnknownResponse
     }
 
-    /// <summary>Sent to the gateways as its number: checking 0, savings 1.</summary>
+    /// <summary>Sent to the gateways as its number: checking 1, savings 0, the numbers 013 gives the service's copy (StatusWindow) and casts between the two by.</summary>
     public enum AccountType
     {
-        Checking = 0,
-        Savings = 1
+        Checking = 1,
+        Savings = 0
     }
 
     /// <summary>Sent to the gateways as its number: personal 0 (payer's names), business 1 (company name).</summary>

@@ -132,6 +132,31 @@ namespace Velsatro.Financial.Processing
         }
 
         /// <summary>
+        /// Voids the charge named by TransId (the transaction id its reply gave), for Amount when one
+        /// is set; the reply is read as a charge's.
+        /// </summary>
+        public override void VoidTransactionRequest()
+        {
+            Log("VoidTransactionRequest start");
+
+            long transactionId;
+            if (!long.TryParse(TransId, NumberStyles.Integer, CultureInfo.InvariantCulture, out transactionId))
+            {
+                SetError("There is no transaction id to void.");
+                return;
+            }
+
+            string reply = Post("api/transaction/void", new VoidRequest
+            {
+                TransactionId = transactionId,
+                TotalAmount = Amount > 0 ? Amount : (decimal?)null
+            });
+
+            ReadChargeResponse(reply);
+            Log("VoidTransactionRequest end: " + m_Response.ToString());
+        }
+
+        /// <summary>
         /// Debits the bank account behind PayerIdentifier; an account without a token is tokenized
         /// from m_checks first.
         /// </summary>

@@ -17,10 +17,11 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
         public static Velsatro.Financial.Processing.FirstAmerican fa;
 
         /// <summary>
-        /// A complete track II: ";" account (12 to 19 digits) "=" expiry (YYMM) ... "?".
+        /// A complete track II: ";" account (12 to 19 digits) "=" expiry (YYMM) ..., with or without
+        /// the end sentinel "?" (008's SplitRawIntoTracks splits a swipe at it, so drops it).
         /// ParseTrackII relies on this shape.
         /// </summary>
-        private static readonly Regex TrackIIPattern = new Regex(@"^;\d{12,19}=\d{4}[^?]*\?$");
+        private static readonly Regex TrackIIPattern = new Regex(@"^;\d{12,19}=\d{4}[^?]*\??$");
 
         public static bool VerifyTrackII(Velsatro.Financial.Processing.CreditCard card)
         {
@@ -35,8 +36,9 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
         /// <summary>
         /// Voids a card transaction (order id, processor transaction id) with the location's
         /// processor that took it, set up as the pending-charges run sets it up. The amount is
-        /// sent for the processors that need it (StorageCommanderPay, TD). True when the processor
-        /// approved the void.
+        /// sent for the processors that need it (StorageCommanderPay, TD). A Cayan sale's
+        /// transaction id is the token its reply gave, which Cayan voids by. True when the
+        /// processor approved the void.
         /// </summary>
         public static bool VoidCreditCardTransaction(int orderId, string processorTransactionId, ESTServices._Location location, Guid processorId, bool cardholderPresent, decimal amount = 0)
         {
@@ -99,6 +101,10 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 
                 oProcessor.OrderId = orderId;
                 oProcessor.TransId = processorTransactionId;
+                if (processor.ProcessorType == ESTServices.EnumProcessorTypes.Cayan)
+                {
+                    oProcessor.PayerIdentifier = processorTransactionId;
+                }
                 oProcessor.Amount = amount;
                 oProcessor.cardholderPresent = cardholderPresent;
                 oProcessor.VoidTransactionRequest();

@@ -614,12 +614,30 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
         }
 
         /// <summary>
-        /// The location's processor named by the DefaultProcessor setting, else its first one.
+        /// The location's processor named by the DefaultProcessor setting, else its first one. A
+        /// Cayan, TD, Elterel or SC Pay location with no processor list gets one built from its own
+        /// fields, as MainWindow builds the others: Merchant ID (ProcessorCustomerId), User or Site
+        /// ID (PPIToken), password and device; TD's profiles and batch passcodes are the two tokens.
         /// </summary>
         public static ESTServices._Processor GetProcessorFromLocation(ESTServices._Location location)
         {
-            if (location == null || location.Processors == null || location.Processors.Length == 0)
+            if (location == null)
             {
+                return null;
+            }
+            if (location.Processors == null || location.Processors.Length == 0)
+            {
+                switch (location.ProcessorType)
+                {
+                    case ESTServices.EnumProcessorTypes.Cayan:
+                        return new ESTServices._Processor { LocationId = location.LocationId, ProcessorType = location.ProcessorType, Description = "Cayan", MerchantName = location.ProcessorCustomerId, MerchantId = location.PPIToken, MerchantPassword = location.ProcessorPassword, DeviceId = location.ProcessorDeviceID };
+                    case ESTServices.EnumProcessorTypes.TDBank:
+                        return new ESTServices._Processor { LocationId = location.LocationId, ProcessorType = location.ProcessorType, Description = "TD Bank", MerchantId = location.ProcessorCustomerId, MerchantPassword = location.ProcessorPassword, RegKey = location.PPIToken, AchMerchantId = location.PPIToken2, DeviceId = location.ProcessorDeviceID };
+                    case ESTServices.EnumProcessorTypes.ELTEREL:
+                        return new ESTServices._Processor { LocationId = location.LocationId, ProcessorType = location.ProcessorType, Description = "Elterel", MerchantId = location.ProcessorCustomerId, MerchantName = location.PPIToken, MerchantPassword = location.ProcessorPassword, DeviceId = location.ProcessorDeviceID };
+                    case ESTServices.EnumProcessorTypes.StorageCommanderPay:
+                        return new ESTServices._Processor { LocationId = location.LocationId, ProcessorType = location.ProcessorType, Description = "Storage Commander Pay", MerchantId = location.ProcessorCustomerId };
+                }
                 return null;
             }
             ESTServices._Processor processor = location.Processors.FirstOrDefault(p => p.Description == Settings.Default.DefaultProcessor);

@@ -198,6 +198,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 				{
 					App.Ing.FormDataEvent += new Velsatro.Ingenico.Ingenico.IngenicoEventHandler(Ing_FormDataEvent);
 					App.Ing.MSRDataEvent += new Velsatro.Ingenico.Ingenico.IngenicoEventHandler(Ing_MSRDataEvent);
+					App.Ing.SigcapDataEvent += new Velsatro.Ingenico.Ingenico.IngenicoEventHandler(Ing_FormDataEvent);
 				}
 			}
 			if (bIngenico)
@@ -246,6 +247,23 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 			{
 				App.LogError(ex);
 			}
+		}
+
+		/// <summary>
+		/// Reads the signature the customer gave on the pad's SignCC form into signature_data, decoded as
+		/// IngenicoSignatureControl.GetSignatureData decodes it. False while the signature box is empty.
+		/// </summary>
+		private bool GetCCSignatureFromPad()
+		{
+			App.Ing.QuerySignatureBoxData();
+			if (App.Ing.FormRawData.Length == 0)
+				return false;
+			AxENFORMSIGDISPLAYLib.AxENFormSigDisplay sigDisplay = (AxENFORMSIGDISPLAYLib.AxENFormSigDisplay)formsHost.Child;
+			sigDisplay.SetOPOSBCNIBBLESignatureData(App.Ing.FormRawData);
+			string image = sigDisplay.ConvertSignatureToImageBuffer(1, 224, 112, false);
+			signature_data = System.Text.Encoding.Convert(System.Text.Encoding.Unicode, System.Text.Encoding.GetEncoding(1252), System.Text.Encoding.Unicode.GetBytes(image));
+			App.Ing.ClearInput();
+			return true;
 		}
 
 		/// <summary>
@@ -324,12 +342,13 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 		/// <summary>
 		/// Records what a terminal sale or authorization (Cayan, First American) returned, as the other
 		/// terminal charges do: the processor's transaction id first, then the card on the cart when
-		/// approved, or the decline with its receipt.
+		/// approved, or the decline with its receipt. A Cayan sale is named by the token its reply
+		/// gave, which its void sends.
 		/// </summary>
 		private void ProcessTerminalResponse(ProcessorBase proc, Button buttonScan)
 		{
-			App.estClient.UpdateProcessorTransactionId(LastPaymentTransactionId, proc.TransId, App.RegistrationAuthorization);
-			processorTID = proc.TransId;
+			processorTID = proc is Cayan ? proc.PayerIdentifier : proc.TransId;
+			App.estClient.UpdateProcessorTransactionId(LastPaymentTransactionId, processorTID, App.RegistrationAuthorization);
 			Mouse.OverrideCursor = null;
 
 			switch (proc.m_Response)
@@ -682,6 +701,11 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 						paymentProcessStep = PaymentProgress.ppScanCard;
 						ScanCreditCard();
 					}
+					// The customer signed: the pad is released a moment later, outside its own event.
+					else if (paymentProcessStep == PaymentProgress.ppSignature && GetCCSignatureFromPad())
+					{
+						_timer.Start();
+					}
 					break;
 				case (int)Velsatro.Ingenico.Ingenico.KEYNUMBER.FCT2:
 				case (int)Velsatro.Ingenico.Ingenico.KEYNUMBER.CANCEL:
@@ -722,17 +746,34 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 					App.Ing.EnableMSR(false);
 					buttonAuthorizeCard.IsEnabled = true;
 					EnableChargeCardButton(null);
-					// The pad is released a moment later, outside its own event.
-					_timer.Start();
+					// The customer signs for the card on the pad (shown here as it is read); without the
+					// signature form the pad is released a moment later, outside its own event.
+					if (formsHost.Child == null)
+						formsHost.Child = new AxENFORMSIGDISPLAYLib.AxENFormSigDisplay();
+					formsHost.Visibility = Visibility.Visible;
+					if (App.Ing.DisplaySignatureForm(33, App.Ing.GetFormName("SignCC")))
+					{
+						paymentProcessStep = PaymentProgress.ppSignature;
+						App.Ing.EnableSigcapDataEvents(true);
+						App.Ing.EnableFormDataEvents(true);
+					}
+					else
+						_timer.Start();
 					break;
 			}
 		}
 
 		private void passwordCreditCardNumber_PasswordChanged(object sender, RoutedEventArgs e)
 		{
-			// The typed number is the card's account; the number box above shows it masked.
+			// The typed number stays in the box, which the charge reads. The card takes its first and last
+			// four as a swipe does, and only those as its account (shown above, and kept with a phone charge).
 			if (Cart != null && Cart.Payment != null && Cart.Payment.CreditCardPayment != null)
-				Cart.Payment.CreditCardPayment.Account = passwordCreditCardNumber.Password;
+			{
+				string account = passwordCreditCardNumber.Password.Trim();
+				Cart.Payment.CreditCardPayment.FirstFour = account.Length > 7 ? account.Substring(0, 4) : string.Empty;
+				Cart.Payment.CreditCardPayment.LastFour = account.Length > 3 ? account.Substring(account.Length - 4) : string.Empty;
+				Cart.Payment.CreditCardPayment.Account = Cart.Payment.CreditCardPayment.FirstFour + Cart.Payment.CreditCardPayment.LastFour;
+			}
 			EnableChargeCardButton(sender);
 			buttonAuthorizeCard.IsEnabled = true;
 		}

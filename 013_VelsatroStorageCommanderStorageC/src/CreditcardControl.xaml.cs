@@ -163,8 +163,9 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                         }
                         else
                         {
-                            // Default to location processor.
-                            processor = Location.Processors.FirstOrDefault(p => p.ProcessorType == Location.ProcessorType);
+                            // Default to location processor; one without a processor list
+                            // gets the one built from its own fields.
+                            processor = Location.Processors == null || Location.Processors.Length == 0 ? App.GetProcessorFromLocation(Location) : Location.Processors.FirstOrDefault(p => p.ProcessorType == Location.ProcessorType);
                         }
                     }
 
@@ -518,9 +519,12 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                                     if (top != null)
                                         top.checkCreditCard.IsEnabled = false;
 
-                                    if (!string.IsNullOrEmpty(proc.TransId))
+                                    // A Cayan sale is named by the token its reply gave, which its
+                                    // void sends.
+                                    string saleTid = processorType == EnumProcessorTypes.Cayan ? proc.PayerIdentifier : proc.TransId;
+                                    if (!string.IsNullOrEmpty(saleTid))
                                     {
-                                        Response res2 = App.estClient.UpdateProcessorTransactionId(res.TransactionId, proc.TransId, App.RegistrationAuthorization);
+                                        Response res2 = App.estClient.UpdateProcessorTransactionId(res.TransactionId, saleTid, App.RegistrationAuthorization);
                                         if (!res2.Success)
                                             App.LogError("Error updating processor transaction identifier: " + res2.ErrorDescription?.ToString(), false);
                                     }

@@ -461,9 +461,12 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 											cart.Payment.CreditCardPayment.Zip = r.AutoPayRequest.AutoPayItem.BillingZip;
 											cart.Payment.CreditCardPayment.ExpDate = r.AutoPayRequest.AutoPayItem.Expiration.Replace("/", "");
 											cart.Payment.CreditCardPayment.ReceiptInfo = oProcessor.m_creditCard.ReceiptInfo;
-											if (!string.IsNullOrEmpty(oProcessor.TransId))
+											// A Cayan sale is named by the token its reply
+											// gave, which its void sends.
+											string saleTid = oProcessor is Cayan ? oProcessor.PayerIdentifier : oProcessor.TransId;
+											if (!string.IsNullOrEmpty(saleTid))
 											{
-												App.estClient.UpdateProcessorTransactionId(transOrder.TransactionId, oProcessor.TransId, App.RegistrationAuthorization);
+												App.estClient.UpdateProcessorTransactionId(transOrder.TransactionId, saleTid, App.RegistrationAuthorization);
 											}
 											// After a TD charge, the series id is written back
 											// into AccountNumber when it was empty, so the saved

@@ -699,6 +699,15 @@ namespace GatewayStandIn
                 });
             }
             JObject b = JObject.Parse(body);
+            if (path == "/api/transaction/void")
+            {
+                // A charge is voided once, for at most its amount.
+                Txn t = Find(x => x.Id == (string)b["transactionID"] && x.Kind == "SCPAY");
+                decimal amount = (decimal?)b["totalAmount"] ?? (t == null ? 0m : t.Amount);
+                if (t == null || amount > t.Amount || !Void(t))
+                    return Json(new JObject { ["isSuccessful"] = false, ["responseCode"] = 400, ["responseDetails"] = new JArray(new JObject { ["message"] = "Transaction not found, already voided or less than the amount" }) }, 400);
+                return Json(new JObject { ["isSuccessful"] = true, ["responseCode"] = 0, ["transactionID"] = t.Id, ["amountDetails"] = new JObject { ["approvedTotalAmount"] = Money(amount) } });
+            }
             Txn c;
             if (path == "/api/terminal/charge" || path == "/api/token/charge")
             {

@@ -26,6 +26,19 @@ namespace FullsteamPayJson
     }
 
     /// <summary>
+    /// Voids a charge by the transaction id its reply gave, for the amount when one is sent. The
+    /// reply has the shape of TerminalChargeResponse.
+    /// </summary>
+    public class VoidRequest
+    {
+        [JsonProperty("transactionID", NullValueHandling = NullValueHandling.Ignore)]
+        public long? TransactionId { get; set; }
+
+        [JsonProperty("totalAmount", NullValueHandling = NullValueHandling.Ignore)]
+        public decimal? TotalAmount { get; set; }
+    }
+
+    /// <summary>
     /// Stores a bank account (routing and account number) as a token. The reply has the shape of
     /// TerminalChargeResponse, with the token in Token.
     /// </summary>
@@ -38,7 +51,7 @@ namespace FullsteamPayJson
         public string AccountNumber { get; set; }
 
         /// <summary>
-        /// 0 checking, 1 savings, as bankAccountType in the charge response.
+        /// The Check's AccountType number (checking 1, savings 0), as bankAccountType in the charge response.
         /// </summary>
         [JsonProperty("bankAccountType", NullValueHandling = NullValueHandling.Ignore)]
         public long? BankAccountType { get; set; }

@@ -21,11 +21,11 @@ namespace Velsatro.StorageCommander.ConfigurationManager.ESTServices {
         
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        Checking = 0,
+        Checking = 1,
         
         /// <remarks/>
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        Savings = 1,
+        Savings = 0,
     }
     
     /// <remarks/>
