@@ -6,7 +6,8 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 {
     /// <summary>
     /// Shows a flag on the control that means its opposite (the "Disable online payments" check box
-    /// bound to the contract's WebAvailable), both ways.
+    /// bound to the contract's WebAvailable; in 010 the "Fixed" choice beside a "Percent" one bound to
+    /// IsPercent), both ways.
     /// </summary>
     public class InverseBooleanConverter : IValueConverter
     {
