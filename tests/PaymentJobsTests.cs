@@ -441,5 +441,21 @@ namespace StorageCommander.Tests
             cancel.VoidTransactionRequest();
             Assert.Equal(ResponseType.Error, cancel.m_Response);
         }
+
+        [Fact]
+        public void ScPayAchDebitsAScannedCheckThroughABankAccountToken()
+        {
+            // The facility's SC Pay processor as the check control sets it up for a scanned check.
+            StorageCommanderPay ach = Processor<StorageCommanderPay>(ChargeEngine.StorageCommanderPay, 64.00M);
+            ach.SetAuthenticationData("MERCHANT-1");
+            ach.cardholderPresent = true;
+            ach.m_checks = new Check { m_RoutingNumber = "011000015", m_AccountNumber = "123456789", m_CheckNumber = "1042", m_FirstName = "Pat", m_LastName = "Doe" };
+            ach.AchRequest();
+
+            Assert.Equal(ResponseType.Approved, ach.m_Response);
+            Assert.False(string.IsNullOrEmpty(ach.PayerIdentifier));
+            Assert.False(string.IsNullOrEmpty(ach.TransId));
+            Assert.Equal(64.00M, ach.Amount);
+        }
     }
 }

@@ -172,7 +172,11 @@ namespace Velsatro.Financial.Processing
 
             if (string.IsNullOrWhiteSpace(PayerIdentifier))
             {
+                // Reading the token's reply sets Amount to its approved amount (nothing), so the
+                // debit's amount is kept across it.
+                decimal amount = Amount;
                 GenerateToken();
+                Amount = amount;
                 if (string.IsNullOrWhiteSpace(PayerIdentifier))
                 {
                     return;
