@@ -624,9 +624,9 @@
                   {
                       Owner = this
                   };
+                  receiveMerchandiseWindow.SalesMode = false;
                   receiveMerchandiseWindow.merchandiseControl.LoadShoppingCartItems(this.products);
                   receiveMerchandiseWindow.Location = this.CurrentFacility;
-                  receiveMerchandiseWindow.SalesMode = false;
                   receiveMerchandiseWindow.Show();
               }
               catch (Exception exception)
