@@ -363,7 +363,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             CollectionViewSource lateViewSource = new CollectionViewSource();
             lateViewSource.Filter += CollectionViewSource_LateFilter;
             BindingOperations.SetBinding(lateViewSource, CollectionViewSource.SourceProperty, new Binding("QuickListData.PastDue") { Source = this });
-            listLate = new System.Windows.Controls.ListBox();
+            listLate = new System.Windows.Controls.ListBox { ItemTemplate = ContractRowTemplate(false) };
             listLate.SetBinding(ItemsControl.ItemsSourceProperty, new Binding { Source = lateViewSource });
             listLate.MouseDoubleClick += listLate_MouseDoubleClick;
             System.Windows.Controls.MenuItem menuitemLateDetails = new System.Windows.Controls.MenuItem { Header = "Details" };
@@ -399,7 +399,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             panelToDo.Children.Add(buttonPrintToDo);
             textLoadingData = new System.Windows.Controls.TextBlock { Text = "Loading Data" };
             panelToDo.Children.Add(textLoadingData);
-            listToDo = new System.Windows.Controls.ListBox();
+            listToDo = new System.Windows.Controls.ListBox { DisplayMemberPath = "Title" };
             listToDo.SetBinding(ItemsControl.ItemsSourceProperty, new Binding("QuickListData.ToDo") { Source = this });
             listToDo.MouseDoubleClick += listToDo_MouseDoubleClick;
             quickLists.Children.Add(new DockPanel { Children = { panelToDo, listToDo } });
@@ -418,16 +418,16 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             CollectionViewSource contactViewSource = new CollectionViewSource();
             contactViewSource.Filter += CollectionViewSource_ContactFilter;
             BindingOperations.SetBinding(contactViewSource, CollectionViewSource.SourceProperty, new Binding("QuickListData.Contacts") { Source = this });
-            listWaiting = new System.Windows.Controls.ListBox();
+            listWaiting = new System.Windows.Controls.ListBox { ItemTemplate = TextRowTemplate(new Binding("Contact.LastName"), new Binding("Contact.FirstName")) };
             listWaiting.SetBinding(ItemsControl.ItemsSourceProperty, new Binding { Source = contactViewSource });
             listWaiting.MouseDoubleClick += listWaiting_MouseDoubleClick;
             listWaiting.SelectionChanged += listWaiting_SelectionChanged;
             quickLists.Children.Add(new DockPanel { Children = { panelContacts, listWaiting } });
 
-            listReceiptsByCategory = new System.Windows.Controls.ListBox();
+            listReceiptsByCategory = new System.Windows.Controls.ListBox { ItemTemplate = TextRowTemplate(new Binding("Category"), new Binding("Amount") { StringFormat = "C" }) };
             listReceiptsByCategory.SetBinding(ItemsControl.ItemsSourceProperty, new Binding("ReceiptsByCategory") { Source = this });
             quickLists.Children.Add(listReceiptsByCategory);
-            listReceiptsByAccount = new System.Windows.Controls.ListBox();
+            listReceiptsByAccount = new System.Windows.Controls.ListBox { ItemTemplate = TextRowTemplate(new Binding("Account"), new Binding("Amount") { StringFormat = "C" }) };
             listReceiptsByAccount.SetBinding(ItemsControl.ItemsSourceProperty, new Binding("ReceiptsByAccount") { Source = this });
             quickLists.Children.Add(listReceiptsByAccount);
 
@@ -665,6 +665,25 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                 button.SetBinding(TagProperty, new Binding());
                 button.AddHandler(ButtonBase.ClickEvent, click);
                 row.AppendChild(button);
+            }
+            return new DataTemplate { VisualTree = row };
+        }
+
+        /// <summary>
+        /// Builds a row of text blocks, one per binding, for the quick-view lists whose items are
+        /// not contracts: the contacts (last and first names) and the receipts (category or
+        /// account, and amount).
+        /// </summary>
+        private DataTemplate TextRowTemplate(params BindingBase[] bindings)
+        {
+            FrameworkElementFactory row = new FrameworkElementFactory(typeof(StackPanel));
+            row.SetValue(StackPanel.OrientationProperty, Orientation.Horizontal);
+            foreach (BindingBase binding in bindings)
+            {
+                FrameworkElementFactory text = new FrameworkElementFactory(typeof(TextBlock));
+                text.SetValue(MarginProperty, new Thickness(0, 0, 8, 0));
+                text.SetBinding(TextBlock.TextProperty, binding);
+                row.AppendChild(text);
             }
             return new DataTemplate { VisualTree = row };
         }
