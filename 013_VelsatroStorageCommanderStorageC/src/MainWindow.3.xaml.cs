@@ -614,12 +614,12 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                             mView.SortDescriptions.Clear();
                             if (radioSortCDate.IsChecked.GetValueOrDefault())
                             {
-                                mView.SortDescriptions.Add(new SortDescription("FollowUP", ListSortDirection.Ascending));
+                                mView.SortDescriptions.Add(new SortDescription("FollowUp", ListSortDirection.Ascending));
                             }
                             else if (radioSortCName.IsChecked.GetValueOrDefault())
                             {
-                                mView.SortDescriptions.Add(new SortDescription("LastName", ListSortDirection.Ascending));
-                                mView.SortDescriptions.Add(new SortDescription("FirstName", ListSortDirection.Ascending));
+                                mView.SortDescriptions.Add(new SortDescription("Contact.LastName", ListSortDirection.Ascending));
+                                mView.SortDescriptions.Add(new SortDescription("Contact.FirstName", ListSortDirection.Ascending));
                             }
                         }
 
