@@ -655,6 +655,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             foreach (string path in new[] { "LastName", "FirstName" })
             {
                 FrameworkElementFactory text = new FrameworkElementFactory(typeof(TextBlock));
+                text.SetValue(MarginProperty, new Thickness(8, 0, 0, 0));
                 text.SetBinding(TextBlock.TextProperty, new Binding(path));
                 row.AppendChild(text);
             }
