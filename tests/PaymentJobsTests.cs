@@ -438,5 +438,42 @@ namespace StorageCommander.Tests
             Assert.Equal("5454", sale.m_creditCard.LastFour);
             Assert.Equal(CardType.MasterCard, sale.m_creditCard.CardTypeFromDevice);
         }
+
+        // ---- First American ----
+
+        [Fact]
+        public void FirstAmericanKeyedSaleOnTheDeviceLeavesAVaultTokenThenVoid()
+        {
+            // The front desk's connection (MainWindow) and its keyed charge (CreditcardControl's ChargeFirstAmerican).
+            Guid gateway = Guid.NewGuid();
+            var fa = new FirstAmerican(9999);
+            fa.SetAuthenticationData(gateway, "MID1", "PROC1", "TC1", "TID1", "BANK1", "ACH1");
+            fa.Reset();
+            fa.Amount = 31.00M;
+            fa.OrderId = Interlocked.Increment(ref order);
+            fa.IsUsingDevice = true;
+            fa.IsKeyed = true;
+            fa.SendSaleRequest();
+            Assert.Equal(ResponseType.Approved, fa.m_Response);
+            Assert.Equal(31.00M, fa.Amount);
+            Assert.Contains("Card Entry Method: Manual", fa.m_creditCard.ReceiptInfo);
+
+            // The vault token the device's one-time token became, as a card on file is charged later.
+            var onFile = Processor<FirstAmerican>(ChargeEngine.FirstAmericanBank, 0M);
+            onFile.SetAuthenticationData(gateway, "MID1", "PROC1", "TC1", "TID1", "BANK1", "ACH1");
+            onFile.QueryVaultKey(fa.PayerIdentifier);
+            Assert.Equal(ResponseType.Approved, onFile.m_Response);
+            Assert.Equal("1111", onFile.m_creditCard.LastFour);
+            Assert.Equal("1230", onFile.m_creditCard.ExpDate);
+
+            // The void (App.VoidCreditCardTransaction) by the processor's transaction id.
+            var cancel = Processor<FirstAmerican>(ChargeEngine.FirstAmericanBank, 31.00M);
+            cancel.SetAuthenticationData(gateway, "MID1", "PROC1", "TC1", "TID1", "BANK1", "ACH1");
+            cancel.TransId = fa.TransId;
+            cancel.VoidTransactionRequest();
+            Assert.Equal(ResponseType.Approved, cancel.m_Response);
+            cancel.VoidTransactionRequest();
+            Assert.Equal(ResponseType.Error, cancel.m_Response);
+        }
     }
 }

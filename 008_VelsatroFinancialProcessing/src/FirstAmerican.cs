@@ -2832,7 +2832,9 @@ namespace Velsatro.Financial.Processing
                     OpenTimeout = TimeSpan.MaxValue,
                     CloseTimeout = TimeSpan.MaxValue,
                     ReceiveTimeout = TimeSpan.MaxValue,
-                    SendTimeout = TimeSpan.MaxValue
+                    // The longest wait Mono's WCF accepts (it waits for the reply with WaitHandle.WaitOne, whose
+                    // limit is Int32.MaxValue milliseconds, about 24 days); TimeSpan.MaxValue throws there.
+                    SendTimeout = TimeSpan.FromMilliseconds(int.MaxValue)
                 };
                 
                 var ea = new System.ServiceModel.EndpointAddress(GetServiceUrl());
@@ -3210,6 +3212,7 @@ namespace Velsatro.Financial.Processing
                     {
                         host = host.Replace("{Port}", Port.ToString());
                     }
+                    host = GatewayUrl("FirstAmerican.DeviceUrl", host);
 
                     Log("Web Socket Server URL: " + host);
                     ws = new WebSocket(host);

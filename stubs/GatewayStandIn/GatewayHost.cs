@@ -23,7 +23,7 @@ using Newtonsoft.Json.Linq;
 
 namespace GatewayStandIn
 {
-    public sealed class GatewayHost : IDisposable
+    public sealed partial class GatewayHost : IDisposable
     {
         private sealed class Txn
         {
@@ -67,6 +67,7 @@ namespace GatewayStandIn
             Listen("http://" + _device + ":8080/", Ced);
             Serve(10009, PaxSession);
             Serve(28999, TdTerminalSession);
+            ServeFirstAmerican();
         }
 
         public void Dispose()
