@@ -45,9 +45,13 @@ namespace DocuSignStandIn
         {
             listener.Start();
             Host = "127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port;
-            RemoteCertificateValidationCallback previous = ServicePointManager.ServerCertificateValidationCallback;
-            ServicePointManager.ServerCertificateValidationCallback = (s, c, chain, errors) =>
-                errors == SslPolicyErrors.None || c.GetCertHashString() == certificate.GetCertHashString() || (previous != null && previous(s, c, chain, errors));
+            // Kept with the check set before it (the gateway stand-in's), under the lock that one takes too.
+            lock (typeof(ServicePointManager))
+            {
+                RemoteCertificateValidationCallback previous = ServicePointManager.ServerCertificateValidationCallback;
+                ServicePointManager.ServerCertificateValidationCallback = (s, c, chain, errors) =>
+                    errors == SslPolicyErrors.None || c.GetCertHashString() == certificate.GetCertHashString() || (previous != null && previous(s, c, chain, errors));
+            }
             new Thread(Accept) { IsBackground = true }.Start();
         }
 

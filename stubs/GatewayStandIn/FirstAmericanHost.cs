@@ -51,9 +51,14 @@ namespace GatewayStandIn
         private void ServeFirstAmerican()
         {
             _certificate = MakeCertificate();
-            RemoteCertificateValidationCallback previous = ServicePointManager.ServerCertificateValidationCallback;
-            ServicePointManager.ServerCertificateValidationCallback = (s, c, chain, errors) =>
-                errors == SslPolicyErrors.None || c.GetCertHashString() == _certificate.GetCertHashString() || (previous != null && previous(s, c, chain, errors));
+            // The DocuSign stand-in sets the same process-wide check, maybe at once in another test: both add theirs
+            // to the one already set, under the same lock.
+            lock (typeof(ServicePointManager))
+            {
+                RemoteCertificateValidationCallback previous = ServicePointManager.ServerCertificateValidationCallback;
+                ServicePointManager.ServerCertificateValidationCallback = (s, c, chain, errors) =>
+                    errors == SslPolicyErrors.None || c.GetCertHashString() == _certificate.GetCertHashString() || (previous != null && previous(s, c, chain, errors));
+            }
             var listener = new TcpListener(IPAddress.Loopback, FirstAmericanPort);
             listener.Start();
             _tcp.Add(listener);
