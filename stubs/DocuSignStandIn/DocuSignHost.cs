@@ -15,14 +15,6 @@ using System.Text;
 using System.Threading;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using Org.BouncyCastle.Asn1.X509;
-using Org.BouncyCastle.Crypto;
-using Org.BouncyCastle.Crypto.Generators;
-using Org.BouncyCastle.Crypto.Operators;
-using Org.BouncyCastle.Math;
-using Org.BouncyCastle.Pkcs;
-using Org.BouncyCastle.Security;
-using Org.BouncyCastle.X509;
 
 namespace DocuSignStandIn
 {
@@ -33,7 +25,7 @@ namespace DocuSignStandIn
         readonly Dictionary<string, RSAParameters> consents = new Dictionary<string, RSAParameters>();
         readonly Dictionary<string, string> tokens = new Dictionary<string, string>();
         readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-        readonly X509Certificate2 certificate = MakeCertificate();
+        readonly X509Certificate2 certificate = StandIns.LoopbackCertificate.MakeTrusted();
 
         /// <summary>Envelopes by id, as posted, with "status" and the sender's "accountId" and "senderUserId".</summary>
         public readonly Dictionary<string, JObject> Envelopes = new Dictionary<string, JObject>();
@@ -45,13 +37,6 @@ namespace DocuSignStandIn
         {
             listener.Start();
             Host = "127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port;
-            // Kept with the check set before it (the gateway stand-in's), under the lock that one takes too.
-            lock (typeof(ServicePointManager))
-            {
-                RemoteCertificateValidationCallback previous = ServicePointManager.ServerCertificateValidationCallback;
-                ServicePointManager.ServerCertificateValidationCallback = (s, c, chain, errors) =>
-                    errors == SslPolicyErrors.None || c.GetCertHashString() == certificate.GetCertHashString() || (previous != null && previous(s, c, chain, errors));
-            }
             new Thread(Accept) { IsBackground = true }.Start();
         }
 
@@ -204,26 +189,6 @@ namespace DocuSignStandIn
         {
             text = text.Replace('-', '+').Replace('_', '/');
             return Convert.FromBase64String(text.PadRight(text.Length + (4 - text.Length % 4) % 4, '='));
-        }
-
-        static X509Certificate2 MakeCertificate()
-        {
-            var generator = new RsaKeyPairGenerator();
-            generator.Init(new KeyGenerationParameters(new SecureRandom(), 2048));
-            AsymmetricCipherKeyPair keys = generator.GenerateKeyPair();
-            var builder = new X509V3CertificateGenerator();
-            var name = new X509Name("CN=127.0.0.1");
-            builder.SetSerialNumber(BigInteger.One);
-            builder.SetIssuerDN(name);
-            builder.SetSubjectDN(name);
-            builder.SetNotBefore(DateTime.UtcNow.AddDays(-1));
-            builder.SetNotAfter(DateTime.UtcNow.AddDays(1));
-            builder.SetPublicKey(keys.Public);
-            var store = new Pkcs12StoreBuilder().Build();
-            store.SetKeyEntry("standin", new AsymmetricKeyEntry(keys.Private), new[] { new X509CertificateEntry(builder.Generate(new Asn1SignatureFactory("SHA256WITHRSA", keys.Private))) });
-            var pfx = new MemoryStream();
-            store.Save(pfx, "standin".ToCharArray(), new SecureRandom());
-            return new X509Certificate2(pfx.ToArray(), "standin");
         }
     }
 }

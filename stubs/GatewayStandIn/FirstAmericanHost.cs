@@ -19,14 +19,6 @@ using System.Text;
 using System.Threading;
 using System.Xml.Linq;
 using Newtonsoft.Json.Linq;
-using Org.BouncyCastle.Asn1.X509;
-using Org.BouncyCastle.Crypto;
-using Org.BouncyCastle.Crypto.Generators;
-using Org.BouncyCastle.Crypto.Operators;
-using Org.BouncyCastle.Math;
-using Org.BouncyCastle.Pkcs;
-using Org.BouncyCastle.Security;
-using Org.BouncyCastle.X509;
 
 namespace GatewayStandIn
 {
@@ -47,35 +39,8 @@ namespace GatewayStandIn
 
         private void ServeFirstAmerican()
         {
-            _certificate = MakeCertificate();
-            // The DocuSign stand-in sets the same process-wide check, maybe at once in another test: both add theirs
-            // to the one already set, under the same lock.
-            lock (typeof(ServicePointManager))
-            {
-                RemoteCertificateValidationCallback previous = ServicePointManager.ServerCertificateValidationCallback;
-                ServicePointManager.ServerCertificateValidationCallback = (s, c, chain, errors) =>
-                    errors == SslPolicyErrors.None || c.GetCertHashString() == _certificate.GetCertHashString() || (previous != null && previous(s, c, chain, errors));
-            }
-            var listener = new TcpListener(IPAddress.Loopback, FirstAmericanPort);
-            listener.Start();
-            _tcp.Add(listener);
-            new Thread(() =>
-            {
-                while (true)
-                {
-                    TcpClient client;
-                    try { client = listener.AcceptTcpClient(); } catch (Exception) { return; }
-                    ThreadPool.QueueUserWorkItem(_ =>
-                    {
-                        using (client)
-                        using (var ssl = new SslStream(client.GetStream()))
-                        {
-                            try { FirstAmericanSession(ssl); }
-                            catch (Exception) { }
-                        }
-                    });
-                }
-            }) { IsBackground = true }.Start();
+            _certificate = StandIns.LoopbackCertificate.MakeTrusted();
+            Serve(IPAddress.Loopback, FirstAmericanPort, stream => { using (var ssl = new SslStream(stream)) FirstAmericanSession(ssl); });
         }
 
         private void FirstAmericanSession(SslStream ssl)
@@ -312,26 +277,6 @@ namespace GatewayStandIn
             frame.AddRange(payload);
             ws.Write(frame.ToArray(), 0, frame.Count);
             ws.Flush();
-        }
-
-        private static X509Certificate2 MakeCertificate()
-        {
-            var generator = new RsaKeyPairGenerator();
-            generator.Init(new KeyGenerationParameters(new SecureRandom(), 2048));
-            AsymmetricCipherKeyPair keys = generator.GenerateKeyPair();
-            var builder = new X509V3CertificateGenerator();
-            var name = new X509Name("CN=127.0.0.1");
-            builder.SetSerialNumber(BigInteger.One);
-            builder.SetIssuerDN(name);
-            builder.SetSubjectDN(name);
-            builder.SetNotBefore(DateTime.UtcNow.AddDays(-1));
-            builder.SetNotAfter(DateTime.UtcNow.AddDays(1));
-            builder.SetPublicKey(keys.Public);
-            var store = new Pkcs12StoreBuilder().Build();
-            store.SetKeyEntry("standin", new AsymmetricKeyEntry(keys.Private), new[] { new X509CertificateEntry(builder.Generate(new Asn1SignatureFactory("SHA256WITHRSA", keys.Private))) });
-            var pfx = new MemoryStream();
-            store.Save(pfx, "standin".ToCharArray(), new SecureRandom());
-            return new X509Certificate2(pfx.ToArray(), "standin");
         }
     }
 }

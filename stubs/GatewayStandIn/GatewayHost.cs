@@ -70,8 +70,8 @@ namespace GatewayStandIn
         {
             Listen(Url + "/", Gateway);
             Listen("http://" + _device + ":8080/", Ced);
-            Serve(10009, PaxSession);
-            Serve(28999, TdTerminalSession);
+            Serve(IPAddress.Parse(_device), 10009, PaxSession);
+            Serve(IPAddress.Parse(_device), 28999, TdTerminalSession);
             ServeFirstAmerican();
         }
 
@@ -761,9 +761,9 @@ namespace GatewayStandIn
 
         // ---- TCP terminals ----
 
-        private void Serve(int port, Action<NetworkStream> session)
+        private void Serve(IPAddress address, int port, Action<NetworkStream> session)
         {
-            var listener = new TcpListener(IPAddress.Parse(_device), port);
+            var listener = new TcpListener(address, port);
             listener.Start();
             _tcp.Add(listener);
             new Thread(() =>
