@@ -1618,10 +1618,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                                     // The void amount is read from the payment description, and
                                     // only some processors are sent it. Descriptions with a colon
                                     // keep the text from the colon on. Otherwise the text after
-                                    // the first space is used, once the "$" and "..." have been
-                                    // removed. For example, "Visa ...4242 $65" becomes "Visa 4242
-                                    // 65", the text after the first space is "4242 65", and the
-                                    // digit filter then gives 424265.
+                                    // the "$" is used, so "Visa ...4242 $65" gives 65.
                                     decimal groupAmount = 0.0M;
                                     string amt = string.Empty;
                                     //If new way?
@@ -1642,9 +1639,8 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                                     {
                                         //format should be Visa ...4242 $65 where dollar amount follows the $ followed by a space before the "...4242"
                                         amt = strDescription.Replace(',', '.').Trim();
-                                        amt = amt.Replace("$", "").Trim();     //just in case
+                                        amt = amt.Substring(amt.IndexOf('$') + 1).Trim();
                                         amt = amt.Replace("...", "").Trim();     //just in case
-                                        amt = amt.Substring(amt.IndexOf(' ')).Trim();
                                         amt = amt.Trim();
                                     }
                                     //Remove extraneous characters

@@ -565,6 +565,8 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 					case ESTServices.EnumProcessorTypes.Cayan:
 						Cayan cayan = new Cayan();
 						cayan.SetAuthenticationData(processor.MerchantName, processor.MerchantId, processor.MerchantPassword);
+						cayan.ClerkId = App.CurrentEmployee.Entity.FirstName.Trim() + " " + App.CurrentEmployee.Entity.LastName.Trim();
+						cayan.FacilityNameDisplayedToCustomer = ((MainWindow)Application.Current.MainWindow).CurrentFacility.LocationInfo.BusinessName;
 						proc = cayan;
 						break;
 					case ESTServices.EnumProcessorTypes.OpenEdge:

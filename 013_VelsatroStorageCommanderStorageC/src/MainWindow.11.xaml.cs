@@ -511,6 +511,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             radioContactsMTD = new System.Windows.Controls.RadioButton { Content = "Contacts MTD" };
             gauges.Children.Add(radioContactsMTD);
             gaugeLate = new Velsatro.StorageCommander.UserControls.Gauges.LateGauge();
+            gaugeLate.SetBinding(Velsatro.StorageCommander.UserControls.Gauges.LateGauge.LateValueProperty, new Binding("LateCount") { Source = this });
             gauges.Children.Add(gaugeLate);
             tabitemGauges.Content = gridGauges;
             tabMain.Items.Add(tabitemGauges);

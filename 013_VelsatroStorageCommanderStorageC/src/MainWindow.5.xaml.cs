@@ -427,8 +427,8 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                 velsatroMap.MouseEntersUnit -= velsatroMap_MouseEntersUnit;
                 velsatroMap.MouseRightClicksUnit -= velsatroMap_MouseRightClicksUnit;
 
-                // The old map is not removed from gridMap here; the new map is added as another
-                // child in column 1.
+                // The old map is taken out of gridMap and the new one takes its place in column 1.
+                gridMap.Children.Remove(velsatroMap);
                 velsatroMap = new VelsatroMap();
                 gridMap.Children.Add(velsatroMap);
                 Grid.SetColumn(velsatroMap, 1);

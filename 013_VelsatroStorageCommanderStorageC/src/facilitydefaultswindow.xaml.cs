@@ -115,6 +115,10 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                 Properties.Settings.Default.AllowActionsDuringAutopay = checkAllowActionsDuringAutopay.IsChecked.GetValueOrDefault();
                 Properties.Settings.Default.SendEmailCopyToFacility = checkSendCopyOfEmailToFacility.IsChecked.GetValueOrDefault();
                 Properties.Settings.Default.MoveOutBalanceAllowTransferToAnyUnit = checkMoveOutBalanceAllowTransferToAnyUnit.IsChecked.GetValueOrDefault();
+                Properties.Settings.Default.MoveOutBalanceAllowHoldOnAccountIfCustomerHasOtherUnits = checkMoveOutBalanceAllowHoldOnAccountIfCustomerHasOtherUnits.IsChecked.GetValueOrDefault();
+                Properties.Settings.Default.DisableDuplicateCardDetection = checkboxDisableDuplicateCardDetection.IsChecked.GetValueOrDefault();
+                Properties.Settings.Default.DisableCvvPromptOnTerminal = checkboxDisableCvvPromptOnTerminal.IsChecked.GetValueOrDefault();
+                Properties.Settings.Default.fapsPort = Convert.ToInt32(fapsPort.Value);
                 
                 // Persists user settings. DialogResult is set only after every step above has
                 // succeeded.
@@ -286,6 +290,11 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                     checkAllowActionsDuringAutopay.IsChecked = Properties.Settings.Default.AllowActionsDuringAutopay;
                     checkSendCopyOfEmailToFacility.IsChecked = Properties.Settings.Default.SendEmailCopyToFacility;
                     checkMoveOutBalanceAllowTransferToAnyUnit.IsChecked = Properties.Settings.Default.MoveOutBalanceAllowTransferToAnyUnit;
+                    checkMoveOutBalanceAllowHoldOnAccountIfCustomerHasOtherUnits.IsChecked = Properties.Settings.Default.MoveOutBalanceAllowHoldOnAccountIfCustomerHasOtherUnits;
+                    checkboxDisableDuplicateCardDetection.IsChecked = Properties.Settings.Default.DisableDuplicateCardDetection;
+                    checkboxDisableCvvPromptOnTerminal.IsChecked = Properties.Settings.Default.DisableCvvPromptOnTerminal;
+                    fapsPort.Value = Properties.Settings.Default.fapsPort;
+                    comboContactType.ItemsSource = Enum.GetValues(typeof(ESTServices.EnumContactTypes));
                     try
                     {
                         // The processor picker is shown only when the location has more than one
@@ -293,6 +302,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                         if (Location != null && Location.Processors != null && Location.Processors.Length > 1)
                         {
                             groupProcessors.Visibility = Visibility.Visible;
+                            comboProcessors.ItemsSource = Location.Processors;
                             foreach (ESTServices._Processor processor in Location.Processors)
                             {
                                 if (processor.Description == Properties.Settings.Default.DefaultProcessor)
