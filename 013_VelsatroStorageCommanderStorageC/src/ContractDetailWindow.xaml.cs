@@ -960,6 +960,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5 {
 
                     customerEdit.Entity = Contract.Entity;
                     unitEdit.Space = Contract.Unit;
+                    vehicleEdit.Vehicle = Contract.Vehicle;
 
                     contractDetailControl.ContractToEdit = Contract;
                     contractDetailControl.Location = Location;

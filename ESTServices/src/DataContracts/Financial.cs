@@ -5842,6 +5842,9 @@ namespace Velsatro.StorageCommander.ConfigurationManager.ESTServices {
         private System.Guid LocationIdField;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private string NotesField;
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
         private EnumOrderStatus OrderStatusField;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
@@ -6023,6 +6026,19 @@ namespace Velsatro.StorageCommander.ConfigurationManager.ESTServices {
                 if ((this.LocationIdField.Equals(value) != true)) {
                     this.LocationIdField = value;
                     this.RaisePropertyChanged("LocationId");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Notes {
+            get {
+                return this.NotesField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.NotesField, value) != true)) {
+                    this.NotesField = value;
+                    this.RaisePropertyChanged("Notes");
                 }
             }
         }
