@@ -396,15 +396,6 @@ namespace StorageCommander.Tests
         }
 
         [Fact]
-        public void ScPayTerminalSale()
-        {
-            StorageCommanderPay pay = NewScPay(27.50M);
-            pay.SendSaleRequest();
-            Assert.Equal(ResponseType.Approved, pay.m_Response);
-            Assert.Equal("1111", pay.m_creditCard.LastFour);
-        }
-
-        [Fact]
         public void ScPayTokenFromTheTerminalThenTokenSale()
         {
             StorageCommanderPay token = NewScPay(0M);
@@ -427,6 +418,7 @@ namespace StorageCommander.Tests
             StorageCommanderPay sale = NewScPay(33.00M);
             sale.SendSaleRequest();
             Assert.Equal(ResponseType.Approved, sale.m_Response);
+            Assert.Equal("1111", sale.m_creditCard.LastFour);
 
             // As App.VoidCreditCardTransaction sets it up: merchant only, order, processor id, amount.
             StorageCommanderPay cancel = (StorageCommanderPay)ProcessorBase.ProcessorByType(ChargeEngine.StorageCommanderPay);

@@ -10,9 +10,9 @@ namespace DPFP
 {
     public class Sample
     {
-        public int Width { get; private set; }
-        public int Height { get; private set; }
-        public byte[] Pixels { get; private set; }
+        internal int Width { get; private set; }
+        internal int Height { get; private set; }
+        internal byte[] Pixels { get; private set; }
     }
 
     public class FeatureSet

@@ -36,7 +36,7 @@ namespace DevExpress.Pdf
     /// <summary>A rectangle in page space: points from the bottom-left corner, Top above the bottom edge.</summary>
     public class PdfRectangle
     {
-        public PdfRectangle(double left, double bottom, double right, double top) { Left = left; Bottom = bottom; Right = right; Top = top; }
+        internal PdfRectangle(double left, double bottom, double right, double top) { Left = left; Bottom = bottom; Right = right; Top = top; }
         public double Left { get; private set; }
         public double Bottom { get; private set; }
         public double Right { get; private set; }

@@ -35,7 +35,7 @@ namespace GatewayStandIn
         private X509Certificate2 _certificate;
 
         /// <summary>The TLS port of RestGW and the device WebSocket, for FirstAmerican.Url and FirstAmerican.DeviceUrl.</summary>
-        public int FirstAmericanPort { get { return Port + 1; } }
+        private int FirstAmericanPort { get { return Port + 1; } }
 
         private void ServeFirstAmerican()
         {

@@ -57,8 +57,8 @@ namespace GatewayStandIn
         /// <summary>When set, the next gateway request is answered with this HTTP status and a plain-text body.</summary>
         public int FailNextWith;
 
-        public int Port { get; private set; }
-        public string Url { get { return "http://127.0.0.1:" + Port.ToString(CultureInfo.InvariantCulture); } }
+        private int Port { get; set; }
+        private string Url { get { return "http://127.0.0.1:" + Port.ToString(CultureInfo.InvariantCulture); } }
 
         public GatewayHost(int port, string deviceAddress)
         {

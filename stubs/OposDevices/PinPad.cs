@@ -33,16 +33,17 @@ namespace OposDevices
         internal readonly List<int[]> Strokes = new List<int[]>();
         internal string KeyPadText = string.Empty;
 
-        public int Rows = 8, Columns = 30;
+        internal int Rows = 8;
+        public int Columns = 30;
         public string[] Screen;
         /// <summary>The form on the screen.</summary>
         public string Form { get; internal set; }
-        public string Track1 { get; private set; }
-        public string Track2 { get; private set; }
-        public string Track3 { get; private set; }
+        internal string Track1 { get; private set; }
+        internal string Track2 { get; private set; }
+        internal string Track3 { get; private set; }
 
         // Injected key: the base derivation key and the initial key serial number (ANSI X9.24 test key).
-        public string BaseDerivationKey = "0123456789ABCDEFFEDCBA9876543210";
+        private string BaseDerivationKey = "0123456789ABCDEFFEDCBA9876543210";
         public string KeySerialNumber = "FFFF9876543210E00000";
 
         PinPad()

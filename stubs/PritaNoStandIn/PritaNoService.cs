@@ -20,14 +20,14 @@ namespace PritaNoStandIn
     {
         public int Number;
         public string JobType;
-        public string TrackingID;
+        internal string TrackingID;
         public List<string> Recipients = new List<string>();
         public string Body;                                    // text jobs: the SMS body
         public List<string> Segments = new List<string>();      // voice jobs: the spoken texts
         public int[] LiveIndexes = new int[0];
         public int[] AnsIndexes = new int[0];
 
-        public string Status { get { return Recipients.Count > 0 ? "Finished" : "Failed"; } }
+        internal string Status { get { return Recipients.Count > 0 ? "Finished" : "Failed"; } }
     }
 
     public class PritaNoService : IDisposable

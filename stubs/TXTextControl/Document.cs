@@ -28,7 +28,7 @@ namespace TXTextControl
     public class InputPosition
     {
         public InputPosition(int textPosition) { TextPosition = textPosition; }
-        public int TextPosition { get; private set; }
+        internal int TextPosition { get; private set; }
     }
 
     /// <summary>Page size and margins in hundredths of an inch.</summary>

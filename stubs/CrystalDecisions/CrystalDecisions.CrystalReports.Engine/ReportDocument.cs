@@ -33,7 +33,7 @@ namespace CrystalDecisions.CrystalReports.Engine
 
         public ReportDocument() { PrintOptions = new PrintOptions(); }
 
-        public string FilePath { get; private set; }
+        private string FilePath { get; set; }
         public bool IsLoaded { get; private set; }
         public PrintOptions PrintOptions { get; private set; }
 
