@@ -198,7 +198,7 @@ namespace QuaneniaSoftware.Windows.Controls.Gauge.Primitives {
 					if (isLogarithmic) tick = extentRangeMin + Math.Pow(interval, intervalCount++);
 					else tick += interval;
 				}
-				while (tick <= extentRangeMax);
+				while ((tick <= extentRangeMax) || DoubleHelper.ApproximatelyEquals(tick, extentRangeMax));
 			}
 			else if (IntervalOrigin.Maximum == intervalOrigin) {
 				// When stepping from the maximum, the roles of the two limits are swapped.
