@@ -548,7 +548,8 @@ namespace Velsatro.Ingenico
 
         public override void ivicForm_FormDataEvent(int Status)
         {
-            FormDataEvent(this, new IngenicoEventArgs(Status));
+            if (FormDataEvent != null)
+                FormDataEvent(this, new IngenicoEventArgs(Status));
         }
 
         public override string DeviceName()
@@ -1673,7 +1674,8 @@ namespace Velsatro.Ingenico
 
         public override void oposPinpad_DataEvent(int Status)
         {
-            PinpadDataEvent(this, new IngenicoEventArgs(Status));
+            if (PinpadDataEvent != null)
+                PinpadDataEvent(this, new IngenicoEventArgs(Status));
         }
 
         public override void oposMSR_DataEvent(int Status)
