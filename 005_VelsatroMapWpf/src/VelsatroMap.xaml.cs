@@ -256,7 +256,8 @@ namespace Velsatro.Map.Wpf
                             saveFileBtn_Click(saveFileBtn, new RoutedEventArgs());
                             // The save button handler does not raise MapSaved itself, so it is
                             // raised here after the prompt.
-                            RaiseMapSavedEvent(save_path);
+                            if (!map.IsDirty)
+                                RaiseMapSavedEvent(save_path);
                         }
                     break;
                 // None and Satellite change nothing beyond the page mode and the button reset.
@@ -791,8 +792,10 @@ namespace Velsatro.Map.Wpf
         public void SaveMapXml(string path)
         {
             // DataTable.WriteXml needs a table name, and this table is named after MapName, so
-            // MapName must not be empty when saving.
+            // an empty MapName falls back to the file name.
             DataTable output = GetDataTableSchema();
+            if (string.IsNullOrEmpty(output.TableName))
+                output.TableName = System.IO.Path.GetFileNameWithoutExtension(path);
             if (this.map.Children.Count > 0)
             {
                 foreach (UIElement ui in this.map.Children)
@@ -1356,15 +1359,15 @@ namespace Velsatro.Map.Wpf
                     en = new GifBitmapEncoder();
                     break;
                 case "JPG":
+                case "JPEG":
                     en = new JpegBitmapEncoder();
                     break;
                 case "PNG":
                     en = new PngBitmapEncoder();
                     break;
-                // Only BMP, GIF, JPG and PNG have an encoder. Any other type leaves the stream
-                // empty, and the result is an empty string.
+                // Any other type is encoded as PNG.
                 default:
-                    en = null;
+                    en = new PngBitmapEncoder();
                     break;
             }
             
@@ -1374,7 +1377,7 @@ namespace Velsatro.Map.Wpf
             {
                 if(en != null)
                 {
-                    en.Frames.Add(BitmapFrame.Create(brush.ImageSource as BitmapImage));
+                    en.Frames.Add(BitmapFrame.Create(brush.ImageSource as BitmapSource));
                     en.Save(str);
                     // Rewinding makes the reader start at the encoded bytes rather than at the end
                     // of the stream.
@@ -1783,6 +1786,8 @@ namespace Velsatro.Map.Wpf
             // sender is what makes the close handler clear the page and MapName, so the loaded
             // file names the map. The map stays closed if the open dialog is then cancelled.
             closeMapBtn_Click(closeFileBtn, e);
+            if (map.IsDirty)
+                return;
 
             var ofd = new OpenFileDialog
                           {
@@ -1815,6 +1820,8 @@ namespace Velsatro.Map.Wpf
                                     "Save...", MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.Yes)
                 {
                     saveFileBtn_Click(saveFileBtn, e);
+                    if (map.IsDirty)
+                        return;
                     RaiseMapSavedEvent(save_path);
                 }
 
@@ -1880,6 +1887,8 @@ namespace Velsatro.Map.Wpf
             {
                 var map_img = new VelsatroMapImage();
 
+                try
+                {
                 using (var fs = new FileStream(ofd.FileName, FileMode.Open, FileAccess.Read))
                 {
                     // The file is read whole into memory and the image is decoded with OnLoad, so
@@ -1901,7 +1910,7 @@ namespace Velsatro.Map.Wpf
                         map_img.Name = map.GetNextVelsatroMapObjectName(MapObjectTypes.Image);
                         map_img.ObjectText = System.IO.Path.GetFileNameWithoutExtension(ofd.FileName);
                         // ImageType is the upper-cased extension without its dot, e.g. "plan.png"
-                        // gives "PNG". GetBackgroundString encodes only BMP, GIF, JPG and PNG.
+                        // gives "PNG". GetBackgroundString encodes other types as PNG.
                         map_img.ImageType = System.IO.Path.GetExtension(ofd.FileName).ToUpper().Replace(".", string.Empty);
                         map_img.IsOnMap = true;
                         map_img.IsUnit = false;
@@ -1912,6 +1921,12 @@ namespace Velsatro.Map.Wpf
                         map_img.HorizontalAlignment = HorizontalAlignment.Left;
                         (map_img.Background as ImageBrush).ImageSource = bmp_source;
                     }
+                }
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(string.Format("Unable to load image:\n\n{0}", ex.Message));
+                    return;
                 }
 
                 map.AddObjects(new List<UIElement> {map_img});
@@ -2049,13 +2064,13 @@ namespace Velsatro.Map.Wpf
                     {
                         var p = e.GetPosition(map);
                         var map_img = new VelsatroMapImage();
-                        var bmp_source = (BitmapImage) Clipboard.GetImage();
+                        var bmp_source = img_data;
                         var brush = new ImageBrush(bmp_source) {Stretch = Stretch.Fill, TileMode = TileMode.None};
 
                         map_img.Width = bmp_source.Width;
                         map_img.Height = bmp_source.Height;
-                        map_img.Name = string.Format("emi{0}", (bmp_source.GetValue(NameProperty) as string).Replace("-", "_"));
-                        map_img.ObjectText = bmp_source.GetValue(NameProperty) as string;
+                        map_img.Name = map.GetNextVelsatroMapObjectName(MapObjectTypes.Image);
+                        map_img.ObjectText = map_img.Name;
                         map_img.IsOnMap = true;
                         map_img.IsUnit = false;
                         map_img.Border = Brushes.Transparent;
