@@ -25,6 +25,7 @@ namespace Velsatro.Map.Wpf
 
     public VelsatroMapGroup()
     {
+      SetValue(ChildrenProperty, new List<VelsatroMapObject>());
     }
 
     public List<VelsatroMapObject> Children
@@ -49,12 +50,14 @@ namespace Velsatro.Map.Wpf
       {
         // If Left moves from 100 to 130, every child's label moves right by 30.
         double delta_x = (double)e.NewValue - (double)e.OldValue;
+        if (!double.IsNaN(delta_x))
         foreach (VelsatroMapObject c in Children)
           Canvas.SetLeft(c.LinkedTextBlock, Canvas.GetLeft(c.LinkedTextBlock) + delta_x);
       }
       else if (e.Property == Canvas.TopProperty)
       {
         double delta_y = (double)e.NewValue - (double)e.OldValue;
+        if (!double.IsNaN(delta_y))
         foreach (VelsatroMapObject c in Children)
           Canvas.SetTop(c.LinkedTextBlock, Canvas.GetTop(c.LinkedTextBlock) + delta_y);
       }
