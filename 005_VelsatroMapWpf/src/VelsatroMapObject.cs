@@ -255,7 +255,7 @@ namespace Velsatro.Map.Wpf
     
     protected virtual void OnObjectTextChanged(DependencyPropertyChangedEventArgs args)
     {
-      txt.Text = args.NewValue.ToString();
+      txt.Text = Convert.ToString(args.NewValue);
     }
 
     /// <summary>
