@@ -184,6 +184,11 @@ namespace Velsatro.Map.Wpf
             DefaultStyleKeyProperty.OverrideMetadata(typeof(VelsatroMapPage), new FrameworkPropertyMetadata(typeof(VelsatroMapPage)));
         }
 
+        public VelsatroMapPage()
+        {
+            SetValue(OffMapProperty, new ObservableCollection<VelsatroMapObject>());
+        }
+
         private List<UIElement> selected_elements = new List<UIElement>();
 
         public int SelectionCount
@@ -1118,10 +1123,7 @@ namespace Velsatro.Map.Wpf
                         }
                         else
                         {
-                            r.X = Math.Min(r.X, uie_r.X);
-                            r.Y = Math.Min(r.Y, uie_r.Y);
-                            r.Width = Math.Max(r.Width, uie_r.Right - r.X);
-                            r.Height = Math.Max(r.Height, uie_r.Bottom - r.Y);
+                            r.Union(uie_r);
                         }
                         // Members are hidden, not removed, so they keep their Canvas position,
                         // rotation and linked text for UnGroup.
