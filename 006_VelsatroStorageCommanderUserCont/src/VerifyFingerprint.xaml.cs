@@ -136,6 +136,10 @@ namespace Velsatro.StorageCommander.UserControls
 
         private void buttonStartStop_Click(object sender, RoutedEventArgs e)
         {
+            if (!IsDPInitialized)
+            {
+                return;
+            }
             if (bInProcess)
             {
                 bInProcess = false;
