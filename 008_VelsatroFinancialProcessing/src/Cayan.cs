@@ -511,15 +511,15 @@ namespace Velsatro.Financial.Processing
 
                                         DataColumn column = new DataColumn("Amount");
                                         column.DataType = Type.GetType("System.Decimal");
-                                        DiscountsList.Columns.Add(column);
+                                        if (!DiscountsList.Columns.Contains("Amount")) { DiscountsList.Columns.Add(column); }
 
                                         column = new DataColumn("Category");
                                         column.DataType = Type.GetType("System.String");
-                                        DiscountsList.Columns.Add(column);
+                                        if (!DiscountsList.Columns.Contains("Category")) { DiscountsList.Columns.Add(column); }
 
                                         column = new DataColumn("Description");
                                         column.DataType = Type.GetType("System.String");
-                                        DiscountsList.Columns.Add(column);
+                                        if (!DiscountsList.Columns.Contains("Description")) { DiscountsList.Columns.Add(column); }
 
                                         foreach (DataRow row in dvDiscountApplied.Table.Rows)
                                         {
@@ -1166,6 +1166,16 @@ namespace Velsatro.Financial.Processing
 
                             }
 
+                            if (ResponsePayment == null)
+                            {
+                                ResponsePayment = new PaymentResponse();
+                            }
+
+                            if (ResponsePayment.TransactionResult.AdditionalParameters == null)
+                            {
+                                ResponsePayment.TransactionResult.AdditionalParameters = new EmvInitiateResponseSchema.TransactionResultAdditionalParameters();
+                            }
+
                             if (dvResponse.Table.Columns.Contains("SignatureData"))
                             {
                                 ResponsePayment.TransactionResult.AdditionalParameters.SignatureData = dvResponse[0]["SignatureData"].ToString();
@@ -1215,12 +1225,12 @@ namespace Velsatro.Financial.Processing
                 {
                     if (sType.Replace(" ", "%20").Length > 40)
                     {
-                        sType = sType.Substring(0, 40);
+                        sType = sType.Substring(0, Math.Min(40, sType.Length));
                     }
 
                     if (sTitle.Replace(" ", "%20").Length > 36)
                     {
-                        sTitle = sTitle.Substring(0, 36);
+                        sTitle = sTitle.Substring(0, Math.Min(36, sTitle.Length));
                     }
 
                     if (HttpUtility.UrlEncode(sAgreementText).Length > 1000)
@@ -1230,7 +1240,7 @@ namespace Velsatro.Financial.Processing
 
                     if (sAcceptLabel.Replace(" ", "%20").Length > 18)
                     {
-                        sAcceptLabel = sAcceptLabel.Substring(0, 18);
+                        sAcceptLabel = sAcceptLabel.Substring(0, Math.Min(18, sAcceptLabel.Length));
                     }
 
                     if (sDeclineLabel.Length > 18)
@@ -1267,7 +1277,7 @@ namespace Velsatro.Financial.Processing
                            
                         }
 
-                        m_sResponseText = ResponsePayment.TransactionResult.ErrorMessage;
+                        m_sResponseText = ResponsePayment?.TransactionResult?.ErrorMessage;
                     }
                     else
                     {
@@ -2944,15 +2954,15 @@ namespace Velsatro.Financial.Processing
                     fullurl += ":8080/v1/pos?Action=InitiateKeyedSale&Format=XML";
 
                     // Send our request to the device in a new threat because it won't return a result until the customer/employee completes the transaction
-                    Response_Xml = CallWebServiceProtected(fullurl);
+                    string keyedResponseXml = CallWebServiceProtected(fullurl);
 
-                    if (!string.IsNullOrEmpty(Response_Xml))
+                    if (!string.IsNullOrEmpty(keyedResponseXml))
                     {
                         // If service timed out, do nothing but exit
                         if (m_Response == ResponseType.Error) { return; }
 
                         // Load byte array to xml document for parsing
-                        XmlReader xmlFile = XmlReader.Create(new StringReader(Response_Xml), null);
+                        XmlReader xmlFile = XmlReader.Create(new StringReader(keyedResponseXml), null);
 
                         DataSet dsResult = new DataSet();
                         dsResult.ReadXml(xmlFile);
