@@ -737,6 +737,8 @@ namespace Velsatro.Financial.Processing
 				else
 				{
 					Log("Setup error: IsUsingDevice cannot be true.");
+					m_Response = ResponseType.Error;
+					m_sResponseText = "Setup error: IsUsingDevice cannot be true.";
 				}
 			}
 			catch (Exception ex)
@@ -826,7 +828,7 @@ namespace Velsatro.Financial.Processing
 
 			if (!string.IsNullOrWhiteSpace(manifest))
 			{
-				UrlHostedPage = UrlHostedPage + "&m" + manifest;
+				UrlHostedPage = UrlHostedPage + "&m=" + manifest;
 			}
 			else
 			{
@@ -1904,14 +1906,16 @@ namespace Velsatro.Financial.Processing
 
 					link.PaymentRequest = request;
 					POSLink.ProcessTransResult mResult = new POSLink.ProcessTransResult();
+					bool bProcessTransDone = false;
 					new System.Threading.Thread(delegate ()
 					{
 						mResult = link.ProcessTrans();
+						bProcessTransDone = true;
 					}).Start();
 
 					string LastPromptStatus = string.Empty;
 
-					while (link.PaymentResponse == null)
+					while (link.PaymentResponse == null && !bProcessTransDone)
 					{
 						System.Threading.Thread.Sleep(100);
 						var PromptStatus = string.Empty;
@@ -3973,6 +3977,7 @@ namespace Velsatro.Financial.Processing
 			catch (Exception ex)
 			{
 				Log(ex.ToString());
+				Response_Xml = string.Empty;
 				UnsetSecurity();
 			}
 		}
