@@ -38,10 +38,10 @@ namespace Velsatro.Financial.Processing
 
         public string GetAuthenticationRequestForm()
         {
-            Amount = Amount * 100;
+            decimal dScaledAmount = Amount * 100;
 
             string sAmount;
-            sAmount = System.Convert.ToString(decimal.Truncate(Amount));
+            sAmount = System.Convert.ToString(decimal.Truncate(dScaledAmount));
             return "" +
             @"<form id=""hppForm"" name=""hppForm"" method=""post"" action=""https://stagecp.transnox.com/hpm/launchTransnoxScreen.hpm"">" + "\n" +
             @"<input name=""manifest"" id=""manifest"" type=""hidden"" value=""" + WebUtility.HtmlEncode(GetManifest()) + @""" />" + "\n" +
@@ -81,7 +81,7 @@ namespace Velsatro.Financial.Processing
             try
             {
                 //Generate manifest
-                string sManifestDataObject = com.elterel.THPCrypt.encryptManifest(Required_MerchantId, Required_HostPassword, Amount.ToString(),
+                string sManifestDataObject = com.elterel.THPCrypt.encryptManifest(Required_MerchantId, Required_HostPassword, (Amount * 100).ToString(),
                     Required_ExternalRefNumber, Required_DomainKey);
                 return sManifestDataObject;
             }
