@@ -188,7 +188,7 @@ namespace Velsatro.Financial.Processing
 
                         if (result.data != null)
                         {
-                            if (result.data.authCode != null)
+                            if (result.data.authResponse != null)
                             {
                                 m_Response = GetResponseType(result.data.authResponse);
                             }
@@ -853,7 +853,7 @@ namespace Velsatro.Financial.Processing
             if (Amount > 0.00M)
             {
                 UrlHostedPage += "&a=";
-                var sAmount = Amount.ToString();
+                var sAmount = Amount.ToString("#0.00");
                 for (var i = 0; i < sAmount.Length; i++)
                 {
                     var c = sAmount[i];
