@@ -1309,8 +1309,10 @@ namespace SCMagTekControl
 
                     // Get the image ID
                     Log("Retrieving ImageURL from ImageInfo...");
-                    // nLength and strResponse are reused from the size lookup without being reset,
-                    // so the buffer length passed is whatever the first call left.
+                    // nLength and strResponse are reset after the size lookup, so the full
+                    // buffer length is passed again.
+                    nLength = 4096; // this is buffer length, all buffers are 4K
+                    strResponse = new StringBuilder(nLength);
                     nRC = MTMICRGetIndexValue(m_strDocInfo, "ImageInfo", "ImageURL", 1, strResponse, ref nLength);
                     Log($"MTMICRGetIndexValue (ImageURL) returned: {nRC} (MICR_ST_OK = {MICR_ST_OK})");
                     Log("Device Response Message: " + GetErrorMessage(nRC));
@@ -1435,8 +1437,10 @@ namespace SCMagTekControl
 
                 // Get account number
                 Log("Retrieving MICRAcct (Account Number)...");
-                // nLength and strResponse are not reset between lookups, so each call gets
-                // whatever length the previous one returned.
+                // nLength and strResponse are reset between lookups, so each call gets the
+                // full buffer length.
+                nLength = 4096; // this is buffer length, all buffers are 4K
+                strResponse = new StringBuilder(nLength);
                 nRC = MTMICRGetValue(m_strDocInfo, "DocInfo", "MICRAcct", strResponse, ref nLength);
                 Log($"MTMICRGetValue (MICRAcct) returned: {nRC} (MICR_ST_OK = {MICR_ST_OK})");
                 Log("Device Response Message: " + GetErrorMessage(nRC));
@@ -1457,6 +1461,8 @@ namespace SCMagTekControl
 
                 // Get check number
                 Log("Retrieving MICRSerNum (Check Number)...");
+                nLength = 4096; // this is buffer length, all buffers are 4K
+                strResponse = new StringBuilder(nLength);
                 nRC = MTMICRGetValue(m_strDocInfo, "DocInfo", "MICRSerNum", strResponse, ref nLength);
                 Log($"MTMICRGetValue (MICRSerNum) returned: {nRC} (MICR_ST_OK = {MICR_ST_OK})");
                 Log("Device Response Message: " + GetErrorMessage(nRC));
