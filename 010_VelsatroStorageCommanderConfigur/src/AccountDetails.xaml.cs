@@ -209,7 +209,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager
         }
 
         /// <summary>
-        /// Refund choices are debit-balance Income accounts, offered for Bank, Expense and Deposit.
+        /// Refund choices are debit-balance Income accounts, offered for Bank, Expense, Deposit and Income.
         /// A Liability account shows the refund row, yet this filter gives it no choices.
         /// </summary>
         private void CollectionViewSource_Filter_Refund(object sender, FilterEventArgs e)
@@ -226,6 +226,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager
                     case EnumAccountTypes.Bank:
                     case EnumAccountTypes.Expense:
                     case EnumAccountTypes.Deposit:
+                    case EnumAccountTypes.Income:
                         // only accept if they are income with a debit balance...
                         if (a.Type == EnumAccountTypes.Income && a.NormalBalance == EnumNormalBalance.Debit)
                             e.Accepted = true;
