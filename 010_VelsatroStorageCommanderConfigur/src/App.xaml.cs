@@ -961,7 +961,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager
                         switch (country.ToLower())
                         {
                             default:
-                                return true;
+                                return false;
                             case "us":
                             case "ca":
                             case "usa":
