@@ -36,16 +36,22 @@ namespace Velsatro.StorageCommander.ConfigurationManager
             this.InitializeComponent();
         }
 
+        private bool IsWorking()
+        {
+            return (this._worker != null && this._worker.IsBusy) || (this._workerUpdate != null && this._workerUpdate.IsBusy);
+        }
+
         private void _worker_DoWork(object sender, DoWorkEventArgs e)
         {
             try
             {
-                // Any failure is only logged, so the field stays null and the list comes up empty.
+                // Any failure is logged and passed on to the completion handler, which closes the window.
                 this._accounts = App.estClient.GetAccounts(0, true, false, App.RegistrationAuthorization);
             }
             catch (Exception ex)
             {
                 App.LogError(ex);
+                throw;
             }
         }
 
@@ -56,6 +62,13 @@ namespace Velsatro.StorageCommander.ConfigurationManager
             this._accounts = null;
 
             App.WaitCursorChange(true);
+
+            if (e.Error != null)
+            {
+                App.MessageBoxShow("The accounts could not be loaded.");
+                Close();
+                return;
+            }
 
             // ErrorDescription[0] assumes a failed response carries at least one message.
             if (this.res != null && !this.res.Success)
@@ -74,12 +87,19 @@ namespace Velsatro.StorageCommander.ConfigurationManager
             catch (Exception ex)
             {
                 App.LogError(ex);
+                throw;
             }
         }
 
         private void _workerUpdate_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             App.WaitCursorChange(true);
+
+            if (e.Error != null)
+            {
+                App.MessageBoxShow("The accounts could not be saved.");
+                return;
+            }
 
             // On failure the shown list is left as it was; the rejected array stays in _accounts
             // until the next change overwrites it.
@@ -100,6 +120,10 @@ namespace Velsatro.StorageCommander.ConfigurationManager
         {
             try
             {
+                if (IsWorking())
+                {
+                    return;
+                }
                 AccountDetails dialog = new AccountDetails()
                 {
                     Account = new ESTServices._Account(),
@@ -138,8 +162,11 @@ namespace Velsatro.StorageCommander.ConfigurationManager
 
         private void buttonRemove_Click(object sender, RoutedEventArgs e)
         {
-            // Assumes an item is selected; with no selection the cast gives null and reading
-            // Description throws before any prompt.
+            // Nothing happens without a selection or while a worker runs.
+            if (this.listAccounts.SelectedItem == null || IsWorking())
+            {
+                return;
+            }
             if (MessageBox.Show(string.Format("Remove the current account \"{0}\"?", (this.listAccounts.SelectedItem as ESTServices._Account).Description), String.Empty, MessageBoxButton.YesNo, MessageBoxImage.Question, MessageBoxResult.No) == MessageBoxResult.Yes)
             {
                 try
@@ -172,7 +199,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager
         {
             try
             {
-                if (this.listAccounts.SelectedItem != null)
+                if (this.listAccounts.SelectedItem != null && !IsWorking())
                 {
                     AccountDetails dialog = new AccountDetails()
                     {
