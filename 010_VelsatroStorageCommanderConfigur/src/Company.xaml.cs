@@ -52,13 +52,21 @@ namespace Velsatro.StorageCommander.ConfigurationManager
 
         private void _worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // An empty array keeps whatever Location was before; only a failed call (null) creates
-            // a blank corporate location.
+            // An empty array keeps whatever Location was before, or creates a blank one if there is
+            // none; a failed call (null) always creates a blank corporate location.
             if (this._locations != null)
             {
                 if (this._locations.Length > 0)
                 {
                     this.Location = this._locations[0];
+                }
+                else if (this.Location == null)
+                {
+                    this.Location = new ESTServices._Location()
+                    {
+                        Type = ESTServices.EnumLocationTypes.Corporate,
+                        LocationInfo = new ESTServices._Entity()
+                    };
                 }
                 this._locations = null;
             }
