@@ -181,27 +181,35 @@ namespace Velsatro.StorageCommander.ConfigurationManager
 
 		private void buttonRemove_Click(object sender, RoutedEventArgs e)
 		{
-			Velsatro.StorageCommander.ConfigurationManager.ESTServices._Competition comp = this.listCompetitors.SelectedItem as Velsatro.StorageCommander.ConfigurationManager.ESTServices._Competition;
-			if (MessageBox.Show(string.Format("Remove {0}?", comp.Entity.BusinessName).Trim(), "", MessageBoxButton.YesNo, MessageBoxImage.Question, MessageBoxResult.No) == MessageBoxResult.Yes)
+			try
 			{
-				Velsatro.StorageCommander.ConfigurationManager.ESTServices.Response_Competition response = App.estClient.RemoveCompetitor(comp, App.RegistrationAuthorization);
-				if (response.Success)
+				Velsatro.StorageCommander.ConfigurationManager.ESTServices._Competition comp = this.listCompetitors.SelectedItem as Velsatro.StorageCommander.ConfigurationManager.ESTServices._Competition;
+				if (comp != null && MessageBox.Show(string.Format("Remove {0}?", comp.Entity.BusinessName).Trim(), "", MessageBoxButton.YesNo, MessageBoxImage.Question, MessageBoxResult.No) == MessageBoxResult.Yes)
 				{
-					// After a removal the whole list is fetched again instead of being edited
-					// locally; this reuses the worker created in Window_Loaded.
-					this._worker.RunWorkerAsync();
+					Velsatro.StorageCommander.ConfigurationManager.ESTServices.Response_Competition response = App.estClient.RemoveCompetitor(comp, App.RegistrationAuthorization);
+					if (response.Success)
+					{
+						// After a removal the whole list is fetched again instead of being edited
+						// locally; this reuses the worker created in Window_Loaded.
+						if (!this._worker.IsBusy)
+							this._worker.RunWorkerAsync();
+					}
+					else
+					{
+						App.MessageBoxShow(response.ErrorDescription[0]);
+					}
 				}
-				else
-				{
-					App.MessageBoxShow(response.ErrorDescription[0]);
-				}
+			}
+			catch (Exception ex)
+			{
+				App.LogError(ex);
 			}
 		}
 
 		private void buttonRemoveSize_Click(object sender, RoutedEventArgs e)
 		{
 			ListBox list = ((Button)sender).Tag as ListBox;
-			if (MessageBox.Show("Remove size: " + ((Velsatro.StorageCommander.ConfigurationManager.ESTServices._Size)list.SelectedItem).Description + "?", "", MessageBoxButton.YesNo, MessageBoxImage.Question, MessageBoxResult.No) == MessageBoxResult.Yes)
+			if (list.SelectedItem != null && MessageBox.Show("Remove size: " + ((Velsatro.StorageCommander.ConfigurationManager.ESTServices._Size)list.SelectedItem).Description + "?", "", MessageBoxButton.YesNo, MessageBoxImage.Question, MessageBoxResult.No) == MessageBoxResult.Yes)
 			{
 				Velsatro.StorageCommander.ConfigurationManager.ESTServices._Competition comp = ((Button)sender).DataContext as Velsatro.StorageCommander.ConfigurationManager.ESTServices._Competition;
 				// Throws if comp.Pricing is null; the button is only reachable from a size list
