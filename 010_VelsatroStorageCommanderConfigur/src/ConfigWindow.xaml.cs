@@ -566,10 +566,10 @@ namespace Velsatro.StorageCommander.ConfigurationManager
                         {
                             ad.Update();
                             System.Windows.MessageBox.Show("The application has been upgraded, and will now restart.");
-                            // The restart launches the entry assembly's path and then shuts this
-                            // instance down, so the new version starts fresh. Only download
+                            // The restart launches the deployment through ClickOnce and then shuts
+                            // this instance down, so the new version starts fresh. Only download
                             // failures are caught here.
-                            System.Diagnostics.Process.Start(Application.ResourceAssembly.Location);
+                            System.Diagnostics.Process.Start("rundll32.exe", "dfshim.dll,ShOpenVerbApplication " + ad.UpdateLocation.AbsoluteUri);
                             Application.Current.Shutdown();
                         }
                         catch (DeploymentDownloadException dde)
@@ -663,6 +663,8 @@ namespace Velsatro.StorageCommander.ConfigurationManager
 
                 // Use the preferences located by where the user said, otherwise use the default
 
+                try
+                {
                 if (File.Exists(sTextFile))
                 {
                     ResourceDictionary dict = null;
@@ -674,6 +676,11 @@ namespace Velsatro.StorageCommander.ConfigurationManager
                     // keys clash.
                     Application.Current.Resources.MergedDictionaries.Add(dict);
                     preferencesLoaded = true;
+                }
+                }
+                catch (Exception ex)
+                {
+                    App.LogError(ex);
                 }
                 // Falls back to the bundled white theme when the saved preference file no longer
                 // exists. When both are missing, no dictionary is merged.
