@@ -33,6 +33,8 @@ namespace Velsatro.StorageCommander.ConfigurationManager
         /// </summary>
         private _ContactOutcome[] _outcomes;
 
+        private bool _loadFailed;
+
         private BackgroundWorker _worker;
 
         public ContactOutcomesWindow()
@@ -42,8 +44,8 @@ namespace Velsatro.StorageCommander.ConfigurationManager
 
         /// <summary>
         /// Runs off the UI thread, so it only fills a field and never touches the dependency
-        /// property. A failed call is logged, and _outcomes stays null, which leaves the list
-        /// empty.
+        /// property. A failed call is logged and flagged, and the window is closed once the work
+        /// completes.
         /// </summary>
         private void _worker_DoWork(object sender, DoWorkEventArgs e)
         {
@@ -53,6 +55,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager
             }
             catch (Exception ex)
             {
+                _loadFailed = true;
                 App.LogError(ex);
             }
         }
@@ -62,6 +65,12 @@ namespace Velsatro.StorageCommander.ConfigurationManager
             // Restores the cursor that was set to wait in Window_Loaded. It runs on the UI thread,
             // so the dependency property may be assigned here.
             App.WaitCursorChange(true);
+            if (_loadFailed)
+            {
+                App.MessageBoxShow("The contact outcomes could not be loaded.");
+                this.Close();
+                return;
+            }
             this.ContactOutcomes = _outcomes;
             _outcomes = null;
         }
