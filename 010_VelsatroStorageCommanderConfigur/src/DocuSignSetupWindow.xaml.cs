@@ -41,6 +41,8 @@ namespace Velsatro.StorageCommander.ConfigurationManager
             set { SetValue(PrivateKeyDirtyProperty, value); }
         }
 
+        private bool privateKeyEncodePending;
+
         public DocuSignSetupWindow()
         {
             InitializeComponent();
@@ -50,6 +52,12 @@ namespace Velsatro.StorageCommander.ConfigurationManager
         {
             // Blank boxes leave the stored value untouched, so clearing a field does not erase it.
             // ID text must parse as a GUID, or new Guid throws FormatException.
+            Guid parsedId;
+            if ((!string.IsNullOrEmpty(textClientId.Text) && !Guid.TryParse(textClientId.Text, out parsedId)) || (!string.IsNullOrEmpty(textUserId.Text) && !Guid.TryParse(textUserId.Text, out parsedId)))
+            {
+                System.Windows.MessageBox.Show("Error: Client ID and User ID must be valid GUIDs!");
+                return;
+            }
             if (!string.IsNullOrEmpty(textClientId.Text))
                 Location.ESignatureClientId = new Guid(textClientId.Text);
             if (!string.IsNullOrEmpty(textUserId.Text))
@@ -187,6 +195,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager
         {
             Dirty = true;
             PrivateKeyDirty = true;
+            privateKeyEncodePending = true;
         }
 
         /// <summary>
@@ -201,13 +210,14 @@ namespace Velsatro.StorageCommander.ConfigurationManager
         {
             // On focus loss, an edited key is base64-encoded when the box is checked, so "abc"
             // becomes "YWJj". Writing it back raises TextChanged, so both flags stay set.
-            if( PrivateKeyDirty )
+            if( PrivateKeyDirty && privateKeyEncodePending )
             {
                 if (checkBase64.IsChecked.GetValueOrDefault())
                 {
                     var text2encode = textPrivateKey.Text;
                     var result = Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(text2encode));
                     textPrivateKey.Text = result;
+                    privateKeyEncodePending = false;
                 }
             }
         }
