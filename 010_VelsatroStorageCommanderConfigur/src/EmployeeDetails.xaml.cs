@@ -201,6 +201,8 @@ namespace Velsatro.StorageCommander.ConfigurationManager
 
                     if (bFingerprintChanged) //only if we have made a fingerprint change
                     {
+                        Fingerprint.Template.OwnerId = Employee.EntityID;
+                        Fingerprint.Image.OwnerId = Employee.EntityID;
                         Response response2 = App.estClient.UpdateFingerprint(Fingerprint, App.RegistrationAuthorization);
                         App.WaitCursorChange(true);
                         if (!response2.Success)
