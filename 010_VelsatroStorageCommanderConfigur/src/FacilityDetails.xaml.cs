@@ -494,7 +494,8 @@ namespace Velsatro.StorageCommander.ConfigurationManager
                     _worker = null;
                 }
             }
-            gridEntity.DataContext = null;
+            if (!e.Cancel)
+                gridEntity.DataContext = null;
         }
 
         void Window_Loaded(object sender, RoutedEventArgs e)
