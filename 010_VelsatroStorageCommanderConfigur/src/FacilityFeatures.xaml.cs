@@ -159,10 +159,19 @@ using ESTServices;
                     Response response = App.estClient.DeleteUnitFeatures(((_UnitFeature)listFeatures.SelectedItem).UnitFeatureId, App.RegistrationAuthorization);
                     if (response.Success)
                     {
+                        var deletedId = ((_UnitFeature)listFeatures.SelectedItem).UnitFeatureId;
                         List<_UnitFeature> resFeat = new List<_UnitFeature>(Features);
                         resFeat.Remove((_UnitFeature)listFeatures.SelectedItem);
                         Features = resFeat.ToArray();
                         listFeatures.ItemsSource = Features;
+                        picklist.listSource.ItemsSource = Features;
+                        if (_facilityFeatures != null)
+                        {
+                            List<_UnitFeature> remaining = new List<_UnitFeature>(_facilityFeatures);
+                            remaining.RemoveAll(x => x.UnitFeatureId == deletedId);
+                            _facilityFeatures = remaining.ToArray();
+                            picklist.listSelection.ItemsSource = _facilityFeatures;
+                        }
                     }
                     else
                     {
@@ -204,14 +213,15 @@ using ESTServices;
 
         private void buttonSelectAll_Click(object sender, RoutedEventArgs e)
         {
-            List<_UnitFeature> selected = new List<_UnitFeature>(Features);
+            List<_UnitFeature> selected = Features != null ? new List<_UnitFeature>(Features) : new List<_UnitFeature>();
             _facilityFeatures = selected.ToArray();
             picklist.listSelection.ItemsSource = _facilityFeatures;
         }
 
         private void buttonSettings_Click(object sender, RoutedEventArgs e)
         {
-            EditCurrentItem();
+            if (listFeatures.SelectedItem != null)
+                EditCurrentItem();
         }
 
         private void comboFacilities_SelectionChanged(object sender, SelectionChangedEventArgs e)
