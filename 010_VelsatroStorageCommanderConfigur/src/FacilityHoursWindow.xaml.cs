@@ -82,9 +82,8 @@ namespace Velsatro.StorageCommander.ConfigurationManager
         private void buttonSave_Click(object sender, RoutedEventArgs e)
         {
             // The list is a copy of Location.Hours, so Location keeps its old array until the
-            // assignment below. If Location.Hours is null, the List constructor throws before the
-            // null check on the next line is reached.
-            List<ESTServices._Hours> hours = new List<ESTServices._Hours>(Location.Hours);
+            // assignment below. If Location.Hours is null, the list starts empty.
+            List<ESTServices._Hours> hours = new List<ESTServices._Hours>(Location.Hours ?? new ESTServices._Hours[0]);
 
             // When the location has no hours at all, seven rows for the selected category are
             // built and become the whole set. Otherwise the else branch first drops that
@@ -680,8 +679,15 @@ namespace Velsatro.StorageCommander.ConfigurationManager
             if ((this.Location != null) && (this.Location.Hours != null) && (this.Location.Hours.Length != 0) )
             {
                 // Clearing first keeps values from the previous category out of days that the new
-                // category has no row for. Checkbox states are not reset here.
+                // category has no row for. The Closed checkboxes are reset here as well.
                 ClearValues();
+                checkSunClosed.IsChecked = false;
+                checkMonClosed.IsChecked = false;
+                checkTueClosed.IsChecked = false;
+                checkWedClosed.IsChecked = false;
+                checkThuClosed.IsChecked = false;
+                checkFriClosed.IsChecked = false;
+                checkSatClosed.IsChecked = false;
                 foreach (ESTServices._Hours hour in Location.Hours)
                 {
                     // Null entries are skipped. Rows of the other category are ignored.
@@ -693,11 +699,12 @@ namespace Velsatro.StorageCommander.ConfigurationManager
                             {
                                 // "9:30 AM".Split(':') gives "9" and "30 AM". The first part is
                                 // the hours, and "30 AM" split on the space gives the minutes
-                                // "30". Only hours and minutes are read back; the AM/PM part is
-                                // not put into the combos. A StartTime without ':' throws at index
+                                // "30". The AM/PM part after the space is put into the combo.
+                                // A StartTime without ':' throws at index
                                 // [1].
                                 tbSunOpenHrs.Text = hour.StartTime.Split(':')[0].Replace(':', ' ').Trim();
                                 tbSunOpenMins.Text = hour.StartTime.Split(':')[1].Split(' ')[0].Replace(':', ' ').Trim();
+                                comboOpenSun.SelectedValue = hour.StartTime.Split(' ').Last();
                             }
                             else
                             {
@@ -713,6 +720,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager
                                 // EndTime is parsed the same way. "5:00 PM" gives "5" and "00".
                                 tbSunCloseHrs.Text = hour.EndTime.Split(':')[0].Replace(':', ' ').Trim();
                                 tbSunCloseMins.Text = hour.EndTime.Split(':')[1].Split(' ')[0].Replace(':', ' ').Trim();
+                                comboCloseSun.SelectedValue = hour.EndTime.Split(' ').Last();
                             }
                             else
                             {
@@ -727,6 +735,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager
                             {
                                 tbMonOpenHrs.Text = hour.StartTime.Split(':')[0].Replace(':', ' ').Trim();
                                 tbSMonOpenMins.Text = hour.StartTime.Split(':')[1].Split(' ')[0].Replace(':', ' ').Trim();
+                                comboOpenMon.SelectedValue = hour.StartTime.Split(' ').Last();
                             }
                             else
                             {
@@ -737,6 +746,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager
                             {
                                 tbMonCloseHrs.Text = hour.EndTime.Split(':')[0].Replace(':', ' ').Trim();
                                 tbSMonCloseMins.Text = hour.EndTime.Split(':')[1].Split(' ')[0].Replace(':', ' ').Trim();
+                                comboCloseMon.SelectedValue = hour.EndTime.Split(' ').Last();
                             }
                             else
                             {
@@ -751,6 +761,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager
                             {
                                 tbTueOpenHrs.Text = hour.StartTime.Split(':')[0].Replace(':', ' ').Trim();
                                 tbTueOpenMins.Text = hour.StartTime.Split(':')[1].Split(' ')[0].Replace(':', ' ').Trim();
+                                comboOpenTue.SelectedValue = hour.StartTime.Split(' ').Last();
                             }
                             else
                             {
@@ -761,6 +772,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager
                             {
                                 tbTueClosenHrs.Text = hour.EndTime.Split(':')[0].Replace(':', ' ').Trim();
                                 tbTueCloseMins.Text = hour.EndTime.Split(':')[1].Split(' ')[0].Replace(':', ' ').Trim();
+                                comboCloseTue.SelectedValue = hour.EndTime.Split(' ').Last();
                             }
                             else
                             {
@@ -775,6 +787,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager
                             {
                                 tbWedOpenHrs.Text = hour.StartTime.Split(':')[0].Replace(':', ' ').Trim();
                                 tbWedOpenMins.Text = hour.StartTime.Split(':')[1].Split(' ')[0].Replace(':', ' ').Trim();
+                                comboOpenWed.SelectedValue = hour.StartTime.Split(' ').Last();
                             }
                             else
                             {
@@ -785,6 +798,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager
                             {
                                 tbWedCloseHrs.Text = hour.EndTime.Split(':')[0].Replace(':', ' ').Trim();
                                 tbWedCloseMins.Text = hour.EndTime.Split(':')[1].Split(' ')[0].Replace(':', ' ').Trim();
+                                comboCloseWed.SelectedValue = hour.EndTime.Split(' ').Last();
                             }
                             else
                             {
@@ -799,6 +813,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager
                             {
                                 tbThuOpenHrs.Text = hour.StartTime.Split(':')[0].Replace(':', ' ').Trim();
                                 tbThuOpenMins.Text = hour.StartTime.Split(':')[1].Split(' ')[0].Replace(':', ' ').Trim();
+                                comboOpenThu.SelectedValue = hour.StartTime.Split(' ').Last();
                             }
                             else
                             {
@@ -809,6 +824,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager
                             {
                                 tbThuCloseHrs.Text = hour.EndTime.Split(':')[0].Replace(':', ' ').Trim();
                                 tbThuCloseMins.Text = hour.EndTime.Split(':')[1].Split(' ')[0].Replace(':', ' ').Trim();
+                                comboCloseThu.SelectedValue = hour.EndTime.Split(' ').Last();
                             }
                             else
                             {
@@ -823,6 +839,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager
                             {
                                 tbFriOpenHrs.Text = hour.StartTime.Split(':')[0].Replace(':', ' ').Trim();
                                 tbFriOpenMins.Text = hour.StartTime.Split(':')[1].Split(' ')[0].Replace(':', ' ').Trim();
+                                comboOpenFri.SelectedValue = hour.StartTime.Split(' ').Last();
                             }
                             else
                             {
@@ -833,6 +850,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager
                             {
                                 tbFriCloseHrs.Text = hour.EndTime.Split(':')[0].Replace(':', ' ').Trim();
                                 tbFriCloseMins.Text = hour.EndTime.Split(':')[1].Split(' ')[0].Replace(':', ' ').Trim();
+                                comboCloseFri.SelectedValue = hour.EndTime.Split(' ').Last();
                             }
                             else
                             {
@@ -847,6 +865,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager
                             {
                                 tbSatOpenHrs.Text = hour.StartTime.Split(':')[0].Replace(':', ' ').Trim();
                                 tbSatOpenMins.Text = hour.StartTime.Split(':')[1].Split(' ')[0].Replace(':', ' ').Trim();
+                                comboOpenSat.SelectedValue = hour.StartTime.Split(' ').Last();
                             }
                             else
                             {
@@ -857,6 +876,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager
                             {
                                 tbSatCloseHrs.Text = hour.EndTime.Split(':')[0].Replace(':', ' ').Trim();
                                 tbSatCloseMins.Text = hour.EndTime.Split(':')[1].Split(' ')[0].Replace(':', ' ').Trim();
+                                comboCloseSat.SelectedValue = hour.EndTime.Split(' ').Last();
                             }
                             else
                             {
