@@ -31,6 +31,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager
 
 		private BackgroundWorker _worker;
 		private Response_Product res;
+		private bool? _lastPercent;
 
 		#endregion
 
@@ -181,6 +182,9 @@ namespace Velsatro.StorageCommander.ConfigurationManager
 		/// </summary>
 		private void radioFixed_Click(object sender, RoutedEventArgs e)
 		{
+			if (_lastPercent == false)
+				return;
+			_lastPercent = false;
 			if (product.Amount != 0)
 				product.Amount *= 100;
 		}
@@ -191,6 +195,9 @@ namespace Velsatro.StorageCommander.ConfigurationManager
 		/// </summary>
 		private void radioPercent_Click(object sender, RoutedEventArgs e)
 		{
+			if (_lastPercent == true)
+				return;
+			_lastPercent = true;
 			if (product.Amount != 0)
 				product.Amount /= 100;
 		}
@@ -252,8 +259,9 @@ namespace Velsatro.StorageCommander.ConfigurationManager
 			// by the caller keeps its own values.
 			if (product == null)
 			{
-				product = new _Products() { IsPercent = true, Vendor = new _Entity(), ActiveStart = DateTime.Today };
+				product = new _Products() { IsPercent = true, Vendor = new _Entity(), ActiveStart = DateTime.Today, Type = pType };
 			}
+			_lastPercent = product.IsPercent;
 			this.DataContext = product;
 
 			// get accounts
