@@ -103,6 +103,8 @@ namespace Velsatro.StorageCommander.ConfigurationManager
 		{
 			// facilityProducts is null after Clear All or a failed load, and the List constructor
 			// throws on a null collection.
+			if (facilityProducts == null)
+				return;
 			List<_Products> products = new List<_Products>(facilityProducts);
 			foreach (_Products p in this.picklist.listSelection.SelectedItems)
 				products.Remove(p);
@@ -120,8 +122,9 @@ namespace Velsatro.StorageCommander.ConfigurationManager
 
 		private void buttonDelete_Click(object sender, RoutedEventArgs e)
 		{
-			// Delete is always enabled, so this cast reads a null SelectedItem when nothing is
-			// chosen.
+			// Delete is always enabled, so nothing may be chosen.
+			if (listFees.SelectedItem == null)
+				return;
 			if (MessageBox.Show(string.Format("Delete the fee item \"{0}\"?", ((_Products)listFees.SelectedItem).Description).Trim(), "Delete Fee", MessageBoxButton.YesNo, MessageBoxImage.Question, MessageBoxResult.No) == MessageBoxResult.Yes)
 			{
 				try
@@ -161,6 +164,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager
 						f.AddRange(Products);
 					f.Add(win.product);
 					Products = f.ToArray();
+					this.listFees.ItemsSource = Products;
 					this.listFees.SelectedItem = win.product;
 					this.picklist.listSource.ItemsSource = Products;
 					SetPicklistSort();
@@ -210,6 +214,8 @@ namespace Velsatro.StorageCommander.ConfigurationManager
 		{
 			// Select All replaces the facility's list with every item of this type; Products is
 			// null if the initial load failed.
+			if (Products == null)
+				return;
 			List<_Products> prods = new List<_Products>(Products);
 
 
