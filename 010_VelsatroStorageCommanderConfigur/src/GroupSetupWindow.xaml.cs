@@ -100,7 +100,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager
       {
         this.Focus();
 
-        this.Groups = this._groups;
+        this.Groups = this._groups ?? this.Groups ?? new _Group[0];
         // Clearing the worker's copy leaves Groups as the only reference the UI uses until the
         // next background load.
         this._groups = null;
@@ -295,6 +295,11 @@ namespace Velsatro.StorageCommander.ConfigurationManager
       if (this.picklistFeatures.IsDirty)
       {
         this.SaveGroupFeatures(this.comboGroups.SelectedItem as _Group);
+
+        if (this.picklistFeatures.IsDirty && this.comboGroups.SelectedItem != null)
+        {
+          return;
+        }
       }
 
       this.DialogResult = true;
