@@ -130,7 +130,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager
 
         /// <summary>
         /// Deletes from the full list and sends the whole list to the service. On failure the local
-        /// list is already shortened but the displayed lists still show the old items.
+        /// list is put back, matching the displayed lists.
         /// </summary>
         private void buttonDelete_Click(object sender, RoutedEventArgs e)
         {
@@ -144,11 +144,13 @@ namespace Velsatro.StorageCommander.ConfigurationManager
                 // is made.
                 if (updated.Remove(di))
                 {
+                    _DescriptionListItem[] previous = this.sources;
                     this.sources = updated.ToArray();
                     Response r = App.estClient.UpdateContractSources(this.sources, this.MarketingType, App.RegistrationAuthorization);
                     if (!r.Success)
                     {
                         MessageBox.Show(r.ErrorDescription[0]);
+                        this.sources = previous;
                         return;
                     }
                     this.listSources.ItemsSource = this.sources;
@@ -227,10 +229,12 @@ namespace Velsatro.StorageCommander.ConfigurationManager
         }
 
         /// <summary>
-        /// Throws if the sources failed to load and the list is still null.
+        /// Does nothing if the sources failed to load and the list is still null.
         /// </summary>
         private void buttonSelectAll_Click(object sender, RoutedEventArgs e)
         {
+            if (this.sources == null)
+            { return; }
             List<_DescriptionListItem> selected = new List<_DescriptionListItem>(this.sources);
             this.facilitySources = selected.ToArray();
             this.picklist.listSelection.ItemsSource = this.facilitySources;
@@ -299,11 +303,16 @@ namespace Velsatro.StorageCommander.ConfigurationManager
         /// </summary>
         private void LoadCrossProducts()
         {
-            // Assumes a facility is selected; a null SelectedItem throws here.
-            Guid[] FacilityIDs = new Guid[] { ((_Location)this.comboFacilities.SelectedItem).LocationId };
-            this.facilitySources = App.estClient.GetContractSourceListFor(FacilityIDs, this.MarketingType, App.RegistrationAuthorization);
-            this.picklist.listSelection.ItemsSource = this.facilitySources;
-            picklist.IsDirty = false;
+            try
+            {
+                // Assumes a facility is selected; a null SelectedItem throws here.
+                Guid[] FacilityIDs = new Guid[] { ((_Location)this.comboFacilities.SelectedItem).LocationId };
+                this.facilitySources = App.estClient.GetContractSourceListFor(FacilityIDs, this.MarketingType, App.RegistrationAuthorization);
+                this.picklist.listSelection.ItemsSource = this.facilitySources;
+                picklist.IsDirty = false;
+            }
+            catch (Exception ex)
+            { App.LogError(ex); }
         }
 
         private void SaveCrossSources()
