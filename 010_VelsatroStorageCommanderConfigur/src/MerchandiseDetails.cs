@@ -50,6 +50,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager
 
         _BinaryObject _binaryObject;
         _Products _product;
+        bool _imagePending;
 
         private void _worker_DoWork(object sender, DoWorkEventArgs e)
         {
@@ -86,6 +87,26 @@ namespace Velsatro.StorageCommander.ConfigurationManager
                 // The id returned by the service is copied back so a newly added item carries its
                 // real ProductId when the caller reads Product.
                 _product.ProductId = res.ProductId;
+                if (_imagePending && BinaryObject != null)
+                {
+                    try
+                    {
+                        BinaryObject.OwnerId = res.ProductId;
+                        Response_BinaryObject resImage = App.estClient.UpdateBinaryObjectsFor(res.ProductId, new _BinaryObject[] { BinaryObject }, EnumBinaryObjectTypes.Images, App.RegistrationAuthorization);
+                        if (!resImage.Success)
+                        {
+                            App.MessageBoxShow("Error updating image: " + resImage.ErrorDescription[0]);
+                        }
+                        else
+                        {
+                            _imagePending = false;
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        App.LogError(ex);
+                    }
+                }
                 Product = _product;
                 this.DialogResult = true;
                 this.Close();
@@ -170,7 +191,12 @@ namespace Velsatro.StorageCommander.ConfigurationManager
         {
             try
             {
-                if (BinaryObject != null)
+                if (_imagePending)
+                {
+                    BinaryObject = null;
+                    _imagePending = false;
+                }
+                else if (BinaryObject != null)
                 {
                     // Deletes on the service at once, before OK; the picture is cleared locally
                     // only on success.
@@ -212,12 +238,16 @@ namespace Velsatro.StorageCommander.ConfigurationManager
                         ImageType = (EnumImageFormatTypes)Enum.Parse(typeof(EnumImageFormatTypes), np.imageObject.ImageType.ToString()),
                         ObjectType = (EnumBinaryObjectTypes)Enum.Parse(typeof(EnumBinaryObjectTypes), np.imageObject.ObjectType.ToString())
                     };
-                    // The image is stored under the current ProductId right away, independent of
-                    // saving the item itself.
-                    Response_BinaryObject res = App.estClient.UpdateBinaryObjectsFor(Product.ProductId, new _BinaryObject[] { BinaryObject }, EnumBinaryObjectTypes.Images, App.RegistrationAuthorization);
-                    if (!res.Success)
+                    // An existing item stores the image under its ProductId right away, independent of
+                    // saving the item; a new item stores it once the save returns its ProductId.
+                    _imagePending = Product.ProductId.Equals(new _Products().ProductId);
+                    if (!_imagePending)
                     {
-                        App.MessageBoxShow("Error updating image: " + res.ErrorDescription[0]);
+                        Response_BinaryObject res = App.estClient.UpdateBinaryObjectsFor(Product.ProductId, new _BinaryObject[] { BinaryObject }, EnumBinaryObjectTypes.Images, App.RegistrationAuthorization);
+                        if (!res.Success)
+                        {
+                            App.MessageBoxShow("Error updating image: " + res.ErrorDescription[0]);
+                        }
                     }
                 }
             }
