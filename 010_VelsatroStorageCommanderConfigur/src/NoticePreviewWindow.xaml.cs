@@ -91,8 +91,8 @@ namespace Velsatro.StorageCommander.ConfigurationManager
                 _TransactionParent[] tpA = App.estClient.GetTransactionsFor(new Guid("44ccba3f-71ff-4ba9-9b14-5ffee1b920b2"), false, App.RegistrationAuthorization);
                 if ((tpA != null) && (tpA.Length > 0))
                 {
-                    // Takes the second parent record, so a result with only one entry throws here.
-                    _TransactionParent tp = tpA[1];
+                    // Takes the second parent record, or the first when only one is returned.
+                    _TransactionParent tp = tpA[tpA.Length > 1 ? 1 : 0];
                     if (t.Rows.Count < row)
                     {
                         // The caret is placed in the last row written so the new row is added
