@@ -967,8 +967,8 @@ namespace Velsatro.StorageCommander.ConfigurationManager {
 
         /// <summary>
         /// Saves into the notice being left (RemovedItems[0]), not the new selection, and only if
-        /// there are unsaved edits. On Cancel the editor keeps its old contents while the list
-        /// already shows the new selection.
+        /// there are unsaved edits. On Cancel, or when the save fails, the list goes back to the
+        /// notice being left so it matches the editor contents.
         /// </summary>
         private void listNotices_SelectionChanged(object sender, SelectionChangedEventArgs e) {
             try {
@@ -976,8 +976,12 @@ namespace Velsatro.StorageCommander.ConfigurationManager {
                     if (e.RemovedItems.Count > 0 && this.IsDirty) {
                         MessageBoxResult result = MessageBox.Show("Save Changes?", this.FindResource("ApplicationTitle").ToString(), MessageBoxButton.YesNoCancel, MessageBoxImage.Question, MessageBoxResult.Yes);
                         if (result == MessageBoxResult.Yes) {
-                            this.SaveDocument((_Notice)e.RemovedItems[0]);
+                            if (!this.SaveDocument((_Notice)e.RemovedItems[0])) {
+                                this.RestoreSelection(e.RemovedItems[0]);
+                                return;
+                            }
                         } else if (result == MessageBoxResult.Cancel) {
+                            this.RestoreSelection(e.RemovedItems[0]);
                             return;
                         }
                     }
@@ -993,6 +997,16 @@ namespace Velsatro.StorageCommander.ConfigurationManager {
             }
             catch (Exception ex) {
                 App.LogError(ex);
+            }
+        }
+
+        private void RestoreSelection(object item) {
+            this.listNotices.SelectionChanged -= this.listNotices_SelectionChanged;
+            try {
+                this.listNotices.SelectedItem = item;
+            }
+            finally {
+                this.listNotices.SelectionChanged += this.listNotices_SelectionChanged;
             }
         }
 
