@@ -11,11 +11,12 @@ namespace Velsatro.StorageCommander.ConfigurationManager
         #region Fields
 
         /// <summary>
-        /// Registered without metadata, so the default is null and changing it later does not
-        /// re-run GetProcessors; set it before the list is filled or nothing loads.
+        /// Registered with a null default and a change callback that re-runs GetProcessors, so it
+        /// may be set after construction.
         /// </summary>
         public static DependencyProperty LocationProperty = DependencyProperty.Register(
-            "Location", typeof(_Location), typeof(ProcessorListWindow));
+            "Location", typeof(_Location), typeof(ProcessorListWindow),
+            new PropertyMetadata(null, OnLocationChanged));
 
         /// <summary>
         /// The registered name "Processors" is what the XAML binding path resolves to, so it must
@@ -95,8 +96,8 @@ namespace Velsatro.StorageCommander.ConfigurationManager
 
         private void buttonClose_Click(object sender, RoutedEventArgs e)
         {
-            // Removals are pushed back to Location only here; closing by the title bar skips this
-            // step.
+            // Removals are also pushed back to Location as they happen, so closing by the title
+            // bar keeps them.
             Location.Processors = Processors;
             this.Close();
         }
@@ -132,6 +133,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager
                     {
                         processors.Remove(toDelete);
                         Processors = processors.ToArray();
+                        Location.Processors = Processors;
                     }
                 }
             }
@@ -174,6 +176,11 @@ namespace Velsatro.StorageCommander.ConfigurationManager
             {
                 App.LogError(ex);
             }
+        }
+
+        private static void OnLocationChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            ((ProcessorListWindow)d).GetProcessors();
         }
 
         private void GetProcessors()
