@@ -467,8 +467,12 @@ namespace Velsatro.StorageCommander.ConfigurationManager
         /// <param name="e"> click select all button. </param>
         private void buttonSelectAll_Click(object sender, RoutedEventArgs e)
         {
-            // Copies every item of this dialog's type, replacing the current assignment. This
-            // throws if ProductList is null.
+            // Copies every item of this dialog's type, replacing the current assignment. A null
+            // ProductList (failed load) leaves the assignment as it is.
+            if (this.ProductList == null)
+            {
+                return;
+            }
             List<_Products> products = new List<_Products>(this.ProductList);
 
             this.facilityProducts = products.ToArray();
@@ -583,8 +587,8 @@ namespace Velsatro.StorageCommander.ConfigurationManager
             try
             {
                 // The details dialog edits the selected item in place. UpdateProduct is sent
-                // afterwards whether the dialog returned OK or Cancel, so any changes the dialog
-                // made before Cancel are also sent.
+                // afterwards only when the dialog returned OK.
+                bool? dialogResult = null;
                 switch (((_Products)listProducts.SelectedItem).Type)
                 {
                     case EnumProductTypes.Merchandise:
@@ -596,7 +600,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager
                             Vendors = Vendors,
                             Product = (_Products)this.listProducts.SelectedItem 
                         };
-                        detailsMerchandise.ShowDialog();                        
+                        dialogResult = detailsMerchandise.ShowDialog();
                         break;
                     case EnumProductTypes.Service:
                         ServiceDetails detailsServices = new ServiceDetails
@@ -607,7 +611,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager
                             Vendors = Vendors,
                             Product = (_Products)this.listProducts.SelectedItem
                         };
-                        detailsServices.ShowDialog();
+                        dialogResult = detailsServices.ShowDialog();
                         break;
                     case EnumProductTypes.Fee:
                         break;
@@ -615,6 +619,10 @@ namespace Velsatro.StorageCommander.ConfigurationManager
                         break;
                 }
 
+                if (dialogResult != true)
+                {
+                    return;
+                }
                 Response_Product response = App.estClient.UpdateProduct((_Products)listProducts.SelectedItem, App.RegistrationAuthorization);
                 if (response.Success == false)
                 {
