@@ -120,6 +120,10 @@ namespace Velsatro.StorageCommander.ConfigurationManager
 
             // Restores the cursor set to waiting in comboFacility_SelectionChanged.
             App.WaitCursorChange(true);
+
+            if (this.comboFacility.SelectedItem != null &&
+                ((ESTServices._Location)this.comboFacility.SelectedItem).LocationId != this._location)
+                comboFacility_SelectionChanged(this.comboFacility, null);
         }
 
         #endregion
@@ -132,13 +136,14 @@ namespace Velsatro.StorageCommander.ConfigurationManager
         }
 
         /// <summary>
-        /// RunWorkerAsync throws if the previous load is still running; the catch logs it and that
-        /// facility's data is not loaded.
+        /// A facility selected while the previous load is still running is loaded when that load
+        /// completes.
         /// </summary>
         private void comboFacility_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             try
             {
+                if (_workerRM.IsBusy) return;
                 App.WaitCursorChange();
                 this._location = ((ESTServices._Location)this.comboFacility.SelectedItem).LocationId;
                 _workerRM.RunWorkerAsync();
@@ -157,7 +162,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager
         /// </summary>
         private void Window_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            if (this._worker.IsBusy)
+            if (this._worker != null && this._worker.IsBusy)
             {
                 e.Cancel = true;
                 return;
