@@ -191,11 +191,10 @@ namespace Velsatro.StorageCommander.ConfigurationManager
 						}
 
 						// get weedays
-						item.WeekDays = EnumDaysOfWeek.None;
 
 						ListBoxItem containerItem = (ListBoxItem)this.listItems.ItemContainerGenerator.ContainerFromItem(item);
 						// Getting the ContentPresenter of myListBoxItem
-						ContentPresenter myContentPresenter = App.FindVisualChild<ContentPresenter>(containerItem);
+						ContentPresenter myContentPresenter = containerItem != null ? App.FindVisualChild<ContentPresenter>(containerItem) : null;
 
 						if (myContentPresenter != null)
 						{
@@ -224,6 +223,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager
 							if (myDataTemplate != null)
 							{
 								CheckBox myComboBox;
+								item.WeekDays = EnumDaysOfWeek.None;
 
 								// Sunday
 								myComboBox = (CheckBox)myDataTemplate.FindName("checkSunday", myContentPresenter);
