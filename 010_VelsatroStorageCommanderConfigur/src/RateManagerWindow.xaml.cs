@@ -171,8 +171,8 @@ namespace Velsatro.StorageCommander.ConfigurationManager
         }
         private void buttonSelectAll_Click(object sender, RoutedEventArgs e)
         {
-            // This requires the schedule to have loaded, because new List<T>(null) throws.
-            List<ESTServices._RateManagementItem> list = new List<ESTServices._RateManagementItem>(RMItems);
+            // A schedule that has not loaded is treated as empty.
+            List<ESTServices._RateManagementItem> list = new List<ESTServices._RateManagementItem>(RMItems ?? new ESTServices._RateManagementItem[0]);
             this.PickedRMItems = list.ToArray();
             this.picklist.listSelection.ItemsSource = this.PickedRMItems;
         }
@@ -183,7 +183,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager
         {
             // A running load cancels the close. The user has to close again once it finishes,
             // because nothing retries the close.
-            if (_worker.IsBusy)
+            if (_worker != null && _worker.IsBusy)
             {
                 e.Cancel = true;
             }
@@ -250,7 +250,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager
             picklist.buttonSelectAll.Click += new RoutedEventHandler(this.buttonSelectAll_Click);
             // Handlers are attached before the loads start, so no results arrive before the filter
             // is in place.
-            CollectionViewSource.GetDefaultView(picklist.listSource).Filter = new Predicate<object>(SourceFilter);
+            picklist.listSource.Items.Filter = new Predicate<object>(SourceFilter);
             this._worker = new BackgroundWorker();
             this._worker.DoWork += new DoWorkEventHandler(_worker_DoWork);
             this._worker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(_worker_RunWorkerCompleted);
