@@ -47,6 +47,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager
 				list.Remove(item);
 			this.ReportGroup.Reports = list.ToArray();
 			this.picklist.listSelection.ItemsSource = this.ReportGroup.Reports;
+			this.GroupSelectionView();
 		}
 
 		private void buttonClearAll_Click(object sender, RoutedEventArgs e)
@@ -104,6 +105,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager
 			}
 			this.ReportGroup.Reports = list.ToArray();
 			this.picklist.listSelection.ItemsSource = this.ReportGroup.Reports;
+			this.GroupSelectionView();
 		}
 
 		private void buttonSelectAll_Click(object sender, RoutedEventArgs e)
@@ -113,6 +115,20 @@ namespace Velsatro.StorageCommander.ConfigurationManager
 			List<_ReportDescriptionListItem> list = new List<_ReportDescriptionListItem>(this.Reports);
 			this.ReportGroup.Reports = list.ToArray();
 			this.picklist.listSelection.ItemsSource = this.ReportGroup.Reports;
+			this.GroupSelectionView();
+		}
+
+		private void GroupSelectionView()
+		{
+			ListCollectionView collectionView = CollectionViewSource.GetDefaultView(this.picklist.listSelection.ItemsSource) as ListCollectionView;
+			if (collectionView != null)
+			{
+				collectionView.GroupDescriptions.Clear();
+				collectionView.SortDescriptions.Clear();
+				collectionView.GroupDescriptions.Add(new PropertyGroupDescription("Category"));
+				collectionView.SortDescriptions.Add(new SortDescription("Category", ListSortDirection.Ascending));
+				collectionView.SortDescriptions.Add(new SortDescription("Title", ListSortDirection.Ascending));
+			}
 		}
 
 		/// <summary>
