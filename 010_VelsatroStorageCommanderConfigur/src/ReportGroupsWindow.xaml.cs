@@ -261,6 +261,9 @@ namespace Velsatro.StorageCommander.ConfigurationManager
 
         private void buttonSelectAll_Click(object sender, RoutedEventArgs e)
         {
+            if (this.ReportGroups == null)
+                return;
+
             List<ESTServices._ReportGroup> groups = new List<ESTServices._ReportGroup>(this.ReportGroups);
 
             this._facilityGroups = groups.ToArray();
