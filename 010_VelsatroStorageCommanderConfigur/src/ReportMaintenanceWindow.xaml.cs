@@ -165,7 +165,15 @@ namespace Velsatro.StorageCommander.ConfigurationManager
                 return;
             }
 
-            reportSelection = App.estClient.GetReportTemplate(item.ReportId, App.RegistrationAuthorization);
+            try
+            {
+                reportSelection = App.estClient.GetReportTemplate(item.ReportId, App.RegistrationAuthorization);
+            }
+            catch (Exception exc)
+            {
+                App.LogError(exc);
+                return;
+            }
             win = new ReportDetailsWindow();
             win.Owner = this;
             win.Report = reportSelection;
