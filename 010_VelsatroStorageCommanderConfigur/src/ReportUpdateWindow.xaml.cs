@@ -164,9 +164,20 @@ namespace Velsatro.StorageCommander.ConfigurationManager
                     // folder, so the row's file must still be there.
                     if (_R.Update)
                     {
-                        ESTServices._Report _Report =  App.estClient.GetReportTemplate(_R.ReportId, App.RegistrationAuthorization);
-                        _Report.ReportTemplate = ReadRptFile(this.textFilePath.Text + "\\" + _R.FileName);
-                        App.estClient.UpdateReport(_Report, App.RegistrationAuthorization);
+                        try
+                        {
+                            ESTServices._Report _Report =  App.estClient.GetReportTemplate(_R.ReportId, App.RegistrationAuthorization);
+                            _Report.ReportTemplate = ReadRptFile(this.textFilePath.Text + "\\" + _R.FileName);
+                            ESTServices.Response_Reports _R1 = App.estClient.UpdateReport(_Report, App.RegistrationAuthorization);
+                            if (_R1.Success == false)
+                            {
+                                MessageBox.Show(_R1.ErrorDescription[0]);
+                            }
+                        }
+                        catch (Exception ex)
+                        {
+                            App.LogError(ex);
+                        }
                     }
                 }
             }
