@@ -239,10 +239,21 @@ namespace Velsatro.StorageCommander.ConfigurationManager {
                 labelFrom.Visibility = Visibility.Visible;               
             }
             else if ((ESTServices.EnumTextMessageProviders)comboSMSProvider.SelectedItem == ESTServices.EnumTextMessageProviders.Twilio) {
-                // A disabled From box means StorageCollections was the last choice, so the Twilio
-                // labels and controls are restored only in that case.
-                if (this.textboxFromNumber.IsEnabled == false) {
+                // A disabled or hidden From box means another provider was the last choice, so the
+                // Twilio labels and controls are restored only in that case.
+                if (this.textboxFromNumber.IsEnabled == false || this.textboxFromNumber.Visibility != Visibility.Visible) {
                     this.textboxFromNumber.IsEnabled = true;
+                    this.textboxFromNumber.Visibility = Visibility.Visible;
+                    this.buttonTest.Visibility = Visibility.Visible;
+                    this.buttonTextToVoice.Visibility = Visibility.Visible;
+                    this.textboxTo.Visibility = Visibility.Visible;
+                    this.labelNumberTo.Visibility = Visibility.Visible;
+                    this.labelAccount.Visibility = Visibility.Visible;
+                    this.labelToken.Visibility = Visibility.Visible;
+                    this.textboxAccount.Visibility = Visibility.Visible;
+                    this.textboxToken.Visibility = Visibility.Visible;
+                    this.buttonEnableCell.Visibility = Visibility.Visible;
+                    this.tbTwilioSetup.Visibility = Visibility.Visible;
                     this.buttonTextToVoice.IsEnabled = false;
                     this.checkAutoMIReview.Visibility = Visibility.Hidden;
                     this.labelAccount.Content = "Account SID: ";
@@ -335,9 +346,9 @@ namespace Velsatro.StorageCommander.ConfigurationManager {
         }
 
         private void Window_Closing(object sender, System.ComponentModel.CancelEventArgs e) {
-            this.Location.TwilioApiKey = "Test Key";
-            this.Location.TwilioAppID = "Test App Id";
-            this.Location.TwilioSecretKey = "Test Secret Key";
+            this.Location.TwilioApiKey = textboxApiKey.Text;
+            this.Location.TwilioAppID = textboxAppId.Text;
+            this.Location.TwilioSecretKey = textboxSecretKey.Text;
         }
 
         private void Window_Loaded(object sender, RoutedEventArgs e) {
