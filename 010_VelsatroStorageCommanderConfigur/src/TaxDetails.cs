@@ -23,6 +23,8 @@ namespace Velsatro.StorageCommander.ConfigurationManager
         /// is made on first render.
         /// </summary>
         public ESTServices._Tax taxItem;
+
+        private bool amountIsPercent = true;
         #endregion
 
         #region Constructors (1)
@@ -120,21 +122,23 @@ namespace Velsatro.StorageCommander.ConfigurationManager
         private void radioFixed_Click(object sender, RoutedEventArgs e)
         {
             // Switching to fixed scales the value up by 100: 0.05 becomes 5. Repeated clicks on
-            // the same button scale again each time.
-            if (taxItem.Amount != 0)
+            // the same button leave the value as it is.
+            if (amountIsPercent && taxItem.Amount != 0)
             {
                 taxItem.Amount = taxItem.Amount * 100;
             }
+            amountIsPercent = false;
         }
 
         private void radioPercent_Click(object sender, RoutedEventArgs e)
         {
-            if (taxItem.Amount != 0)
+            if (!amountIsPercent && taxItem.Amount != 0)
             {
                 // Switching to percent divides by 100: 5 becomes 0.05. Zero is skipped because it
                 // stays zero either way.
                 taxItem.Amount = taxItem.Amount / 100;
             }
+            amountIsPercent = true;
 
         }
 
@@ -158,6 +162,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager
                     taxItem.IsPercent = true;
                     taxItem.ActiveStart = DateTime.Today;
                 }
+                amountIsPercent = taxItem.IsPercent;
 
                 // DataContext is set before accounts arrive so the amount and mode bindings work
                 // even if the account call fails.
