@@ -167,8 +167,11 @@ namespace Velsatro.StorageCommander.ConfigurationManager
                 MessageBoxResult rtn = MessageBox.Show("Save Changes?", FindResource("ApplicationTitle").ToString(), MessageBoxButton.YesNoCancel, MessageBoxImage.Question, MessageBoxResult.Yes);
                 if (rtn == MessageBoxResult.Yes)
                 {
-                    // The window closes with DialogResult true even when this save fails.
-                    this.SaveChanges(this.listNotices.SelectedItem as _Notice);
+                    // The window stays open when the save of the selected notice fails.
+                    if (this.listNotices.SelectedItem != null && !this.SaveChanges(this.listNotices.SelectedItem as _Notice))
+                    {
+                        return;
+                    }
                 }
                 else if (rtn == MessageBoxResult.Cancel)
                 {
@@ -341,8 +344,11 @@ namespace Velsatro.StorageCommander.ConfigurationManager
                         }
                         else if (rtn == MessageBoxResult.Cancel)
                         {
-                            // Returns with the new item already selected and the old text still in
-                            // the editor, so a later save writes it to the new selection.
+                            // Restores the previous selection so the old text in the editor stays
+                            // with the notice it belongs to.
+                            this.listNotices.SelectionChanged -= listNotices_SelectionChanged;
+                            this.listNotices.SelectedItem = e.RemovedItems[0];
+                            this.listNotices.SelectionChanged += listNotices_SelectionChanged;
                             return;
                         }
                     }
@@ -436,9 +442,8 @@ namespace Velsatro.StorageCommander.ConfigurationManager
                     // RichTextBox ends its document with, so the saved bytes carry a trailing line
                     // break.
                     TextRange textRange = new TextRange(textboxMessage.Document.ContentStart, textboxMessage.Document.ContentEnd);
-                    // Text is saved as ASCII but loaded as UTF-8 on selection, so any non-ASCII
-                    // character typed here comes back as '?' after a save and reload.
-                    notice.NoticeTemplate = Encoding.ASCII.GetBytes(textRange.Text);
+                    // Text is saved as UTF-8, matching how it is loaded on selection.
+                    notice.NoticeTemplate = Encoding.UTF8.GetBytes(textRange.Text);
                     var rtn = App.estClient.UpdateNotice(notice, App.RegistrationAuthorization);
                     if (rtn.Success == true)
                     {
