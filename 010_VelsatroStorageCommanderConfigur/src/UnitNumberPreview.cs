@@ -179,6 +179,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager
                     this.end = this.start = value;
 
                     this.OnPropertyChanged("Start");
+                    this.OnPropertyChanged("End");
                     this.OnPropertyChanged("StartingUnit");
                     this.OnPropertyChanged("EndingUnit");
                 }
