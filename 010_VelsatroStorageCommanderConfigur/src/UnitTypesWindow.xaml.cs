@@ -186,16 +186,16 @@ namespace Velsatro.StorageCommander.ConfigurationManager
                 // made.
                 if (l.Remove(this.listSources.SelectedItem as ESTServices._DescriptionListItem))
                 {
-                    // types is replaced before the service call; on failure the item stays removed
-                    // locally although the lists still show it.
-                    this.types = l.ToArray();
-                    ESTServices.Response r = App.estClient.UpdateUnitTypes(this.types,
+                    // types is replaced only after the service accepts the update; on failure it
+                    // still holds the item.
+                    ESTServices.Response r = App.estClient.UpdateUnitTypes(l.ToArray(),
                         App.RegistrationAuthorization);
                     if (!r.Success)
                     {
                         MessageBox.Show(r.ErrorDescription[0]);
                         return;
                     }
+                    this.types = l.ToArray();
                     this.listSources.ItemsSource = this.types;
                     this.picklist.listSource.ItemsSource = this.types;
                 }
@@ -291,7 +291,8 @@ namespace Velsatro.StorageCommander.ConfigurationManager
 
         private void buttonSelectAll_Click(object sender, RoutedEventArgs e)
         {
-            // Throws when types is null, for example after a failed load.
+            // Nothing to select when types is null, for example after a failed load.
+            if (this.types == null) return;
             List<ESTServices._DescriptionListItem> l = new List<ESTServices._DescriptionListItem>(this.types);
             this.facilityTypes = l.ToArray();
             this.picklist.listSelection.ItemsSource = this.facilityTypes;
