@@ -258,6 +258,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager
         {
             try
             {
+                e.Result = true;
                 foreach (var item in _sizes)
                 {
                     if (item != null)
@@ -265,6 +266,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager
                         Response_Size sresp = App.estClient.UpdateSize(item, App.RegistrationAuthorization);
                         if (sresp.Success == false)
                         {
+                            e.Result = false;
                             if (sresp.ErrorDescription != null && sresp.ErrorDescription.Length > 0)
                                 App.MessageBoxShow(sresp.ErrorDescription[0]);
                             else
@@ -280,6 +282,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager
                         Response resp = App.estClient.UpdateUnit(space, App.RegistrationAuthorization);
                         if (resp.Success == false)
                         {
+                            e.Result = false;
                             if (resp.ErrorDescription != null && resp.ErrorDescription.Length > 0)
                                 App.MessageBoxShow(resp.ErrorDescription[0]);
                             else
@@ -293,6 +296,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager
                 App.WaitCursorChange(true);
                 App.LogError("Error saving unit or unit size data.", false);
                 App.LogError(ex);
+                e.Result = false;
             }
         }
         private void _worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
@@ -347,14 +351,19 @@ namespace Velsatro.StorageCommander.ConfigurationManager
             }
         }
         /// <summary>
-        /// The success message and IsDirty = false run even when DoWorkSave caught an error or
-        /// reported failed items.
+        /// The success message and IsDirty = false run only when DoWorkSave caught no error and
+        /// reported no failed items.
         /// </summary>
         private void _worker_RunWorkerCompletedSave(object sender, RunWorkerCompletedEventArgs e)
         {
             try
             {
                 App.WaitCursorChange(true);
+                if (e.Error != null || !(e.Result is bool) || (bool)e.Result == false)
+                {
+                    App.MessageBoxShow("Not all changes to this facility were saved.");
+                    return;
+                }
                 this.IsDirty = false;
 
                 App.MessageBoxShow("Successfully saved the changes to this facility.");
@@ -869,13 +878,17 @@ namespace Velsatro.StorageCommander.ConfigurationManager
                 this.intEnd.Value = e.NewValue;
         }
         /// <summary>
-        /// Preview fires before the ListBox updates its selection, so on a plain click the
-        /// selection captured here is still the previous one; with an extended selection this keeps
-        /// the whole set for dragging.
+        /// Preview fires before the ListBox updates its selection, so a clicked item outside the
+        /// current selection is captured alone; with an extended selection this keeps the whole
+        /// set for dragging.
         /// </summary>
         private void listPendingUnits_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            LoadSelectedItemInDragList((_Space)((ListBoxItem)sender).Content);
+            _Space clicked = (_Space)((ListBoxItem)sender).Content;
+            if (this.listPendingUnits.SelectedItems.Contains(clicked))
+                LoadSelectedItemInDragList(clicked);
+            else
+                this.draggedItems = new _Space[] { clicked };
         }
         private void listPendingUnits_PreviewMouseMove(object sender, MouseEventArgs e)
         {
