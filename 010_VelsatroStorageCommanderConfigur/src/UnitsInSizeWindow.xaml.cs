@@ -55,7 +55,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager
             }
 
             // The work is done on a copy so the caller's original array is not changed in place.
-            List<_Space> remaining = new List<_Space>(this.spaces);
+            List<_Space> remaining = new List<_Space>(this.spaces ?? Enumerable.Empty<_Space>());
             foreach (_Space space in this.listUnits.SelectedItems)
             {
                 removed.Add(space);
@@ -82,7 +82,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager
             {
                 allSpaces.AddRange(this.removedSpaces);
             }
-            allSpaces.AddRange(this.spaces);
+            allSpaces.AddRange(this.spaces ?? Enumerable.Empty<_Space>());
 
             this.removedSpaces = allSpaces.ToArray();
 
