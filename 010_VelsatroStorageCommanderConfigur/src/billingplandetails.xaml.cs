@@ -423,6 +423,8 @@ namespace Velsatro.StorageCommander.ConfigurationManager
         /// </summary>
         private void ButtonRemoveChargeback_Click(object sender, RoutedEventArgs e)
         {
+            if (Plan.Chargeback == null)
+                return;
             List<_Products> products = new List<_Products>(Plan.Chargeback);
             products.Remove((_Products)listChargeback.SelectedItem);
             Plan.Chargeback = products.ToArray();
@@ -430,6 +432,8 @@ namespace Velsatro.StorageCommander.ConfigurationManager
 
         private void buttonRemoveInvoiceFee_Click(object sender, RoutedEventArgs e)
         {
+            if (Plan.StatementAuto == null)
+                return;
             List<_Products> products = new List<_Products>(Plan.StatementAuto);
             products.Remove((_Products)listInvoiceFees.SelectedItem);
             Plan.StatementAuto = products.ToArray();
@@ -437,6 +441,8 @@ namespace Velsatro.StorageCommander.ConfigurationManager
 
         private void buttonRemoveMIAuto_Click(object sender, RoutedEventArgs e)
         {
+            if (Plan.MoveInAuto == null)
+                return;
             List<_Products> products = new List<_Products>(Plan.MoveInAuto);
             products.Remove((_Products)listAutoMoveIn.SelectedItem);
             Plan.MoveInAuto = products.ToArray();
@@ -444,6 +450,8 @@ namespace Velsatro.StorageCommander.ConfigurationManager
 
         private void buttonRemoveNSF_Click(object sender, RoutedEventArgs e)
         {
+            if (Plan.NSF == null)
+                return;
             List<_Products> products = new List<_Products>(Plan.NSF);
             products.Remove((_Products)listNSF.SelectedItem);
             Plan.NSF = products.ToArray();
@@ -451,6 +459,8 @@ namespace Velsatro.StorageCommander.ConfigurationManager
 
         private void buttonRemoveReservationAuto_Click(object sender, RoutedEventArgs e)
         {
+            if (Plan.ReservationAuto == null)
+                return;
             List<_Products> products = new List<_Products>(Plan.ReservationAuto);
             products.Remove((_Products)listReservationAuto.SelectedItem);
             Plan.ReservationAuto = products.ToArray();
@@ -458,6 +468,8 @@ namespace Velsatro.StorageCommander.ConfigurationManager
 
         private void buttonRemoveTransferAuto_Click(object sender, RoutedEventArgs e)
         {
+            if (Plan.TransferAuto == null)
+                return;
             List<_Products> products = new List<_Products>(Plan.TransferAuto);
             products.Remove((_Products)listTransferAuto.SelectedItem);
             Plan.TransferAuto = products.ToArray();
