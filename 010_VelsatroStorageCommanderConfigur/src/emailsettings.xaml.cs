@@ -95,9 +95,9 @@ namespace Velsatro.StorageCommander.ConfigurationManager {
                 {
                     try
                     {
-                        // With SSL on, Auto lets MailKit pick SSL or STARTTLS based on the port.
+                        // With SSL on, port 465 uses SSL on connect and other ports require STARTTLS.
                         // With SSL off, no TLS is attempted.
-                        client.Connect(textboxEmailServer.Text, port, secureConnection ? MailKit.Security.SecureSocketOptions.Auto : MailKit.Security.SecureSocketOptions.None);
+                        client.Connect(textboxEmailServer.Text, port, secureConnection ? (port == 465 ? MailKit.Security.SecureSocketOptions.SslOnConnect : MailKit.Security.SecureSocketOptions.StartTls) : MailKit.Security.SecureSocketOptions.None);
                     }
                     catch (Exception ex)
                     {
