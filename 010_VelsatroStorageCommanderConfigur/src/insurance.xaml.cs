@@ -167,6 +167,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager {
                 list.Add(insuranceDetails.product);
                 products = list.ToArray();
                 listItems.ItemsSource = products;
+                this.picklist.listSource.ItemsSource = products;
                 listItems.SelectedItem = insuranceDetails.product;
                 SetPicklistSort();
             }
