@@ -173,6 +173,11 @@ namespace Velsatro.StorageCommander.ConfigurationManager {
             if(picklist.IsDirty)
             {
                 this.SaveCrossTax();
+                if (picklist.IsDirty)
+                {
+                    MessageBox.Show("Error saving the facility's taxes.");
+                    return;
+                }
             }
 
             this.DialogResult = true;
@@ -202,7 +207,8 @@ namespace Velsatro.StorageCommander.ConfigurationManager {
         }
 
         private void buttonSelectAll_Click(object sender, RoutedEventArgs e) {
-            // This throws ArgumentNullException if the tax list failed to load.
+            // Nothing can be selected if the tax list failed to load.
+            if (this.taxes == null) { return; }
             List<ESTServices._Tax> selected = new List<ESTServices._Tax>(this.taxes);
             this.facilityTaxes = selected.ToArray();
             this.picklist.listSelection.ItemsSource = this.facilityTaxes;
