@@ -32,7 +32,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager
 
 
         /// <summary>
-        /// On failure the error is logged and _Warrantytypes stays null, so the list shows empty.
+        /// On failure the error is logged and passed on, so the completed handler closes the window.
         /// </summary>
         private void _worker_DoWork(object sender, DoWorkEventArgs e)
         {
@@ -43,12 +43,20 @@ namespace Velsatro.StorageCommander.ConfigurationManager
             catch (Exception ex)
             {
                 App.LogError(ex);
+                throw;
             }
         }
 
         private void _worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             App.WaitCursorChange(true);
+
+            if (e.Error != null)
+            {
+                App.MessageBoxShow(e.Error.Message);
+                this.Close();
+                return;
+            }
 
             this.WarrantyTypes = _Warrantytypes;
             // Cleared so the field holds nothing after the handoff.
