@@ -116,11 +116,11 @@ namespace Velsatro.Data.Excel
             // HDR=Yes makes the first sheet row the column names. Jet names unnamed columns F1, F2
             // and so on, which the strip methods rely on.
             thisConnectionString = string.Format("Provider=Microsoft.Jet.OLEDB.4.0;Data Source={0};Extended Properties=\"Excel 8.0;HDR=Yes;IMEX=0\";",
-                Path.Combine(thisDataPath, thisDataFile));
+                Path.Combine(thisDataPath ?? string.Empty, thisDataFile ?? string.Empty));
         }
         private void CreateConnAndComm()
         {
-            // Path.Combine needs both the folder and the file set, so a null folder here throws.
+            // A folder or file not yet set is taken as empty, so the path is complete only once both are set.
             CreateConnectionString();
             thisConnection = new OleDbConnection(thisConnectionString);
             thisCommand = new OleDbCommand(string.Empty, (OleDbConnection)thisConnection);
@@ -257,7 +257,7 @@ namespace Velsatro.Data.Excel
 
                             try
                             {
-                                thisCommand.CommandText = string.Format("SELECT * FROM [Sheet1$] AS {0}", 
+                                thisCommand.CommandText = string.Format("SELECT * FROM [Sheet1$] AS [{0}]", 
                                     Path.GetFileNameWithoutExtension(thisDataFile));
 
                                 SetAdapter();
@@ -271,12 +271,20 @@ namespace Velsatro.Data.Excel
                                 {
                                     thisConnection.Close();
 
-                                    thisCommand.CommandText = string.Format("SELECT * FROM [Export Worksheet$] AS {0}", 
+                                    try
+                                    {
+                                    thisCommand.CommandText = string.Format("SELECT * FROM [Export Worksheet$] AS [{0}]", 
                                         Path.GetFileNameWithoutExtension(thisDataFile));
 
                                     SetAdapter();
                                     thisAdapter.Fill(dsRet);
                                     dsRet.Tables["Table"].TableName = Path.GetFileNameWithoutExtension(thisDataFile);
+                                    }
+                                    catch (Exception e)
+                                    {
+                                        WriteToLog("Velsatro.Data", e.Message, EventLogEntryType.Error);
+                                        WriteToLog("Velsatro.Data", thisCommand.CommandText, EventLogEntryType.Information);
+                                    }
                                 }
                             }
                         }
@@ -341,11 +349,19 @@ namespace Velsatro.Data.Excel
                         {
                             thisConnection.Close();
 
+                            try
+                            {
                             thisCommand.CommandText = "SELECT * FROM [Export Worksheet$]";
 
                             SetAdapter();
                             thisAdapter.Fill(dsRet);
                             dsRet.Tables["Table"].TableName = Path.GetFileNameWithoutExtension(thisDataFile); ;
+                            }
+                            catch (Exception e)
+                            {
+                                WriteToLog("Velsatro.Data", e.Message, EventLogEntryType.Error);
+                                WriteToLog("Velsatro.Data", thisCommand.CommandText, EventLogEntryType.Information);
+                            }
                         }
                     }
                 }
