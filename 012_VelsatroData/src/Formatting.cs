@@ -143,7 +143,7 @@ namespace Velsatro.Data
 
                                 // Doubling apostrophes keeps the quote closed: O'Brien becomes
                                 // 'O''Brien'.
-                                return string.Format("'{0}'", value.ToString().Replace("'", "''"));
+                                return string.Format("'{0}'", Convert.ToString(value, CultureInfo.InvariantCulture).Replace("'", "''"));
                             }
                             #endregion
                         }
