@@ -431,10 +431,13 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             {
                 if ((Contract.ContractId != _tempContractId) && (Contract.ContractId != Guid.Empty))
                 {
-                    _tempContractId = Contract.ContractId;
                     if (_worker != null)
                     {
-                        if (_worker.IsBusy == false) _worker.RunWorkerAsync();
+                        if (_worker.IsBusy == false)
+                        {
+                            _tempContractId = Contract.ContractId;
+                            _worker.RunWorkerAsync();
+                        }
                     }
                 }
                 CalcBalance();
