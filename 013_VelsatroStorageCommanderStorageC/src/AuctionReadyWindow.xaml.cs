@@ -91,7 +91,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 
         /// <summary>
         /// The first Value.Value assumes the date picker holds a value; an empty picker throws
-        /// here, and the exception is only logged.
+        /// here, and the exception is logged and shown to the user.
         /// </summary>
         private void buttonOK_Click(object sender, RoutedEventArgs e)
         {
@@ -175,7 +175,9 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             catch (Exception exc)
             {
                 this.Cursor = cursor;
+                Mouse.OverrideCursor = null;
                 App.LogError(exc);
+                App.MessageBoxShow(exc.Message);
             }
             finally
             {
