@@ -260,11 +260,16 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
         }
 
         /// <summary>
-        /// RunWorkerAsync throws if the worker is still busy. Callers other than the cancel button
-        /// do not check IsBusy first.
+        /// A reload that is still running is left to finish, because RunWorkerAsync throws on a
+        /// busy worker.
         /// </summary>
         private void Refresh()
         {
+            if (_worker.IsBusy)
+            {
+                return;
+            }
+
             App.WaitCursorChange();
             _worker.RunWorkerAsync();
         }
