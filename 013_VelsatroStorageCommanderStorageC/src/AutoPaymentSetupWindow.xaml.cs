@@ -115,6 +115,12 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
         private void _worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             App.WaitCursorChange(true);
+            if (e.Error != null)
+            {
+                App.LogError(e.Error);
+                App.MessageBoxShow("Unable to load the autopay and prior card information.");
+                return;
+            }
             // Only a stored autopay with a real card id is copied into the form; a null result or
             // an empty CreditCardId leaves the blank card from Window_Loaded in place, so staff
             // can enter or authorize a new card.
