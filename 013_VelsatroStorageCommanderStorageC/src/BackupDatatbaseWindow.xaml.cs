@@ -140,6 +140,11 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
         }
         private void buttonBackup_Click(object sender, RoutedEventArgs e)
         {
+            if (_worker.IsBusy)
+            {
+                return;
+            }
+
             App.WaitCursorChange();
 
             // The path is copied on the UI thread because DoWork cannot read the text box from the
