@@ -796,8 +796,8 @@ namespace Velsatro.StorageCommander.StorageCommanderV5 {
 				}
 
 				_CalendarEvent[] results = App.estClient.GetCalendarEvents(new Guid[] { Location.LocationId }, Guid.Empty, startDate, endDate, false, App.RegistrationAuthorization);
-				if( results == null || results.Length == 0 ) {
-					return;
+				if( results == null ) {
+					results = new _CalendarEvent[0];
 				}
 
 				listReminders.ItemsSource = results;
