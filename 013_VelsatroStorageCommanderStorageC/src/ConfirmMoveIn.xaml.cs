@@ -12,7 +12,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
     {
         #region GUI
         /// <summary>
-        /// This defaults to true until Window_Loaded stores the result of opening the devices.
+        /// This defaults to false until Window_Loaded stores the result of opening the devices.
         /// Every tab display and the device shutdown on close depend on it.
         /// </summary>
         public bool IngenicoReady
@@ -20,7 +20,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             get { return (bool)GetValue(IngenicoReadyProperty); }
             set { SetValue(IngenicoReadyProperty, value); }
         }
-        public static DependencyProperty IngenicoReadyProperty = DependencyProperty.Register("IngenicoReady", typeof(bool), typeof(ConfirmMoveIn), new PropertyMetadata(true));
+        public static DependencyProperty IngenicoReadyProperty = DependencyProperty.Register("IngenicoReady", typeof(bool), typeof(ConfirmMoveIn), new PropertyMetadata(false));
 
         public string InsuranceTitle
         {
@@ -116,13 +116,14 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             }
         }
         /// <summary>
-        /// The first tab's data is shown here, after the devices have been opened in Window_Loaded.
+        /// The first tab's data is shown and activated here, after the devices have been opened in Window_Loaded.
         /// </summary>
         private void Window_ContentRendered(object sender, EventArgs e)
         {
             if (IngenicoReady)
             {
                 entityControl.DisplayData();
+                entityControl.SetAsActive();
             }
         }
         private void Window_Loaded(object sender, RoutedEventArgs e)
