@@ -97,6 +97,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 		private _DescriptionListItem[] _categories;
 		private _DescriptionListItem[] _unitTypes;
 		private BackgroundWorker _worker;
+		private bool _refetchPending;
 
 		#endregion
 
@@ -236,6 +237,13 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 			this.UpdateSortDescriptions();
 			// This restores the cursor that GetContacts set before starting the worker.
 			App.WaitCursorChange(true);
+
+			// A fetch requested while this one was running is started now.
+			if (this._refetchPending)
+			{
+				this._refetchPending = false;
+				this.GetContacts();
+			}
 		}
 		#endregion
 		#region Events
@@ -539,6 +547,12 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 
 		private void GetContacts()
 		{
+			if (this._worker != null && this._worker.IsBusy)
+			{
+				this._refetchPending = true;
+				return;
+			}
+
 			App.WaitCursorChange();
 
 			// One worker is created lazily and reused for every fetch. RunWorkerAsync throws if it
@@ -704,8 +718,8 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 						using (view.DeferRefresh())
 						{
 							view.SortDescriptions.Clear();
-							view.SortDescriptions.Add(new SortDescription("Contact.FirstName", ListSortDirection.Ascending));
-							view.SortDescriptions.Add(new SortDescription("Contact.LastName", ListSortDirection.Ascending));
+							view.SortDescriptions.Add(new SortDescription("Contact.Contact.FirstName", ListSortDirection.Ascending));
+							view.SortDescriptions.Add(new SortDescription("Contact.Contact.LastName", ListSortDirection.Ascending));
 						}
 					}
 					else if (this.radioSize.IsChecked.GetValueOrDefault())
