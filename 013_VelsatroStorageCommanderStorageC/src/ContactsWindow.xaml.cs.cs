@@ -264,10 +264,11 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             {
                 Mouse.OverrideCursor = null;
                 App.LogError(ex);
+                App.MessageBoxShow("The contact could not be saved.");
+                return;
             }
 
-            // This runs after both branches and after a logged exception, so the window closes
-            // even when the save failed.
+            // This runs after both branches, so the window closes once the save has completed.
             this.Owner.Focus();
             this.Close();
         }
@@ -342,9 +343,11 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             }
             catch (Exception ex)
             {
-                // Load errors are only logged. The window stays open with whatever was assigned
-                // before the failure.
+                // Load errors are logged and reported, and the window closes so that partial data
+                // cannot be saved.
                 App.LogError(ex);
+                App.MessageBoxShow("The contact could not be loaded.");
+                this.Close();
             }
         }
 
