@@ -95,6 +95,16 @@ namespace Velsatro.StorageCommander.StorageCommanderV5 {
                 // than leaving null.
                 if (Contract.Vehicle == null)
                     Contract.Vehicle = new _VehicleInfo();
+
+                DataContext = Contract;
+                customerEdit.Entity = Contract.Entity;
+                unitEdit.Space = Contract.Unit;
+                vehicleEdit.Vehicle = Contract.Vehicle;
+                contractDetailControl.ContractToEdit = Contract;
+
+                // Pointing the editors at the reloaded objects can mark them dirty, as in Loaded.
+                vehicleEdit.IsDirty = false;
+                customerEdit.IsDirty = false;
             }
             catch (Exception ex) {
                 App.LogError(ex);
@@ -282,6 +292,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5 {
                                         App.DoEvents();
                                         return false;
                                     }
+                                    unitEdit.IsDirty = false;
                                 }
                                 // The gate command carries the access code captured when the
                                 // window loaded, so the gate system can drop the old code when a
