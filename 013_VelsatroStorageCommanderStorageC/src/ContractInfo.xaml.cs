@@ -115,7 +115,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             {
                 // Any failure above, such as a null Unit or CurrentLateStep, is only written to
                 // the console, so DaysLate and ContractStatus may be left partly updated.
-                System.Console.WriteLine("Days Late Error - " + ((_Contract)e.NewValue).Unit.Name);
+                System.Console.WriteLine("Days Late Error - " + (((_Contract)e.NewValue).Unit != null ? ((_Contract)e.NewValue).Unit.Name : ""));
             }
         }
 
