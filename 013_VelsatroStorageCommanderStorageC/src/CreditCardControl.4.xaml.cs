@@ -280,6 +280,8 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                         string.IsNullOrEmpty(textboxCCNameOnCard.Text))
                     {
                         App.MessageBoxShow("The Name on Card, ZIP code, and address are required for a credit card to be tokenized. Please ensure all fields are entered before proceeding", "Missing Values", MessageBoxButton.OK, MessageBoxImage.Hand);
+                        buttonScanIngenico.IsEnabled = true;
+                        buttonScanMove5000.IsEnabled = true;
                         return;
                     }
 
@@ -346,7 +348,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                             Cart.Payment.CreditCardPayment.ReceiptInfo = td.m_creditCard.ReceiptInfo;
                             Cart.Payment.CreditCardTransaction = LastPaymentTransactionId;
                             Cart.Payment.CreditCardPayment.CVV2 = td.m_CvvResponse.ToString();
-                            Cart.Payment.CreditCardPayment.CardTypeFromDevice = ESTServices.CardType.Debit; 
+                            Cart.Payment.CreditCardPayment.CardTypeFromDevice = (ESTServices.CardType)td.m_creditCard.CardTypeFromDevice;
                             // A three-character expiry gets a leading zero, making it four
                             // characters. For example "925" becomes "0925".
                             Cart.Payment.CreditCardPayment.ExpDate = (!string.IsNullOrEmpty(td.m_creditCard.ExpDate) && td.m_creditCard.ExpDate.Length == 3) ? "0" + td.m_creditCard.ExpDate : td.m_creditCard.ExpDate;
@@ -510,6 +512,8 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             catch (Exception ex)
             {
                 App.LogError(ex);
+                Mouse.OverrideCursor = null;
+                App.MessageBoxShow(App.GetTopParent(this), string.Format("Error, unable to process with TD Bank: {0}", ex.Message));
                 buttonScanIngenico.IsEnabled = true;
                 buttonScanMove5000.IsEnabled = true;
                 App.DoEvents();
