@@ -341,9 +341,14 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 				}
 			}
 
-			// This assumes a processor is selected. A null selection throws here. Processor types
-			// not listed fall through and do nothing.
+			// A processor must be selected; a null selection shows a message and returns. Processor
+			// types not listed fall through and do nothing.
 			_Processor pc = this.comboProcessor.SelectedItem as _Processor;
+			if (pc == null)
+			{
+				App.MessageBoxShow("The processor information was not loaded.  Please check the processor settings in the facility setup.");
+				return;
+			}
 			switch (pc.ProcessorType)
 			{
 				case EnumProcessorTypes.FirstAmerican:
@@ -529,6 +534,11 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 					// 9999.
 					App.fa = new FirstAmerican(Settings.Default.fapsPort < 9999 ? (ushort)9999 : (ushort)Settings.Default.fapsPort);
 					App.LogError("A new class of FirstAmerican() was created during the Credit Card charge process", true);
+				}
+				if (_workerFirstAmerican != null && _workerFirstAmerican.IsBusy == true)
+				{
+					App.MessageBoxShow("A previous request to the terminal is still pending. Please wait or close and retry the payment.");
+					return;
 				}
 				// The shared FirstAmerican instance is reset first so values from an earlier sale
 				// do not carry into this one.
