@@ -50,6 +50,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                     Mouse.OverrideCursor = null;
                     App.MessageBoxShow(App.GetTopParent(this), "Unable to obtain new transaction order id.");
                     buttonScanIngenico.IsEnabled = true;
+                    bScPayTerminalProcessing = false;
                     return;
                 }
                 // Kept on the control so the ProcTID update and the cart can refer to this attempt
@@ -101,6 +102,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                 if (terminalId == 0)
                 {
                     App.MessageBoxShow("Please enter the Terminal ID for your Ingenico device in the Hardware window and try again");
+                    buttonScanIngenico.IsEnabled = true;
                     bScPayTerminalProcessing = false;
                     return;
                 }
@@ -146,8 +148,9 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                     if (string.IsNullOrEmpty(textboxCCBilingAddress.Text) || (string.IsNullOrEmpty(textboxCCBillZip.Text) || (string.IsNullOrEmpty(textboxCCNameOnCard.Text))))
                     {
                         // Clears the processing flag on return. The scan button, disabled above,
-                        // stays disabled on this return.
+                        // is enabled again on this return.
                         App.MessageBoxShow("The Name on Card, ZIP code, and address are required for a credit card to be tokenized. Please ensure all fields are entered before proceeding", "Missing Values", MessageBoxButton.OK, MessageBoxImage.Error);
+                        buttonScanIngenico.IsEnabled = true;
                         bScPayTerminalProcessing = false;
                         return;
                     }
@@ -239,9 +242,9 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                                                     {
                                                         App.Log(String.Format("Transaction Detail Response Status: {0}", tResponse.Transaction.Status));
                                                     }
-                                                    // Statuses 0 and 1 only turn the result into an
-                                                    // Error with a retry message; the caller later sees
-                                                    // it only in the log, because success stays false.
+                                                    // Statuses 0 and 1 turn the result into an Error
+                                                    // with a retry message, which the Error branch
+                                                    // below shows to the user.
                                                     // Statuses 2, 3 and 4 show their message and return
                                                     // before the ProcTID update, so no processor id is
                                                     // stored for those orders. Status 5 fills the cart
@@ -253,6 +256,8 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                                                         case 1:
                                                             cayan.m_Response = Velsatro.Financial.Processing.ResponseType.Error;
                                                             cayan.m_sResponseText = "Transaction failed in SC Pay. Please retry payment.";
+                                                            success = true;
+                                                            buttonScanIngenico.IsEnabled = true;
                                                             break;
                                                         case 2:
                                                             App.MessageBoxShow("The credit card has been authorized for the requested amount. The card has likely not been charged yet. \n" +
@@ -416,6 +421,9 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                     catch (Exception err)
                     {
                         App.LogError(err);
+                        Mouse.OverrideCursor = null;
+                        App.MessageBoxShow("Unable to confirm the transaction status with SC Pay. Please check your Merchant Track portal before attempting another charge to this card", "Transaction Status", MessageBoxButton.OK, MessageBoxImage.Warning);
+                        buttonScanIngenico.IsEnabled = true;
                         bScPayTerminalProcessing = false;
                         return;
                     }
