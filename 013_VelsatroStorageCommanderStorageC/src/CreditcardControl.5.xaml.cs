@@ -23,6 +23,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
         private void ChargeELTEREL(bool bCardHolderPresent)
         {
             Mouse.OverrideCursor = Cursors.AppStarting;
+            bool bRequestSent = false;
             try
             {
                 buttonScanPAX.IsEnabled = false;
@@ -99,6 +100,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                 {
                     elterel.SendSaleRequest();
                 }
+                bRequestSent = true;
 
                 // The processor transaction id is written back to the server before the response
                 // is examined, so approved, declined, cancelled and errored attempts are all
@@ -257,6 +259,12 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             catch (Exception ex)
             {
                 App.LogError(ex);
+                Mouse.OverrideCursor = null;
+                // Once the request has reached the terminal the card may be charged, so the
+                // button stays off rather than inviting a second charge.
+                if (!bRequestSent)
+                    buttonScanPAX.IsEnabled = true;
+                App.MessageBoxShow(App.GetTopParent(this), string.Format("Error, unable to process with ELTEREL: {0}", ex.Message));
             }
         }
 
