@@ -495,12 +495,12 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 									}
 								}
 							}
-							else if (comboProcessor.Items.Count == 0 && Location.Processors.Length > 0 && Location.ProcessorType == ESTServices.EnumProcessorTypes.StorageCommanderPay && !AllowCardCharge)
+							else if (comboProcessor.Items.Count == 0 && Location.Processors != null && Location.Processors.Length > 0 && Location.ProcessorType == ESTServices.EnumProcessorTypes.StorageCommanderPay && !AllowCardCharge)
 							{               
 								comboProcessor.ItemsSource = Location.Processors;
 								comboProcessor.SelectedIndex = Location.Processors.ToList().FindIndex((i) => { return i.ProcessorType == ESTServices.EnumProcessorTypes.StorageCommanderPay; });
 							}
-							else if (Location.Processors.Length > 1 && Location.ProcessorType == ESTServices.EnumProcessorTypes.StorageCommanderPay)
+							else if (Location.Processors != null && Location.Processors.Length > 1 && Location.ProcessorType == ESTServices.EnumProcessorTypes.StorageCommanderPay)
 							{
 								int scpComboIndex = -1;
 								foreach (object o in comboProcessor.Items)
