@@ -49,6 +49,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             // finally block re-enables it exactly in those cases.
             bool bResetProcessorComboBox = false;
             bool usingExternalPayments = false;
+            bool bSaleRequestSent = false;
 
             try
             {
@@ -407,6 +408,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                             ((FirstAmerican)proc).QueryVaultKey(proc.m_creditCard.PayerIdentifierToken);
 
                         proc.SendSaleRequest();
+                        bSaleRequestSent = true;
 
                         // The processor may change the amount, for example on a partial approval,
                         // so the field shows what was actually charged.
@@ -415,15 +417,22 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 
                         // First American's transaction id is stored right away; for approved
                         // charges it is stored again further down when TransId is set.
-                        if (processor.ProcessorType == EnumProcessorTypes.FirstAmerican)
+                        try
                         {
-                            processorTID = proc.TransId;
-                            App.estClient.UpdateProcessorTransactionId(res.TransactionId, proc.TransId, App.RegistrationAuthorization);
-                        }
+                            if (processor.ProcessorType == EnumProcessorTypes.FirstAmerican)
+                            {
+                                processorTID = proc.TransId;
+                                App.estClient.UpdateProcessorTransactionId(res.TransactionId, proc.TransId, App.RegistrationAuthorization);
+                            }
 
-                        // The status is recorded for every outcome, including declines and
-                        // failures, before the response is checked.
-                        App.estClient.UpdatePaymentStatus(res.TransactionId, proc.m_sResponseText, proc.m_AvsResult.ToString(), App.RegistrationAuthorization);
+                            // The status is recorded for every outcome, including declines and
+                            // failures, before the response is checked.
+                            App.estClient.UpdatePaymentStatus(res.TransactionId, proc.m_sResponseText, proc.m_AvsResult.ToString(), App.RegistrationAuthorization);
+                        }
+                        catch (Exception ex)
+                        {
+                            App.LogError(ex);
+                        }
 
                         #region Save newly tokenized card information
 
@@ -586,7 +595,10 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             {
                 Mouse.OverrideCursor = null;
                 App.LogError(ex);
-                EnableChargeCardButton(null);
+                if (bSaleRequestSent)
+                    App.MessageBoxShow("An error occurred after the card was sent to the processor. Check the processor for this charge before charging the card again.");
+                else
+                    EnableChargeCardButton(null);
             }
             finally
             {
