@@ -84,16 +84,17 @@ namespace Velsatro.StorageCommander.StorageCommanderV5 {
         }
 
         /// <summary>
-        /// Walks up the logical tree until it reaches an element whose direct base type is Window,
-        /// then tints that window. A window type that derives from Window through another class is
-        /// not matched by this test.
+        /// Walks up the logical tree, starting at this control's parent, until it reaches a Window,
+        /// then tints that window. Any window type deriving from Window, directly or through
+        /// another class, is matched by this test.
         /// </summary>
         private void UserControl_Loaded(object sender, RoutedEventArgs e) {
             var parent = Parent;
-            do {
+            while (parent != null && !(parent is Window)) {
                 parent = LogicalTreeHelper.GetParent(parent);
-            } while (parent.GetType().BaseType != typeof(Window));
-            ((Window)parent).Background = System.Windows.Media.Brushes.AliceBlue;
+            }
+            if (parent is Window window)
+                window.Background = System.Windows.Media.Brushes.AliceBlue;
         }
 
         private void UserControl_Unloaded(object sender, RoutedEventArgs e) {
