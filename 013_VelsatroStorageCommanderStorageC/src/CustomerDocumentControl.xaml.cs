@@ -150,11 +150,14 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                     TranType = SignatureWindow.SignatureType.Initials,
                     Width = 275
                 };
-                // Cancelling the pad keeps the old ContractInitials, yet the steps below still run
-                // and mark initials as done.
+                // Cancelling the pad returns with nothing changed.
                 if (sw.ShowDialog() == true)
                 {
                     this.Cart.ContractInitials = sw.Cart.ContractInitials;
+                }
+                else
+                {
+                    return;
                 }
 
                 IsInitiqalsDone = true;
