@@ -102,6 +102,8 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             catch (Exception ex)
             {
                 App.LogError(ex);
+                ctr += 1;
+                if (this.Files == null || ctr >= this.Files.Length) ctr = 0;
             }
 
         }
