@@ -505,7 +505,7 @@ typeof(DebitcardControl));
                     Cart.Payment.DebitCardPayment.FirstName = App.Ing.FirstName;
                     Cart.Payment.DebitCardPayment.LastName = App.Ing.LastName;
                     Cart.Payment.DebitCardPayment.Name = String.Format("{0} {1} {2}", String.IsNullOrEmpty(App.Ing.FirstName) ? string.Empty : App.Ing.FirstName.Trim(), String.IsNullOrEmpty(App.Ing.MiddleInitial) ? String.Empty : App.Ing.MiddleInitial.Trim(), String.IsNullOrEmpty(App.Ing.LastName) ? String.Empty : App.Ing.LastName.Trim()).Trim();
-                    if (App.Ing.AccountNumber.Trim().Length > 7)
+                    if (!String.IsNullOrEmpty(App.Ing.AccountNumber) && App.Ing.AccountNumber.Trim().Length > 7)
                     {
                         Cart.Payment.DebitCardPayment.FirstFour = App.Ing.AccountNumber.Substring(0, 4);
                         Cart.Payment.DebitCardPayment.LastFour = App.Ing.AccountNumber.Substring(App.Ing.AccountNumber.Length - 4);
