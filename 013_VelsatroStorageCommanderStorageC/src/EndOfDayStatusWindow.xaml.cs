@@ -181,8 +181,8 @@ namespace Velsatro.StorageCommander.StorageCommanderV5 {
                             textMainText.Text = Cultures.Resources.EODStatWin_Restarting;
                             App.DoEvents();
                             // Waits up to 20 s on the UI thread for the cancel to take effect
-                            // before starting again. Any failure during this step is silently
-                            // ignored.
+                            // before starting again. Any failure during this step is logged and
+                            // shown in the status text.
                             int i = 0;
                             while (!resEOD.HasCompleted && i < 20) {
                                 System.Threading.Thread.Sleep(1000);
@@ -192,7 +192,9 @@ namespace Velsatro.StorageCommander.StorageCommanderV5 {
                             App.estClient.EndOfDay(new Guid[] {
                                 Location.LocationId
                             }, EODDate, App.RegistrationAuthorization);
-                        } catch {
+                        } catch (Exception ex) {
+                            App.LogError(ex);
+                            textMainText.Text = ex.Message;
                         }
                     }
                     // The first poll leaves the window visible for 3 s (the UI is blocked
@@ -221,7 +223,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5 {
                     int i = 0;
                     // resEOD is set by the first poll. If Close is used before that poll returns,
                     // it is still null here.
-                    while (!resEOD.HasCompleted && i < 179) {
+                    while ((resEOD == null || !resEOD.HasCompleted) && i < 179) {
                         System.Threading.Thread.Sleep(1000);
                         resEOD = App.estClient.GetEODStatus(_locationId, App.RegistrationAuthorization);
                         i++;
