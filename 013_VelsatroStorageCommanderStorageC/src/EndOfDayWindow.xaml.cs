@@ -116,18 +116,31 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             aiw = new ApplicationInsightWindow("End Of Day");
 
             var defaultDialog = new PrintDialog();
-            PrinterName = defaultDialog.PrintQueue.FullName;
-            _printDriver = defaultDialog.PrintQueue.QueueDriver.Name;
-            _printPort = defaultDialog.PrintQueue.QueuePort.Name;
-
-            switch (defaultDialog.PrintQueue.QueueStatus)
+            PrintQueue defaultQueue = null;
+            try
             {
-                case PrintQueueStatus.None:
-                    this.textStatus.Text = "Ready";
-                    break;
-                default:
-                    this.textStatus.Text = App.GetReadableEnumString(defaultDialog.PrintQueue.QueueStatus.ToString());
-                    break;
+                defaultQueue = defaultDialog.PrintQueue;
+            }
+            catch (PrintSystemException)
+            {
+                defaultQueue = null;
+            }
+
+            if (defaultQueue != null)
+            {
+                PrinterName = defaultQueue.FullName;
+                _printDriver = defaultQueue.QueueDriver.Name;
+                _printPort = defaultQueue.QueuePort.Name;
+
+                switch (defaultQueue.QueueStatus)
+                {
+                    case PrintQueueStatus.None:
+                        this.textStatus.Text = "Ready";
+                        break;
+                    default:
+                        this.textStatus.Text = App.GetReadableEnumString(defaultQueue.QueueStatus.ToString());
+                        break;
+                }
             }
 
             checkAutoProcess.IsChecked = Settings.Default.ProcessAutoChargesEOD;
