@@ -91,9 +91,9 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 
         private void buttonOK_Click(object sender, RoutedEventArgs e)
         {
-            // Do Not Rent blocks only when AllowDoNotRent is true. This assumes an item is
+            // Do Not Rent blocks only when AllowDoNotRent is true and an item is
             // selected; with nothing selected, SelectedEntity is null.
-            if (this.AllowDoNotRent && this.SelectedEntity.DoNotRent)
+            if (this.AllowDoNotRent && this.SelectedEntity != null && this.SelectedEntity.DoNotRent)
             {
                 App.MessageBoxShow("This customer has been flagged as Do Not Rent.");
                 e.Handled = true;
