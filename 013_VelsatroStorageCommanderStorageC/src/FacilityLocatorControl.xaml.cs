@@ -229,25 +229,21 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 		}
 
 		/// <summary>
-		/// Blocks the UI thread until both workers finish before disposing them. Their completion
-		/// handlers cannot run during this wait.
+		/// Disposes each worker that has finished. A worker still running is left to complete and
+		/// run its completion handler on the UI thread.
 		/// </summary>
 		private void UserControl_Unloaded(object sender, RoutedEventArgs e)
 		{
 			App.WaitCursorChange(true);
 
-			if (_worker != null)
+			if (_worker != null && !_worker.IsBusy)
 			{
-				while (_worker.IsBusy);
-
 				_worker.Dispose();
 				_worker = null;
 			}
 
-			if (_discountWorker != null)
+			if (_discountWorker != null && !_discountWorker.IsBusy)
 			{
-				while (_discountWorker.IsBusy);
-
 				_discountWorker.Dispose();
 				_discountWorker = null;
 			}
