@@ -356,6 +356,10 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 						}
 					}
 				}
+				else
+				{
+					return;
+				}
 
 				// Print the selected documents
 				foreach (MyQueueItem qItem in listDocs.Items)
