@@ -95,6 +95,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                         Interval = new TimeSpan(0, 0, 5)
                     };
                     _hostedPageTimer.Tick += HostedPageTimer_Tick;
+                    Closed += (s, args) => _hostedPageTimer.Stop();
                 }
                 _hostedPageTimer.Start();
             }
