@@ -128,12 +128,12 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             {
                 case EnumBillingPeriodTypes.Daily:
                     // Daily plans show the monthly rate under a Monthly label, and Hourly plans
-                    // show the monthly rate under an Hourly label. Any other period adds no rate
+                    // show the monthly rate under a Monthly label. Any other period adds no rate
                     // line.
                     this.DisplayItems.Add(string.Format("Type:{0}  Monthly Rate:{1}", this.Cart.TransactionCart.Contract.Unit.Type.ToString(), this.Cart.TransactionCart.Contract.Unit.Size.StandardMonthlyRate.ToString("C")));
                     break;
                 case EnumBillingPeriodTypes.Hourly:
-                    this.DisplayItems.Add(string.Format("Type:{0}  Hourly Rate:{1}", this.Cart.TransactionCart.Contract.Unit.Type.ToString(), this.Cart.TransactionCart.Contract.Unit.Size.StandardMonthlyRate.ToString("C")));
+                    this.DisplayItems.Add(string.Format("Type:{0}  Monthly Rate:{1}", this.Cart.TransactionCart.Contract.Unit.Type.ToString(), this.Cart.TransactionCart.Contract.Unit.Size.StandardMonthlyRate.ToString("C")));
                     break;
                 case EnumBillingPeriodTypes.Monthly:
                     this.DisplayItems.Add(string.Format("Type:{0}  Monthly Rate:{1}", this.Cart.TransactionCart.Contract.Unit.Type.ToString(), this.Cart.TransactionCart.Contract.Unit.Size.StandardMonthlyRate.ToString("C")));
