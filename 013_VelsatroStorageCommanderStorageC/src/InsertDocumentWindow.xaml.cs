@@ -85,6 +85,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5 {
                     if (dlg.FileNames != null && dlg.FileNames.Length > 0) {
                         if (dlg.FileNames.Length > 0) {
                             textboxFilename.Text = dlg.FileNames[0];
+                            textboxFilename.Tag = null;
 
                             // With several files the box shows the first path plus "...", which is
                             // not a real path. The full list goes in Tag for Load to use.
