@@ -180,6 +180,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                             }
 
                             App.CurrentEmployee.Password = newPassword.Password.GetHashCode();
+                            App.CurrentEmployee.EnhancedPassword = SHA512.Create().ComputeHash(Encoding.UTF8.GetBytes(newPassword.Password));
 
                             var zReply = App.estClient.UpdateEmployee(App.CurrentEmployee,
                                 App.RegistrationAuthorization);
