@@ -977,7 +977,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 									{
 										// MERIDIAN-168: Preserving sort
 										App.WaitCursorChange();
-										infos.OrderBy(x => x.space.SortOrder);
+										infos = infos.OrderBy(x => x.space.SortOrder).ToList();
 
 										unitSelectionCtrl.Spaces = infos.ToArray();
 										
