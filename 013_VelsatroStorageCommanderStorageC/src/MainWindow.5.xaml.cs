@@ -976,15 +976,16 @@ info@vendor.example";
                     return;
                 
                 Console.WriteLine(menuSender.Header);
-                // The response is requested twice. The first result is never read or closed, and
-                // only the second stream is parsed.
+                // The response is requested twice. The first result is never read, and only the
+                // second stream is parsed.
                 var req = System.Net.WebRequest.Create(@"https://registration.vendor.example:41695/HelpService.svc/HelpService.svc/GetMenuItems");
-                var _ = req.GetResponse();
+                using (var _ = req.GetResponse())
 
 
                
 
-                var sr = new System.IO.StreamReader(req.GetResponse().GetResponseStream());
+                using (var sr = new System.IO.StreamReader(req.GetResponse().GetResponseStream()))
+                {
 
                 RemoveDynamicHelpItems();
 
@@ -1011,6 +1012,7 @@ info@vendor.example";
                         mitem.Click += DynamicHelpItem_Click;
                         GetDynamicSubMenu(child.ChildNodes.Item(0).InnerText).Items.Add(mitem);
                     }
+                }
                 }
                 return;
             }
