@@ -43,6 +43,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
         #region buttons
         private void FinishButton_Clicked(object sender, RoutedEventArgs e)
         {
+            bool bSaleProcessed = false;
             try
             {
                 // Finish is disabled and the window repainted before any slow work, so a second
@@ -221,6 +222,13 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                     Cart.TransactionCart.Contract.Entity.Employer[0] = new _Entity();
                     Cart.TransactionCart.Contract.Alternates = new _Entity[1];
                     Cart.TransactionCart.Contract.Alternates[0] = new _Entity();
+                    if (this.Location != null)
+                    {
+                        Cart.TransactionCart.Location = this.Location;
+                        Cart.TransactionCart.LocationId = Location.LocationId;
+                        Cart.TransactionCart.ContractId = Location.LocationId;
+                        Cart.TransactionCart.Contract.ContractId = Location.LocationId;
+                    }
 
                     // The due amounts are copied back from the shopping cart, so the balance check
                     // above compares against the current totals on retry.
@@ -235,6 +243,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                 }
                 else
                 {
+                    bSaleProcessed = true;
                     if (p.RecieptNoticeID != null)
                     {
                         ReceiptWindow rw = new ReceiptWindow() { DocList = new List<_DescriptionListItem>() };
@@ -258,9 +267,17 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             }
             catch (Exception ex)
             {
-                // After an exception the facility refresh still runs and the window still closes.
-                // Early validation returns skip this and keep the window open.
+                // After an exception before the sale was recorded the error is shown and the window
+                // stays open so Finish can be clicked again. Once the sale is recorded (for example
+                // the receipt window failed) the refresh still runs and the window still closes.
                 App.LogError(ex);
+                if (!bSaleProcessed)
+                {
+                    Cursor = null;
+                    App.MessageBoxShow(ex.Message, this.FindResource("ApplicationTitle").ToString());
+                    this.buttons.EnableFinish = true;
+                    return;
+                }
             }
             ((MainWindow)Owner).StopRefreshTimer();
             ((MainWindow)Owner).LoadFacilityUnits(false);
