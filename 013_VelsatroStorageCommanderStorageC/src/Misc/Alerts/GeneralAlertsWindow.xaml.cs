@@ -62,8 +62,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5.Misc.Alerts
             // Get Alert from Tag
             var alert = ((Button)sender).Tag as Alert;
 
-            // Cleared on the failure path and at the end; an exception thrown from the request
-            // would leave the cursor set.
+            // Cleared on the failure path and at the end.
             Mouse.OverrideCursor = Cursors.AppStarting;
 
             // Create and post to api server
@@ -74,10 +73,18 @@ namespace Velsatro.StorageCommander.StorageCommanderV5.Misc.Alerts
                 string url = string.Format("https://api.example/api/Alerts/Dismiss?loc={0}&AlertID={1}&UserID={2}", Location.LocationId.ToString(), alert.AlertID, App.CurrentEmployee.EmployeeId.ToString());
 
                 // Handle result
-                var response = httpClient.PostAsync(url, null).Result;
+                HttpResponseMessage response;
+                try
+                {
+                    response = httpClient.PostAsync(url, null).Result;
+                }
+                catch (AggregateException)
+                {
+                    response = null;
+                }
                 // On success the button stays disabled and the list is not refreshed, so the alert
                 // remains shown.
-                if (!response.IsSuccessStatusCode)
+                if (response == null || !response.IsSuccessStatusCode)
                 {
                     Mouse.OverrideCursor = null;
                     App.MessageBoxShow("Unable to dismiss alert. Please contact Technical Support");
