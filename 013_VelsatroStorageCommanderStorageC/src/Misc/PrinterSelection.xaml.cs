@@ -18,7 +18,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5.Misc
 	{
 		/// <summary>
 		/// Closing is refused until Print passes validation, so the dialog cannot be dismissed
-		/// without choosing.
+		/// without choosing, unless no printer is listed to choose from.
 		/// </summary>
 		private bool _allowClose = false;
         /// <summary>
@@ -191,7 +191,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5.Misc
 
 		private void Window_Closing(object sender, CancelEventArgs e)
 		{
-			if (!_allowClose)
+			if (!_allowClose && PrinterComboBox.Items.Count > 0)
 			{
 				e.Cancel = true;
 				App.MessageBoxShow("Please finalize the printer settings selection and hit the \"Continue\" button.", "Try Again", MessageBoxButton.OK, MessageBoxImage.Information);
