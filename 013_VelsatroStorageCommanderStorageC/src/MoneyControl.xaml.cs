@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Globalization;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
@@ -97,14 +98,15 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                     textTotalPayment.Text = (Cart.Payment.CashBalance + Cart.Payment.CheckBalance + Cart.Payment.CreditCardBalance + Cart.Payment.DebitCardBalance).ToString("C");
                     if (textTotalDue.Text.Trim().Length > 0)
                     {
-                        // Both totals are read back from their currency text by dropping the first
-                        // character, which assumes a one-character symbol placed in front. If
+                        // Both totals are read back from their currency text in the culture that
+                        // formatted it: the binding's (the element's Language) for the total due,
+                        // the current culture for the total payment. If
                         // parsing fails, TryParse leaves the total at 0.
-                        decimal.TryParse(textTotalDue.Text.Trim().Substring(1), out totalDue);
+                        decimal.TryParse(textTotalDue.Text.Trim(), NumberStyles.Currency, textTotalDue.Language.GetSpecificCulture(), out totalDue);
                     }
                     if (textTotalPayment.Text.Trim().Length > 0)
                     {
-                        decimal.TryParse(textTotalPayment.Text.Trim().Substring(1), out totalPayment);
+                        decimal.TryParse(textTotalPayment.Text.Trim(), NumberStyles.Currency, CultureInfo.CurrentCulture, out totalPayment);
                     }
                     // This value can go negative when payments exceed the total due. For example,
                     // a total due of 100.00 against 120.00 paid gives -20.00.
