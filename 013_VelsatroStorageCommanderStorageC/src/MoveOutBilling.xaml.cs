@@ -247,6 +247,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                 Cart.TransactionCart.Cart = ((MoveOutWindow)App.GetTopParent(this)).merchandiseControl.ShoppingCart;
 
                 int attemptNum = 1;
+                bool bCalculated = false;
                 // Each attempt counts once. Only WebException and CommunicationException are
                 // retried. Any other exception is logged and ends the whole recalculation with no
                 // message shown and no Recalculated event.
@@ -262,6 +263,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                         // The service's result replaces the whole TransactionCart. Any value that
                         // must survive has to be set on the cart before this call.
                         Cart.TransactionCart = App.estClient.CalculateCostOfTransactionCart(Cart.TransactionCart, App.RegistrationAuthorization);
+                        bCalculated = true;
                         break;
                     }
                     catch (System.Net.WebException)
@@ -278,6 +280,13 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 
                         return;
                     }
+                }
+
+                if (!bCalculated)
+                {
+                    App.MessageBoxShow("Error: the transaction items could not be calculated!", "Error", MessageBoxButton.OK, MessageBoxImage.Error);
+
+                    return;
                 }
 
                 // A null result from the service is reported to the user here and stops the method
@@ -322,6 +331,26 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                             Financial.Processing.Cayan.LineItem.Add.Request.Required cayanLineItemBase;
                             Financial.Processing.Cayan.LineItem.DeleteAll.Request.Required cayanLineItemDeleteAll;
                             Financial.Processing.Cayan.LineItem.Add.Request.Optional cayanLineItemOptional;
+
+                            // An order already open on the terminal is cleared so its lines and
+                            // totals are rebuilt rather than appended to.
+                            if (bOrderStarted)
+                            {
+                                ((MoveOutWindow)App.GetTopParent(this)).cayanOrderTax = 0.0m;
+                                ((MoveOutWindow)App.GetTopParent(this)).cayanOrderTotal = 0.0m;
+
+                                cayanLineItemDeleteAll = new Financial.Processing.Cayan.LineItem.DeleteAll.Request.Required
+                                {
+                                    OrderTax = 0.0m,
+                                    OrderTotal = 0.0m
+                                };
+
+                                ((MoveOutWindow)App.GetTopParent(this)).cayan.SendLineItemDeleteAll(cayanLineItemDeleteAll);
+
+                                System.Threading.Thread.Sleep(500);
+
+                                ((MoveOutWindow)App.GetTopParent(this)).cayanItem = 1;
+                            }
 
                             if (Cart != null && Cart.TransactionCart != null && Cart.TransactionCart.PreviousTransactions != null)
                             {
@@ -388,8 +417,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                                     // The account id of the charge is sent as the line's type
                                     // value.
                                     cayanLineItemBase.TypeValue = oTrans.AccountId.ToString();
-                                    // ItemID comes from the window's counter, which keeps counting
-                                    // across recalculations while the order stays open. Each added
+                                    // ItemID comes from the window's counter. Each added
                                     // line gets the next number.
                                     cayanLineItemOptional = new Financial.Processing.Cayan.LineItem.Add.Request.Optional
                                     {
