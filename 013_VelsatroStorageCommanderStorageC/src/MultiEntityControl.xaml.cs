@@ -156,7 +156,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                 ListBoxItem srcItem = listboxEntity.ItemContainerGenerator.ContainerFromIndex(listboxEntity.SelectedIndex) as ListBoxItem;
                 // Only opens the editor when the double click lands inside the selected item's
                 // container, so double clicks on the scrollbar or empty space do nothing.
-                if (srcItem != null && source.IsDescendantOf(srcItem))
+                if (srcItem != null && source != null && source.IsDescendantOf(srcItem))
                 {
                     if (EditEntity(listboxEntity.SelectedItem as _Entity))
                     { 
