@@ -168,6 +168,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             Cart.TransactionCart.IsCalculated = !IsDirty;
 
             Int32 i = 1;
+            Boolean bCalculated = false;
             // The counter is bumped before the call, so the first attempt runs with i = 2 and gets
             // no wait; from the second attempt on it sleeps first. With RetryNumberOfAttempts = 3
             // the loop makes three calls and waits twice.
@@ -184,16 +185,24 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                   // The returned cart replaces the bound one, so anything that read
                   // Cart.TransactionCart before this call may be holding the old instance.
                   Cart.TransactionCart = App.estClient.CalculateCostOfTransactionCart(Cart.TransactionCart, App.RegistrationAuthorization);
+                  bCalculated = true;
                   break;
                }
                //Closed and TimeOut exceptions subclass CommunicationException. Place handlers for specific exceptions before the base class CommunicationException..
-               catch (WebException){}//swallow
-               catch (CommunicationException){}//swallow
+               catch (WebException ex) { App.LogError(ex); }
+               catch (CommunicationException ex) { App.LogError(ex); }
                catch (Exception ex)
                {
                   App.LogError(ex);
                   return;
                }
+            }
+
+            if (!bCalculated)
+            {
+               Mouse.OverrideCursor = null;
+               App.MessageBoxShow("Error: the transaction items could not be calculated!", "Error", MessageBoxButton.OK, MessageBoxImage.Error);
+               return;
             }
 
             // A null reply from the service lands here and ends the method before the event is
