@@ -662,13 +662,13 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                     HandleFinishButtonException(ex, bDontAllowFinish);
                 }
 
-                // On success, Close has already run above. If a validation step returned early,
-                // the flag is still false and Finish stays disabled here, although each failing
-                // step re-enabled it first; so after a failure the button ends up disabled.
+                // On success, Close has already run above. If an exception occurred before the
+                // payment was recorded, the flag is still false and Finish stays enabled so the
+                // user can try again.
                 if (bDontAllowFinish)
                     Close();
                 else
-                    buttons.EnableFinish = false;
+                    buttons.EnableFinish = true;
             }
             catch (Exception ex)
             {
@@ -718,9 +718,11 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                     return false;
                 }
 
-                // Paying more than the calculated total is refused. Paying less is allowed. An
-                // all-zero payment was already refused above.
-                if (Cart.TransactionCart.TotalDue < Cart.Payment.CreditCardBalance + Cart.Payment.CashBalance + Cart.Payment.CheckBalance + Cart.Payment.DebitCardBalance)
+                // Paying more than the calculated total is refused, unless a single unit is paid
+                // with prepaid cash. Paying less is allowed. An all-zero payment was already
+                // refused above.
+                if (Cart.TransactionCart.TotalDue < Cart.Payment.CreditCardBalance + Cart.Payment.CashBalance + Cart.Payment.CheckBalance + Cart.Payment.DebitCardBalance &&
+                    !(tabcontrolContracts.Items.Count == 1 && ShouldHandlePrepaidCash()))
                 {
                     if (Cart.Payment.CashBalance > 0 || Cart.Payment.CreditCardBalance > 0 || Cart.Payment.CheckBalance > 0 || Cart.Payment.DebitCardBalance > 0)
                     {
@@ -1212,10 +1214,9 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                     return false;
                 }
             }
-            // This line is reached only when every attempt failed with a network error. The cart
-            // then still holds the value from before the loop, so a non-null cart returns true
-            // here.
-            return Cart.TransactionCart != null;
+            // This line is reached only when every attempt failed with a network error, which
+            // counts as failure.
+            return false;
         }
 
         private bool HandlePaymentResponse(Response_Payment res, ref bool bDontAllowFinish)
@@ -1324,6 +1325,10 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                     Cart.TransactionCart.LocationId,
                     Cart.TransactionCart.Contract.AccessCode,
                     Cart.TransactionCart.Contract.Unit.LocationId);
+                if (App._workerGate != null && App._backgroundGateObjects.Count > 0)
+                {
+                    App._workerGate.RunWorkerAsync();
+                }
             }
             catch (Exception ex)
             {
