@@ -833,10 +833,9 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                                                             else
                                                             {
                                                                 App.MessageBoxShow("Unable to process payment in Storage Commander. Unit: " + contractListItem.UnitName);
-                                                                // Returning here abandons the whole batch, so no
-                                                                // file is saved for rows that were already recorded
-                                                                // earlier in this loop.
-                                                                return;
+                                                                // Stopping here still saves the file for rows that
+                                                                // were already recorded earlier in this loop.
+                                                                break;
                                                             }
                                                         }
                                                         else
