@@ -496,7 +496,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                     PrinterSelectionDefaults = documentProperties
                 };
 
-                // Cancelling the dialog still prints with the default printer and copies.
+                // Cancelling the dialog prints nothing.
                 if (printDialog.ShowDialog().Value)
                 {
                     string sPrinter = printDialog.PrinterComboBox.SelectedItem.ToString();
@@ -512,6 +512,8 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                             iPrintCopies = iCopies;
                     }
                 }
+                else
+                    return;
 
                 PrintSelectedDocuments(printQueue, iPrintCopies);
             }
@@ -1070,8 +1072,9 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 
                                 App.DoEvents();
 
-                                // For RPost the address itself gets ".rpost.biz" added. This
-                                // changed address is saved with the list update below.
+                                // For RPost the address gets ".rpost.biz" added for this send
+                                // only. The stored address is put back afterwards.
+                                string sOriginalEmail = doc.QueueListItem.Email;
                                 if (eType == App.EmailMethod.RPost)
                                     doc.QueueListItem.Email = doc.QueueListItem.Email.Trim() + ".rpost.biz";
 
@@ -1090,6 +1093,10 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                                 {
                                     if (!ShowError(doc.QueueListItem))
                                         break;
+                                }
+                                finally
+                                {
+                                    doc.QueueListItem.Email = sOriginalEmail;
                                 }
                             }
                         }
@@ -1279,9 +1286,10 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                         // The copy count comes from the end-of-day setting. A missing value or one
                         // below 1 becomes 1, e.g. 0 prints one copy.
                         pd.PrintTicket.CopyCount = Properties.Settings.Default.eodNoticeCopies;
-                        // Only the queue's name is set to sPrinterName. The queue object is
-                        // otherwise the dialog's default.
-                        pd.PrintQueue.Name = sPrinterName;
+                        // The queue named sPrinterName is used when one is configured, otherwise
+                        // the dialog's default.
+                        if (!string.IsNullOrEmpty(sPrinterName))
+                            pd.PrintQueue = new PrintQueue(new PrintServer(), sPrinterName);
                         if ((pd.PrintTicket.CopyCount == null) || pd.PrintTicket.CopyCount < 1)
                             pd.PrintTicket.CopyCount = 1;
                         PrintSelectedDocuments(pd.PrintQueue, Convert.ToInt32(pd.PrintTicket.CopyCount));
