@@ -54,6 +54,9 @@ namespace Velsatro.StorageCommander.StorageCommanderV5 {
         /// IsDirty is still set.
         /// </summary>
         private void buttonDelete_Click(object sender, RoutedEventArgs e) {
+            if (Photos == null) {
+                return;
+            }
             List<_BinaryObject> photos = new List<_BinaryObject>(Photos);
             photos.Remove(listPhotos.SelectedItem as _BinaryObject);
             Photos = photos.ToArray();
