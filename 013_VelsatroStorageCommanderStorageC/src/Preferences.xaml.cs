@@ -132,7 +132,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             // to the blank entry, so the saved value below is empty.
             if (!Convert.ToBoolean(this.checkNorlara.IsChecked))
             {
-                if ((this.comboNorlara.SelectedIndex > 0) || (!string.IsNullOrWhiteSpace(this.comboNorlara.SelectedValue.ToString())))
+                if ((this.comboNorlara.SelectedIndex != 0) || (!string.IsNullOrWhiteSpace(this.comboNorlara.SelectedValue.ToString())))
                 {
                     Settings.Default.MagtekNorlaraSTX = string.Empty;
                     this.comboNorlara.SelectedIndex = 0;
