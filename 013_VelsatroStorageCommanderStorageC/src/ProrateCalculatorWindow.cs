@@ -124,7 +124,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                                 t = t.AddDays(1.0);
                                 flag = false;
                             }
-                            while (t <= date2);
+                            while (t < date2 || (t == date2 && (!radioMoveOut.IsChecked.GetValueOrDefault() || !radioMOProrateDaysUnused.IsChecked.GetValueOrDefault())));
                             dTotal.Value = Math.Round(num3, 2);
                             return;
                         }
