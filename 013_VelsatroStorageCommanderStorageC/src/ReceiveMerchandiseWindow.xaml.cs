@@ -82,6 +82,11 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             {
                 if (merchandiseControl.ShoppingCart.MerchandiseItems != null && merchandiseControl.ShoppingCart.MerchandiseItems.Length > 0)
                 {
+                    if (this.Location == null)
+                    {
+                        App.MessageBoxShow("The facility location could not be loaded. Inventory was not received.");
+                        return false;
+                    }
                     _QOHListItem zQOHItem;
                     var zQOHList = new List<_QOHListItem>(merchandiseControl.ShoppingCart.MerchandiseItems.Length);
                     foreach (var zItem in merchandiseControl.ShoppingCart.MerchandiseItems)
