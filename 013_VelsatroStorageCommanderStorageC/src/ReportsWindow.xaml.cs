@@ -885,7 +885,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             {
                 if (_workerTemplate != null)
                 {
-                    if (_workerTemplate.IsBusy)
+                    if (_workerTemplate.IsBusy || (_worker != null && _worker.IsBusy))
                     {
                         e.Cancel = true;
                         return;
