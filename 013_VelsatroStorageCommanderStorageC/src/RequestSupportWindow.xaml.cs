@@ -56,9 +56,9 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                 }
             }
 
-            // This call is made outside the try block, so an exception from the service escapes
-            // the handler instead of being logged.
-            Version vService = App.estClient.ServiceVersion();
+            // An exception from the service is logged and the service version is sent empty.
+            Version vService = null;
+            try { vService = App.estClient.ServiceVersion(); } catch (Exception ex) { App.LogError(ex); }
             if(vService != null)
             {
                 serviceVersion = vService.ToString();
@@ -75,7 +75,9 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             {
                 attachment.Append("<br><br><br><br><b>Event Log</b><br>");
 
-                if (EventLog.SourceExists("Storage Commander"))
+                bool sourceExists = false;
+                try { sourceExists = EventLog.SourceExists("Storage Commander"); } catch (System.Security.SecurityException ex) { App.LogError(ex); }
+                if (sourceExists)
                 {
                     // Search the last week's data for Storage Commander log entries
                     foreach (EventLog el in EventLog.GetEventLogs())
