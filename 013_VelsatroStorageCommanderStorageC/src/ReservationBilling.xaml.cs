@@ -179,8 +179,8 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                 this.MoveIn.TransactionCart.Periods = 1;
                 // Only network and WCF communication errors are retried, with a pause before each
                 // attempt after the first. Any other exception is logged and ends the method. If
-                // every attempt fails the cart keeps its earlier value, so the null check below
-                // does not catch that case.
+                // every attempt fails the last error is logged and the method ends without
+                // raising Calculated.
                 for (int i = 1; i <= App.RetryNumberOfAttempts; i++)
                 {
                     try
@@ -192,11 +192,21 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                         this.MoveIn.TransactionCart = App.estClient.CalculateCostOfTransactionCart(this.MoveIn.TransactionCart, App.RegistrationAuthorization);
                         break;
                     }
-                    catch (System.Net.WebException)
+                    catch (System.Net.WebException exception)
                     {
+                        if (i >= App.RetryNumberOfAttempts)
+                        {
+                            App.LogError(exception);
+                            return;
+                        }
                     }
-                    catch (System.ServiceModel.CommunicationException)
+                    catch (System.ServiceModel.CommunicationException exception)
                     {
+                        if (i >= App.RetryNumberOfAttempts)
+                        {
+                            App.LogError(exception);
+                            return;
+                        }
                     }
                     catch (Exception exception)
                     {
@@ -498,7 +508,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 
         /// <summary>
         /// Recalculates first if needed, but the dialog opens even if that recalculation failed.
-        /// Assumes the entity has at least one employer and the contract at least one alternate.
+        /// A missing employer or alternate is shown as an empty entry.
         /// </summary>
         private void buttonConfirm_Click(object sender, RoutedEventArgs e)
         {
@@ -506,7 +516,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             {
                 this.ReCalculate();
             }
-            new ConfirmMoveIn { Owner = this.GetTopParent(), employerControl = { Entity = this.MoveIn.TransactionCart.Contract.Entity.Employer[0], Title = "Employer Information" }, entityControl = { Entity = this.MoveIn.TransactionCart.Contract.Entity, Title = "Customer Information" }, alternateControl = { Entity = this.MoveIn.TransactionCart.Contract.Alternates[0], Title = "Alternate Contact" }, insuranceControl = { SelectedInsurance = ((ReservationWindow) this.GetTopParent()).selectedInsuranceItem }, contractControl = { Cart = this.MoveIn } }.ShowDialog();
+            new ConfirmMoveIn { Owner = this.GetTopParent(), employerControl = { Entity = (this.MoveIn.TransactionCart.Contract.Entity.Employer?.Length > 0) ? this.MoveIn.TransactionCart.Contract.Entity.Employer[0] : null, Title = "Employer Information" }, entityControl = { Entity = this.MoveIn.TransactionCart.Contract.Entity, Title = "Customer Information" }, alternateControl = { Entity = (this.MoveIn.TransactionCart.Contract.Alternates?.Length > 0) ? this.MoveIn.TransactionCart.Contract.Alternates[0] : null, Title = "Alternate Contact" }, insuranceControl = { SelectedInsurance = ((ReservationWindow) this.GetTopParent()).selectedInsuranceItem }, contractControl = { Cart = this.MoveIn } }.ShowDialog();
             App.Ing.DisplayForm(0x1e, App.Ing.GetFormName("Welcome"));
         }
 
