@@ -37,6 +37,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 		private ApplicationInsightWindow aiw;
 		private bool bCancelDNR;
 		private bool bCloseSilent;
+		private bool bRevertingTab;
 		private _Products[] insuranceItems;
 		private _Location[] locations;
 		private _Location[] Locations;
@@ -124,8 +125,8 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 			MoveIn.Payment.ContractId = contact.ContactId;
 
 			// set to contact guid
-			MoveIn.TransactionCart.Contract.Entity = contactEntity;
-			MoveIn.TransactionCart.Contract.EntityId = contactEntity.EntityId;
+			if (contactEntity != null) { MoveIn.TransactionCart.Contract.Entity = contactEntity; }
+			MoveIn.TransactionCart.Contract.EntityId = MoveIn.TransactionCart.Contract.Entity.EntityId;
 			MoveIn.TransactionCart.Contract.Source = contact.Source;
 
 			reservationBillingCtrl.IsDirtyChanged += new ReservationBilling.IsDirtyChanged_EventHandler(reservation_IsDirtyChanged);
@@ -297,7 +298,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 						}
 					}
 					catch (Exception x) { App.LogError(x); }
-					if (rs != null && rs.Success)
+					if (rs != null && rs.Success && rs.Contracts != null)
 					{
 						if (so._contractListItems != null && so._contractListItems.Length > 0)
 						{
@@ -372,7 +373,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 							}
 						}
 						//show
-						DoNotRentWindow dnrw = new DoNotRentWindow() { Owner = this, Contracts = lc.ToArray(), Locations = Locations };
+						DoNotRentWindow dnrw = new DoNotRentWindow() { Owner = this, Contracts = (lc != null ? lc.ToArray() : new _Contract[0]), Locations = Locations };
 						Application.Current.Dispatcher.Invoke(new Action(() =>
 						{
 							dnrw.ShowDialog();
@@ -395,10 +396,13 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 			}
 			else
 			{
-				// A cancelled search means Finish or closing asked the worker to stop, so the
-				// window is closed here.
+				// A cancelled search means Finish asked the worker to stop. The window is closed
+				// here only when Finish went through; otherwise the search can run again.
 				Mouse.OverrideCursor = null;
-				this.Close();
+				if (!buttons.EnableFinish)
+					this.Close();
+				else
+					bCancelDNR = false;
 			}
 		}
 
@@ -951,7 +955,9 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 					}
 				}
 
-				if (e.RemovedItems != null && e.RemovedItems.Count > 0)
+				// While a failed Customer check moves back to its tab, the tab being left is not
+				// checked again, so two failing checks cannot send the selection back and forth.
+				if (e.RemovedItems != null && e.RemovedItems.Count > 0 && !bRevertingTab)
 				{
 					// Leaving the Customer tab checks the entity, copies the tax-exempt data into
 					// the cart, and starts the do-not-rent search once a last name exists.
@@ -960,6 +966,9 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 						if (!VerifyCustomerInfo())
 						{
 							e.Handled = true;
+							bRevertingTab = true;
+							tabMain.SelectedItem = tabitemCustomer;
+							bRevertingTab = false;
 							return;
 						}
 
