@@ -17,6 +17,15 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
         {
             InitializeComponent();
             bTimer = false;
+            this.Closed += (s, args) =>
+            {
+                if (bTimer && _timer.IsEnabled)
+                {
+                    App.WaitCursorChange(true);
+                    _timer.Stop();
+                    _timer.Tick -= new EventHandler(_timer_Tick);
+                }
+            };
         }
 
         /// <summary>
