@@ -17,6 +17,16 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
         {
             InitializeComponent();
             bTimer = false;
+            Closed += (s, e) =>
+            {
+                // Closed without the tick or cancel: stop the pending timer and restore the cursor.
+                if (bTimer && _timer.IsEnabled)
+                {
+                    _timer.Stop();
+                    _timer.Tick -= _timer_Tick;
+                    App.WaitCursorChange(true);
+                }
+            };
         }
 
         #region DispatchTimer Functions
