@@ -148,9 +148,8 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 
                 response = App.estClient.UpdateContract(Contract, App.RegistrationAuthorization);
                 
-                // Notices are generated and printed even when the contract update above failed,
-                // because the response is checked only afterwards.
-                if (checkPrintNotice.IsChecked.GetValueOrDefault())
+                // Notices are generated and printed only when the contract update above succeeded.
+                if (response.Success && checkPrintNotice.IsChecked.GetValueOrDefault())
                 {
                     _qItems = App.estClient.GenerateNotices(new Guid[] { Contract.ContractId },
                         ((ESTServices._NoticeDescriptionListItem)comboNotices.SelectedItem).NoticeId, Guid.Empty, 
@@ -224,9 +223,9 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 
         private void tabitemDetails_GotKeyboardFocus(object sender, KeyboardFocusChangedEventArgs e)
         {
-            // A move-out date at or after 31 December 9999 is taken as "not set" and leaves the
-            // calendar as it is.
-            if (Contract != null && Contract.MovedOut < new DateTime(9999, 12, 31))
+            // A move-out date at or after 31 December 9999, or the minimum date, is taken as "not
+            // set" and leaves the calendar as it is.
+            if (Contract != null && Contract.MovedOut < new DateTime(9999, 12, 31) && Contract.MovedOut != DateTime.MinValue)
             {
                 monthCalendar.SelectedDate = Contract.MovedOut;
             }
