@@ -62,6 +62,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
         private BackgroundWorker _worker;
         private ApplicationInsightWindow aiw;
         private ESTServices._Products[] insuranceItems;
+        private Guid _heldUnitId;
 
         public SetupExistingContractWindow()
         {
@@ -259,6 +260,8 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                     App.MessageBoxShow("Contract creation error: " + contractResult.ErrorDescription[0]);
                     return;
                 }
+                // The saved contract now owns the unit, so closing no longer releases its hold.
+                _heldUnitId = Guid.Empty;
 
                 // The new id goes on both the cart and the contract; the balance and gate steps
                 // below read it from the cart.
@@ -467,7 +470,11 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                         return;
                     }
                     // Puts a hold on the chosen unit while the contract is being set up.
-                    App.estClient.HoldAndReleaseUnits(currSpace.UnitId, Guid.Empty, App.RegistrationAuthorization);
+                    if (currSpace.UnitId != _heldUnitId)
+                    {
+                        App.estClient.HoldAndReleaseUnits(currSpace.UnitId, _heldUnitId, App.RegistrationAuthorization);
+                        _heldUnitId = currSpace.UnitId;
+                    }
                 }
 
                 this.Cart.TransactionCart.Contract.Unit = this.unitSelector.SelectedUnit;
@@ -571,6 +578,19 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                 this._worker.RunWorkerCompleted -= new RunWorkerCompletedEventHandler(_worker_RunWorkerCompleted);
                 this._worker.Dispose();
                 this._worker = null;
+            }
+
+            if (_heldUnitId != Guid.Empty)
+            {
+                try
+                {
+                    App.estClient.HoldAndReleaseUnits(Guid.Empty, _heldUnitId, App.RegistrationAuthorization);
+                }
+                catch (Exception ex)
+                {
+                    App.LogError(ex);
+                }
+                _heldUnitId = Guid.Empty;
             }
 
             customerEdit.UnInit();
