@@ -80,9 +80,13 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                 if (window.Name == "windowScreenTest")
                     window.Close();
 
+            // A test run needs a chosen monitor, so the user is asked for one if none is selected.
+            if (comboScreenNames.SelectedItem == null)
+            {
+                App.MessageBoxShow("Please select the monitor used for the customer screen.");
+                return;
+            }
             ScreenTestWindow screenTestWindow = new ScreenTestWindow();
-            // A test run needs a chosen monitor, because SelectedItem is cast and dereferenced
-            // without a check.
             screenTestWindow.DisplayText = ((MyMonitor)comboScreenNames.SelectedItem).ScreenName;
             screenTestWindow.Top = ((MyMonitor)comboScreenNames.SelectedItem).screen.WorkingArea.Top;
             screenTestWindow.Left = ((MyMonitor)comboScreenNames.SelectedItem).screen.WorkingArea.Left;
@@ -171,6 +175,17 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                 }
             }
 
+            if (comboScreenNames.SelectedItem == null)
+            {
+                App.MessageBoxShow("Please select the monitor used for the customer screen.");
+                return false;
+            }
+            if (!displaySeconds.Value.HasValue)
+            {
+                App.MessageBoxShow("Please enter the number of seconds to display each item on the customer screen.");
+                return false;
+            }
+
             // Saving always turns the customer window on, whatever was stored before.
             Properties.Settings.Default.CustomerWindowEnabled = true;
             Properties.Settings.Default.CustomerWindowImages = (bool)this.checkSlideShow.IsChecked;
@@ -181,7 +196,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             Properties.Settings.Default.CustomerWindowImagePath = textboxImagePath.Text;
             Properties.Settings.Default.CustomerWindowTransactions = (bool)checkTransactions.IsChecked;
             Properties.Settings.Default.CustomerWindowContract = (bool)checkContract.IsChecked;
-            // The cast throws if the edit box is empty, because Value is a nullable int.
+            // An empty edit box is rejected above, so the nullable Value holds a number here.
             Properties.Settings.Default.CustomerWindowDisplaySeconds = (int)displaySeconds.Value;
             Properties.Settings.Default.CustomerWindowInsurance = (bool)checkInsurance.IsChecked;
             Properties.Settings.Default.CustomerWindowCreditcards = (bool)checkCreditcards.IsChecked;
