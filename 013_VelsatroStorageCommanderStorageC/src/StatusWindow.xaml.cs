@@ -180,7 +180,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 
 								// Each charge needs a fresh order id from the server. When that
 								// call fails, the item is skipped without being marked as an error
-								// and without being added to badList.
+								// and is kept in badList.
 								Response_PayTran transOrder = App.estClient.GetPaymentTransaction(r.AutoPayRequest.ContractId, etran, App.RegistrationAuthorization);
 								if (!transOrder.Success)
 								{
@@ -188,6 +188,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 									r.ResultString = LastError;
 									r.AutoPayRequest.IsProcessed = false;
 									r.IsError = false;
+									badList.Add(r);
 									_worker.ReportProgress((int)nPercent);
 									continue;
 								}
@@ -504,12 +505,23 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 											App.estClient.ProcessPaymentAftermath(cart.TransactionCart.ContractId, App.RegistrationAuthorization);
 											r.AutoPayRequest.IsProcessed = true;
 											LastError = oProcessor.m_sResponseText;
+											r.IsError = false;
+										}
+										else
+										{
+											// The card was charged, so the item stays processed
+											// and is not charged again.
+											LastError = "Unable to post payment to the server.";
+											r.ResultString = LastError;
+											r.AutoPayRequest.IsProcessed = true;
+											r.IsError = true;
+											App.LogError(String.Format("Autopay charge approved but not posted. ContractID: {0}", r.AutoPayRequest.ContractId.ToString("D")), true);
 										}
 
-										// r.IsError is not reset for each item, so a selected item
-										// that carries an error from an earlier run skips the gate
-										// update and is left selected. The status is then set to
-										// its previous result text.
+										// r.IsError is set from the posting result above, so an
+										// item whose payment was not posted skips the gate update,
+										// is left unselected and is kept in badList. The status is
+										// then set to its result text.
 										if (!r.IsError)
 										{
 											// This gate command is queued in commands for each
@@ -533,7 +545,10 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 										else
 										{
 											r.AutoPayRequest.Status = r.ResultString;
-											r.IsSelected = true;
+											r.IsSelected = false;
+											badList.Add(r);
+											_worker.ReportProgress((int)nPercent);
+											continue;
 										}																				
 									}
 									else if (oProcessor.m_Response == ResponseType.Declined)
@@ -604,6 +619,10 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 								r.ResultString = "Error processing payment: " + ex.Message;
 								r.AutoPayRequest.IsProcessed = false;
 								r.IsError = true;
+								if (!badList.Contains(r))
+								{
+									badList.Add(r);
+								}
 								App.LogError(ex);
 							}
 						}
