@@ -404,6 +404,11 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 							{
 								if (_p.ProductId == item.ProductId)
 								{
+									if (_prodlist.Contains(_p))
+									{
+										_p.Quantity += item.Quantity;
+										break;
+									}
 									_p.Quantity = item.Quantity;
 									if (_p.IsVariable)
 									{
@@ -523,9 +528,8 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 
 					foreach (_WorkOrderItem item in WorkOrder.Items)
 					{
-						// Items are matched by WorkOrderItemId, not by reference, so every item
-						// sharing that id is removed.
-						if (_item.WorkOrderItemId != item.WorkOrderItemId)
+						// Items are matched by reference, so only the clicked item is removed.
+						if (!ReferenceEquals(_item, item))
 						{
 							_items.Add(item);
 						}
@@ -857,7 +861,13 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 		{
 			if (IsDirty)
 			{
-				if (App.MessageBoxShow("Save Changes?", (string)this.FindResource("ApplicationTitle"), MessageBoxButton.YesNoCancel, MessageBoxImage.Question, MessageBoxResult.Yes) == MessageBoxResult.Yes)
+				MessageBoxResult _result = App.MessageBoxShow("Save Changes?", (string)this.FindResource("ApplicationTitle"), MessageBoxButton.YesNoCancel, MessageBoxImage.Question, MessageBoxResult.Yes);
+				if (_result == MessageBoxResult.Cancel)
+				{
+					e.Cancel = true;
+					return;
+				}
+				if (_result == MessageBoxResult.Yes)
 				{
 					if (!SaveWorkOrder())
 					{
