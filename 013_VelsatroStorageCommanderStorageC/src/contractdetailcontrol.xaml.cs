@@ -144,11 +144,11 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                         };
 
                         var listOfChanges = new System.Collections.Generic.List<_RateChangeApplyItem>();
-                        // May return null if the product could not be saved; that null is passed
-                        // on to ApplyRateChanges unchanged.
+                        // May return null if the product could not be saved; no rate change is
+                        // then applied.
                         var rc = GetSimpleRateChange();
                         listOfChanges.Add(item);
-                        if (listOfChanges?.Count > 0)
+                        if (rc != null && listOfChanges?.Count > 0)
                         {
                             Response report = App.estClient.ApplyRateChanges(listOfChanges.ToArray(), rc, DateTime.SpecifyKind(DateTime.Now, DateTimeKind.Local), App.RegistrationAuthorization);
                             if (!report.Success)
@@ -529,7 +529,12 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                             // saved before being returned.
                             rateChangeProducts[0].ActiveStart = DateTime.SpecifyKind(DateTime.Now, DateTimeKind.Local);
                             rateChangeProducts[0].Amount = NewUnitRate;
-                            App.estClient.UpdateProduct(rateChangeProducts[0], App.RegistrationAuthorization);
+                            Response_Product updateResponse = App.estClient.UpdateProduct(rateChangeProducts[0], App.RegistrationAuthorization);
+                            if (!updateResponse.Success)
+                            {
+                                App.MessageBoxShow(updateResponse.ErrorDescription[0]);
+                                return null;
+                            }
                             return rateChangeProducts[0];
                         }
 
