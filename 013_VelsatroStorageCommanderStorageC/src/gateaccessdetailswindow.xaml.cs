@@ -60,7 +60,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             // unchanged code leaves this handler doing nothing.
             if (sAccessCode != AccessCode)
             {
-                if (App.MessageBoxShow("Discard changes to the code?", this.FindResource("ApplicationTitle").ToString(), MessageBoxButton.OKCancel) == MessageBoxResult.Yes)
+                if (App.MessageBoxShow("Discard changes to the code?", this.FindResource("ApplicationTitle").ToString(), MessageBoxButton.OKCancel) == MessageBoxResult.OK)
                 {
                     // Puts the loaded code back so a caller reading AccessCode after close sees
                     // the original value, not the edit.
@@ -69,7 +69,6 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                     return;
                 }
                 e.Handled = true;
-                Close();
             }
         }
 
@@ -106,7 +105,9 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             }
             catch(Exception ex)
             {
+                Mouse.OverrideCursor = null;
                 App.LogError(ex);
+                App.MessageBoxShow("Error when validating the access code. If this continues contact Technical Support.");
             }
         }
 
