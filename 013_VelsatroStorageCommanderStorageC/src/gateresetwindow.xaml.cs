@@ -70,7 +70,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 				Response_GateInfo response = App.estClient.GetGateAccessInfo(new Guid[] { _locationId }, App.RegistrationAuthorization);
 				if (response != null && response.Success)
 				{
-					_GateInfoList = response.GateInfoList;
+					_GateInfoList = response.GateInfoList ?? new _GateInfo[0];
 				}
 				else
 				{
@@ -101,6 +101,15 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 				if (_GateInfoList != null)
 				{
 					list.AddRange(_GateInfoList);
+				}
+				else
+				{
+					Mouse.OverrideCursor = null;
+					buttonCancel.Content = "Close";
+					textStatus.Text = "Update Not Successful.";
+					textStatus.FontWeight = FontWeights.Bold;
+					App.DoEvents();
+					return;
 				}
 
 				if (Spaces != null)
