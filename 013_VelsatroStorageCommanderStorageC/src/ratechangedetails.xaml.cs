@@ -7,6 +7,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 	public partial class RateChangeDetails : Window
 	{
         ApplicationInsightWindow                            aiw;
+        bool                                                percentMode;
 
         // Dependency property for contact sources
         public static DependencyProperty ContactSourcesProperty = DependencyProperty.Register("ContactSources",
@@ -115,6 +116,9 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
         private void radioFixed_Click(object sender, RoutedEventArgs e)
         {
             // if we previously were in percent, we need to recalculate the amount
+            if (!percentMode)
+                return;
+            percentMode = false;
             if (RateChangeProduct.Amount != 0)
                 RateChangeProduct.Amount = RateChangeProduct.Amount * 100;
         }
@@ -122,6 +126,9 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
         private void radioPercent_Click(object sender, RoutedEventArgs e)
         {
             // if we previously were in standard, we need to recalculate the amount
+            if (percentMode)
+                return;
+            percentMode = true;
             if (RateChangeProduct.Amount != 0)
                 RateChangeProduct.Amount = RateChangeProduct.Amount / 100;
         }
@@ -130,6 +137,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
         {
             // The Owner icon is copied here, so the dialog needs an Owner before it is shown.
             aiw = new ApplicationInsightWindow("Rate Change Details");
+            percentMode = radioPercent.IsChecked == true;
             Icon = Owner.Icon;
         }
     }
