@@ -32,6 +32,11 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 
         private void buttonCancel_Click(object sender, RoutedEventArgs e)
         {
+            if (bTimer)
+            {
+                _timer.Stop();
+                _timer.Tick -= _timer_Tick;
+            }
             DialogResult = false;
             this.Close();
         }
