@@ -81,6 +81,11 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
         /// </summary>
         private void buttonClearData_Click(object sender, RoutedEventArgs e)
         {
+            if (this.Contract == null)
+            {
+                return;
+            }
+
             this.Contract.Entity = new _Entity();
             this.Contract.EntityId = Guid.Empty;
             this.Contract.Entity.Employer = new _Entity[1] { new _Entity() };
