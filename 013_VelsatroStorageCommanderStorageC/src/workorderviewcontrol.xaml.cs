@@ -321,6 +321,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 
         private void buttonEmailWorkOrder_Click(object sender, RoutedEventArgs e)
         {
+            if (_workerTemplate != null) { return; }
             try
             {
                 // The toolbar button always sends to the customer. A MenuItem sender only acts
@@ -371,6 +372,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 
         private void buttonPrintWorkOrder_Click(object sender, RoutedEventArgs e)
         {
+            if (_workerTemplate != null) { return; }
             PrintOrEmail = EnumPrintEmailTypes.Print;
             PrintWorkOrders();
         }
@@ -403,15 +405,15 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             // The match is case-insensitive through ToUpper, and the fields are tried in order
             // until one matches. The status check is left in place only because a matching field
             // sets Accepted back to true. Whitespace-only text counts as no filter, but non-blank
-            // text is matched untrimmed, so surrounding spaces must match literally. Any null text
-            // field throws here.
+            // text is matched untrimmed, so surrounding spaces must match literally. A null text
+            // field is treated as empty.
             if (textboxFilter.Text.Trim().Length > 0)
             {
-                e.Accepted = wz.CustomerName.ToUpper().Contains(textboxFilter.Text.ToUpper());
+                e.Accepted = (wz.CustomerName ?? string.Empty).ToUpper().Contains(textboxFilter.Text.ToUpper());
 
                 if (e.Accepted == false)
                 {
-                    if (wz.CustomerPhoneNumber.ToUpper().Contains(textboxFilter.Text.ToUpper()))
+                    if ((wz.CustomerPhoneNumber ?? string.Empty).ToUpper().Contains(textboxFilter.Text.ToUpper()))
                     {
                         e.Accepted = true;
                     }
@@ -419,7 +421,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 
                 if (e.Accepted == false)
                 {
-                    if (wz.WorkOrderType.ToUpper().Contains(textboxFilter.Text.ToUpper()))
+                    if ((wz.WorkOrderType ?? string.Empty).ToUpper().Contains(textboxFilter.Text.ToUpper()))
                     {
                         e.Accepted = true;
                     }
@@ -427,7 +429,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 
                 if (e.Accepted == false)
                 {
-                    if (wz.UnitName.ToUpper().Contains(textboxFilter.Text.ToUpper()))
+                    if ((wz.UnitName ?? string.Empty).ToUpper().Contains(textboxFilter.Text.ToUpper()))
                     {
                         e.Accepted = true;
                     }
@@ -435,7 +437,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 
                 if (e.Accepted == false)
                 {
-                    if (wz.VendorBillNumber.ToUpper().Contains(textboxFilter.Text.ToUpper()))
+                    if ((wz.VendorBillNumber ?? string.Empty).ToUpper().Contains(textboxFilter.Text.ToUpper()))
                     {
                         e.Accepted = true;
                     }
@@ -443,7 +445,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 
                 if (e.Accepted == false)
                 {
-                    if (wz.VendorName.ToUpper().Contains(textboxFilter.Text.ToUpper()))
+                    if ((wz.VendorName ?? string.Empty).ToUpper().Contains(textboxFilter.Text.ToUpper()))
                     {
                         e.Accepted = true;
                     }
@@ -459,7 +461,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 
                 if (e.Accepted == false)
                 {
-                    if (wz.WarrantyType.ToUpper().Contains(textboxFilter.Text.ToUpper()))
+                    if ((wz.WarrantyType ?? string.Empty).ToUpper().Contains(textboxFilter.Text.ToUpper()))
                     {
                         e.Accepted = true;
                     }
@@ -467,7 +469,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 
                 if (e.Accepted == false)
                 {
-                    if (wz.AssignedToName.ToUpper().Contains(textboxFilter.Text.ToUpper()))
+                    if ((wz.AssignedToName ?? string.Empty).ToUpper().Contains(textboxFilter.Text.ToUpper()))
                     {
                         e.Accepted = true;
                     }
@@ -475,7 +477,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 
                 if (e.Accepted == false)
                 {
-                    if (wz.CompletedByName.ToUpper().Contains(textboxFilter.Text.ToUpper()))
+                    if ((wz.CompletedByName ?? string.Empty).ToUpper().Contains(textboxFilter.Text.ToUpper()))
                     {
                         e.Accepted = true;
                     }
@@ -499,12 +501,14 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
         /// </summary>
         private void MenuItem_Click(object sender, RoutedEventArgs e)
         {
+            if (_workerTemplate != null) { return; }
             PrintOrEmail = EnumPrintEmailTypes.Print;
             PrintWorkOrders();
         }
 
         private void MenuItem_Click_1(object sender, RoutedEventArgs e)
         {
+            if (_workerTemplate != null) { return; }
             // The header text decides the recipient, so renaming "Email Vendor" in the markup
             // makes that entry email the customer.
             if (((MenuItem)sender).Header.ToString() == "Email Vendor")
@@ -522,13 +526,11 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
         /// <summary>
         /// This creates a new worker on every call and overwrites _workerTemplate. Mode flags, the
         /// selection and the template are all kept in fields, so a second click before completion
-        /// changes what the running job sees.
+        /// is ignored while a worker exists.
         /// </summary>
         private void PrintWorkOrders()
         {
-            _workerTemplate = new BackgroundWorker();
-            _workerTemplate.DoWork += _workerTemplate_DoWork;
-            _workerTemplate.RunWorkerCompleted += _workerTemplate_RunWorkerCompleted;
+            if (_workerTemplate != null) { return; }
 
             // The last report titled exactly "Work Order" wins. If none is found, currentReport
             // keeps its value from an earlier call, so the null check below only fires until a
@@ -550,6 +552,12 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 
             // The selection is captured here so later changes in the grid do not affect this run.
             tempWorkOrders = lofInvoices.ToArray();
+
+            // The worker is made only after the report list call, so a failed call leaves no
+            // worker behind to block later runs.
+            _workerTemplate = new BackgroundWorker();
+            _workerTemplate.DoWork += _workerTemplate_DoWork;
+            _workerTemplate.RunWorkerCompleted += _workerTemplate_RunWorkerCompleted;
 
             if (currentReport == null)
             {
