@@ -286,11 +286,12 @@ namespace Velsatro
                             // Expiry takes its year from the first two digits of this field,
                             // prefixed with "20", and its month and day from the birth date. So
                             // "2505" with birth 1980-07-14 gives 2025-07-14, and the expiry always
-                            // falls on the birthday.
+                            // falls on the birthday, or on 28 February when the birthday is
+                            // 29 February and the expiry year is not a leap year.
                             expires = DateTime.SpecifyKind(new DateTime(
                                     Convert.ToInt16("20" + temp.Substring(0, 2)),
                                     birth.Month,
-                                    birth.Day), DateTimeKind.Local);
+                                    Math.Min(birth.Day, DateTime.DaysInMonth(Convert.ToInt16("20" + temp.Substring(0, 2)), birth.Month))), DateTimeKind.Local);
                             break;
                     }
                 }
