@@ -135,7 +135,14 @@ namespace  StorageCollectionsLib
         {
             if (client != null)
             {
-                client.Close();
+                try
+                {
+                    client.Close();
+                }
+                catch
+                {
+                    client.Abort();
+                }
                 client = null;
             }
         }
@@ -181,12 +188,19 @@ namespace  StorageCollectionsLib
             #endregion
             // This makes an extra service call before the broadcast, on the same client and
             // credential scope.
-            Console.WriteLine(client.GetCustomerNumber().ToString());
+            BroadcastReturn result;
+            try
+            {
+                Console.WriteLine(client.GetCustomerNumber().ToString());
 
-            BroadcastReturn result = client.StartBroadcast3(job);
-            // The client is closed after every broadcast, so the next call builds a new client and
-            // a new credential scope through CreateClient.
-            CloseClient();
+                result = client.StartBroadcast3(job);
+            }
+            finally
+            {
+                // The client is closed after every broadcast, so the next call builds a new client and
+                // a new credential scope through CreateClient.
+                CloseClient();
+            }
 
             // A positive outcome is the job number the service assigned. Anything else means
             // rejection, and the reasons are in messages.
@@ -346,8 +360,15 @@ namespace  StorageCollectionsLib
             lists.Add(recipients_Sent);
             Job.lists = (FileReference[])lists.ToArray(typeof(FileReference));
 
-            BroadcastReturn result = client.StartBroadcast(Job);
-            CloseClient();
+            BroadcastReturn result;
+            try
+            {
+                result = client.StartBroadcast(Job);
+            }
+            finally
+            {
+                CloseClient();
+            }
             if (result.outcome > 0)
             {
                 Console.WriteLine("Job submitted: " + result.outcome);
