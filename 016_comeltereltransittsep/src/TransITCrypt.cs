@@ -132,13 +132,14 @@ namespace com.elterel.transit.tsep
         }
 
         // Encrypts the given plain text using AES-CBC with the provided domain key.
-        // The domainKey is used both as the key and the IV.
+        // The first 16 characters of the domainKey are used as both the key and the IV.
         public static string encryptText(string plainText, string domainKey)
         {
             try
             {
-                byte[] keyBytes = Encoding.UTF8.GetBytes(domainKey);
-                byte[] ivBytes = Encoding.UTF8.GetBytes(domainKey);
+                string aesKeyIv = domainKey.Substring(0, 16);
+                byte[] keyBytes = Encoding.UTF8.GetBytes(aesKeyIv);
+                byte[] ivBytes = Encoding.UTF8.GetBytes(aesKeyIv);
 
                 using (Aes aes = Aes.Create())
                 {
