@@ -47,9 +47,8 @@ namespace WPFValidators
 			try
 			{
                 // A null value counts as zero, so it passes unless MinimumAmount is above zero.
-                // Conversion uses the current thread culture, not cultureInfo, so "1,5" may fail
-                // or parse differently per machine.
-                decimal enteredamount = Convert.ToDecimal(value ?? 0);
+                // Conversion uses cultureInfo, the binding culture, rather than the thread culture.
+                decimal enteredamount = Convert.ToDecimal(value ?? 0, cultureInfo);
 
                 // A MaximumAmount of zero or less disables the upper bound; for example, with Min
                 // 10 and Max 0, 5 fails and 1000 passes.
