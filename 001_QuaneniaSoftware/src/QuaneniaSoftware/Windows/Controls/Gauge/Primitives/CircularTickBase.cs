@@ -195,7 +195,7 @@ namespace QuaneniaSoftware.Windows.Controls.Gauge.Primitives {
 					}
 					if (isLogarithmic) tickValue = minimum + Math.Pow(interval, count++);
 					else tickValue += interval;
-				} while (!(tickValue > maximum));
+				} while (!(tickValue > maximum) || DoubleHelper.ApproximatelyEquals(tickValue, maximum));
 			}
 			else if (IntervalOrigin.Maximum == intervalOrigin) {
 				if (TickVisibility.Never != maximumVisibility) result.Add(maximum);
