@@ -1192,7 +1192,8 @@ namespace Velsatro.Ingenico
         /// </summary>
         private void oposLineDisplay_DirectIOEvent(int EventNumber, ref int pData, ref string pString)
         {
-            FormDataEvent(this, new IngenicoEventArgs(pData));
+            if (FormDataEvent != null)
+                FormDataEvent(this, new IngenicoEventArgs(pData));
         }
         #endregion
 
