@@ -85,6 +85,19 @@ namespace StorageCommander.Tests
         }
 
         [Theory]
+        [InlineData("i6780", "Receipt.icg")]
+        [InlineData("iSC250", "Receipt.K3Z")]
+        public void TakesAFormKeyWithNoFormHandler(string model, string form)
+        {
+            Assert.True(Open(model).DownloadForm(31, ing.GetFormName("Receipt")));
+            Assert.True(ing.DisplayForm(31, ing.GetFormName("Receipt")));
+            ing.EnableFormDataEvents(true);
+            pad.PressKey((int)Ingenico.KEYNUMBER.ENTER);
+
+            Assert.Equal(form, pad.Form);
+        }
+
+        [Theory]
         [InlineData("i6780", 58)]
         [InlineData("iSC250", 1)]
         public void CapturesASignature(string model, int key)
