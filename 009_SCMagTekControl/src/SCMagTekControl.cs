@@ -1142,8 +1142,8 @@ namespace SCMagTekControl
                 StringBuilder strResponse = new StringBuilder(nLength);
                 // MTMICRProcessCheck
                 Log("Calling MTMICRProcessCheck for device: " + m_strCurrentDeviceName);
-                // nLength comes back from this call and is reused unchanged by the GetValue and
-                // SendCommand calls that follow.
+                // nLength comes back from this call and is reused unchanged by the GetValue call
+                // that follows; it is reset before the SendCommand call.
                 nRC = MTMICRProcessCheck(m_strCurrentDeviceName, m_strOptions, strResponse, ref nLength);
                 Log($"MTMICRProcessCheck returned: {nRC} (MICR_ST_OK = {MICR_ST_OK})");
                 Log("Device Response Message: " + GetErrorMessage(nRC));
@@ -1231,6 +1231,8 @@ namespace SCMagTekControl
                 if (m_bDeviceOpened)
                 {
                     Log("Calling ClearPathExit for device: " + m_strCurrentDeviceName);
+                    nLength = 4096; // this is buffer length, all buffers are 4K
+                    strResponse = new StringBuilder(nLength);
                     nRC = MTMICRSendCommand(m_strCurrentDeviceName, "ClearPathExit", strResponse, ref nLength);
                     Log($"MTMICRSendCommand-ClearPathExit returned: {nRC} (MICR_ST_OK = {MICR_ST_OK})");
                     Log("Device Response Message: " + GetErrorMessage(nRC));
