@@ -407,14 +407,21 @@ namespace Velsatro.Data.Excel
                 if (dsRet.Tables.Count == 0)
                 {
                     thisConnection.Close(); 
-                    // A failure in this fallback is not caught by the catch below, because sibling
-                    // catch clauses do not handle each other's exceptions, so it reaches the
-                    // caller.
+                    // Sibling catch clauses do not handle each other's exceptions, so a failure in
+                    // this fallback is caught and logged here.
+                    try
+                    {
                     thisCommand.CommandText = string.Format("SELECT * FROM [Sheet{0}$]", sheet_nbr);
 
                     SetAdapter();
                     thisAdapter.Fill(dsRet);
                     dsRet.Tables["Table"].TableName = tablename;
+                    }
+                    catch (Exception e)
+                    {
+                        WriteToLog("Velsatro.Data", e.Message, EventLogEntryType.Error);
+                        WriteToLog("Velsatro.Data", thisCommand.CommandText, EventLogEntryType.Information);
+                    }
                 }
             }
             catch (Exception e)
