@@ -104,5 +104,14 @@ namespace StorageCommander.Tests
                 Assert.Equal("UPDATE units SET name='O''Brien' WHERE ((id)=(2))", db.CreateUpdateStatement(row));
             }
         }
+
+        [Fact]
+        public void FormatsADoubleWithAPointUnderACommaCulture()
+        {
+            var saved = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try { Assert.Equal("'1.5'", Formatting.GetSqlString("x", 1.5, SqlStatementType.Insert, DatabaseEngineType.MySQL)); }
+            finally { System.Threading.Thread.CurrentThread.CurrentCulture = saved; }
+        }
     }
 }
