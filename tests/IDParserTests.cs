@@ -21,5 +21,14 @@ namespace StorageCommander.Tests
             Assert.Equal(new DateTime(2025, 7, 14), p.Expiration);
             Assert.Equal("95043-12345", p.Zip);
         }
+
+        [Fact]
+        public void ALeapDayBirthdayExpiresOnTheTwentyEighthInACommonYear()
+        {
+            var p = new IDParser();
+            p.ParseTrack2(";6360140512345=250519800229?");
+            Assert.Equal(new DateTime(1980, 2, 29), p.Birthday);
+            Assert.Equal(new DateTime(2025, 2, 28), p.Expiration);
+        }
     }
 }
