@@ -237,6 +237,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager
 				if (_worker.IsBusy)
 				{
 					e.Cancel = true;
+					return;
 				}
 				else
 				{
