@@ -37,6 +37,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager
         /// the pick list.
         /// </summary>
         _DescriptionListItem[] sources;
+        bool loadFailed;
 
         #endregion Fields
 
@@ -71,11 +72,19 @@ namespace Velsatro.StorageCommander.ConfigurationManager
                 sources = App.estClient.GetContractSourceList(MarketingType, true, false, App.RegistrationAuthorization);
             }
             catch (Exception ex)
-            { App.LogError(ex); }
+            { loadFailed = true; App.LogError(ex); }
         }
 
         private void _worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            // A failed load would let New send a list holding only the new item, so the window closes.
+            if (loadFailed)
+            {
+                App.WaitCursorChange(true);
+                App.MessageBoxShow("The sources could not be loaded.");
+                Close();
+                return;
+            }
             // Setting Facilities fills the combo box, and selecting index 0 raises
             // SelectionChanged, which loads that facility's assigned sources.
             Facilities = _facilities;
