@@ -180,10 +180,9 @@ namespace Velsatro.StorageCommander.ConfigurationManager
                     }
 
                     // The weekday checkboxes are not bound to the item, so WeekDays is cleared and
-                    // rebuilt from the checkboxes on each save; unchecked boxes add no flag.
-                    item.WeekDays = EnumDaysOfWeek.None;
+                    // rebuilt from the checkboxes of a realized row on each save; unchecked boxes add no flag.
                     ListBoxItem listBoxItem = (ListBoxItem)listItems.ItemContainerGenerator.ContainerFromItem(item);
-                    ContentPresenter content = App.FindVisualChild<ContentPresenter>(listBoxItem);
+                    ContentPresenter content = listBoxItem != null ? App.FindVisualChild<ContentPresenter>(listBoxItem) : null;
                     if (content != null)
                     {
                         DataTemplate dataTemplate2;
@@ -207,6 +206,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager
                         }
                         if (dataTemplate2 != null)
                         {
+                            item.WeekDays = EnumDaysOfWeek.None;
                             if (((CheckBox)dataTemplate2.FindName("checkSunday", content)).IsChecked.GetValueOrDefault())
                             {
                                 item.WeekDays |= EnumDaysOfWeek.Sunday;
