@@ -112,6 +112,8 @@ namespace Velsatro.StorageCommander.ConfigurationManager
 		{
 			// This copies every available report, replacing the current selection rather than
 			// merging with it.
+			if (this.Reports == null)
+				return;
 			List<_ReportDescriptionListItem> list = new List<_ReportDescriptionListItem>(this.Reports);
 			this.ReportGroup.Reports = list.ToArray();
 			this.picklist.listSelection.ItemsSource = this.ReportGroup.Reports;
