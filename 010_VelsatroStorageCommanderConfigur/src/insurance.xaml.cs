@@ -195,8 +195,11 @@ namespace Velsatro.StorageCommander.ConfigurationManager {
         }
 
         private void buttonSelectAll_Click(object sender, RoutedEventArgs e) {
-            // Copies every known product into the facility's selection. Throws if products is null
-            // because loading failed.
+            // Copies every known product into the facility's selection. Does nothing if products
+            // is null because loading failed.
+            if (this.products == null) {
+                return;
+            }
             List<ESTServices._Products> list = new List<ESTServices._Products>(this.products);
             this.facilityProducts = list.ToArray();
             this.picklist.listSelection.ItemsSource = this.facilityProducts;
