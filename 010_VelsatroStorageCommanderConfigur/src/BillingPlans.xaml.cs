@@ -238,7 +238,10 @@ namespace Velsatro.StorageCommander.ConfigurationManager {
 
         private void buttonSelectAll_Click(object sender, RoutedEventArgs e) {
             // Copies Plans into a new array so that later Select or Clear edits do not change
-            // Plans itself.
+            // Plans itself. Does nothing if Plans is null because loading failed.
+            if (this.Plans == null) {
+                return;
+            }
             var newPlans = new List<ESTServices._BillingPlan>(this.Plans);
 
             this.facilityPlans = newPlans.ToArray();
