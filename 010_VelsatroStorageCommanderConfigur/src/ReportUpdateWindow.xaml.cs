@@ -100,7 +100,15 @@ namespace Velsatro.StorageCommander.ConfigurationManager
                 ESTServices._Report _Report = new ESTServices._Report();
                 // The existing server record is fetched first so that only its template bytes are
                 // replaced and the other fields are sent back unchanged.
-                _Report = App.estClient.GetReportTemplate(_R.ReportId, App.RegistrationAuthorization);
+                try
+                {
+                    _Report = App.estClient.GetReportTemplate(_R.ReportId, App.RegistrationAuthorization);
+                }
+                catch (Exception ex)
+                {
+                    App.LogError(ex);
+                    return;
+                }
                 Microsoft.Win32.OpenFileDialog _OFD = new Microsoft.Win32.OpenFileDialog
                 {
                     Title = "Crystal Reports Files",
