@@ -233,6 +233,15 @@ namespace Velsatro.StorageCommander.ConfigurationManager {
                 this.labelToken.Content = "Password: "; ;
                 this.checkAutoMIReview.Visibility = Visibility.Hidden;
                 this.textboxFromNumber.IsEnabled = false;
+                this.textboxFromNumber.Visibility = Visibility.Visible;
+                this.buttonTest.Visibility = Visibility.Visible;
+                this.buttonTextToVoice.Visibility = Visibility.Visible;
+                this.textboxTo.Visibility = Visibility.Visible;
+                this.labelNumberTo.Visibility = Visibility.Visible;
+                this.labelToken.Visibility = Visibility.Visible;
+                this.textboxToken.Visibility = Visibility.Visible;
+                this.buttonEnableCell.Visibility = Visibility.Visible;
+                this.tbTwilioSetup.Visibility = Visibility.Visible;
                 this.buttonTextToVoice.IsEnabled = true;
                 this.textTooltip.Visibility = Visibility.Visible;
                 this.textboxTo.IsEnabled = true;
@@ -274,6 +283,12 @@ namespace Velsatro.StorageCommander.ConfigurationManager {
                 this.checkAutoMIReview.Visibility = Visibility.Visible;
                 this.labelAccount.Content = "Location Id: ";
                 this.labelToken.Content = "Token: ";
+                this.labelToken.Visibility = Visibility.Visible;
+                this.textboxToken.Visibility = Visibility.Visible;
+                this.textboxTo.Visibility = Visibility.Visible;
+                this.labelNumberTo.Visibility = Visibility.Visible;
+                this.buttonEnableCell.Visibility = Visibility.Visible;
+                this.tbTwilioSetup.Visibility = Visibility.Visible;
                 // Fills the checkbox from the saved Location value each time Podium is chosen.
                 // Unsaved changes to the checkbox are lost.
                 checkAutoMIReview.IsChecked = this.Location.AutoSendPodiumMoveInReview;
