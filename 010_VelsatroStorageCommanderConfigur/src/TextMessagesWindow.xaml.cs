@@ -340,9 +340,14 @@ namespace Velsatro.StorageCommander.ConfigurationManager
                         {
                             // Saves the text against the notice being left, not the new selection,
                             // since the editor still holds the old template.
-                            this.SaveChanges(e.RemovedItems[0] as _Notice);
+                            // A failed save is handled like Cancel, so the edits stay in the
+                            // editor with their notice.
+                            if (!this.SaveChanges(e.RemovedItems[0] as _Notice))
+                            {
+                                rtn = MessageBoxResult.Cancel;
+                            }
                         }
-                        else if (rtn == MessageBoxResult.Cancel)
+                        if (rtn == MessageBoxResult.Cancel)
                         {
                             // Restores the previous selection so the old text in the editor stays
                             // with the notice it belongs to.
