@@ -120,12 +120,12 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
         private void UserControl_Loaded(object sender, RoutedEventArgs e)
         {
             DependencyObject parent = this.Parent;
-            do
+            while (parent != null && !(parent is Window))
             {
                 parent = LogicalTreeHelper.GetParent(parent);
             }
-            while (parent.GetType().BaseType != typeof(Window));
-            ((Window)parent).Background = Brushes.Black;
+            if (parent is Window window)
+                window.Background = Brushes.Black;
 
             this.timer = new DispatcherTimer();
             this.timer.Interval = new TimeSpan(0, 0, Properties.Settings.Default.CustomerWindowDisplaySeconds < 1 ? 3 : Properties.Settings.Default.CustomerWindowDisplaySeconds);

@@ -30,16 +30,17 @@ namespace Velsatro.StorageCommander.StorageCommanderV5 {
         }
 
         /// <summary>
-        /// Climbs the logical tree to the first ancestor whose direct base type is Window and sets
+        /// Climbs the logical tree, starting at this control's parent, to the first Window and sets
         /// its background, giving every window hosting this control the same tint as the signature
         /// screen.
         /// </summary>
         private void UserControl_Loaded(object sender, RoutedEventArgs e) {
             var parent = Parent;
-            do {
+            while (parent != null && !(parent is Window)) {
                 parent = LogicalTreeHelper.GetParent(parent);
-            } while (parent.GetType().BaseType != typeof(Window));
-            ((Window)parent).Background = System.Windows.Media.Brushes.AliceBlue;
+            }
+            if (parent is Window window)
+                window.Background = System.Windows.Media.Brushes.AliceBlue;
         }
     }
 }

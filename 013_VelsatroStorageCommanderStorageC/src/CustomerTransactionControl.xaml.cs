@@ -37,18 +37,18 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
         }
 
         /// <summary>
-        /// Walks up the logical tree to the first ancestor whose direct base type is Window and
-        /// paints it AliceBlue. It throws if no such ancestor exists, because parent becomes null.
+        /// Walks up the logical tree, starting at this control's parent, to the first Window and
+        /// paints it AliceBlue. Without such an ancestor nothing is painted.
         /// </summary>
         private void UserControl_Loaded(object sender, RoutedEventArgs e)
         {
             DependencyObject parent = this.Parent;
-            do
+            while (parent != null && !(parent is Window))
             {
                 parent = LogicalTreeHelper.GetParent(parent);
             }
-            while (parent.GetType().BaseType != typeof(Window));
-            ((Window)parent).Background = Brushes.AliceBlue;
+            if (parent is Window window)
+                window.Background = Brushes.AliceBlue;
         }
 
     }
