@@ -196,8 +196,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             // only an explicit true starts a reload.
             if (Convert.ToBoolean(aw.DialogResult))
             {
-                App.WaitCursorChange();
-                _worker.RunWorkerAsync();
+                Refresh();
             }
         }
 
