@@ -41,6 +41,12 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             // Clears the wait cursor set in Window_Loaded once the lookup finishes, whether or not
             // details were found.
             App.WaitCursorChange(true);
+            if (e.Error != null)
+            {
+                App.LogError(e.Error);
+                App.MessageBoxShow("Unable to load the autopay information.");
+                return;
+            }
             // With no stored auto-pay details the form stays blank for fresh entry.
             if (_tk != null)
             {
