@@ -727,7 +727,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 					ShowWelcome();
 					break;
 				default:
-					string account = App.Ing.AccountNumber;
+					string account = App.Ing.AccountNumber ?? string.Empty;
 					Cart.Payment.CreditCardPayment.Account = account;
 					Cart.Payment.CreditCardPayment.ExpDate = App.Ing.ExpirationDate;
 					Cart.Payment.CreditCardPayment.FirstName = App.Ing.FirstName;
