@@ -670,14 +670,14 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 
 						if (qItem?.IsSelected == true && qItem.qItem != null && !string.IsNullOrEmpty(qItem.cItem.Email))
 						{
+							string sOriginalEmail = qItem.cItem.Email;
 							try
 							{
 								if (eType == App.EmailMethod.RPost)
 								{
 									// Appending the suffix routes the message through RPost for a
-									// certified send. This changes the customer's stored address
-									// on the item, so pressing the RPost button again on the same
-									// item adds the suffix a second time.
+									// certified send. It is for this send only; the customer's
+									// address is put back afterwards.
 									qItem.cItem.Email = $"{qItem.cItem.Email.Trim()}.rpost.biz";
 								}
 								if (!EmailDocument(qItem, myEmailConfirmation.Subject, eType))
@@ -690,6 +690,10 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 							catch
 							{
 								if (!ShowError(qItem)) break;
+							}
+							finally
+							{
+								qItem.cItem.Email = sOriginalEmail;
 							}
 						}
 						App.DoEvents();
