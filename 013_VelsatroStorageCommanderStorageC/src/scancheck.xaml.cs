@@ -17,6 +17,14 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 		{
 			this.InitializeComponent();
             bTimer = false;
+            this.Closed += (s, args) =>
+            {
+                if (bTimer && _timer.IsEnabled)
+                {
+                    _timer.Stop();
+                    _timer.Tick -= _timer_Tick;
+                }
+            };
 		}
 
         private void _timer_Tick(object sender, EventArgs e)
