@@ -719,7 +719,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             }
             if (_workerNotice != null)
             {
-                if (_workerNotice.IsBusy)
+                if (_workerNotice.IsBusy || (_workerContracts != null && _workerContracts.IsBusy))
                 {
                     e.Cancel = true;
                     return;
