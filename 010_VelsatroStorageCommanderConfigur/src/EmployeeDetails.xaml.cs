@@ -188,10 +188,12 @@ namespace Velsatro.StorageCommander.ConfigurationManager
                         return;
                     }
                     Employee.Password = passwordEmployee.Password.GetHashCode();
+                    Employee.EnhancedPassword = new System.Security.Cryptography.SHA512Managed().ComputeHash(System.Text.Encoding.UTF8.GetBytes(passwordEmployee.Password));
                 }
                 if (passwordLogOn.IsEnabled)
                 {
                     Employee.LogOn = passwordLogOn.Password.GetHashCode();
+                    Employee.EnhancedLogon = new System.Security.Cryptography.SHA512Managed().ComputeHash(System.Text.Encoding.UTF8.GetBytes(passwordLogOn.Password));
                 }
                 Response_Employee response = App.estClient.UpdateEmployee(Employee, App.RegistrationAuthorization);
                 if (response.Success)
