@@ -525,8 +525,6 @@ namespace Velsatro.StorageCommander.ConfigurationManager
         /// </summary>
         private void Window_Closing(object sender, CancelEventArgs e)
         {
-            DataContext = null;
-
             if (_worker != null)
             {
                 if (_worker.IsBusy)
@@ -541,6 +539,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager
                 _worker.Dispose();
                 _worker = null;
             }
+            DataContext = null;
         }
 
         /// <summary>
