@@ -1356,6 +1356,11 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
         {
             // Closing is cancelled while any worker is still busy, so no completion handler runs
             // against a closed window.
+            if ((_worker != null && _worker.IsBusy) || (_workerGate != null && _workerGate.IsBusy) || (_workerAutoPays != null && _workerAutoPays.IsBusy))
+            {
+                e.Cancel = true;
+                return;
+            }
             if (_worker != null)
             {
                 if (!_worker.IsBusy)
