@@ -482,7 +482,6 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                         // processor reported another response type.
                         if (!string.IsNullOrWhiteSpace(proc.m_sResponseText))
                         {
-                            // Fix Issue 8925
                             if (proc.m_sResponseText.StartsWith("APPROVED", StringComparison.OrdinalIgnoreCase) && proc.m_Response != ResponseType.Approved)
                                 proc.m_Response = ResponseType.Approved;
                         }

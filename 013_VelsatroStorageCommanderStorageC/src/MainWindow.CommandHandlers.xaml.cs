@@ -87,9 +87,7 @@
               };
               moveInWindow.merchCtrl.LoadShoppingCartItems(this.products);
               moveInWindow.unitSelector.UnitFeatures = this._unitFeatures;
-  #region CR3009 Code Start - Unit Models
               moveInWindow.unitSelector.UnitTypes = this.UnitTypes;
-  #endregion
               moveInWindow.Units = this.spaces;
               moveInWindow.Sizes = this.sizes;
               moveInWindow.Location = CurrentFacility;
@@ -128,9 +126,7 @@
                       moveInWindow.merchCtrl.LoadShoppingCartItems(this.products);
                       moveInWindow.Units = this.spaces;
                       moveInWindow.unitSelector.UnitFeatures = this._unitFeatures;
-  #region CR3009 Code Start - Unit Models
                       moveInWindow.unitSelector.UnitTypes = this.UnitTypes;
-  #endregion
   
                       moveInWindow.unitSelector.SelectedUnit = contracts[0].Unit;
                       // Only a unit still marked Reserved has its original contract and unit ids
@@ -208,9 +204,7 @@
                   moveInWindow.merchCtrl.LoadShoppingCartItems(this.products);
                   moveInWindow.Location = CurrentFacility;
                   moveInWindow.unitSelector.UnitFeatures = this._unitFeatures;
-  #region CR3009 Code Start - Unit Models
                   moveInWindow.unitSelector.UnitTypes = this.UnitTypes;
-  #endregion
                   moveInWindow.Units = this.spaces;
                   moveInWindow.Sizes = this.sizes;
                   moveInWindow.Owner = this;

@@ -262,7 +262,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                 // load merchandise
                 reserv.merchCtrl.LoadShoppingCartItems(products);
 
-				// MERIDIAN-38, now load the unit features
+				// Now load the unit features
 				reserv.unitSelector.UnitFeatures = _unitFeatures;
 				reserv.unitSelector.UnitTypes = UnitTypes;
 				reserv.Units = spaces;
@@ -312,7 +312,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                 reserv.merchCtrl.LoadShoppingCartItems(products);
 
 
-				// MERIDIAN-38, now load the unit features
+				// Now load the unit features
 				reserv.unitSelector.UnitFeatures = _unitFeatures;
 				reserv.unitSelector.UnitTypes = UnitTypes;
 				reserv.Units = spaces;
@@ -377,7 +377,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                     // load merchandise
                     reserve.merchCtrl.LoadShoppingCartItems(products);
 
-					// MERIDIAN-38, now load the unit features
+					// Now load the unit features
 					reserve.unitSelector.UnitFeatures = _unitFeatures;
 					reserve.unitSelector.UnitTypes = UnitTypes;
 					reserve.Location = CurrentFacility;
@@ -404,7 +404,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                         // load merchandise
                         reserve.merchCtrl.LoadShoppingCartItems(products);
 
-						// MERIDIAN-38, now load the unit features
+						// Now load the unit features
 						reserve.unitSelector.UnitFeatures = _unitFeatures;
 						reserve.Location = CurrentFacility;
 
@@ -425,7 +425,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                         // load merchandise
                         reserve.merchCtrl.LoadShoppingCartItems(products);
 
-						// MERIDIAN-38, now load the unit features
+						// Now load the unit features
 						reserve.unitSelector.UnitFeatures = _unitFeatures;
 						reserve.Location = CurrentFacility;
 
@@ -610,7 +610,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 				};
 				transfer.transferControl.Products = products;
 
-                // MERIDIAN-38, load unit features into the child wndow unit selector
+                // Load unit features into the child window unit selector
                 transfer.unitSelector.UnitFeatures = _unitFeatures;
                 transfer.unitSelector.UnitTypes = UnitTypes;
                 transfer.transferControl.billingPlans = billingPlans;
@@ -750,7 +750,6 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 				}
 				if (_iWindows == 0)
 				{
-					// MERIDIAN-69
 					App.CheckForAllUpdates();
 				}
 
@@ -970,18 +969,17 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 										App.LogError(ex);
 									}
 
-									// MERIDIAN-110
 									#region sort by sort order
 
 									try
 									{
-										// MERIDIAN-168: Preserving sort
+										// Preserving sort
 										App.WaitCursorChange();
 										infos = infos.OrderBy(x => x.space.SortOrder).ToList();
 
 										unitSelectionCtrl.Spaces = infos.ToArray();
 										
-										// MERIDIAN-38, now load the unit features
+										// Now load the unit features
 										unitSelectionCtrl.UnitFeatures = _unitFeatures;
 										unitSelectionCtrl.Sizes = sizes;
 
