@@ -306,8 +306,8 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                         // of -2,000 give 5,350, which becomes a maximum of 5,000, always above the
                         // value itself. A zero or negative larger value still gives at least 1,000
                         // when it is above -1,000.
-                        gaugeAgingPrepaid.Maximum = (double)((decimal.Add(Math.Max((decimal)_gaugeData.AgingTotal, (decimal)_gaugeData.PrepaidTotal * -1), 1000)) -
-                                                           (decimal.Remainder(decimal.Add(Math.Max((decimal)_gaugeData.AgingTotal, (decimal)_gaugeData.PrepaidTotal * -1), 1000), 1000)));
+                        gaugeAgingPrepaid.Maximum = (double)((decimal.Add(Math.Max(_gaugeData.AgingTotal, _gaugeData.PrepaidTotal * -1), 1000)) -
+                                                           (decimal.Remainder(decimal.Add(Math.Max(_gaugeData.AgingTotal, _gaugeData.PrepaidTotal * -1), 1000), 1000)));
                         // Above 10,000 the scale switches to thousands. The totals are divided
                         // too, so the needles stay in proportion to the maximum. For example,
                         // 23,000 shows as 23k.
