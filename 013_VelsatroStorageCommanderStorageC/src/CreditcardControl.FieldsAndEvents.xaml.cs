@@ -37,7 +37,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 		/// </summary>
 		public bool bScPayTerminalProcessing;
 
-		private Cayan c;
+		private Cayan cayanTerminal;
 		private mshtml.HTMLDocument doc;
 		private ESTServices._TokenizedCreditCard[] cards;
 		private PaymentProgress paymentProcessStep = PaymentProgress.ppDisplayAccountInfo;
@@ -458,13 +458,13 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 			if ((bool)e.Argument)
 			{
 				if (_allowManualCardEntry)
-					c.SendKeyedSaleRequest();
+					cayanTerminal.SendKeyedSaleRequest();
 				else
-					c.SendSaleRequest();
+					cayanTerminal.SendSaleRequest();
 			}
 			else
 			{
-				c.AuthOnlyRequest();
+				cayanTerminal.AuthOnlyRequest();
 			}
 		}
 
@@ -481,7 +481,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 					EnableChargeCardButton(null);
 					return;
 				}
-				ProcessTerminalResponse(c, buttonScanCayan);
+				ProcessTerminalResponse(cayanTerminal, buttonScanCayan);
 			}
 			catch (Exception ex)
 			{
@@ -652,8 +652,8 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 			{
 				buttonCancelCayan.IsEnabled = false;
 				// The terminal answers the running sale with a cancellation, which ends the worker.
-				if (c != null)
-					c.SendCancelRequest();
+				if (cayanTerminal != null)
+					cayanTerminal.SendCancelRequest();
 			}
 			catch (Exception ex)
 			{

@@ -174,10 +174,10 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 					return;
 				}
 
-				c = new Cayan();
-				c.SetAuthenticationData(pc.MerchantName, pc.MerchantId, pc.MerchantPassword);
-				c.DeviceIpAddress = pc.DeviceId;
-				c.TerminalId = Settings.Default.TerminalID;
+				cayanTerminal = new Cayan();
+				cayanTerminal.SetAuthenticationData(pc.MerchantName, pc.MerchantId, pc.MerchantPassword);
+				cayanTerminal.DeviceIpAddress = pc.DeviceId;
+				cayanTerminal.TerminalId = Settings.Default.TerminalID;
 
 				// A new payment transaction is requested from the service before the device is
 				// engaged. Its order id ties the terminal sale to the contract.
@@ -186,7 +186,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 				this.paymentTransactionId = tran.TransactionId;
 
 				if (tran.Success)
-					this.c.OrderId = tran.OrderId;
+					this.cayanTerminal.OrderId = tran.OrderId;
 				else
 				{
 					Mouse.OverrideCursor = null;
@@ -207,11 +207,11 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 
 				// Clerk name is "First Last" with each part trimmed. This throws if either name is
 				// null.
-				c.ClerkId = App.CurrentEmployee.Entity.FirstName.Trim() + " " + App.CurrentEmployee.Entity.LastName.Trim();
-				c.FacilityNameDisplayedToCustomer = ((MainWindow)App.Current.MainWindow).CurrentFacility.LocationInfo.BusinessName;
+				cayanTerminal.ClerkId = App.CurrentEmployee.Entity.FirstName.Trim() + " " + App.CurrentEmployee.Entity.LastName.Trim();
+				cayanTerminal.FacilityNameDisplayedToCustomer = ((MainWindow)App.Current.MainWindow).CurrentFacility.LocationInfo.BusinessName;
 				// The amount is snapshotted into dAmountAttempted before the worker starts.
-				c.Amount = Convert.ToDecimal(this.doubleCCAmount.Value);
-				dAmountAttempted = c.Amount;
+				cayanTerminal.Amount = Convert.ToDecimal(this.doubleCCAmount.Value);
+				dAmountAttempted = cayanTerminal.Amount;
 				if (checkBoxOpenEdgeKeyedEntry.IsChecked == true)
 				{
 					_allowManualCardEntry = true;
@@ -229,7 +229,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 			catch (Exception ex)
 			{
 				//try to reset anything if we fail
-				c.SendCancelRequest();
+				cayanTerminal.SendCancelRequest();
 				App.LogError(ex);
 				this.buttonScanCayan.IsEnabled = true;
 			}
