@@ -623,7 +623,7 @@ info@vendor.example";
                                 {
                                     if (iItem.LocationId == CurrentFacility.LocationId && iItem.ProcessorType == EnumProcessorTypes.FirstAmerican)
                                     {
-                                        var o = new ObjectFAPS()
+                                        var fapsArgument = new ObjectFAPS()
                                         {
                                             location = CurrentFacility,
                                             processor = App.fa
@@ -631,7 +631,7 @@ info@vendor.example";
 
                                         try
                                         {
-                                            _workerFAPS.RunWorkerAsync(o);
+                                            _workerFAPS.RunWorkerAsync(fapsArgument);
                                         }
                                         catch (Exception ex)
                                         {
@@ -697,7 +697,7 @@ info@vendor.example";
 
                         if ( CurrentFacility.ProcessorType == EnumProcessorTypes.FirstAmerican)
                         {
-                            var o1 = new ObjectFAPS()
+                            var fapsArgument = new ObjectFAPS()
                             {
                                 location = CurrentFacility,
                                 processor = App.fa
@@ -705,7 +705,7 @@ info@vendor.example";
 
                             try
                             {
-                                _workerFAPS.RunWorkerAsync(o1);
+                                _workerFAPS.RunWorkerAsync(fapsArgument);
                             }
                             catch (Exception ex)
                             {
