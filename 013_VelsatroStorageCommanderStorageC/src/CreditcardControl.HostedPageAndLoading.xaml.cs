@@ -209,7 +209,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 
 			if (doc != null && doc.body != null)
 			{
-				var foo = doc.body.innerText;
+				var pageText = doc.body.innerText;
 			}
 		}
 
