@@ -429,7 +429,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                     velsatroMap.DisplayMap(App.sFolderPathMaps + LocationId.ToString() + ".map5");
                     velsatroMap.Mode = MapMode.None;
                     // A saved zoom of zero or less keeps the map's own zoom.
-                    if (Settings.Default.LastMapZoom > 0) velsatroMap.Zoom = Convert.ToDouble(Settings.Default.LastMapZoom);
+                    if (Settings.Default.LastMapZoom > 0) velsatroMap.Zoom = Settings.Default.LastMapZoom;
                 }
                 else
                 {

@@ -45,7 +45,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 				unitSelectionCtrl.UnitDoubleClick += (unitSelectionCtrl_UnitDoubleClick);
 				listCustomers.AddHandler(RoutedDataTemplateSelector.TemplateRequestedEvent, new TemplateRequestedEventHandler(TemplateRequestedOnCustomerList));
 				// The periodic refresh interval is 300 seconds, which is 5 minutes.
-				_timer = new DispatcherTimer { Interval = TimeSpan.FromSeconds(Convert.ToInt16(300)) };
+				_timer = new DispatcherTimer { Interval = TimeSpan.FromSeconds(300) };
 				_timer.Tick += (_timer_Tick);
 				_worker = new BackgroundWorker();
 				_worker.DoWork += _worker_DoWork;
