@@ -391,7 +391,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
         /// </summary>
         private void UpdateAdjustmentOptions()
         {
-            bool flag = false;
+            bool anyPastDueChecked = false;
             for (int i = 0; i < listPastDue.Items.Count; i++)
             {
                 ListBoxItem lbItem = (ListBoxItem)this.listPastDue.ItemContainerGenerator.ContainerFromIndex(i);
@@ -405,7 +405,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                         {
                             if (cb.IsChecked.GetValueOrDefault())
                             {
-                                flag = true;
+                                anyPastDueChecked = true;
                                 break;
                             }
                         }
@@ -413,7 +413,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                 }
             }
 
-            this.groupAdjustment.IsEnabled = !flag;
+            this.groupAdjustment.IsEnabled = !anyPastDueChecked;
             if (this.groupAdjustment.IsEnabled == false)
             {
                 doubleAmount.Value = 0;
