@@ -113,7 +113,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                 return;
             }
 
-            Cursor temp = Cursor;
+            Cursor previousCursor = Cursor;
             Cursor = Cursors.AppStarting;
 
             try
@@ -167,7 +167,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             }
             finally
             {
-                Cursor = temp;
+                Cursor = previousCursor;
             }
         }
 
