@@ -113,10 +113,10 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 				selectableContract.IsSelected = ((CheckBox)sender).IsChecked.Value;
 
 				// Set item selected.
-				ListBoxItem obj = (ListBoxItem)listContracts.ItemContainerGenerator.ContainerFromItem(selectableContract);
-				if (obj != null)
+				ListBoxItem listBoxItem = (ListBoxItem)listContracts.ItemContainerGenerator.ContainerFromItem(selectableContract);
+				if (listBoxItem != null)
 				{
-					ContentPresenter contentPresenter = App.FindVisualChild<ContentPresenter>(obj);
+					ContentPresenter contentPresenter = App.FindVisualChild<ContentPresenter>(listBoxItem);
 					if (contentPresenter != null)
 					{
 						CheckBox check_box = (CheckBox)contentPresenter.ContentTemplate.FindName("checkSelected", contentPresenter);
