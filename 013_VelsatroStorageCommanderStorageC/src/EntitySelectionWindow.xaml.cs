@@ -149,14 +149,14 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                         if (entity.Phones != null && entity.Phones.Length > 0)
                         {
                             _PhoneNumber[] phones = entity.Phones;
-                            int num = 0;
-                            while (num < phones.Length)
+                            int phoneIndex = 0;
+                            while (phoneIndex < phones.Length)
                             {
                                 // The raw search text is compared with the stored number, so
                                 // "555-1234" will not match a number stored as digits only.
-                                if (!phones[num].Number.ToUpper().Contains(this.textboxSearch.Text.ToUpper()))
+                                if (!phones[phoneIndex].Number.ToUpper().Contains(this.textboxSearch.Text.ToUpper()))
                                 {
-                                    num++;
+                                    phoneIndex++;
                                     continue;
                                 }
                                 e.Accepted = true;
