@@ -282,19 +282,19 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
         /// </summary>
         private void CollectionViewSource_Filter(object sender, FilterEventArgs e)
         {
-            _Products ct = e.Item as _Products;
-            if (ct == null)
+            _Products product = e.Item as _Products;
+            if (product == null)
             {
                 e.Accepted = false;
                 return;
             }
-            if (ct.AccountId == 0)
+            if (product.AccountId == 0)
             {
                 e.Accepted = false;
                 return;
             }
 
-            switch (ct.Type)
+            switch (product.Type)
             {
                 case EnumProductTypes.Deposit:
                 case EnumProductTypes.Insurance:
