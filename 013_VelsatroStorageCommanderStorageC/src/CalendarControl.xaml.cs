@@ -824,26 +824,26 @@ namespace Velsatro.StorageCommander.StorageCommanderV5 {
 
 				if( checkSchedMoveOut.IsChecked.GetValueOrDefault() || checkAuctions.IsChecked.GetValueOrDefault() ) {
 					if( Contracts != null ) {
-						foreach( _ContractListItem ce in Contracts ) {
+						foreach( _ContractListItem contract in Contracts ) {
 							if( checkSchedMoveOut.IsChecked.GetValueOrDefault() ) {
 								// Only active contracts whose date lies in the range are added. A
 								// contract can yield both a move-out item and an auction item.
-								if( ce.MovedOut >= startDate && ce.MovedOut <= endDate && ce.Active ) {
+								if( contract.MovedOut >= startDate && contract.MovedOut <= endDate && contract.Active ) {
 									cis.Add(new CalendarItem() {
 										Title = "Sched MoveOut",
-										Date = ce.MovedOut,
-										Tag = ce,
+										Date = contract.MovedOut,
+										Tag = contract,
 										IsUrgent = false
 									});
 								}
 							}
 
 							if( checkAuctions.IsChecked.GetValueOrDefault() ) {
-								if( ce.AuctionDate >= startDate && ce.AuctionDate <= endDate && ce.Active ) {
+								if( contract.AuctionDate >= startDate && contract.AuctionDate <= endDate && contract.Active ) {
 									cis.Add(new CalendarItem() {
 										Title = "Auction",
-										Date = ce.AuctionDate,
-										Tag = ce,
+										Date = contract.AuctionDate,
+										Tag = contract,
 										IsUrgent = false
 									});
 								}
