@@ -1488,13 +1488,13 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                     // The group's parent is looked up so that the card-void scan and the
                     // confirmation dialog have a parent to read. If no parent holds the group,
                     // thisTrans stays null.
-                    foreach (_TransactionParent x in this.Transactions)
+                    foreach (_TransactionParent transactionParent in this.Transactions)
                     {
-                        foreach (_TransactionGroup y in x.Transactions)
+                        foreach (_TransactionGroup transactionGroup in transactionParent.Transactions)
                         {
-                            if (y.Transaction.TransactionId == transactionId)
+                            if (transactionGroup.Transaction.TransactionId == transactionId)
                             {
-                                thisTrans = x;
+                                thisTrans = transactionParent;
                             }
                         }
                     }
