@@ -187,17 +187,17 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                     // find the existing movable dictionary stripe and remove it.
                     if (Application.Current.Resources.MergedDictionaries.Count > 0)
                     {
-                        ResourceDictionary rd2 = new ResourceDictionary();
+                        ResourceDictionary previousTheme = new ResourceDictionary();
                         foreach (ResourceDictionary r in Application.Current.Resources.MergedDictionaries)
                         {
                             // The theme dictionary is recognised as a merged dictionary with more
-                            // than 15 keys, and the last such match wins. If none matches, rd2
+                            // than 15 keys, and the last such match wins. If none matches, previousTheme
                             // stays a new empty dictionary, so nothing is removed.
                             if (r.Keys.Count > 15)
-                                rd2 = r;
+                                previousTheme = r;
                         }
-                        if (Application.Current.Resources.MergedDictionaries.Contains(rd2))
-                            Application.Current.Resources.MergedDictionaries.Remove(rd2);
+                        if (Application.Current.Resources.MergedDictionaries.Contains(previousTheme))
+                            Application.Current.Resources.MergedDictionaries.Remove(previousTheme);
                     }
 
                     // add our new one
