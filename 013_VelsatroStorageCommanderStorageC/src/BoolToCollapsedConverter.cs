@@ -23,7 +23,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                         return Visibility.Collapsed;
                     return Visibility.Visible;
                 }
-                if ((string)parameterString == "NOT")
+                if (parameterString == "NOT")
                     return Visibility.Visible;
 
                 return Visibility.Collapsed;
