@@ -100,8 +100,8 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
         {
             switch (e.nKeyValue)
             {
-                case 1:
-                case 58:
+                case (int)Ingenico.Ingenico.KEYNUMBER.ENTER:
+                case (int)Ingenico.Ingenico.KEYNUMBER.FCT1:
                     // On confirm, the enclosing TabControl moves to the next tab. On the last tab
                     // the index stays put.
                     if (this.Parent != null && App.GetTopParent(this, typeof(TabControl)) != null)
@@ -113,8 +113,8 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                     this.textStatus.Text = "Customer Confirmed";
                     this.textStatus.Foreground = Brushes.Green;
                     break;
-                case 2:
-                case 59:
+                case (int)Ingenico.Ingenico.KEYNUMBER.CANCEL:
+                case (int)Ingenico.Ingenico.KEYNUMBER.FCT2:
                     this.textStatus.Text = "Customer Declined";
                     this.textStatus.Foreground = Brushes.Red;
                     break;

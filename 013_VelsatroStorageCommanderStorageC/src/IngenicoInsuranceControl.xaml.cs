@@ -104,8 +104,8 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 				// Enter and a confirmed signature are handled alike, and Cancel and a rejected
 				// signature are handled alike; any other key value leaves the status text
 				// unchanged.
-				case 1: // Enter
-				case 58: // Signature Is OK
+				case (int)Velsatro.Ingenico.Ingenico.KEYNUMBER.ENTER:
+				case (int)Velsatro.Ingenico.Ingenico.KEYNUMBER.FCT1: // Signature Is OK
 					// Move To Next Tab They Have Arrived
 					if ((Parent != null) && (App.GetTopParent(this, typeof(TabControl)) != null))
 					{
@@ -123,8 +123,8 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 					textStatus.Text = "Customer Confirmed";
 					textStatus.Foreground =  Brushes.Green;
 					break;
-				case 2: // Cancel
-				case 59: // Signature Is NOT OK
+				case (int)Velsatro.Ingenico.Ingenico.KEYNUMBER.CANCEL:
+				case (int)Velsatro.Ingenico.Ingenico.KEYNUMBER.FCT2: // Signature Is NOT OK
 					// Display Status
 					textStatus.Text = "Customer Declined";
 					textStatus.Foreground =  Brushes.Red;

@@ -128,8 +128,8 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
         {
             switch (e.nKeyValue)
             {
-                case 1:
-                case 58:
+                case (int)Ingenico.Ingenico.KEYNUMBER.ENTER:
+                case (int)Ingenico.Ingenico.KEYNUMBER.FCT1:
                     // Key values 1 and 58 mean confirm, and 2 and 59 mean decline. Other key
                     // values are ignored. An empty signature box keeps the pad input in place and
                     // stores nothing.
@@ -148,8 +148,8 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                         App.Ing.ClearInput();
                     }
                     break;
-                case 2:
-                case 59:
+                case (int)Ingenico.Ingenico.KEYNUMBER.CANCEL:
+                case (int)Ingenico.Ingenico.KEYNUMBER.FCT2:
                     this.textStatus.Text = "Customer Declined";
                     this.textStatus.Foreground = Brushes.Red;
                     break;
