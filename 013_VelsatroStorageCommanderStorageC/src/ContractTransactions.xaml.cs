@@ -1375,7 +1375,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
         private void ReverseTransaction(object transactionToReverse)
         {
             Guid transactionId = Guid.Empty;
-            Guid intTransactionId = Guid.Empty;
+            Guid parentTransactionId = Guid.Empty;
             int orderId = 0;
             string processorTid = string.Empty;
             string cartTranType = string.Empty;
@@ -1411,7 +1411,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 
                                     if (p.Parent.ParentId != Guid.Empty)
                                     {
-                                        intTransactionId = p.Parent.ParentId;
+                                        parentTransactionId = p.Parent.ParentId;
                                     }
                                     if (p.Parent.OrderId != 0)
                                     {
@@ -1439,7 +1439,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                         transactionId = thisTrans.Transactions[0].Transaction.TransactionId;
                         if (thisTrans.Transactions[0].Transaction.ParentId != Guid.Empty)
                         {
-                            intTransactionId = thisTrans.Transactions[0].Transaction.ParentId;
+                            parentTransactionId = thisTrans.Transactions[0].Transaction.ParentId;
                         }
                         if (thisTrans.Transactions[0].Transaction.OrderId != 0)
                         {
@@ -1456,7 +1456,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                         transactionId = thisTrans.Parent.TransactionId;
                         if (thisTrans.Parent.ParentId != Guid.Empty)
                         {
-                            intTransactionId = thisTrans.Parent.ParentId;
+                            parentTransactionId = thisTrans.Parent.ParentId;
                         }
                         if (thisTrans.Parent.OrderId != 0)
                         {
@@ -1474,7 +1474,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                     transactionId = ((_TransactionGroup)transactionToReverse).Transaction.TransactionId;
                     if (((_TransactionGroup)transactionToReverse).Transaction.ParentId != Guid.Empty)
                     {
-                        intTransactionId = ((_TransactionGroup)transactionToReverse).Transaction.ParentId;
+                        parentTransactionId = ((_TransactionGroup)transactionToReverse).Transaction.ParentId;
                     }
                     if (((_TransactionGroup)transactionToReverse).Transaction.OrderId != 0)
                     {
@@ -1583,8 +1583,8 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                             // Payment info is looked up by the parent id taken from the picked
                             // transaction. If nothing comes back, success stays false and the
                             // failure message is shown.
-                            _PaymentInfo[] payInfo2 = App.estClient.GetPayInfoWithImagesFromParentTransaction(intTransactionId, App.RegistrationAuthorization);
-                            if (payInfo2 != null && payInfo2.Length > 0)
+                            _PaymentInfo[] payInfo = App.estClient.GetPayInfoWithImagesFromParentTransaction(parentTransactionId, App.RegistrationAuthorization);
+                            if (payInfo != null && payInfo.Length > 0)
                             {
                                 // FirstAmerican and StorageCommanderPay cannot void without the
                                 // processor's transaction id, so staff are sent to the card portal
@@ -1598,7 +1598,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                                 {
                                     // When the payment has no processor recorded, the location's
                                     // first processor of the same type is used.
-                                    if (payInfo2[0].ProcessorID == Guid.Empty)
+                                    if (payInfo[0].ProcessorID == Guid.Empty)
                                     {
                                         if (this.Location.Processors != null && this.Location.Processors.Length > 0)
                                         {
@@ -1608,7 +1608,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                                                 {
                                                     if (p.ProcessorType == this.Location.ProcessorType)
                                                     {
-                                                        payInfo2[0].ProcessorID = p.ProcessorId;
+                                                        payInfo[0].ProcessorID = p.ProcessorId;
                                                         break;
                                                     }
                                                 }
@@ -1663,11 +1663,11 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                                     // alone.
                                     if (this.Location.ProcessorType == EnumProcessorTypes.StorageCommanderPay || this.Location.ProcessorType == EnumProcessorTypes.TDBank)
                                     {
-                                        success = App.VoidCreditCardTransaction(orderId, processorTid, this.Location, payInfo2[0].ProcessorID, false, groupAmount);
+                                        success = App.VoidCreditCardTransaction(orderId, processorTid, this.Location, payInfo[0].ProcessorID, false, groupAmount);
                                     }
                                     else
                                     {
-                                        success = App.VoidCreditCardTransaction(orderId, processorTid, this.Location, payInfo2[0].ProcessorID, false);
+                                        success = App.VoidCreditCardTransaction(orderId, processorTid, this.Location, payInfo[0].ProcessorID, false);
                                     }
                                 }
                             }
