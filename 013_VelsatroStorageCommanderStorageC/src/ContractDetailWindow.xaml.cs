@@ -176,9 +176,9 @@ namespace Velsatro.StorageCommander.StorageCommanderV5 {
                                                         "Only one phone number can have \"Can Text\" enabled. \nWould you like to change this from the phone number {0} to {1}?",
                                                         oldString, newString), "Change Number", MessageBoxButton.YesNo,
                                                     MessageBoxImage.Question) == MessageBoxResult.Yes) {
-                                                foreach (var phone2 in Contract.Entity.Phones) {
-                                                    if (phone2.Number == Contract.Entity.TextAddress) {
-                                                        phone2.CanText = false;
+                                                foreach (var otherPhone in Contract.Entity.Phones) {
+                                                    if (otherPhone.Number == Contract.Entity.TextAddress) {
+                                                        otherPhone.CanText = false;
                                                         textingcount--;
                                                     }
                                                 }
