@@ -38,14 +38,14 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
         {
             if (e.ClickCount > 1)
             {
-                var painitngWindow = new ImageWindow();
-                painitngWindow.Owner = App.GetTopParent(this);
+                var imageWindow = new ImageWindow();
+                imageWindow.Owner = App.GetTopParent(this);
                 // The clicked Image's DataContext is the carousel item, a _BinaryObject from
                 // ContractImages.
-                painitngWindow.BinaryObject = (_BinaryObject)(((Image)e.OriginalSource).DataContext);
+                imageWindow.BinaryObject = (_BinaryObject)(((Image)e.OriginalSource).DataContext);
                 // Reads the same DataContext again for the image content.
-                painitngWindow.ImageContent = ((_BinaryObject)(((Image)e.OriginalSource).DataContext)).Content;
-                painitngWindow.ShowDialog();
+                imageWindow.ImageContent = ((_BinaryObject)(((Image)e.OriginalSource).DataContext)).Content;
+                imageWindow.ShowDialog();
             }
         }
     }
