@@ -128,11 +128,11 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 
                     // The full contract is needed for RemoveAuctionStatus, and only the first
                     // returned entry is used.
-                    _Contract[] wowAuction = App.estClient.GetContracts(cli.ContractId, true, false, App.RegistrationAuthorization);
+                    _Contract[] contracts = App.estClient.GetContracts(cli.ContractId, true, false, App.RegistrationAuthorization);
 
-                    if (wowAuction != null)
+                    if (contracts != null)
 					{
-						Response RAResponse = App.estClient.RemoveAuctionStatus(wowAuction[0], App.RegistrationAuthorization);
+						Response RAResponse = App.estClient.RemoveAuctionStatus(contracts[0], App.RegistrationAuthorization);
 
 						// Besides success, this one server error text also counts as removed, so
 						// the row is cleared locally instead of showing the error. The match is
