@@ -579,11 +579,11 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 
 			// Double-clicks on empty space or a scrollbar are ignored. Editing happens only when
 			// the pointer is over the selected item's container.
-			var o = (UIElement)e.MouseDevice.DirectlyOver;
+			var clickedElement = (UIElement)e.MouseDevice.DirectlyOver;
 
 			// The container may be null when the selected row is virtualized out of view.
 			if (this.listContacts.ItemContainerGenerator.ContainerFromIndex(this.listContacts.SelectedIndex) != null &&
-				o.IsDescendantOf((ListBoxItem)this.listContacts.ItemContainerGenerator.ContainerFromIndex(this.listContacts.SelectedIndex)))
+				clickedElement.IsDescendantOf((ListBoxItem)this.listContacts.ItemContainerGenerator.ContainerFromIndex(this.listContacts.SelectedIndex)))
 				this.EditContact(((SortableContact)this.listContacts.SelectedItem).Contact, false);
 		}
 
