@@ -905,8 +905,8 @@ namespace Velsatro.StorageCommander.StorageCommanderV5 {
 				if( listReminders.SelectedItem != null ) {
 					// Editing opens only when the double-click landed inside the selected item's
 					// container, not on empty list space.
-					UIElement r = (UIElement)e.MouseDevice.DirectlyOver;
-					if( (this.listReminders.ItemContainerGenerator.ContainerFromIndex(this.listReminders.SelectedIndex) != null) && (r.IsDescendantOf((ListBoxItem)this.listReminders.ItemContainerGenerator.ContainerFromIndex(this.listReminders.SelectedIndex))) ) {
+					UIElement clickedElement = (UIElement)e.MouseDevice.DirectlyOver;
+					if( (this.listReminders.ItemContainerGenerator.ContainerFromIndex(this.listReminders.SelectedIndex) != null) && (clickedElement.IsDescendantOf((ListBoxItem)this.listReminders.ItemContainerGenerator.ContainerFromIndex(this.listReminders.SelectedIndex))) ) {
 						EditCurrentEventItem();
 					}
 				}
