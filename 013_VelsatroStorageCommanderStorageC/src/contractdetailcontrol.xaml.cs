@@ -377,20 +377,20 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                         return;
                     }
 
-                    bool wasset = false;
+                    bool changeConfirmed = false;
 
                     // Index 0 is None, so leaving None has nothing on file to delete and needs no
                     // confirmation.
                     if (lastAutoPayType == 0)
-                        wasset = true;
+                        changeConfirmed = true;
 
-                    if (!wasset)
+                    if (!changeConfirmed)
                     {
                         if (App.MessageBoxShow("Are you certain that you want to delete the payment method (credit card or ACH) on file?", "Remove payment method?", MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.Yes)
-                            wasset = true;
+                            changeConfirmed = true;
                     }
 
-                    if (!wasset)
+                    if (!changeConfirmed)
                     {
                         // The user declined deletion: put the old selection back; the same-index
                         // check above absorbs the re-entry.
