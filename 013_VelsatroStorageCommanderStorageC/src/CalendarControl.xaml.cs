@@ -824,26 +824,26 @@ namespace Velsatro.StorageCommander.StorageCommanderV5 {
 
 				if( checkSchedMoveOut.IsChecked.GetValueOrDefault() || checkAuctions.IsChecked.GetValueOrDefault() ) {
 					if( Contracts != null ) {
-						foreach( _ContractListItem ce in Contracts ) {
+						foreach( _ContractListItem contract in Contracts ) {
 							if( checkSchedMoveOut.IsChecked.GetValueOrDefault() ) {
 								// Only active contracts whose date lies in the range are added. A
 								// contract can yield both a move-out item and an auction item.
-								if( ce.MovedOut >= startDate && ce.MovedOut <= endDate && ce.Active ) {
+								if( contract.MovedOut >= startDate && contract.MovedOut <= endDate && contract.Active ) {
 									cis.Add(new CalendarItem() {
 										Title = "Sched MoveOut",
-										Date = ce.MovedOut,
-										Tag = ce,
+										Date = contract.MovedOut,
+										Tag = contract,
 										IsUrgent = false
 									});
 								}
 							}
 
 							if( checkAuctions.IsChecked.GetValueOrDefault() ) {
-								if( ce.AuctionDate >= startDate && ce.AuctionDate <= endDate && ce.Active ) {
+								if( contract.AuctionDate >= startDate && contract.AuctionDate <= endDate && contract.Active ) {
 									cis.Add(new CalendarItem() {
 										Title = "Auction",
-										Date = ce.AuctionDate,
-										Tag = ce,
+										Date = contract.AuctionDate,
+										Tag = contract,
 										IsUrgent = false
 									});
 								}
@@ -905,8 +905,8 @@ namespace Velsatro.StorageCommander.StorageCommanderV5 {
 				if( listReminders.SelectedItem != null ) {
 					// Editing opens only when the double-click landed inside the selected item's
 					// container, not on empty list space.
-					UIElement r = (UIElement)e.MouseDevice.DirectlyOver;
-					if( (this.listReminders.ItemContainerGenerator.ContainerFromIndex(this.listReminders.SelectedIndex) != null) && (r.IsDescendantOf((ListBoxItem)this.listReminders.ItemContainerGenerator.ContainerFromIndex(this.listReminders.SelectedIndex))) ) {
+					UIElement clickedElement = (UIElement)e.MouseDevice.DirectlyOver;
+					if( (this.listReminders.ItemContainerGenerator.ContainerFromIndex(this.listReminders.SelectedIndex) != null) && (clickedElement.IsDescendantOf((ListBoxItem)this.listReminders.ItemContainerGenerator.ContainerFromIndex(this.listReminders.SelectedIndex))) ) {
 						EditCurrentEventItem();
 					}
 				}
