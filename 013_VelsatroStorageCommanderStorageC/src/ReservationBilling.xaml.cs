@@ -270,21 +270,20 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                         ((Velsatro.Financial.Processing.ProcessorBase) cayan).OrderId = this.OrderId;
                         cayan.ClerkId = App.CurrentEmployee.Entity.FirstName.Trim() + " " + App.CurrentEmployee.Entity.LastName.Trim();
                         cayan.FacilityNameDisplayedToCustomer = ((MainWindow) Application.Current.MainWindow).CurrentFacility.LocationInfo.BusinessName;
-                        // num is the running order total, num2 the running order tax, num3 the
-                        // next 1-based item id; all three carry over from previous transactions
-                        // into current ones.
-                        decimal num = 0.00M;
-                        decimal num2 = 0.00M;
-                        int num3 = 1;
+                        // The running order total and tax and the next 1-based item id all
+                        // carry over from previous transactions into current ones.
+                        decimal orderTotal = 0.00M;
+                        decimal orderTax = 0.00M;
+                        int nextItemId = 1;
                         // Records whether the start-order and delete-all pair has already been
                         // sent, so the current-transactions block does not clear the order a
                         // second time.
-                        bool flag = false;
+                        bool orderStarted = false;
                         if (((this.MoveIn != null) && (this.MoveIn.TransactionCart != null)) && (this.MoveIn.TransactionCart.PreviousTransactions != null))
                         {
                             Velsatro.Financial.Processing.Cayan.LineItem.DeleteAll.Request.Required required2;
                             cayan.SendLineItemStartOrderRequest();
-                            flag = true;
+                            orderStarted = true;
                             // Fixed pauses between the start, delete-all and add calls; they block
                             // the UI thread for about one second in total.
                             System.Threading.Thread.Sleep(500);
@@ -294,40 +293,40 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                             };
                             cayan.SendLineItemDeleteAll(required2);
                             System.Threading.Thread.Sleep(500);
-                            foreach (ESTServices._TransactionCartItem t3 in this.MoveIn.TransactionCart.PreviousTransactions)
+                            foreach (ESTServices._TransactionCartItem previousItem in this.MoveIn.TransactionCart.PreviousTransactions)
                             {
                                 Velsatro.Financial.Processing.Cayan.LineItem.Add.Request.Optional optional;
                                 required = new Velsatro.Financial.Processing.Cayan.LineItem.Add.Request.Required();
                                 // An item counts as tax when its ItemType name contains "Tax". Its
                                 // amount is both its TaxAmount and part of the running tax; every
                                 // item, tax or not, adds to the running total.
-                                if (!t3.ItemType.ToString().Contains("Tax"))
+                                if (!previousItem.ItemType.ToString().Contains("Tax"))
                                 {
                                     required.TaxAmount = 0.00M;
                                 }
                                 else
                                 {
-                                    required.TaxAmount = t3.Amount;
-                                    num2 += t3.Amount;
+                                    required.TaxAmount = previousItem.Amount;
+                                    orderTax += previousItem.Amount;
                                 }
-                                required.Amount = t3.Amount;
+                                required.Amount = previousItem.Amount;
                                 required.Category = Velsatro.Financial.Processing.Cayan.LineItem.Enum_Category.None;
                                 // Descriptions are cut to 35 characters (0x23); a 40-character
                                 // description sends only its first 35.
-                                required.Description = (t3.Description.Length > 0x23) ? t3.Description.Substring(0, 0x23) : t3.Description;
-                                required.OrderTax = num2;
-                                num += t3.Amount;
+                                required.Description = (previousItem.Description.Length > 0x23) ? previousItem.Description.Substring(0, 0x23) : previousItem.Description;
+                                required.OrderTax = orderTax;
+                                orderTotal += previousItem.Amount;
                                 // OrderTotal and OrderTax are cumulative up to and including this
                                 // item. Items of 10.00 and then tax 0.80 send totals 10.00 then
                                 // 10.80, with order tax 0.00 then 0.80.
-                                required.OrderTotal = num;
+                                required.OrderTotal = orderTotal;
                                 required.Quantity = 1;
                                 required.Type = Velsatro.Financial.Processing.Cayan.LineItem.Enum_Type.Sku;
-                                required.TypeValue = t3.AccountId.ToString();
-                                Velsatro.Financial.Processing.Cayan.LineItem.Add.Request.Optional local = optional = new Velsatro.Financial.Processing.Cayan.LineItem.Add.Request.Optional();
+                                required.TypeValue = previousItem.AccountId.ToString();
+                                optional = new Velsatro.Financial.Processing.Cayan.LineItem.Add.Request.Optional();
                                 // Item ids keep counting across both loops: three previous items
                                 // use 1 to 3, and the first current item gets 4.
-                                local.ItemID = num3++.ToString();
+                                optional.ItemID = nextItemId++.ToString();
                                 cayan.SendLineItemAddItem(required, optional);
                             }
                         }
@@ -335,7 +334,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                         {
                             // When there were no previous transactions the terminal order has not
                             // been started or cleared yet, so that is done here first.
-                            if (!flag)
+                            if (!orderStarted)
                             {
                                 Velsatro.Financial.Processing.Cayan.LineItem.DeleteAll.Request.Required required3;
                                 cayan.SendLineItemStartOrderRequest();
@@ -347,32 +346,32 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                                 cayan.SendLineItemDeleteAll(required3);
                                 System.Threading.Thread.Sleep(500);
                             }
-                            foreach (ESTServices._TransactionCartItem t4 in this.MoveIn.TransactionCart.Transactions)
+                            foreach (ESTServices._TransactionCartItem currentItem in this.MoveIn.TransactionCart.Transactions)
                             {
                                 Velsatro.Financial.Processing.Cayan.LineItem.Add.Request.Optional optional2;
                                 required = new Velsatro.Financial.Processing.Cayan.LineItem.Add.Request.Required();
                                 // Same line-item mapping as the previous-transactions loop; keep
                                 // the two in step.
-                                if (!t4.ItemType.ToString().Contains("Tax"))
+                                if (!currentItem.ItemType.ToString().Contains("Tax"))
                                 {
                                     required.TaxAmount = 0.00M;
                                 }
                                 else
                                 {
-                                    required.TaxAmount = t4.Amount;
-                                    num2 += t4.Amount;
+                                    required.TaxAmount = currentItem.Amount;
+                                    orderTax += currentItem.Amount;
                                 }
-                                required.Amount = t4.Amount;
+                                required.Amount = currentItem.Amount;
                                 required.Category = Velsatro.Financial.Processing.Cayan.LineItem.Enum_Category.None;
-                                required.Description = (t4.Description.Length > 0x23) ? t4.Description.Substring(0, 0x23) : t4.Description;
-                                required.OrderTax = num2;
-                                num += t4.Amount;
-                                required.OrderTotal = num;
+                                required.Description = (currentItem.Description.Length > 0x23) ? currentItem.Description.Substring(0, 0x23) : currentItem.Description;
+                                required.OrderTax = orderTax;
+                                orderTotal += currentItem.Amount;
+                                required.OrderTotal = orderTotal;
                                 required.Quantity = 1;
                                 required.Type = Velsatro.Financial.Processing.Cayan.LineItem.Enum_Type.Sku;
-                                required.TypeValue = t4.AccountId.ToString();
-                                Velsatro.Financial.Processing.Cayan.LineItem.Add.Request.Optional local2 = optional2 = new Velsatro.Financial.Processing.Cayan.LineItem.Add.Request.Optional();
-                                local2.ItemID = num3++.ToString();
+                                required.TypeValue = currentItem.AccountId.ToString();
+                                optional2 = new Velsatro.Financial.Processing.Cayan.LineItem.Add.Request.Optional();
+                                optional2.ItemID = nextItemId++.ToString();
                                 cayan.SendLineItemAddItem(required, optional2);
                             }
                         }
