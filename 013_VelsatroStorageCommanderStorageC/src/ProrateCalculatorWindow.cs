@@ -92,8 +92,8 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             {
                 return;
             }
-            DateTime date = dateMoveIn.Value.Value;
-            DateTime date2 = dateMoveOut.Value.Value;
+            DateTime moveInDate = dateMoveIn.Value.Value;
+            DateTime moveOutDate = dateMoveOut.Value.Value;
             switch (prorateType)
             {
                 case EnumProrateTypes.Yearly365:
@@ -108,31 +108,31 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                     }
                 default:
                     {
-                        if (date.Month != date2.Month || date.Year != date2.Year)
+                        if (moveInDate.Month != moveOutDate.Month || moveInDate.Year != moveOutDate.Year)
                         {
-                            double num = Math.Round(dRate.Value.Value / (double)DateTime.DaysInMonth(date.Year, date.Month), 2);
-                            DateTime t = date;
-                            double num3 = 0.0;
-                            bool flag = true;
+                            double dailyRate = Math.Round(dRate.Value.Value / (double)DateTime.DaysInMonth(moveInDate.Year, moveInDate.Month), 2);
+                            DateTime day = moveInDate;
+                            double total = 0.0;
+                            bool firstDay = true;
                             do
                             {
-                                if (!flag && t.Month != t.AddDays(-1.0).Month)
+                                if (!firstDay && day.Month != day.AddDays(-1.0).Month)
                                 {
-                                    num = Math.Round(dRate.Value.Value / (double)DateTime.DaysInMonth(t.Year, t.Month), 2);
+                                    dailyRate = Math.Round(dRate.Value.Value / (double)DateTime.DaysInMonth(day.Year, day.Month), 2);
                                 }
-                                num3 += num;
-                                t = t.AddDays(1.0);
-                                flag = false;
+                                total += dailyRate;
+                                day = day.AddDays(1.0);
+                                firstDay = false;
                             }
-                            while (t < date2 || (t == date2 && (!radioMoveOut.IsChecked.GetValueOrDefault() || !radioMOProrateDaysUnused.IsChecked.GetValueOrDefault())));
-                            dTotal.Value = Math.Round(num3, 2);
+                            while (day < moveOutDate || (day == moveOutDate && (!radioMoveOut.IsChecked.GetValueOrDefault() || !radioMOProrateDaysUnused.IsChecked.GetValueOrDefault())));
+                            dTotal.Value = Math.Round(total, 2);
                             return;
                         }
-                        dDailyProrate.Value = Math.Round(dRate.Value.Value / (double)DateTime.DaysInMonth(date2.Year, date2.Month), 2);
+                        dDailyProrate.Value = Math.Round(dRate.Value.Value / (double)DateTime.DaysInMonth(moveOutDate.Year, moveOutDate.Month), 2);
                         break;
                     }
             }
-            int days = (date2 - date).Days;
+            int days = (moveOutDate - moveInDate).Days;
             if (!radioMoveOut.IsChecked.GetValueOrDefault() || !radioMOProrateDaysUnused.IsChecked.GetValueOrDefault())
             {
                 days++;
