@@ -487,13 +487,13 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 
         private void GridControl_MouseDoubleClick(object sender, MouseButtonEventArgs e)
         {
-            var w1 = new WorkOrderDetailsWindow();
-            w1.Owner = App.GetTopParent(this);
-            w1.Location = ((MainWindow)System.Windows.Application.Current.MainWindow).CurrentFacility;
+            var detailsWindow = new WorkOrderDetailsWindow();
+            detailsWindow.Owner = App.GetTopParent(this);
+            detailsWindow.Location = ((MainWindow)System.Windows.Application.Current.MainWindow).CurrentFacility;
             // With nothing selected, WorkOrder is null when the window opens.
-            w1.WorkOrder = (_WorkOrder) ((ListView) sender).SelectedItem;
-            w1.Contracts = ((MainWindow) System.Windows.Application.Current.MainWindow).Contracts;
-            w1.Show();
+            detailsWindow.WorkOrder = (_WorkOrder) ((ListView) sender).SelectedItem;
+            detailsWindow.Contracts = ((MainWindow) System.Windows.Application.Current.MainWindow).Contracts;
+            detailsWindow.Show();
         }
 
         /// <summary>
