@@ -306,10 +306,10 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             {
                 Cursor cursor = this.Cursor;
                 this.Cursor = Cursors.AppStarting;
-                int num = 0;
-                foreach (TabItem tabItem in (IEnumerable) this.tabContracts.Items)
+                int tabIndex = 0;
+                foreach (TabItem tabItem in this.tabContracts.Items)
                 {
-                    if (num++ == 0)
+                    if (tabIndex++ == 0)
                         ((MoveInBilling) tabItem.Content).MoveIn.TransactionCart.Cart =
                             this.merchCtrl.ShoppingCart;
                     ((MoveInBilling) tabItem.Content).ReCalculate();
@@ -370,10 +370,10 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                 // With no insurance products, null or empty, the Insurance tab is removed
                 // entirely.
                 if (this.insuranceItems == null)
-                    this.tabMain.Items.Remove((object)this.tabitemInsurance);
+                    this.tabMain.Items.Remove(this.tabitemInsurance);
                 else if (this.insuranceItems.Length == 0)
                 {
-                    this.tabMain.Items.Remove((object)this.tabitemInsurance);
+                    this.tabMain.Items.Remove(this.tabitemInsurance);
                 }
                 else
                 {
@@ -385,7 +385,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                 // lists are filled in here.
                 if (this.tabContracts.Items.Count > 0)
                 {
-                    foreach (TabItem tabItem in (IEnumerable) this.tabContracts.Items)
+                    foreach (TabItem tabItem in this.tabContracts.Items)
                     {
                         ((MoveInBilling) tabItem.Content).Reasons = this._reasons;
                         ((MoveInBilling) tabItem.Content).Sources = this._sources;
@@ -397,7 +397,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                 this.notesCtrl.Comments = this._comments;
                 // The field is cleared so the same comments are not applied again by the copy
                 // worker's completion.
-                this._comments = (_Comment[])null;
+                this._comments = null;
             }
             catch (Exception ex)
             {
@@ -439,10 +439,10 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             {
                 if (e.Argument is Dictionary<string, bool> dictionary)
                 {
-                    if (dictionary.TryGetValue("Comments", out bool flag1) && flag1)
+                    if (dictionary.TryGetValue("Comments", out bool copyComments) && copyComments)
                         this._comments = App.estClient.GetComments(this._gExistingContractId, true, false, App.RegistrationAuthorization);
 
-                    if (dictionary.TryGetValue("Photos", out bool flag2) && flag2)
+                    if (dictionary.TryGetValue("Photos", out bool copyPhotos) && copyPhotos)
                     {
                         this._photos = App.estClient.GetBinaryObjectsFor(this._gExistingContractId, EnumBinaryObjectTypes.Images, true, false, App.RegistrationAuthorization);
                         if (this._photos != null && this._photos.Length != 0)
@@ -453,9 +453,9 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                                 photo.ObjectId = Guid.Empty;
                         }
                     }
-                    if (dictionary.TryGetValue("Fingerprints", out bool flag3) && flag3)
+                    if (dictionary.TryGetValue("Fingerprints", out bool copyFingerprints) && copyFingerprints)
                         this._fingerprints = App.estClient.GetFingerprintsFor(this._gExistingContractId, App.RegistrationAuthorization);
-                    if (dictionary.TryGetValue("AutoPay", out bool flag4) && flag4)
+                    if (dictionary.TryGetValue("AutoPay", out bool copyAutoPay) && copyAutoPay)
                         this._autoPayInfo = App.estClient.GetAutoPayInfoFor(this._gExistingContractId, App.RegistrationAuthorization);
                 }
             }
@@ -472,12 +472,12 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                 if (this._comments != null && this._comments.Length > 0)
                 {
                     this.notesCtrl.Comments = this._comments;
-                    this._comments = (_Comment[])null;
+                    this._comments = null;
                 }
                 if (this._photos != null && this._photos.Length > 0)
                 {
                     this.photoCtrl.Photos = this._photos;
-                    this._photos = (_BinaryObject[])null;
+                    this._photos = null;
                 }
                 if (this._autoPayInfo == null)
                     return;
@@ -645,7 +645,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                 // Result stays null when nothing was found, and the completed handler then does
                 // nothing.
                 if (so._contractListItems != null && so._contractListItems.Length > 0)
-                    e.Result = (object)so._contractListItems;
+                    e.Result = so._contractListItems;
             }
             catch (Exception ex)
             {
@@ -681,8 +681,8 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                                 if (contractList != null)
                                     contractList.Add(contracts[0]);
                                 else
-                                    contractList = ((IEnumerable<_Contract>)contracts).ToList();
-                                contracts = (_Contract[])null;
+                                    contractList = contracts.ToList();
+                                contracts = null;
                             }
                             catch (Exception ex)
                             {
@@ -747,7 +747,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                     {
                         List<_BinaryObject> list = new List<_BinaryObject>();
                         if (((_InventoryItem)this.unitInventoryCtrl.listItems.SelectedItem).Images != null && ((_InventoryItem)this.unitInventoryCtrl.listItems.SelectedItem).Images.Length > 0)
-                            list.AddRange((IEnumerable<_BinaryObject>)((_InventoryItem)this.unitInventoryCtrl.listItems.SelectedItem).Images);
+                            list.AddRange(((_InventoryItem)this.unitInventoryCtrl.listItems.SelectedItem).Images);
                         newPhoto.imageObject.LocationId = this.Location.LocationId;
                         list.Add(newPhoto.imageObject);
                         ((_InventoryItem)this.unitInventoryCtrl.listItems.SelectedItem).Images = list.ToArray();
@@ -781,12 +781,12 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                 {
                     ImageCarouselControl carousel = button.Tag as ImageCarouselControl;
                     _BinaryObject binaryObject = ((_InventoryItem)this.unitInventoryCtrl.listItems.SelectedItem).Images[carousel.ActiveIndex];
-                    if (binaryObject != null && App.MessageBoxShow("Remove the selected image?", Application.Current.FindResource((object)"ApplicationTitle").ToString(), MessageBoxButton.YesNo, MessageBoxImage.Question, MessageBoxResult.No) == MessageBoxResult.Yes)
+                    if (binaryObject != null && App.MessageBoxShow("Remove the selected image?", Application.Current.FindResource("ApplicationTitle").ToString(), MessageBoxButton.YesNo, MessageBoxImage.Question, MessageBoxResult.No) == MessageBoxResult.Yes)
                     {
                         List<_BinaryObject> list = new List<_BinaryObject>();
                         if (((_InventoryItem)this.unitInventoryCtrl.listItems.SelectedItem).Images != null && ((_InventoryItem)this.unitInventoryCtrl.listItems.SelectedItem).Images.Length > 0)
                         {
-                            list.AddRange((IEnumerable<_BinaryObject>)((_InventoryItem)this.unitInventoryCtrl.listItems.SelectedItem).Images);
+                            list.AddRange(((_InventoryItem)this.unitInventoryCtrl.listItems.SelectedItem).Images);
                             list.Remove(binaryObject);
                             ((_InventoryItem)this.unitInventoryCtrl.listItems.SelectedItem).Images = list.ToArray();
                             App.estClient.UpdateInventoryItem((_InventoryItem)this.unitInventoryCtrl.listItems.SelectedItem, true, App.RegistrationAuthorization);
@@ -938,11 +938,11 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                     }
                 }
                 billing.MoveIn.BlueMoon = this.MoveIn.BlueMoon;
-                tabItem.HeaderTemplate = (DataTemplate)billing.FindResource((object)"headerTemplate");
-                tabItem.Content = (object)billing;
-                tabItem.Header = (object)billing;
+                tabItem.HeaderTemplate = (DataTemplate)billing.FindResource("headerTemplate");
+                tabItem.Content = billing;
+                tabItem.Header = billing;
                 // The new tab is selected right away.
-                this.tabContracts.SelectedIndex = this.tabContracts.Items.Add((object)tabItem);
+                this.tabContracts.SelectedIndex = this.tabContracts.Items.Add(tabItem);
                 tabItem.Focus();
             }
             catch (Exception ex)
@@ -1059,8 +1059,8 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                         this.MoveIn.TransactionCart.Contract.Alternates.Length == 0)
                     {
                         App.MessageBoxShow("Alternate contact information is required",
-                            this.FindResource((object)"ApplicationTitle").ToString());
-                        this.tabMain.SelectedItem = (object)this.tabitemAlternate;
+                            this.FindResource("ApplicationTitle").ToString());
+                        this.tabMain.SelectedItem = this.tabitemAlternate;
                         this.buttons.EnableFinish = true;
                         return;
                     }
@@ -1071,7 +1071,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                 // 120.00 against 125.00 asks the clerk to confirm. Answering No stops here before
                 // any payment transaction is requested.
                 if (this.MoveIn.Payment.CashBalance + this.MoveIn.Payment.CheckBalance + this.MoveIn.Payment.CreditCardBalance + this.MoveIn.Payment.DebitCardBalance != this.MoveIn.TransactionCart.TotalDue &&
-                    App.MessageBoxShow("The amount paid does not match the amount due for the move-in.\n\nContinue?", this.FindResource((object)"ApplicationTitle").ToString(), MessageBoxButton.YesNo, MessageBoxImage.Question, MessageBoxResult.No) == MessageBoxResult.No)
+                    App.MessageBoxShow("The amount paid does not match the amount due for the move-in.\n\nContinue?", this.FindResource("ApplicationTitle").ToString(), MessageBoxButton.YesNo, MessageBoxImage.Question, MessageBoxResult.No) == MessageBoxResult.No)
                 {
                     this.buttons.EnableFinish = true;
                     return;
@@ -1107,7 +1107,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                     App.estClient.UpdatePaymentStatus(responsePayTran.TransactionId, string.Empty, string.Empty, App.RegistrationAuthorization);
                 }
                 else if (this.MoveIn.Payment.CreditCardBalance > 0M && !this.MoveIn.Payment.CreditCardProcessed &&
-                    App.MessageBoxShow("An amount has been entered for a credit card, yet it has not been processed.\n\nClick the \"Charge Card\" button to process the card.", this.FindResource((object)"ApplicationTitle").ToString() + " - Payment Error", MessageBoxButton.OK, MessageBoxImage.Hand) != MessageBoxResult.No)
+                    App.MessageBoxShow("An amount has been entered for a credit card, yet it has not been processed.\n\nClick the \"Charge Card\" button to process the card.", this.FindResource("ApplicationTitle").ToString() + " - Payment Error", MessageBoxButton.OK, MessageBoxImage.Hand) != MessageBoxResult.No)
                 {
                     this.moneyControl.tabitemCredit.Focus();
                     this.buttons.EnableFinish = true;
@@ -1163,7 +1163,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                 if (this.MoveIn.Payment.DebitCardBalance > 0M && !this.MoveIn.Payment.DebitCardProcessed)
                 {
                     this.Cursor = cursor;
-                    App.MessageBoxShow("An amount has been entered for a debit card, but the transaction has not been processed.", this.FindResource((object)"ApplicationTitle").ToString() + " - Payment Error", MessageBoxButton.OK, MessageBoxImage.Hand);
+                    App.MessageBoxShow("An amount has been entered for a debit card, but the transaction has not been processed.", this.FindResource("ApplicationTitle").ToString() + " - Payment Error", MessageBoxButton.OK, MessageBoxImage.Hand);
                     this.buttons.EnableFinish = true;
                     this.moneyControl.tabitemDebit.Focus();
                     return;
@@ -1240,7 +1240,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                 this.MoveIn.TransactionCart.Contract.AuthorizedAccess = this.authorizedList.EntityList;
                 this.IsMoveInSuccessful = false;
 
-                string str = string.Empty;
+                string errorMessage = string.Empty;
                 // With an existing contact, only the first billing tab is submitted, as an
                 // ExistingContact move-in, even if several units were selected.
                 if (this._contact != null)
@@ -1319,7 +1319,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                         this.ShowReceipts(new Response_MoveIn[1] { response_MoveIn });
                     }
                     else
-                        str = response_MoveIn.ErrorDescription[0];
+                        errorMessage = response_MoveIn.ErrorDescription[0];
                     this.IsMoveInSuccessful = response_MoveIn.Success;
                 }
                 else
@@ -1334,16 +1334,16 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                         unitPaymentContainer.Payment = this.MoveIn.Payment;
                         unitPaymentContainer.ImagesAsText = this.MoveIn.ImagesAsText;
                         unitPaymentContainer.ShoppingCart = this.MoveIn.ShoppingCart;
-                        int num = 0;
+                        int cartNumber = 0;
                         List<_TransactionCart> transactionCartList = new List<_TransactionCart>();
-                        foreach (TabItem tabItem in (IEnumerable)this.tabContracts.Items)
+                        foreach (TabItem tabItem in this.tabContracts.Items)
                         {
                             _CartContainer cc = ((MoveInBilling)tabItem.Content).MoveIn;
-                            ++num;
+                            ++cartNumber;
                             // Merchandise is charged once. Only the first cart keeps the shopping
                             // cart, and later carts get empty ones so the same items are not
                             // billed per unit.
-                            if (num > 1)
+                            if (cartNumber > 1)
                             {
                                 cc.ShoppingCart = new _ShoppingCart();
                                 cc.TransactionCart.Cart = new _ShoppingCart();
@@ -1407,7 +1407,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                         if (responseList != null && responseList.Length != 0)
                         {
                             // A non-empty response list counts as success even if some units
-                            // failed. The failed units' errors are joined with " - " into str.
+                            // failed. The failed units' errors are joined with " - " into errorMessage.
                             this.IsMoveInSuccessful = true;
                             foreach (Response_MoveIn res in responseList)
                             {
@@ -1415,9 +1415,9 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                                     this.ProcessMoveInResponse(cursor, res);
                                 else
                                 {
-                                    if (!string.IsNullOrEmpty(str))
-                                        str += " - ";
-                                    str += res.ErrorDescription[0];
+                                    if (!string.IsNullOrEmpty(errorMessage))
+                                        errorMessage += " - ";
+                                    errorMessage += res.ErrorDescription[0];
                                 }
                             }
                             this.ShowReceipts(responseList);
@@ -1646,7 +1646,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                         }
                         else
                         {
-                            str = response_MoveIn.ErrorDescription[0];
+                            errorMessage = response_MoveIn.ErrorDescription[0];
                             App.Log(response_MoveIn.ErrorDescription.ToString());
                         }
                         this.IsMoveInSuccessful = response_MoveIn.Success;
@@ -1664,7 +1664,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                 else
                 {
                     this.Cursor = cursor;
-                    App.MessageBoxShow("Unable to process Move-In: " + str);
+                    App.MessageBoxShow("Unable to process Move-In: " + errorMessage);
                     this.buttons.EnableFinish = true;
                 }
             }
@@ -1726,7 +1726,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
         {
             try
             {
-                foreach (TabItem tabItem in (IEnumerable)this.tabContracts.Items)
+                foreach (TabItem tabItem in this.tabContracts.Items)
                 {
                     ((MoveInBilling)tabItem.Content).Calculated -= new MoveInBilling.Calculated_EventHandler(this.MoveinBillingCtrl_Calculated); 
                     ((MoveInBilling)tabItem.Content).IsDirtyChanged -= new MoveInBilling.IsDirtyChanged_EventHandler(this.mb_IsDirtyChanged);
@@ -1762,13 +1762,13 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
         {
             try
             {
-                bool flag = false;
-                foreach (object tabItem in (IEnumerable)this.tabContracts.Items)
+                bool anyDirty = false;
+                foreach (object tabItem in this.tabContracts.Items)
                 {
                     if (((MoveInBilling)((TabItem)tabItem).Content).IsDirty)
-                        flag = true;
+                        anyDirty = true;
                 }
-                this.IsDirty = flag;
+                this.IsDirty = anyDirty;
             }
             catch (Exception ex)
             {
@@ -1813,7 +1813,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             {
                 if (this.tabContracts == null || this.tabContracts.Items == null)
                     return;
-                foreach (object tabItem in (IEnumerable)this.tabContracts.Items)
+                foreach (object tabItem in this.tabContracts.Items)
                     ((MoveInBilling)((TabItem)tabItem).Content).nbrPayments.Value = this.nbrPayments.Value;
             }
             catch (Exception ex)
@@ -1832,39 +1832,38 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             {
                 if (this.tabMain.SelectedItem != this.tabitemContract)
                     return;
-                foreach (TabItem tabItem in (IEnumerable)this.tabContracts.Items)
+                foreach (TabItem tabItem in this.tabContracts.Items)
                 {
                     ((MoveInBilling)tabItem.Content).UpdateLayout();
-                    int num = ((MoveInBilling)tabItem.Content).IsDirty ? 1 : 0;
-                    if (num != 0)
+                    if (((MoveInBilling)tabItem.Content).IsDirty)
                     {
                         e.Handled = true;
-                        App.MessageBoxShow("Please re-calculate before proceeding to the payment screen.", this.FindResource((object)"ApplicationTitle").ToString());
+                        App.MessageBoxShow("Please re-calculate before proceeding to the payment screen.", this.FindResource("ApplicationTitle").ToString());
                         tabItem.Focus();
                         break;
                     }
                 }
                 if (!this.Location.UseBlueMoon)
                     return;
-                bool flag1 = true;
+                bool noDocumentSelected = true;
                 if (this.MoveIn.BlueMoon != null)
                 {
-                    bool flag2 = false;
+                    bool anyDocumentSelected = false;
                     if (this.MoveIn.BlueMoon.DocumentList != null)
                     {
                         foreach (BlueMoonFormListItem document in this.MoveIn.BlueMoon.DocumentList)
                         {
                             if (document.IsSelected)
                             {
-                                flag2 = true;
+                                anyDocumentSelected = true;
                                 break;
                             }
                         }
                     }
-                    if (flag2)
-                        flag1 = false;
+                    if (anyDocumentSelected)
+                        noDocumentSelected = false;
                 }
-                if (!flag1 || this.MoveIn.BlueMoon != null)
+                if (!noDocumentSelected || this.MoveIn.BlueMoon != null)
                     return;
                 this.MoveIn.BlueMoon = new BlueMoonSettings()
                 {
@@ -1933,11 +1932,11 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                             };
                             if (printerSelection.ShowDialog().Value)
                             {
-                                string str = printerSelection.PrinterComboBox.SelectedItem.ToString();
-                                if (!string.IsNullOrEmpty(str))
+                                string printerName = printerSelection.PrinterComboBox.SelectedItem.ToString();
+                                if (!string.IsNullOrEmpty(printerName))
                                 {
-                                    if (str != printQueue.FullName)
-                                        printQueue = new PrintQueue(new PrintServer(), str);
+                                    if (printerName != printQueue.FullName)
+                                        printQueue = new PrintQueue(new PrintServer(), printerName);
                                     int result;
                                     if (int.TryParse(printerSelection.CopiesTextBox.Text, out result))
                                         copies = result;
@@ -1997,7 +1996,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                         // completed.
                         if (gateInfo.GateType != GateSystem.VelsatroMemory && !App.SendGateCommandToSecondaryGate(gateInfo, gateCommand.Command, gateCommand.LocationID))
                         {
-                            App.MessageBoxShow("Unable to send gate update to secondary security system: " + (object)gateInfo.GateType + "\nPlease contract Technical Support");
+                            App.MessageBoxShow("Unable to send gate update to secondary security system: " + gateInfo.GateType + "\nPlease contract Technical Support");
                         }
                         // Mark the command as complete
                         App.estClient.CompleteCommands(new Guid[1] { gateCommand.CommandId }, App.RegistrationAuthorization);
@@ -2136,8 +2135,8 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                             UserId = App.CurrentEmployee.EmployeeId
                         };
 
-                        Response response1 = App.estClient.UpdateComments(new _Comment[1] {comment}, App.RegistrationAuthorization);
-                        if (!response1.Success)
+                        Response updateResponse = App.estClient.UpdateComments(new _Comment[1] {comment}, App.RegistrationAuthorization);
+                        if (!updateResponse.Success)
                         {
                             App.MessageBoxShow("Unable to add OneLocal notification request to comments");
                         }
@@ -2192,10 +2191,10 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                 if(!string.IsNullOrEmpty(response))
                 {
                     // The review id from the reply is stored in the contract comment.
-                    PodiumReviewResponse response1 = JsonConvert.DeserializeObject<PodiumReviewResponse>(response);
+                    PodiumReviewResponse reviewResponse = JsonConvert.DeserializeObject<PodiumReviewResponse>(response);
                     _Comment comment = new _Comment()
                     {
-                        Comment = string.Format("Podium review sent after move-in via {0}. Review ID: " + response1.id, phoneNumber == null ? "Email" : "Text"),
+                        Comment = string.Format("Podium review sent after move-in via {0}. Review ID: " + reviewResponse.id, phoneNumber == null ? "Email" : "Text"),
                         ContractId = contractId,
                         User = App.CurrentEmployee.Entity.FirstName + " " + App.CurrentEmployee.Entity.LastName,
                         UserId = App.CurrentEmployee.EmployeeId
@@ -2343,7 +2342,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             {
                 this.MoveIn.TransactionCart.Contract.Entity = this.customerEdit.Entity;
                 this.MoveIn.TransactionCart.Contract.Entity.Employer = new _Entity[1] { this.employeeEdit.Entity };
-                foreach (object tabItem in (IEnumerable)this.tabContracts.Items)
+                foreach (object tabItem in this.tabContracts.Items)
                 {
                     if (((TabItem)tabItem).Content is MoveInBilling content)
                     {
@@ -2421,7 +2420,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                         if (!this.VerifyCustomerInfo())
                         {
                             e.Handled = true;
-                            this.tabMain.SelectedItem = (object)this.tabitemCustomer;
+                            this.tabMain.SelectedItem = this.tabitemCustomer;
                             this.IsVerifyingInput = false;
                             return;
                         }
@@ -2448,7 +2447,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                             }
                             uidicPassToDoWork._locationList = guidList.ToArray();
                             uidicPassToDoWork._entity = this.MoveIn.TransactionCart.Contract.Entity;
-                            this._workerDNR.RunWorkerAsync((object)uidicPassToDoWork);
+                            this._workerDNR.RunWorkerAsync(uidicPassToDoWork);
                         }
                         #endregion
 
@@ -2459,7 +2458,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                         if (!this.VerifyUnitSelection())
                         {
                             e.Handled = true;
-                            this.tabMain.SelectedItem = (object)this.tabitemUnits;
+                            this.tabMain.SelectedItem = this.tabitemUnits;
                             this.IsVerifyingInput = false;
                             return;
                         }
@@ -2510,7 +2509,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                         {  
                             App.MessageBoxShow("Hi there! You forgot to select an insurance premium for this tenant. Any facility using Building on Great tenant insurance services will need to select an insurance plan for every tenant that moves in. Alternatively, the tenant will need to provide proof of insurance from a third-party insurance vendor.", "Message from Storage Commander");
                             if (this.tabMain.SelectedItem != this.tabitemInsurance)
-                                this.tabMain.SelectedItem = (object)this.tabitemInsurance;
+                                this.tabMain.SelectedItem = this.tabitemInsurance;
                             return;
                         }
                         if (!this.VerifyBillingScreenInfo())
@@ -2536,8 +2535,8 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                                 this.MoveIn.TransactionCart.Contract.Alternates.Length == 0)
                             {
                                 App.MessageBoxShow("Alternate contact information is required",
-                                    this.FindResource((object)"ApplicationTitle").ToString());
-                                this.tabMain.SelectedItem = (object)this.tabitemAlternate;
+                                    this.FindResource("ApplicationTitle").ToString());
+                                this.tabMain.SelectedItem = this.tabitemAlternate;
                                 return;
                             }
                         }
@@ -2558,7 +2557,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                             {
                                 App.MessageBoxShow("Hi there! You forgot to type in the Company Name for the tenant's insurance company.");
                                 if (this.tabMain.SelectedItem != this.tabitemInsurance)
-                                    this.tabMain.SelectedItem = (object)this.tabitemInsurance;
+                                    this.tabMain.SelectedItem = this.tabitemInsurance;
                                 e.Handled = true;
                                 this.IsVerifyingInput = false;
                                 return;
@@ -2567,7 +2566,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                             {
                                 App.MessageBoxShow("Hi there! You forgot to type in the Policy Number for the tenant's insurance policy.");
                                 if (this.tabMain.SelectedItem != this.tabitemInsurance)
-                                    this.tabMain.SelectedItem = (object)this.tabitemInsurance;
+                                    this.tabMain.SelectedItem = this.tabitemInsurance;
                                 e.Handled = true;
                                 this.IsVerifyingInput = false;
                                 return;
@@ -2576,7 +2575,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                             {
                                 App.MessageBoxShow("Hi there! You forgot to type in the Coverage Amount for the tenant's insurance policy.");
                                 if (this.tabMain.SelectedItem != this.tabitemInsurance)
-                                    this.tabMain.SelectedItem = (object)this.tabitemInsurance;
+                                    this.tabMain.SelectedItem = this.tabitemInsurance;
                                 e.Handled = true;
                                 this.IsVerifyingInput = false;
                                 return;
@@ -2585,7 +2584,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                             {
                                 App.MessageBoxShow("Hi there! You forgot to type in the Effective Date for the tenant's insurance policy.");
                                 if (this.tabMain.SelectedItem != this.tabitemInsurance)
-                                    this.tabMain.SelectedItem = (object)this.tabitemInsurance;
+                                    this.tabMain.SelectedItem = this.tabitemInsurance;
                                 e.Handled = true;
                                 this.IsVerifyingInput = false;
                                 return;
@@ -2594,7 +2593,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                             {
                                 App.MessageBoxShow("Hi there! You forgot to type in the Expiration Date for the tenant's insurance policy.");
                                 if (this.tabMain.SelectedItem != this.tabitemInsurance)
-                                    this.tabMain.SelectedItem = (object)this.tabitemInsurance;
+                                    this.tabMain.SelectedItem = this.tabitemInsurance;
                                 e.Handled = true;
                                 this.IsVerifyingInput = false;
                                 return;
@@ -2603,7 +2602,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                             {
                                 App.MessageBoxShow("Hi there! You forgot to type in the Other Type for the tenant's insurance policy.");
                                 if (this.tabMain.SelectedItem != this.tabitemInsurance)
-                                    this.tabMain.SelectedItem = (object)this.tabitemInsurance;
+                                    this.tabMain.SelectedItem = this.tabitemInsurance;
                                 e.Handled = true;
                                 this.IsVerifyingInput = false;
                                 return;
@@ -2612,7 +2611,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                             {
                                 App.MessageBoxShow("Hi there! You forgot to select the Policy Type for the tenant's insurance policy.");
                                 if (this.tabMain.SelectedItem != this.tabitemInsurance)
-                                    this.tabMain.SelectedItem = (object)this.tabitemInsurance;
+                                    this.tabMain.SelectedItem = this.tabitemInsurance;
                                 e.Handled = true;
                                 this.IsVerifyingInput = false;
                                 return;
@@ -2621,7 +2620,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                             {
                                 App.MessageBoxShow("Hi there! You forgot to add a copy of the tenant's insurance policy document for the tenant's insurance policy.");
                                 if (this.tabMain.SelectedItem != this.tabitemInsurance)
-                                    this.tabMain.SelectedItem = (object)this.tabitemInsurance;
+                                    this.tabMain.SelectedItem = this.tabitemInsurance;
                                 e.Handled = true;
                                 this.IsVerifyingInput = false;
                                 return;
@@ -2630,7 +2629,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                             {
                                 App.MessageBoxShow("Hi there! You forgot to add a copy of the tenant's insurance policy document for the tenant's insurance policy.");
                                 if (this.tabMain.SelectedItem != this.tabitemInsurance)
-                                    this.tabMain.SelectedItem = (object)this.tabitemInsurance;
+                                    this.tabMain.SelectedItem = this.tabitemInsurance;
                                 e.Handled = true;
                                 this.IsVerifyingInput = false;
                                 return;
@@ -2702,7 +2701,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                     {
                         App.MessageBoxShow("Hi there! You forgot to select an insurance premium for this tenant. Any facility using Building on Great tenant insurance services will need to select an insurance plan for every tenant that moves in. Alternatively, the tenant will need to provide proof of insurance from a third-party insurance vendor.", "Message from Storage Commander");
                         if (this.tabMain.SelectedItem != this.tabitemInsurance)
-                            this.tabMain.SelectedItem = (object)this.tabitemInsurance;
+                            this.tabMain.SelectedItem = this.tabitemInsurance;
                         return;
                     }
                 }
@@ -2756,7 +2755,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                     if (!this.IsLoaded || this.tabMain.SelectedItem != this.tabitemMoney)
                         return;
                     App.MessageBoxShow("You must go to the \"Billing Details\" tab before making a payment in order to recalculate the transaction items after making changes.", "Reminder", MessageBoxButton.OK, MessageBoxImage.Asterisk);
-                    this.tabMain.SelectedItem = (object)this.tabitemContract;
+                    this.tabMain.SelectedItem = this.tabitemContract;
                     this.tabitemContract.BringIntoView();
                 }
             }
@@ -2775,22 +2774,22 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             {
                 // Current and previous transactions from all billing tabs are gathered into the
                 // window's cart. With no tabs both lists become empty arrays.
-                List<_TransactionCartItem> transactionCartItemList1 = new List<_TransactionCartItem>();
-                List<_TransactionCartItem> transactionCartItemList2 = new List<_TransactionCartItem>();
+                List<_TransactionCartItem> currentTransactions = new List<_TransactionCartItem>();
+                List<_TransactionCartItem> previousTransactions = new List<_TransactionCartItem>();
                 if (this.tabContracts.Items.Count > 0)
                 {
                     // The cart's LocationId is taken from the first billing tab.
                     this.MoveIn.TransactionCart.LocationId = ((MoveInBilling)((TabItem) this.tabContracts.Items[0]).Content).MoveIn.TransactionCart.LocationId;
-                    foreach (TabItem tabItem in (IEnumerable)this.tabContracts.Items)
+                    foreach (TabItem tabItem in this.tabContracts.Items)
                     {
                         if (((MoveInBilling)tabItem.Content).MoveIn.TransactionCart.Transactions != null)
-                            transactionCartItemList1.AddRange((IEnumerable<_TransactionCartItem>)((MoveInBilling)tabItem.Content).MoveIn.TransactionCart.Transactions);
+                            currentTransactions.AddRange(((MoveInBilling)tabItem.Content).MoveIn.TransactionCart.Transactions);
                         if (((MoveInBilling)tabItem.Content).MoveIn.TransactionCart.PreviousTransactions != null)
-                            transactionCartItemList2.AddRange((IEnumerable<_TransactionCartItem>)((MoveInBilling)tabItem.Content).MoveIn.TransactionCart.PreviousTransactions);
+                            previousTransactions.AddRange(((MoveInBilling)tabItem.Content).MoveIn.TransactionCart.PreviousTransactions);
                     }
                 }
-                this.MoveIn.TransactionCart.PreviousTransactions = transactionCartItemList2.ToArray();
-                this.MoveIn.TransactionCart.Transactions = transactionCartItemList1.ToArray();
+                this.MoveIn.TransactionCart.PreviousTransactions = previousTransactions.ToArray();
+                this.MoveIn.TransactionCart.Transactions = currentTransactions.ToArray();
             }
             catch (Exception ex)
             {
@@ -2837,7 +2836,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                 this.MoveIn.TransactionCart.FeesDue = 0M;
                 this.MoveIn.TransactionCart.DepositsDue = 0M;
                 this.MoveIn.TransactionCart.DiscountsApplied = 0M;
-                foreach (TabItem tabItem in (IEnumerable)this.tabContracts.Items)
+                foreach (TabItem tabItem in this.tabContracts.Items)
                 {
                     this.MoveIn.TransactionCart.RentDue += ((MoveInBilling)tabItem.Content).MoveIn.TransactionCart.RentDue;
                     this.MoveIn.TransactionCart.TaxDue += ((MoveInBilling)tabItem.Content).MoveIn.TransactionCart.TaxDue;
@@ -2866,7 +2865,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                 this.IsVerifyingInput = true;
                 if (this.Location != null && this.tabContracts.Items != null && this.tabContracts.Items.Count > 0)
                 {
-                    foreach (TabItem tabItem in (IEnumerable)this.tabContracts.Items)
+                    foreach (TabItem tabItem in this.tabContracts.Items)
                     {
                         if (tabItem.Content is MoveInBilling content)
                         {
@@ -2875,35 +2874,35 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                             if ((this.Location.RequiredMoveInFields & EnumRequiredMoveInFields.MarketingCategory) == EnumRequiredMoveInFields.MarketingCategory &&
                                 content.comboCategories.HasItems && content.MoveIn.TransactionCart.Contract.CategoryId == Guid.Empty)
                             {
-                                App.MessageBoxShow("An contact category is required", this.FindResource((object)"ApplicationTitle").ToString());
-                                this.tabMain.SelectedItem = (object)this.tabitemContract;
-                                this.tabContracts.SelectedItem = (object)tabItem;
+                                App.MessageBoxShow("An contact category is required", this.FindResource("ApplicationTitle").ToString());
+                                this.tabMain.SelectedItem = this.tabitemContract;
+                                this.tabContracts.SelectedItem = tabItem;
                                 content.comboCategories.IsDropDownOpen = true;
                                 return false;
                             }
                             if ((this.Location.RequiredMoveInFields & EnumRequiredMoveInFields.MarketingSource) == EnumRequiredMoveInFields.MarketingSource &&
                                 content.comboSources.HasItems && content.MoveIn.TransactionCart.Contract.SourceId == Guid.Empty)
                             {
-                                App.MessageBoxShow("The contact source is required.", this.FindResource((object)"ApplicationTitle").ToString());
-                                this.tabMain.SelectedItem = (object)this.tabitemContract;
-                                this.tabContracts.SelectedItem = (object)tabItem;
+                                App.MessageBoxShow("The contact source is required.", this.FindResource("ApplicationTitle").ToString());
+                                this.tabMain.SelectedItem = this.tabitemContract;
+                                this.tabContracts.SelectedItem = tabItem;
                                 content.comboSources.IsDropDownOpen = true;
                                 return false;
                             }
                             if ((this.Location.RequiredMoveInFields & EnumRequiredMoveInFields.MarketingReason) == EnumRequiredMoveInFields.MarketingReason &&
                                 content.comboReasons.HasItems && content.MoveIn.TransactionCart.Contract.ReasonId == Guid.Empty)
                             {
-                                App.MessageBoxShow("Please select the reason for renting", this.FindResource((object)"ApplicationTitle").ToString());
-                                this.tabMain.SelectedItem = (object)this.tabitemContract;
-                                this.tabContracts.SelectedItem = (object)tabItem;
+                                App.MessageBoxShow("Please select the reason for renting", this.FindResource("ApplicationTitle").ToString());
+                                this.tabMain.SelectedItem = this.tabitemContract;
+                                this.tabContracts.SelectedItem = tabItem;
                                 content.comboReasons.IsDropDownOpen = true;
                                 return false;
                             }
                             if ((this.Location.RequiredMoveInFields & EnumRequiredMoveInFields.PrimaryGateAccessCode) == EnumRequiredMoveInFields.PrimaryGateAccessCode && string.IsNullOrEmpty(content.textboxAccessCode.Text))
                             {
-                                App.MessageBoxShow("The customer's access code is required", this.FindResource((object)"ApplicationTitle").ToString());
-                                this.tabMain.SelectedItem = (object)this.tabitemContract;
-                                this.tabContracts.SelectedItem = (object)tabItem;
+                                App.MessageBoxShow("The customer's access code is required", this.FindResource("ApplicationTitle").ToString());
+                                this.tabMain.SelectedItem = this.tabitemContract;
+                                this.tabContracts.SelectedItem = tabItem;
                                 Keyboard.Focus((IInputElement)content.textboxAccessCode);
                                 return false;
                             }
@@ -2926,7 +2925,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                 this.IsVerifyingInput = true;
                 if (!string.IsNullOrEmpty(this.customerEdit.textboxEmail.Text) && !App.IsEmailValid(this.customerEdit.textboxEmail.Text))
                 {
-                    App.MessageBoxShow("Please input a valid email address.", this.FindResource((object)"ApplicationTitle").ToString());
+                    App.MessageBoxShow("Please input a valid email address.", this.FindResource("ApplicationTitle").ToString());
                     this.customerEdit.textboxEmail.Focus();
                     return false;
                 }
@@ -2934,7 +2933,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                 {
                     if (string.IsNullOrEmpty(this.customerEdit.Entity.BusinessName))
                     {
-                        App.MessageBoxShow("Business customers must have a business name.", this.FindResource((object)"ApplicationTitle").ToString());
+                        App.MessageBoxShow("Business customers must have a business name.", this.FindResource("ApplicationTitle").ToString());
                         this.customerEdit.textboxBusiness.Focus();
                         return false;
                     }
@@ -2946,7 +2945,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                     this.customerEdit.textLast.GetBindingExpression(TextBox.TextProperty).UpdateSource();
                     if (string.IsNullOrEmpty(this.customerEdit.Entity.LastName))
                     {
-                        App.MessageBoxShow("Last name is required for non-business customers.", this.FindResource((object)"ApplicationTitle").ToString());
+                        App.MessageBoxShow("Last name is required for non-business customers.", this.FindResource("ApplicationTitle").ToString());
                         this.customerEdit.textLast.Focus();
                         return false;
                     }
@@ -2955,7 +2954,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                 {
                     if ((this.Location.RequiredMoveInFields & EnumRequiredMoveInFields.PrimaryAddress) == EnumRequiredMoveInFields.PrimaryAddress && (this.customerEdit.listAddress == null || this.customerEdit.listAddress.Items.Count == 0))
                     {
-                        App.MessageBoxShow("An address for the customer is required", this.FindResource((object)"ApplicationTitle").ToString());
+                        App.MessageBoxShow("An address for the customer is required", this.FindResource("ApplicationTitle").ToString());
                         this.customerEdit.buttonAddAddress.RaiseEvent(new RoutedEventArgs(ButtonBase.ClickEvent));
                         return false;
                     }
@@ -2967,19 +2966,19 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                         ((TypeSpecificEditBoxBase<DateTime?>)this.customerEdit.dateBirthday).Value.HasValue &&
                         ((TypeSpecificEditBoxBase<DateTime?>)this.customerEdit.dateBirthday).Value.GetValueOrDefault() > DateTime.Now))
                     {
-                        App.MessageBoxShow("A valid birthdate is required", this.FindResource((object)"ApplicationTitle").ToString());
+                        App.MessageBoxShow("A valid birthdate is required", this.FindResource("ApplicationTitle").ToString());
                         ((UIElement)this.customerEdit.dateBirthday).Focus();
                         return false;
                     }
                     if ((this.Location.RequiredMoveInFields & EnumRequiredMoveInFields.PrimaryDLNumber) == EnumRequiredMoveInFields.PrimaryDLNumber && string.IsNullOrEmpty(this.customerEdit.textboxDL.Text))
                     {
-                        App.MessageBoxShow("The customer's Drivers License is required", this.FindResource((object)"ApplicationTitle").ToString());
+                        App.MessageBoxShow("The customer's Drivers License is required", this.FindResource("ApplicationTitle").ToString());
                         this.customerEdit.textboxDL.Focus();
                         return false;
                     }
                     if ((this.Location.RequiredMoveInFields & EnumRequiredMoveInFields.PrimaryDLState) == EnumRequiredMoveInFields.PrimaryDLState && string.IsNullOrEmpty(this.customerEdit.textboxDlState.Text))
                     {
-                        App.MessageBoxShow("The customer's Drivers License State is required", this.FindResource((object)"ApplicationTitle").ToString());
+                        App.MessageBoxShow("The customer's Drivers License State is required", this.FindResource("ApplicationTitle").ToString());
                         this.customerEdit.textboxDlState.Focus();
                         return false;
                     }
@@ -2990,31 +2989,31 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                         ((TypeSpecificEditBoxBase<DateTime?>)this.customerEdit.dateDlExp).Value.GetValueOrDefault() < DateTime.Now.AddYears(-10) ||
                         ((TypeSpecificEditBoxBase<DateTime?>)this.customerEdit.dateDlExp).Value.HasValue && ((TypeSpecificEditBoxBase<DateTime?>)this.customerEdit.dateDlExp).Value.Value.Date == DateTime.Today))
                     {
-                        App.MessageBoxShow("A valid customer's Drivers License expiration date is required.  It cannot be today's date.", this.FindResource((object)"ApplicationTitle").ToString());
+                        App.MessageBoxShow("A valid customer's Drivers License expiration date is required.  It cannot be today's date.", this.FindResource("ApplicationTitle").ToString());
                         ((UIElement)this.customerEdit.dateDlExp).Focus();
                         return false;
                     }
                     if ((this.Location.RequiredMoveInFields & EnumRequiredMoveInFields.PrimaryEmail) == EnumRequiredMoveInFields.PrimaryEmail && string.IsNullOrEmpty(this.customerEdit.textboxEmail.Text))
                     {
-                        App.MessageBoxShow("The E-Mail address is required", this.FindResource((object)"ApplicationTitle").ToString());
+                        App.MessageBoxShow("The E-Mail address is required", this.FindResource("ApplicationTitle").ToString());
                         this.customerEdit.textboxEmail.Focus();
                         return false;
                     }
                     if ((this.Location.RequiredMoveInFields & EnumRequiredMoveInFields.PrimaryFirstName) == EnumRequiredMoveInFields.PrimaryFirstName && string.IsNullOrEmpty(this.customerEdit.textFirst.Text))
                     {
-                        App.MessageBoxShow("The customer's first name is required", this.FindResource((object)"ApplicationTitle").ToString());
+                        App.MessageBoxShow("The customer's first name is required", this.FindResource("ApplicationTitle").ToString());
                         this.customerEdit.textFirst.Focus();
                         return false;
                     }
                     if ((this.Location.RequiredMoveInFields & EnumRequiredMoveInFields.PrimaryPhoneNumber) == EnumRequiredMoveInFields.PrimaryPhoneNumber && (this.customerEdit.listPhone == null || this.customerEdit.listPhone.Items.Count == 0))
                     {
-                        App.MessageBoxShow("An phone number for the customer is required", this.FindResource((object)"ApplicationTitle").ToString());
+                        App.MessageBoxShow("An phone number for the customer is required", this.FindResource("ApplicationTitle").ToString());
                         this.customerEdit.buttonAddPhone.RaiseEvent(new RoutedEventArgs(ButtonBase.ClickEvent));
                         return false;
                     }
                     if ((this.Location.RequiredMoveInFields & EnumRequiredMoveInFields.PrimarySSN) == EnumRequiredMoveInFields.PrimarySSN && string.IsNullOrEmpty(this.customerEdit.textboxSSN.Text))
                     {
-                        App.MessageBoxShow("The customer's Social Security Number is required", this.FindResource((object)"ApplicationTitle").ToString());
+                        App.MessageBoxShow("The customer's Social Security Number is required", this.FindResource("ApplicationTitle").ToString());
                         this.customerEdit.textboxSSN.Focus();
                         return false;
                     }
@@ -3037,15 +3036,15 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                 this.IsVerifyingInput = true;
                 if (this.unitSelector.listUnits.SelectedItems == null || this.unitSelector.listUnits.SelectedItems.Count == 0)
                 {
-                    App.MessageBoxShow("Please select a unit.", this.FindResource((object)"ApplicationTitle").ToString());
+                    App.MessageBoxShow("Please select a unit.", this.FindResource("ApplicationTitle").ToString());
                     return false;
                 }
-                foreach (var obj in (IEnumerable)this.unitSelector.listUnits.SelectedItems)
+                foreach (var selectedUnit in this.unitSelector.listUnits.SelectedItems)
                 {
                     // The first dirty unit ends the check with the clerk's answer. Any other
                     // selected units are not examined.
-                    if (((_Space)obj).Condition == EnumUnitConditions.Dirty)
-                        return App.MessageBoxShow("The unit you have selected is dirty. Continue?", this.FindResource((object)"ApplicationTitle").ToString(), MessageBoxButton.YesNo, MessageBoxImage.Question, MessageBoxResult.No) == MessageBoxResult.Yes;
+                    if (((_Space)selectedUnit).Condition == EnumUnitConditions.Dirty)
+                        return App.MessageBoxShow("The unit you have selected is dirty. Continue?", this.FindResource("ApplicationTitle").ToString(), MessageBoxButton.YesNo, MessageBoxImage.Question, MessageBoxResult.No) == MessageBoxResult.Yes;
                 }
                 return true;
             }
@@ -3071,7 +3070,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 
                 // The discard prompt appears only if the move-in did not succeed, the customer
                 // form was edited, and the close is not silent.
-                if (!this.IsMoveInSuccessful && this.customerEdit.IsDirty && !this.bCloseSilent && App.MessageBoxShow("Cancel the move-in and discard input?", this.FindResource((object)"ApplicationTitle").ToString(), MessageBoxButton.YesNo, MessageBoxImage.Question, MessageBoxResult.No) == MessageBoxResult.No)
+                if (!this.IsMoveInSuccessful && this.customerEdit.IsDirty && !this.bCloseSilent && App.MessageBoxShow("Cancel the move-in and discard input?", this.FindResource("ApplicationTitle").ToString(), MessageBoxButton.YesNo, MessageBoxImage.Question, MessageBoxResult.No) == MessageBoxResult.No)
                     e.Cancel = true;
                 else
                 {
@@ -3172,7 +3171,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                         this._workerDNR.Dispose();
                         this._workerDNR = (BackgroundWorker)null;
                     }
-                    foreach (TabItem tabItem in (IEnumerable)this.tabContracts.Items)
+                    foreach (TabItem tabItem in this.tabContracts.Items)
                         ((MoveInBilling)tabItem.Content).Calculated -= new MoveInBilling.Calculated_EventHandler(this.MoveinBillingCtrl_Calculated);
                     this.customerEdit.UnInit();
                     this.employeeEdit.UnInit();
@@ -3224,14 +3223,14 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                     if (this.MoveIn.TransactionCart.Contract.Unit != null && this.MoveIn.TransactionCart.Contract.Unit.UnitId != Guid.Empty)
                     {
                         this.LoadContracts();
-                        this.tabMain.SelectedItem = (object)this.tabitemCustomer;
+                        this.tabMain.SelectedItem = this.tabitemCustomer;
                     }
                     else
-                        this.tabMain.SelectedItem = (object)this.tabitemUnits;
+                        this.tabMain.SelectedItem = this.tabitemUnits;
                 }
                 catch
                 {
-                    this.tabMain.SelectedItem = (object)this.tabitemUnits;
+                    this.tabMain.SelectedItem = this.tabitemUnits;
                 }
                 if (this.Location == null)
                 {
@@ -3301,20 +3300,20 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                 // Guid.Empty asks for every facility. The do-not-rent search covers all of them.
                 this.Locations = App.estClient.GetLocations(new Guid[1] { Guid.Empty }, true, false, EnumLocationTypes.Facility, App.RegistrationAuthorization);
                 bCloseSilent = false;
-                int num = 0;
+                int merchandiseCount = 0;
                 if (Products != null)
                 {
                     foreach (var product in Products)
                     {
                         if (product.Type == EnumProductTypes.Merchandise)
                         {
-                            num++;
+                            merchandiseCount++;
                         }
                     }
                 }
                 // The Merchandise tab is hidden when no product is of type Merchandise, including
                 // when Products is null.
-                if (num == 0)
+                if (merchandiseCount == 0)
                 {
                     tabitemMerchandise.Visibility = Visibility.Collapsed;
                 }
