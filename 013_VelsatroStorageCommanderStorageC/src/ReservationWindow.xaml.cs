@@ -1003,7 +1003,6 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 						}
 					}
 
-					// for bug #933
 					else if (e.RemovedItems[0] == tabitemContract && unitSelector.SelectedUnit != null)
 					{
 						// check for contract source
