@@ -587,7 +587,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 										Cart.TransactionCart.Location.PPIToken,
 										Cart.TransactionCart.Location.ProcessorPassword
 									);
-									((ProcessorBase)(Cayan)processor).DeviceIpAddress = Cart.TransactionCart.Location.ProcessorDeviceID;
+									((Cayan)processor).DeviceIpAddress = Cart.TransactionCart.Location.ProcessorDeviceID;
 									((Cayan)processor).ClerkId = App.CurrentEmployee.Entity.FirstName.Trim() + " " + 
 										App.CurrentEmployee.Entity.LastName.Trim();
 									((Cayan)processor).FacilityNameDisplayedToCustomer = ((MainWindow)Application.Current.MainWindow).CurrentFacility.LocationInfo.BusinessName;
@@ -798,7 +798,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 					cayan = new Cayan();
 
 					cayan.SetAuthenticationData(loc.ProcessorCustomerId, loc.PPIToken, loc.ProcessorPassword);
-					((ProcessorBase)cayan).DeviceIpAddress = loc.ProcessorDeviceID;
+					cayan.DeviceIpAddress = loc.ProcessorDeviceID;
 
 					//Check if the IP Address given to us is even the device's IP address by sending a ping
 					Ping ping = new Ping();
@@ -826,7 +826,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 						return false;
 					}
 
-					((ProcessorBase)cayan).OrderId = cayanOrderId;
+					cayan.OrderId = cayanOrderId;
 					cayan.ClerkId = App.CurrentEmployee.Entity.FirstName.Trim() + " " + App.CurrentEmployee.Entity.LastName.Trim();
 					cayan.FacilityNameDisplayedToCustomer = loc.LocationInfo.BusinessName;
 					
@@ -1125,7 +1125,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 				Cayan cayan = new Cayan();
 
 				cayan.SetAuthenticationData(Cart.TransactionCart.Location.ProcessorCustomerId, Cart.TransactionCart.Location.PPIToken, Cart.TransactionCart.Location.ProcessorPassword);
-				((ProcessorBase)cayan).DeviceIpAddress = Cart.TransactionCart.Location.ProcessorDeviceID;
+				cayan.DeviceIpAddress = Cart.TransactionCart.Location.ProcessorDeviceID;
 
 				//Check if the IP Address given to us is even the device's IP address by sending a ping
 				Ping ping = new Ping();

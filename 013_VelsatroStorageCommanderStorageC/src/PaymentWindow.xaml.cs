@@ -1588,7 +1588,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                 // check the response status of the device
                 Cayan tcayan = new Cayan();
                 tcayan.SetAuthenticationData(loc.ProcessorCustomerId, loc.PPIToken, loc.ProcessorPassword);
-                ((ProcessorBase)tcayan).DeviceIpAddress = loc.ProcessorDeviceID;
+                tcayan.DeviceIpAddress = loc.ProcessorDeviceID;
                 tcayan.SendStatusCheck();
 
                 if (tcayan.ResponseStatusCheck != Cayan.Enum_ResponseStatusCheck.Online)
@@ -1612,8 +1612,8 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             {
                 cayan = new Cayan();
                 cayan.SetAuthenticationData(loc.ProcessorCustomerId, loc.PPIToken, loc.ProcessorPassword);
-                ((ProcessorBase)cayan).DeviceIpAddress = loc.ProcessorDeviceID;
-                ((ProcessorBase)cayan).OrderId = cayanOrderId;
+                cayan.DeviceIpAddress = loc.ProcessorDeviceID;
+                cayan.OrderId = cayanOrderId;
                 // The clerk name is sent to the terminal.
                 cayan.ClerkId = App.CurrentEmployee.Entity.FirstName.Trim() + " " + App.CurrentEmployee.Entity.LastName.Trim();
                 cayan.FacilityNameDisplayedToCustomer = loc.LocationInfo.BusinessName;
@@ -2407,7 +2407,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 
                 Cayan tcayan = new Cayan();
                 tcayan.SetAuthenticationData(loc.ProcessorCustomerId, loc.PPIToken, loc.ProcessorPassword);
-                ((ProcessorBase)tcayan).DeviceIpAddress = loc.ProcessorDeviceID;
+                tcayan.DeviceIpAddress = loc.ProcessorDeviceID;
 
                 Ping pInfo = new Ping();
                 PingOptions options = new PingOptions { DontFragment = true };

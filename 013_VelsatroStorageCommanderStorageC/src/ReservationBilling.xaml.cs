@@ -244,7 +244,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                         }
                         cayan = new Velsatro.Financial.Processing.Cayan();
                         cayan.SetAuthenticationData(this.MoveIn.TransactionCart.Location.ProcessorCustomerId, this.MoveIn.TransactionCart.Location.PPIToken, this.MoveIn.TransactionCart.Location.ProcessorPassword);
-                        ((Velsatro.Financial.Processing.ProcessorBase) cayan).DeviceIpAddress = this.MoveIn.TransactionCart.Location.ProcessorDeviceID;
+                        cayan.DeviceIpAddress = this.MoveIn.TransactionCart.Location.ProcessorDeviceID;
                         System.Net.NetworkInformation.Ping ping = new System.Net.NetworkInformation.Ping();
                         System.Net.NetworkInformation.PingOptions options = new System.Net.NetworkInformation.PingOptions {
                             DontFragment = true
@@ -267,7 +267,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                             App.LogError("The Cayan device is not online or active. Please check the device or contact Technical Support.", true);
                             return;
                         }
-                        ((Velsatro.Financial.Processing.ProcessorBase) cayan).OrderId = this.OrderId;
+                        cayan.OrderId = this.OrderId;
                         cayan.ClerkId = App.CurrentEmployee.Entity.FirstName.Trim() + " " + App.CurrentEmployee.Entity.LastName.Trim();
                         cayan.FacilityNameDisplayedToCustomer = ((MainWindow) Application.Current.MainWindow).CurrentFacility.LocationInfo.BusinessName;
                         // The running order total and tax and the next 1-based item id all
