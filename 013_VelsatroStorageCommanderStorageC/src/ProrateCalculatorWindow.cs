@@ -110,7 +110,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                     {
                         if (moveInDate.Month != moveOutDate.Month || moveInDate.Year != moveOutDate.Year)
                         {
-                            double dailyRate = Math.Round(dRate.Value.Value / (double)DateTime.DaysInMonth(moveInDate.Year, moveInDate.Month), 2);
+                            double dailyRate = Math.Round(dRate.Value.Value / DateTime.DaysInMonth(moveInDate.Year, moveInDate.Month), 2);
                             DateTime day = moveInDate;
                             double total = 0.0;
                             bool firstDay = true;
@@ -118,7 +118,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                             {
                                 if (!firstDay && day.Month != day.AddDays(-1.0).Month)
                                 {
-                                    dailyRate = Math.Round(dRate.Value.Value / (double)DateTime.DaysInMonth(day.Year, day.Month), 2);
+                                    dailyRate = Math.Round(dRate.Value.Value / DateTime.DaysInMonth(day.Year, day.Month), 2);
                                 }
                                 total += dailyRate;
                                 day = day.AddDays(1.0);
@@ -128,7 +128,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                             dTotal.Value = Math.Round(total, 2);
                             return;
                         }
-                        dDailyProrate.Value = Math.Round(dRate.Value.Value / (double)DateTime.DaysInMonth(moveOutDate.Year, moveOutDate.Month), 2);
+                        dDailyProrate.Value = Math.Round(dRate.Value.Value / DateTime.DaysInMonth(moveOutDate.Year, moveOutDate.Month), 2);
                         break;
                     }
             }
