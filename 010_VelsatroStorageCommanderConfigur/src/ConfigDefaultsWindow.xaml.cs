@@ -57,34 +57,34 @@ namespace Velsatro.StorageCommander.ConfigurationManager
     {
       if (this.comboSchemas.SelectedIndex >= 0)
       {
-        ResourceDictionary dictionary = null;
+        ResourceDictionary newTheme = null;
         SelectedFileName = ((FileInfo)this.comboSchemas.SelectedItem).FullName;
         using (FileStream reader = new FileStream(SelectedFileName, FileMode.Open, FileAccess.Read))
         {
           // The root of the file must be a ResourceDictionary or the cast throws. Read and parse
           // errors are not caught here.
-          dictionary = (ResourceDictionary)System.Windows.Markup.XamlReader.Load(reader);
+          newTheme = (ResourceDictionary)System.Windows.Markup.XamlReader.Load(reader);
         }
         if (Application.Current.Resources.MergedDictionaries.Count > 0)
         {
-          ResourceDictionary dictionary2 = new ResourceDictionary();
-          foreach (ResourceDictionary dictionary3 in Application.Current.Resources.MergedDictionaries)
+          ResourceDictionary currentTheme = new ResourceDictionary();
+          foreach (ResourceDictionary mergedDictionary in Application.Current.Resources.MergedDictionaries)
           {
             // The current theme is taken to be the last merged dictionary with more than 15 keys.
-            // If none qualifies, dictionary2 stays a new empty dictionary, nothing is removed, and
+            // If none qualifies, currentTheme stays a new empty dictionary, nothing is removed, and
             // the new theme is added alongside the others.
-            if (dictionary3.Keys.Count > 15)
+            if (mergedDictionary.Keys.Count > 15)
             {
-              dictionary2 = dictionary3;
+              currentTheme = mergedDictionary;
             }
           }
-          if (Application.Current.Resources.MergedDictionaries.Contains(dictionary2))
+          if (Application.Current.Resources.MergedDictionaries.Contains(currentTheme))
           {
-            Application.Current.Resources.MergedDictionaries.Remove(dictionary2);
+            Application.Current.Resources.MergedDictionaries.Remove(currentTheme);
           }
         }
         // The new theme is added last, so its keys win over those of earlier merged dictionaries.
-        Application.Current.Resources.MergedDictionaries.Add(dictionary);
+        Application.Current.Resources.MergedDictionaries.Add(newTheme);
       }
     }
     private void Window_Closing(object sender, System.ComponentModel.CancelEventArgs e)

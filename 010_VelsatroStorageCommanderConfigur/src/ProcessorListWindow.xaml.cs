@@ -76,11 +76,11 @@ namespace Velsatro.StorageCommander.ConfigurationManager
             processorEditor.CurrentProcessor = processor;
             processorEditor.Owner = this;
             processorEditor.IsNew = true;
-            bool? result2 = processorEditor.ShowDialog();
+            bool? dialogResult = processorEditor.ShowDialog();
 
             // A null or false dialog result, including closing the editor window, discards the new
             // processor.
-            if (result2.GetValueOrDefault(false))
+            if (dialogResult.GetValueOrDefault(false))
             {
                 processor = processorEditor.CurrentProcessor;
                 // Processors may still be null when nothing was loaded, so an empty array stands
@@ -163,9 +163,9 @@ namespace Velsatro.StorageCommander.ConfigurationManager
                 processorEditor = new ProcessorEditWindow();
                 processorEditor.CurrentProcessor = processorToEdit;
                 processorEditor.Owner = this;
-                bool? result2 = processorEditor.ShowDialog();
+                bool? dialogResult = processorEditor.ShowDialog();
 
-                if (result2.GetValueOrDefault(false))
+                if (dialogResult.GetValueOrDefault(false))
                 {
                     // On confirmation only the location's ProcessorType is updated from the edited
                     // processor; the Processors array is not reassigned.
