@@ -205,11 +205,11 @@ namespace Velsatro.StorageCommander.ConfigurationManager
                     {
                         Fingerprint.Template.OwnerId = Employee.EntityID;
                         Fingerprint.Image.OwnerId = Employee.EntityID;
-                        Response response2 = App.estClient.UpdateFingerprint(Fingerprint, App.RegistrationAuthorization);
+                        Response fingerprintResponse = App.estClient.UpdateFingerprint(Fingerprint, App.RegistrationAuthorization);
                         App.WaitCursorChange(true);
-                        if (!response2.Success)
+                        if (!fingerprintResponse.Success)
                         {
-                            App.MessageBoxShow("Fingerprint Update Error: " + response2.ErrorDescription[0]);
+                            App.MessageBoxShow("Fingerprint Update Error: " + fingerprintResponse.ErrorDescription[0]);
                         }
                     }
                     else

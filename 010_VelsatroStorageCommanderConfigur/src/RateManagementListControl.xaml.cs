@@ -185,7 +185,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager
                     ContentPresenter content = listBoxItem != null ? App.FindVisualChild<ContentPresenter>(listBoxItem) : null;
                     if (content != null)
                     {
-                        DataTemplate dataTemplate2;
+                        DataTemplate rowTemplate;
                         // When the presenter has no template of its own, a fresh selector picks
                         // one for the same data, which gives the template needed to resolve the
                         // checkbox names.
@@ -193,45 +193,45 @@ namespace Velsatro.StorageCommander.ConfigurationManager
                         {
                             if (content.ContentTemplateSelector != null)
                             {
-                                dataTemplate2 = new RoutedDataTemplateSelector().SelectTemplate(listBoxItem.Content, content);
+                                rowTemplate = new RoutedDataTemplateSelector().SelectTemplate(listBoxItem.Content, content);
                             }
                             else
                             {
-                                dataTemplate2 = null;
+                                rowTemplate = null;
                             }
                         }
                         else
                         {
-                            dataTemplate2 = content.ContentTemplate;
+                            rowTemplate = content.ContentTemplate;
                         }
-                        if (dataTemplate2 != null)
+                        if (rowTemplate != null)
                         {
                             item.WeekDays = EnumDaysOfWeek.None;
-                            if (((CheckBox)dataTemplate2.FindName("checkSunday", content)).IsChecked.GetValueOrDefault())
+                            if (((CheckBox)rowTemplate.FindName("checkSunday", content)).IsChecked.GetValueOrDefault())
                             {
                                 item.WeekDays |= EnumDaysOfWeek.Sunday;
                             }
-                            if (((CheckBox)dataTemplate2.FindName("checkMonday", content)).IsChecked.GetValueOrDefault())
+                            if (((CheckBox)rowTemplate.FindName("checkMonday", content)).IsChecked.GetValueOrDefault())
                             {
                                 item.WeekDays |= EnumDaysOfWeek.Monday;
                             }
-                            if (((CheckBox)dataTemplate2.FindName("checkTuesday", content)).IsChecked.GetValueOrDefault())
+                            if (((CheckBox)rowTemplate.FindName("checkTuesday", content)).IsChecked.GetValueOrDefault())
                             {
                                 item.WeekDays |= EnumDaysOfWeek.Tuesday;
                             }
-                            if (((CheckBox)dataTemplate2.FindName("checkWednesday", content)).IsChecked.GetValueOrDefault())
+                            if (((CheckBox)rowTemplate.FindName("checkWednesday", content)).IsChecked.GetValueOrDefault())
                             {
                                 item.WeekDays |= EnumDaysOfWeek.Wednesday;
                             }
-                            if (((CheckBox)dataTemplate2.FindName("checkThursday", content)).IsChecked.GetValueOrDefault())
+                            if (((CheckBox)rowTemplate.FindName("checkThursday", content)).IsChecked.GetValueOrDefault())
                             {
                                 item.WeekDays |= EnumDaysOfWeek.Thursday;
                             }
-                            if (((CheckBox)dataTemplate2.FindName("checkFriday", content)).IsChecked.GetValueOrDefault())
+                            if (((CheckBox)rowTemplate.FindName("checkFriday", content)).IsChecked.GetValueOrDefault())
                             {
                                 item.WeekDays |= EnumDaysOfWeek.Friday;
                             }
-                            if (((CheckBox)dataTemplate2.FindName("checkSaturday", content)).IsChecked.GetValueOrDefault())
+                            if (((CheckBox)rowTemplate.FindName("checkSaturday", content)).IsChecked.GetValueOrDefault())
                             {
                                 item.WeekDays |= EnumDaysOfWeek.Saturday;
                             }

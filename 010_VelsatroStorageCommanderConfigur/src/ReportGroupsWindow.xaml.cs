@@ -323,12 +323,12 @@ namespace Velsatro.StorageCommander.ConfigurationManager
         {
             if (this.listGroups.SelectedItem != null)
             {
-                UIElement element2 = e.MouseDevice.DirectlyOver as UIElement;
+                UIElement clickedElement = e.MouseDevice.DirectlyOver as UIElement;
 
                 // Opens the editor only when the double-click landed on the selected row itself,
                 // not on empty list space or a scrollbar.
                 if ((this.listGroups.ItemContainerGenerator.ContainerFromIndex(this.listGroups.SelectedIndex) != null)
-                    && element2.IsDescendantOf(this.listGroups.ItemContainerGenerator.ContainerFromIndex(this.listGroups.SelectedIndex) as ListBoxItem))
+                    && clickedElement.IsDescendantOf(this.listGroups.ItemContainerGenerator.ContainerFromIndex(this.listGroups.SelectedIndex) as ListBoxItem))
                 {
                     this.EditReportGroup();
                 }

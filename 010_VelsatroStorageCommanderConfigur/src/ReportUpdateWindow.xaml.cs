@@ -120,10 +120,10 @@ namespace Velsatro.StorageCommander.ConfigurationManager
                     try
                     {
                         _Report.ReportTemplate = ReadRptFile(_OFD.FileName);
-                        ESTServices.Response_Reports _R1 = App.estClient.UpdateReport(_Report, App.RegistrationAuthorization);
-                        if (_R1.Success == false)
+                        ESTServices.Response_Reports _Response = App.estClient.UpdateReport(_Report, App.RegistrationAuthorization);
+                        if (_Response.Success == false)
                         {
-                            MessageBox.Show(_R1.ErrorDescription[0]);
+                            MessageBox.Show(_Response.ErrorDescription[0]);
                             return;
                         }
                         else
@@ -176,10 +176,10 @@ namespace Velsatro.StorageCommander.ConfigurationManager
                         {
                             ESTServices._Report _Report =  App.estClient.GetReportTemplate(_R.ReportId, App.RegistrationAuthorization);
                             _Report.ReportTemplate = ReadRptFile(this.textFilePath.Text + "\\" + _R.FileName);
-                            ESTServices.Response_Reports _R1 = App.estClient.UpdateReport(_Report, App.RegistrationAuthorization);
-                            if (_R1.Success == false)
+                            ESTServices.Response_Reports _Response = App.estClient.UpdateReport(_Report, App.RegistrationAuthorization);
+                            if (_Response.Success == false)
                             {
-                                MessageBox.Show(_R1.ErrorDescription[0]);
+                                MessageBox.Show(_Response.ErrorDescription[0]);
                             }
                         }
                         catch (Exception ex)

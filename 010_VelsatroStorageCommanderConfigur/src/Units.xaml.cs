@@ -469,9 +469,9 @@ namespace Velsatro.StorageCommander.ConfigurationManager
                 // Check that there isn't already a pending created unit with the same name.
                 if (this.pendingSpaces != null)
                 {
-                    foreach (_Space space2 in this.pendingSpaces)
+                    foreach (_Space existingSpace in this.pendingSpaces)
                     {
-                        if (pending.Name.Trim().ToUpper() == space2.Name.Trim().ToUpper())
+                        if (pending.Name.Trim().ToUpper() == existingSpace.Name.Trim().ToUpper())
                         {
                             MessageBox.Show($"Unit {pending.Name.Trim()} already exists in the pending list. Please try to create the unit(s) again.");
                             return;
@@ -482,9 +482,9 @@ namespace Velsatro.StorageCommander.ConfigurationManager
                 // Check that there isn't already an existing unit with the same name.
                 if (this.Spaces != null)
                 {
-                    foreach (_Space space2 in this.Spaces)
+                    foreach (_Space existingSpace in this.Spaces)
                     {
-                        if (pending.Name.Trim().ToUpper() == space2.Name.Trim().ToUpper())
+                        if (pending.Name.Trim().ToUpper() == existingSpace.Name.Trim().ToUpper())
                         {
                             MessageBox.Show($"Unit {pending.Name.Trim()} already exists in the facility unit list. Please try to create the unit(s) again.");
                             return;
