@@ -112,7 +112,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager {
                 // The default view must be fetched after ItemsSource is set, because it belongs to
                 // that particular array. Assigning a new array later produces a fresh view without
                 // this grouping or sorting.
-                var pickListItems = (System.Windows.Data.ListCollectionView)(object)System.Windows.Data.CollectionViewSource.GetDefaultView(picklist.listSource.ItemsSource);
+                var pickListItems = (System.Windows.Data.ListCollectionView)System.Windows.Data.CollectionViewSource.GetDefaultView(picklist.listSource.ItemsSource);
                 if (pickListItems != null) {
                     pickListItems.GroupDescriptions.Clear();
                     pickListItems.GroupDescriptions.Add(new System.Windows.Data.PropertyGroupDescription("Category"));
@@ -123,7 +123,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager {
 
                 // listSelection.ItemsSource was set by LoadCrossPlans during the facility
                 // selection above, so its view exists here unless no facility was selected.
-                var pickListSelections = (System.Windows.Data.ListCollectionView)(object)System.Windows.Data.CollectionViewSource.GetDefaultView(picklist.listSelection.ItemsSource);
+                var pickListSelections = (System.Windows.Data.ListCollectionView)System.Windows.Data.CollectionViewSource.GetDefaultView(picklist.listSelection.ItemsSource);
                 if (pickListSelections != null) {
                     pickListSelections.SortDescriptions.Clear();
                     pickListSelections.SortDescriptions.Add(new SortDescription("Description", ListSortDirection.Ascending));

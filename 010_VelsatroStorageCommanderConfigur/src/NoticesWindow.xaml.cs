@@ -474,62 +474,62 @@ namespace Velsatro.StorageCommander.ConfigurationManager {
 
                 //column 1
 
-                tbl.Columns.GetItem(1).Width = (int)System.Convert.ToInt16(width * 0.1 / 100 * 1440);
+                tbl.Columns.GetItem(1).Width = System.Convert.ToInt16(width * 0.1 / 100 * 1440);
 
                 tbl.Columns.GetItem(1).CellFormat.LeftTextDistance = left;
                 tbl.Columns.GetItem(1).CellFormat.RightTextDistance = right;
 
                 //column 2
 
-                tbl.Columns.GetItem(2).Width = (int)System.Convert.ToInt16(width * 0.13 / 100 * 1440);
+                tbl.Columns.GetItem(2).Width = System.Convert.ToInt16(width * 0.13 / 100 * 1440);
 
                 tbl.Columns.GetItem(2).CellFormat.LeftTextDistance = left;
                 tbl.Columns.GetItem(2).CellFormat.RightTextDistance = right;
 
                 //column 3
 
-                tbl.Columns.GetItem(3).Width = (int)System.Convert.ToInt16(width * 0.23 / 100 * 1440);
+                tbl.Columns.GetItem(3).Width = System.Convert.ToInt16(width * 0.23 / 100 * 1440);
 
                 tbl.Columns.GetItem(3).CellFormat.LeftTextDistance = left;
                 tbl.Columns.GetItem(3).CellFormat.RightTextDistance = right;
 
                 //column 4
 
-                tbl.Columns.GetItem(4).Width = (int)System.Convert.ToInt16(width * 0.09 / 100 * 1440);
+                tbl.Columns.GetItem(4).Width = System.Convert.ToInt16(width * 0.09 / 100 * 1440);
 
                 tbl.Columns.GetItem(4).CellFormat.LeftTextDistance = left;
                 tbl.Columns.GetItem(4).CellFormat.RightTextDistance = right;
 
                 //column 5
 
-                tbl.Columns.GetItem(5).Width = (int)System.Convert.ToInt16(width * 0.09 / 100 * 1440);
+                tbl.Columns.GetItem(5).Width = System.Convert.ToInt16(width * 0.09 / 100 * 1440);
 
                 tbl.Columns.GetItem(5).CellFormat.LeftTextDistance = left;
                 tbl.Columns.GetItem(5).CellFormat.RightTextDistance = right;
 
                 //column 6
-                tbl.Columns.GetItem(6).Width = (int)System.Convert.ToInt16(width * 0.09 / 100 * 1440);
+                tbl.Columns.GetItem(6).Width = System.Convert.ToInt16(width * 0.09 / 100 * 1440);
 
                 tbl.Columns.GetItem(6).CellFormat.LeftTextDistance = left;
                 tbl.Columns.GetItem(6).CellFormat.RightTextDistance = right;
 
                 //column 7
 
-                tbl.Columns.GetItem(7).Width = (int)System.Convert.ToInt16(width * 0.09 / 100 * 1440);
+                tbl.Columns.GetItem(7).Width = System.Convert.ToInt16(width * 0.09 / 100 * 1440);
 
                 tbl.Columns.GetItem(7).CellFormat.LeftTextDistance = left;
                 tbl.Columns.GetItem(7).CellFormat.RightTextDistance = right;
 
                 //column 8
 
-                tbl.Columns.GetItem(8).Width = (int)System.Convert.ToInt16(width * 0.09 / 100 * 1440);
+                tbl.Columns.GetItem(8).Width = System.Convert.ToInt16(width * 0.09 / 100 * 1440);
 
                 tbl.Columns.GetItem(8).CellFormat.LeftTextDistance = left;
                 tbl.Columns.GetItem(8).CellFormat.RightTextDistance = right;
 
                 //column 9
 
-                tbl.Columns.GetItem(9).Width = (int)System.Convert.ToInt16(width * 0.09 / 100 * 1440);
+                tbl.Columns.GetItem(9).Width = System.Convert.ToInt16(width * 0.09 / 100 * 1440);
 
                 tbl.Columns.GetItem(9).CellFormat.LeftTextDistance = left;
                 tbl.Columns.GetItem(9).CellFormat.RightTextDistance = right;
@@ -623,79 +623,79 @@ namespace Velsatro.StorageCommander.ConfigurationManager {
                 // plain layout is 30/30/20/20.
                 if (bWithDetails) {
                     //column 1
-                    tbl.Columns.GetItem(1).Width = (int)System.Convert.ToInt16(width * 0.2 / 100 * 1440);
+                    tbl.Columns.GetItem(1).Width = System.Convert.ToInt16(width * 0.2 / 100 * 1440);
 
                     tbl.Columns.GetItem(1).CellFormat.LeftTextDistance = left;
                     tbl.Columns.GetItem(1).CellFormat.RightTextDistance = right;
 
                     //column 2
-                    tbl.Columns.GetItem(2).Width = (int)System.Convert.ToInt16(width * 0.1 / 100 * 1440);
+                    tbl.Columns.GetItem(2).Width = System.Convert.ToInt16(width * 0.1 / 100 * 1440);
 
                     tbl.Columns.GetItem(2).CellFormat.LeftTextDistance = left;
                     tbl.Columns.GetItem(2).CellFormat.RightTextDistance = right;
 
                     //column 3
-                    tbl.Columns.GetItem(3).Width = (int)System.Convert.ToInt16(width * 0.12 / 100 * 1440);
+                    tbl.Columns.GetItem(3).Width = System.Convert.ToInt16(width * 0.12 / 100 * 1440);
 
                     tbl.Columns.GetItem(3).CellFormat.LeftTextDistance = left;
                     tbl.Columns.GetItem(3).CellFormat.RightTextDistance = right;
 
                     //column 4
-                    tbl.Columns.GetItem(4).Width = (int)System.Convert.ToInt16(width * 0.1 / 100 * 1440);
+                    tbl.Columns.GetItem(4).Width = System.Convert.ToInt16(width * 0.1 / 100 * 1440);
 
                     tbl.Columns.GetItem(4).CellFormat.LeftTextDistance = left;
                     tbl.Columns.GetItem(4).CellFormat.RightTextDistance = right;
 
                     //column 5
-                    tbl.Columns.GetItem(5).Width = (int)System.Convert.ToInt16(width * 0.1 / 100 * 1440);
+                    tbl.Columns.GetItem(5).Width = System.Convert.ToInt16(width * 0.1 / 100 * 1440);
 
                     tbl.Columns.GetItem(5).CellFormat.LeftTextDistance = left;
                     tbl.Columns.GetItem(5).CellFormat.RightTextDistance = right;
 
                     //column 6
-                    tbl.Columns.GetItem(6).Width = (int)System.Convert.ToInt16(width * 0.06 / 100 * 1440);
+                    tbl.Columns.GetItem(6).Width = System.Convert.ToInt16(width * 0.06 / 100 * 1440);
 
                     tbl.Columns.GetItem(6).CellFormat.LeftTextDistance = left;
                     tbl.Columns.GetItem(6).CellFormat.RightTextDistance = right;
 
                     //column 7
-                    tbl.Columns.GetItem(7).Width = (int)System.Convert.ToInt16(width * 0.1 / 100 * 1440);
+                    tbl.Columns.GetItem(7).Width = System.Convert.ToInt16(width * 0.1 / 100 * 1440);
 
                     tbl.Columns.GetItem(7).CellFormat.LeftTextDistance = left;
                     tbl.Columns.GetItem(7).CellFormat.RightTextDistance = right;
 
                     //column 8
-                    tbl.Columns.GetItem(8).Width = (int)System.Convert.ToInt16(width * 0.12 / 100 * 1440);
+                    tbl.Columns.GetItem(8).Width = System.Convert.ToInt16(width * 0.12 / 100 * 1440);
 
                     tbl.Columns.GetItem(8).CellFormat.LeftTextDistance = left;
                     tbl.Columns.GetItem(8).CellFormat.RightTextDistance = right;
 
                     //column 9
-                    tbl.Columns.GetItem(9).Width = (int)System.Convert.ToInt16(width * 0.12 / 100 * 1440);
+                    tbl.Columns.GetItem(9).Width = System.Convert.ToInt16(width * 0.12 / 100 * 1440);
 
                     tbl.Columns.GetItem(9).CellFormat.LeftTextDistance = left;
                     tbl.Columns.GetItem(9).CellFormat.RightTextDistance = right;
                 } else {
                     //column 1
-                    tbl.Columns.GetItem(1).Width = (int)System.Convert.ToInt16(width * 0.3 / 100 * 1440);
+                    tbl.Columns.GetItem(1).Width = System.Convert.ToInt16(width * 0.3 / 100 * 1440);
 
                     tbl.Columns.GetItem(1).CellFormat.LeftTextDistance = left;
                     tbl.Columns.GetItem(1).CellFormat.RightTextDistance = right;
 
                     //column 2
-                    tbl.Columns.GetItem(2).Width = (int)System.Convert.ToInt16(width * 0.3 / 100 * 1440);
+                    tbl.Columns.GetItem(2).Width = System.Convert.ToInt16(width * 0.3 / 100 * 1440);
 
                     tbl.Columns.GetItem(2).CellFormat.LeftTextDistance = left;
                     tbl.Columns.GetItem(2).CellFormat.RightTextDistance = right;
 
                     //column 3
-                    tbl.Columns.GetItem(3).Width = (int)System.Convert.ToInt16(width * 0.2 / 100 * 1440);
+                    tbl.Columns.GetItem(3).Width = System.Convert.ToInt16(width * 0.2 / 100 * 1440);
 
                     tbl.Columns.GetItem(3).CellFormat.LeftTextDistance = left;
                     tbl.Columns.GetItem(3).CellFormat.RightTextDistance = right;
 
                     //column 4
-                    tbl.Columns.GetItem(4).Width = (int)System.Convert.ToInt16(width * 0.2 / 100 * 1440);
+                    tbl.Columns.GetItem(4).Width = System.Convert.ToInt16(width * 0.2 / 100 * 1440);
 
                     tbl.Columns.GetItem(4).CellFormat.LeftTextDistance = left;
                     tbl.Columns.GetItem(4).CellFormat.RightTextDistance = right;
@@ -810,50 +810,50 @@ namespace Velsatro.StorageCommander.ConfigurationManager {
                 int left = 0;
 
                 //column 1
-                tbl.Columns.GetItem(1).Width = (int)System.Convert.ToInt16(width * 0.2 / 100 * 1440);
+                tbl.Columns.GetItem(1).Width = System.Convert.ToInt16(width * 0.2 / 100 * 1440);
 
                 tbl.Columns.GetItem(1).CellFormat.LeftTextDistance = left;
                 tbl.Columns.GetItem(1).CellFormat.RightTextDistance = right;
 
                 if (bWithDateColumn) {
                     //column 2
-                    tbl.Columns.GetItem(2).Width = (int)System.Convert.ToInt16(width * 0.1 / 100 * 1440);
+                    tbl.Columns.GetItem(2).Width = System.Convert.ToInt16(width * 0.1 / 100 * 1440);
 
                     tbl.Columns.GetItem(2).CellFormat.LeftTextDistance = left;
                     tbl.Columns.GetItem(2).CellFormat.RightTextDistance = right;
 
                     //column 3
-                    tbl.Columns.GetItem(3).Width = (int)System.Convert.ToInt16(width * 0.15 / 100 * 1440);
+                    tbl.Columns.GetItem(3).Width = System.Convert.ToInt16(width * 0.15 / 100 * 1440);
 
                     tbl.Columns.GetItem(3).CellFormat.LeftTextDistance = left;
                     tbl.Columns.GetItem(3).CellFormat.RightTextDistance = right;
 
                     //column 4
-                    tbl.Columns.GetItem(4).Width = (int)System.Convert.ToInt16(width * 0.35 / 100 * 1440);
+                    tbl.Columns.GetItem(4).Width = System.Convert.ToInt16(width * 0.35 / 100 * 1440);
 
                     tbl.Columns.GetItem(4).CellFormat.LeftTextDistance = left;
                     tbl.Columns.GetItem(4).CellFormat.RightTextDistance = right;
 
                     //column 5
-                    tbl.Columns.GetItem(5).Width = (int)System.Convert.ToInt16(width * 0.2 / 100 * 1440);
+                    tbl.Columns.GetItem(5).Width = System.Convert.ToInt16(width * 0.2 / 100 * 1440);
 
                     tbl.Columns.GetItem(5).CellFormat.LeftTextDistance = left;
                     tbl.Columns.GetItem(5).CellFormat.RightTextDistance = right;
                 } else {
                     //column 2
-                    tbl.Columns.GetItem(2).Width = (int)System.Convert.ToInt16(width * 0.15 / 100 * 1440);
+                    tbl.Columns.GetItem(2).Width = System.Convert.ToInt16(width * 0.15 / 100 * 1440);
 
                     tbl.Columns.GetItem(2).CellFormat.LeftTextDistance = left;
                     tbl.Columns.GetItem(2).CellFormat.RightTextDistance = right;
 
                     //column 3
-                    tbl.Columns.GetItem(3).Width = (int)System.Convert.ToInt16(width * 0.4 / 100 * 1440);
+                    tbl.Columns.GetItem(3).Width = System.Convert.ToInt16(width * 0.4 / 100 * 1440);
 
                     tbl.Columns.GetItem(3).CellFormat.LeftTextDistance = left;
                     tbl.Columns.GetItem(3).CellFormat.RightTextDistance = right;
 
                     //column 4
-                    tbl.Columns.GetItem(4).Width = (int)System.Convert.ToInt16(width * 0.25 / 100 * 1440);
+                    tbl.Columns.GetItem(4).Width = System.Convert.ToInt16(width * 0.25 / 100 * 1440);
 
                     tbl.Columns.GetItem(4).CellFormat.LeftTextDistance = left;
                     tbl.Columns.GetItem(4).CellFormat.RightTextDistance = right;

@@ -240,7 +240,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager
                     // The sum is zero only when occupancy and every period field are zero.
                     // Together with an empty weekday set, that means the rule has no condition
                     // that says when it applies.
-                    if (item.OccupancyTo + item.OccupancyFrom + (decimal)item.ManagedPeriodEndDay + (decimal)item.ManagedPeriodEndMonth + (decimal)item.ManagedPeriodStartDay + (decimal)item.ManagedPeriodStartMonth == decimal.Zero && item.WeekDays == EnumDaysOfWeek.None)
+                    if (item.OccupancyTo + item.OccupancyFrom + item.ManagedPeriodEndDay + item.ManagedPeriodEndMonth + item.ManagedPeriodStartDay + item.ManagedPeriodStartMonth == decimal.Zero && item.WeekDays == EnumDaysOfWeek.None)
                     {
                         MessageBox.Show("You must set an occupancy percentage, occupancy count, day-of-week, or date range in order to specify when to apply the new rate.");
                         return false;

@@ -281,7 +281,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager
 						// rejected only when every one is zero and no weekday was collected above;
 						// a negative value could cancel a positive one and also reach this
 						// message.
-						if (item.OccupancyTo + item.OccupancyFrom + item.ManagedPeriodEndDay + item.ManagedPeriodEndMonth + item.ManagedPeriodStartDay + item.ManagedPeriodStartMonth == 0M && (int)item.WeekDays == 0)
+						if (item.OccupancyTo + item.OccupancyFrom + item.ManagedPeriodEndDay + item.ManagedPeriodEndMonth + item.ManagedPeriodStartDay + item.ManagedPeriodStartMonth == 0M && item.WeekDays == EnumDaysOfWeek.None)
 						{
 							MessageBox.Show("You must set an occupancy percentage, occupancy count, day-of-week, or date range in order to specify when to apply the new rate.");
 							return false;

@@ -189,7 +189,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager
             // Fills the query boxes from the bitmask whenever the bound report changes. In the
             // non-zero branch only matching boxes are set, so boxes already checked are never
             // cleared. The Options boxes are not loaded here.
-            if ((int)this.Report.QueryId == 0)
+            if (this.Report.QueryId == EnumQueryIdentifier.None)
             {
                 this.checkNone.IsChecked = true;
                 this.checkMiscDetails.IsChecked = false;

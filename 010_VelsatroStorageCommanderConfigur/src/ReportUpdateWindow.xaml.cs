@@ -150,7 +150,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager
         private void buttonReloadAll_Click(object sender, RoutedEventArgs e)
         {
             ReportUpdateStatusWindow _Win = new ReportUpdateStatusWindow();
-            _Win.progressStatus.Maximum = (double)this.listboxReportFiles.Items.Count;
+            _Win.progressStatus.Maximum = this.listboxReportFiles.Items.Count;
             _Win.progressStatus.Value = 0;
             _Win.TaskbarItemInfo.ProgressValue = 0d;
             _Win.Show();
@@ -159,7 +159,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager
             {
                 // The bar shows the count of rows already handled, so with 5 rows it shows 0 to 4
                 // of 5 and the window closes before reaching 5.
-                _Win.progressStatus.Value = (double)_I;
+                _Win.progressStatus.Value = _I;
                 _Win.TaskbarItemInfo.ProgressValue = _Win.progressStatus.Value / _Win.progressStatus.Maximum;
                 _Win.textStatus.Text = ((ReportFilePair)this.listboxReportFiles.Items[_I]).ReportName.Trim() + "...";
                 // The loop runs on the UI thread, so without this the status window would not

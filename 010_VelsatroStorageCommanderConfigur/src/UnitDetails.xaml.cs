@@ -212,7 +212,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager
                     return;
                 }
                 else if (((EnumUnitStatus) e.AddedItems[0] == EnumUnitStatus.Available ||
-                          (EnumUnitStatus) e.AddedItems[0] == EnumUnitStatus.Company || (int) (EnumUnitStatus) e.AddedItems[0] == 0 ||
+                          (EnumUnitStatus) e.AddedItems[0] == EnumUnitStatus.Company || (EnumUnitStatus) e.AddedItems[0] == EnumUnitStatus.Unavailable ||
                           (EnumUnitStatus) e.AddedItems[0] == EnumUnitStatus.OnHold) && this.IsContractActive == true)
                 {
                     MessageBox.Show("This unit can not be changed to a status that requires no contract because this unit is associated with an active contract.",
