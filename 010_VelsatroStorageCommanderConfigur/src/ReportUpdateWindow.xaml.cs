@@ -120,10 +120,10 @@ namespace Velsatro.StorageCommander.ConfigurationManager
                     try
                     {
                         _Report.ReportTemplate = ReadRptFile(_OFD.FileName);
-                        ESTServices.Response_Reports _R1 = App.estClient.UpdateReport(_Report, App.RegistrationAuthorization);
-                        if (_R1.Success == false)
+                        ESTServices.Response_Reports _Response = App.estClient.UpdateReport(_Report, App.RegistrationAuthorization);
+                        if (_Response.Success == false)
                         {
-                            MessageBox.Show(_R1.ErrorDescription[0]);
+                            MessageBox.Show(_Response.ErrorDescription[0]);
                             return;
                         }
                         else
@@ -150,7 +150,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager
         private void buttonReloadAll_Click(object sender, RoutedEventArgs e)
         {
             ReportUpdateStatusWindow _Win = new ReportUpdateStatusWindow();
-            _Win.progressStatus.Maximum = (double)this.listboxReportFiles.Items.Count;
+            _Win.progressStatus.Maximum = this.listboxReportFiles.Items.Count;
             _Win.progressStatus.Value = 0;
             _Win.TaskbarItemInfo.ProgressValue = 0d;
             _Win.Show();
@@ -159,7 +159,7 @@ namespace Velsatro.StorageCommander.ConfigurationManager
             {
                 // The bar shows the count of rows already handled, so with 5 rows it shows 0 to 4
                 // of 5 and the window closes before reaching 5.
-                _Win.progressStatus.Value = (double)_I;
+                _Win.progressStatus.Value = _I;
                 _Win.TaskbarItemInfo.ProgressValue = _Win.progressStatus.Value / _Win.progressStatus.Maximum;
                 _Win.textStatus.Text = ((ReportFilePair)this.listboxReportFiles.Items[_I]).ReportName.Trim() + "...";
                 // The loop runs on the UI thread, so without this the status window would not
@@ -176,10 +176,10 @@ namespace Velsatro.StorageCommander.ConfigurationManager
                         {
                             ESTServices._Report _Report =  App.estClient.GetReportTemplate(_R.ReportId, App.RegistrationAuthorization);
                             _Report.ReportTemplate = ReadRptFile(this.textFilePath.Text + "\\" + _R.FileName);
-                            ESTServices.Response_Reports _R1 = App.estClient.UpdateReport(_Report, App.RegistrationAuthorization);
-                            if (_R1.Success == false)
+                            ESTServices.Response_Reports _Response = App.estClient.UpdateReport(_Report, App.RegistrationAuthorization);
+                            if (_Response.Success == false)
                             {
-                                MessageBox.Show(_R1.ErrorDescription[0]);
+                                MessageBox.Show(_Response.ErrorDescription[0]);
                             }
                         }
                         catch (Exception ex)
