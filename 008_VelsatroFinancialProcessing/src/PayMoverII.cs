@@ -191,7 +191,7 @@ namespace Velsatro.Financial.Processing
 
                 // Account class 0 sends the payer's first and last names. Any other class sends
                 // only the company name.
-                if ((int)m_checks.m_AccountClass == 0)
+                if (m_checks.m_AccountClass == AccountClass.Personal)
                 {
                     achRequest.setBillFirstName(m_checks.m_FirstName);
                     achRequest.setBillLastName(m_checks.m_LastName);
