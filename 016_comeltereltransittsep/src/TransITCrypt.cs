@@ -70,7 +70,7 @@ namespace com.elterel.transit.tsep
                 foreach (byte b in hashBytes)
                 {
                     // Pad with a leading "0" if less than 16
-                    string hex = ((int)b < 16) ? "0" + ((int)b).ToString("x") : ((int)b).ToString("x");
+                    string hex = (b < 16) ? "0" + b.ToString("x") : b.ToString("x");
                     sb.Append(hex);
                 }
                 return sb.ToString();
