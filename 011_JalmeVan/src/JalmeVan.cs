@@ -458,12 +458,12 @@ namespace JalmeVan
             };
 
             DocuSignResult result = Constructor();
-            int useless = 0;
+            int signerIndex = 0;
             // Only the first signer is checked: it must be embedded with routing order 1. Later
             // signers may be of either kind.
             foreach(Signer signer in signers)
             {
-                if(useless == 0)
+                if(signerIndex == 0)
                 {
                     if(signer.ClientUserId == null || signer.RoutingOrder != "1")
                     {
@@ -472,7 +472,7 @@ namespace JalmeVan
                         return result;
                     }
                 }
-                useless++;
+                signerIndex++;
             }
 
             EventNotification eventNotification = new EventNotification
