@@ -367,9 +367,9 @@ namespace Velsatro.Ingenico
         {
             bool CardValid = false;
             // Sized to 16 because the length test above caps the index at 15.
-            int[] parity = new int[16];
+            int[] digitValues = new int[16];
             int length = Account.Length;
-            int Summer = 0;
+            int sum = 0;
 
             if (length > 16)
                 return CardValid;
@@ -381,14 +381,14 @@ namespace Velsatro.Ingenico
                     // Subtracting 48 turns a character '0'..'9' into its value 0..9. A non-digit
                     // character gives a value outside that range and still feeds the sum, so
                     // callers should pass digits only.
-                    parity[i] = Convert.ToChar(Account.Substring(i, 1)) - 48;
+                    digitValues[i] = Convert.ToChar(Account.Substring(i, 1)) - 48;
 
                     // A doubled digit of 10..18 counts as its two digits added together, for
                     // example 14 becomes 1 + 4 = 5.
-                    if (parity[i] > 9)
-                        Summer = Summer + 1 + (parity[i] - 10);
+                    if (digitValues[i] > 9)
+                        sum = sum + 1 + (digitValues[i] - 10);
                     else
-                        Summer = Summer + parity[i];
+                        sum = sum + digitValues[i];
 
                     // The extra decrement, together with the loop's own i--, moves two places per
                     // pass: one undoubled digit and then one doubled digit.
@@ -397,15 +397,15 @@ namespace Velsatro.Ingenico
                     // there is no doubled partner to its left.
                     if (i >= 0)
                     {
-                        parity[i] = (Convert.ToChar(Account.Substring(i, 1)) - 48) * 2;
-                        if (parity[i] > 9)
-                            Summer = Summer + 1 + (parity[i] - 10);
+                        digitValues[i] = (Convert.ToChar(Account.Substring(i, 1)) - 48) * 2;
+                        if (digitValues[i] > 9)
+                            sum = sum + 1 + (digitValues[i] - 10);
                         else
-                            Summer = Summer + parity[i];
+                            sum = sum + digitValues[i];
                     }
                 }
 
-                if (Summer % 10 == 0)
+                if (sum % 10 == 0)
                     CardValid = true;
             }
 
