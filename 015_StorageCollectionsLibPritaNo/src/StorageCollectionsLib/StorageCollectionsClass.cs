@@ -74,9 +74,9 @@ namespace  StorageCollectionsLib
                     return;
                 // Each entry is one line of short date, short time and the message, ending in
                 // CRLF.
-                string time = String.Format("{0} {1} {2}\r\n", DateTime.Today.ToShortDateString(), DateTime.Now.ToShortTimeString(), message);
+                string entry = String.Format("{0} {1} {2}\r\n", DateTime.Today.ToShortDateString(), DateTime.Now.ToShortTimeString(), message);
                 string path = @"c:\programdata\sc_cache\StorageCollections.log";
-                File.AppendAllText(path, time);
+                File.AppendAllText(path, entry);
             }
             catch { }
         }
