@@ -113,7 +113,7 @@ namespace QuaneniaSoftware.Windows.Controls.Gauge.Primitives
 		protected override void DrawCharacter(DrawingContext dc, Rect contentBounds, char character)
 		{
 			int[] segments;
-			int lit, i;
+			int segment, i;
 			Geometry geometry;
 			double led, left, centerX, centerY, segmentThickness;
 			Pen pen;
@@ -426,11 +426,11 @@ namespace QuaneniaSoftware.Windows.Controls.Gauge.Primitives
 			}
 
 			// Draw unlit bars
-			for (lit = 1; lit <= 7; lit++)
+			for (segment = 1; segment <= 7; segment++)
 			{
 				// Dimmed bars are drawn without the LED opacity, which is applied only to lit
 				// bars.
-				DrawSegment(dc, contentBounds, this.DimmedBrush, lit);
+				DrawSegment(dc, contentBounds, this.DimmedBrush, segment);
 			}
 
 			// Draw lit bars
@@ -439,8 +439,8 @@ namespace QuaneniaSoftware.Windows.Controls.Gauge.Primitives
 			{
 				for (i = 0; i < segments.Length; i++)
 				{
-					lit = segments[i];
-					DrawSegment(dc, contentBounds, this.Foreground, lit);
+					segment = segments[i];
+					DrawSegment(dc, contentBounds, this.Foreground, segment);
 				}
 			}
 			finally
