@@ -9,8 +9,8 @@ using System.Windows.Media;
 internal class RadialArcGeometry : GeometryBase
 {
     private Point center = new Point();
-    private double startRadius;
-    private double endRadius;
+    private double endInnerRadius;
+    private double endOuterRadius;
     private double innerRadius;
     private double outerRadius;
     private double startAngle;
@@ -19,13 +19,13 @@ internal class RadialArcGeometry : GeometryBase
     /// <summary>
     /// Initializes a new instance of the <see cref="RadialArcGeometry" /> class.
     /// </summary>
-    public RadialArcGeometry(Point center, double outerRadius, double innerRadius, double endRadius, double startRadius, double startAngle, double sweepAngle)
+    public RadialArcGeometry(Point center, double outerRadius, double innerRadius, double endOuterRadius, double endInnerRadius, double startAngle, double sweepAngle)
     {
         this.Center = center;
         this.OuterRadius = outerRadius;
         this.InnerRadius = innerRadius;
-        this.EndRadius = endRadius;
-        this.StartRadius = startRadius;
+        this.EndOuterRadius = endOuterRadius;
+        this.EndInnerRadius = endInnerRadius;
         this.StartAngle = startAngle;
         this.SweepAngle = sweepAngle;
     }
@@ -48,55 +48,55 @@ internal class RadialArcGeometry : GeometryBase
             return geometrygrp;
         }
 
-        double end = this.EndRadius;
-        double start = this.StartRadius;
+        double endOuter = this.EndOuterRadius;
+        double endInner = this.EndInnerRadius;
         double startAngleNormalized = AlgorithmHelper.NormalizeAngle(this.StartAngle);
         double finalAngle = AlgorithmHelper.NormalizeAngle(startAngleNormalized + sweep);
-        PathFigure flipgeo = new PathFigure();
-        flipgeo.StartPoint = AlgorithmHelper.GetPointOnCircle(this.Center, outer, startAngleNormalized);
+        PathFigure figure = new PathFigure();
+        figure.StartPoint = AlgorithmHelper.GetPointOnCircle(this.Center, outer, startAngleNormalized);
 
-        if (end != outer)
+        if (endOuter != outer)
         {
             // Outer edge tapers one degree at a time towards the end radius
             int steps = (int)sweep;
-            double radiusStep = (end - outer) / sweep;
+            double radiusStep = (endOuter - outer) / sweep;
             double radius = outer + radiusStep;
             for (int step = 1; step < steps - 1; step++)
             {
-                flipgeo.Segments.Add(new ArcSegment(AlgorithmHelper.GetPointOnCircle(this.Center, radius, startAngleNormalized + step), new Size(radius, radius), 0, false, SweepDirection.Clockwise, true));
+                figure.Segments.Add(new ArcSegment(AlgorithmHelper.GetPointOnCircle(this.Center, radius, startAngleNormalized + step), new Size(radius, radius), 0, false, SweepDirection.Clockwise, true));
                 radius += radiusStep;
             }
-            flipgeo.Segments.Add(new ArcSegment(AlgorithmHelper.GetPointOnCircle(this.Center, end, finalAngle), new Size(end, end), 0, false, SweepDirection.Clockwise, true));
+            figure.Segments.Add(new ArcSegment(AlgorithmHelper.GetPointOnCircle(this.Center, endOuter, finalAngle), new Size(endOuter, endOuter), 0, false, SweepDirection.Clockwise, true));
         }
         else
         {
-            flipgeo.Segments.Add(new ArcSegment(AlgorithmHelper.GetPointOnCircle(this.Center, outer, finalAngle), new Size(outer, outer), 0, sweep >= 180, SweepDirection.Clockwise, true));
+            figure.Segments.Add(new ArcSegment(AlgorithmHelper.GetPointOnCircle(this.Center, outer, finalAngle), new Size(outer, outer), 0, sweep >= 180, SweepDirection.Clockwise, true));
         }
 
-        flipgeo.Segments.Add(new LineSegment(AlgorithmHelper.GetPointOnCircle(this.Center, start, finalAngle), true));
+        figure.Segments.Add(new LineSegment(AlgorithmHelper.GetPointOnCircle(this.Center, endInner, finalAngle), true));
 
-        if (start != inner)
+        if (endInner != inner)
         {
             // Inner edge tapers one degree at a time back to the inner radius
             int steps = (int)sweep;
-            double radiusStep = (inner - start) / sweep;
-            double radius = start + radiusStep;
+            double radiusStep = (inner - endInner) / sweep;
+            double radius = endInner + radiusStep;
             for (int step = 1; step < steps - 1; step++)
             {
-                flipgeo.Segments.Add(new ArcSegment(AlgorithmHelper.GetPointOnCircle(this.Center, radius, finalAngle - step), new Size(radius, radius), 0, false, SweepDirection.Counterclockwise, true));
+                figure.Segments.Add(new ArcSegment(AlgorithmHelper.GetPointOnCircle(this.Center, radius, finalAngle - step), new Size(radius, radius), 0, false, SweepDirection.Counterclockwise, true));
                 radius += radiusStep;
             }
-            flipgeo.Segments.Add(new ArcSegment(AlgorithmHelper.GetPointOnCircle(this.Center, inner, startAngleNormalized), new Size(inner, inner), 0, false, SweepDirection.Counterclockwise, true));
+            figure.Segments.Add(new ArcSegment(AlgorithmHelper.GetPointOnCircle(this.Center, inner, startAngleNormalized), new Size(inner, inner), 0, false, SweepDirection.Counterclockwise, true));
         }
         else
         {
-            flipgeo.Segments.Add(new ArcSegment(AlgorithmHelper.GetPointOnCircle(this.Center, inner, startAngleNormalized), new Size(inner, inner), 0, sweep >= 180, SweepDirection.Counterclockwise, true));
+            figure.Segments.Add(new ArcSegment(AlgorithmHelper.GetPointOnCircle(this.Center, inner, startAngleNormalized), new Size(inner, inner), 0, sweep >= 180, SweepDirection.Counterclockwise, true));
         }
 
-        flipgeo.Segments.Add(new LineSegment(AlgorithmHelper.GetPointOnCircle(this.Center, outer, startAngleNormalized), true));
-        flipgeo.IsClosed = true;
+        figure.Segments.Add(new LineSegment(AlgorithmHelper.GetPointOnCircle(this.Center, outer, startAngleNormalized), true));
+        figure.IsClosed = true;
         PathGeometry geo = new PathGeometry();
-        geo.Figures.Add(flipgeo);
+        geo.Figures.Add(figure);
         return geo;
     }
 
@@ -112,19 +112,19 @@ internal class RadialArcGeometry : GeometryBase
     /// <summary>
     /// Gets or sets the radius of the inner edge where the arc ends.
     /// </summary>
-    public double StartRadius
+    public double EndInnerRadius
     {
-        get => startRadius;
-        set => startRadius = value;
+        get => endInnerRadius;
+        set => endInnerRadius = value;
     }
 
     /// <summary>
     /// Gets or sets the radius of the outer edge where the arc ends.
     /// </summary>
-    public double EndRadius
+    public double EndOuterRadius
     {
-        get => endRadius;
-        set => endRadius = value;
+        get => endOuterRadius;
+        set => endOuterRadius = value;
     }
 
     /// <summary>

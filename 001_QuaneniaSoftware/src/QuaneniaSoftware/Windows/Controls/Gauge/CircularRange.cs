@@ -144,53 +144,53 @@ namespace QuaneniaSoftware.Windows.Controls.Gauge {
             QuaneniaSoftware.Windows.Unit scaleOffset = this.ScaleOffset;
             double offset = scaleOffset.GetPixels(this.Radius);
 
-            // Calculate x and y
-            double x1, x2, y1, y2;
+            // Calculate the inner and outer radii at the start and end
+            double startInner, startOuter, endInner, endOuter;
             switch (scalePlacement) {
                 case ScalePlacement.Inside :
-                    double x =  this.Radius - this.ScaleBarExtent - offset;
-                    x1 = x - startExtent;
-                    x2 = x;
-                    y1 = x - endExtent;
-                    y2 = x;
+                    double innerEdge =  this.Radius - this.ScaleBarExtent - offset;
+                    startInner = innerEdge - startExtent;
+                    startOuter = innerEdge;
+                    endInner = innerEdge - endExtent;
+                    endOuter = innerEdge;
                     break;
 
                 case ScalePlacement.Outside :
-                    double xx = this.Radius + offset;
-                    x1 = xx;
-                    x2 = xx + startExtent;
-                    y1 = xx;
-                    y2 = xx + endExtent;
+                    double outerEdge = this.Radius + offset;
+                    startInner = outerEdge;
+                    startOuter = outerEdge + startExtent;
+                    endInner = outerEdge;
+                    endOuter = outerEdge + endExtent;
                     break;
 
                 case ScalePlacement.Overlay :
                     double offsetOverlay = (this.Radius - (this.ScaleBarExtent / 2d)) + offset;
-                    x1 = offsetOverlay - (startExtent / 2d);
-                    x2 = offsetOverlay + (startExtent / 2d);
-                    y1 = offsetOverlay - (endExtent / 2d);
-                    y2 = offsetOverlay + (endExtent / 2d);
+                    startInner = offsetOverlay - (startExtent / 2d);
+                    startOuter = offsetOverlay + (startExtent / 2d);
+                    endInner = offsetOverlay - (endExtent / 2d);
+                    endOuter = offsetOverlay + (endExtent / 2d);
                     break;
                 default :
-                    x1 = 0;
-                    x2 = 0;
-                    y1 = 0;
-                    y2 = 0;
+                    startInner = 0;
+                    startOuter = 0;
+                    endInner = 0;
+                    endOuter = 0;
                     break;
             }
 
             // Prevent negative radii
-            if (x2 < 0d)
-                x2 = 0d;
-            if (x1 < 0d)
-                x1 = 0d;
-            if (y2 < 0d)
-                y2 = 0d;
-            if (y1 < 0d)
-                y1 = 0d;
+            if (startOuter < 0d)
+                startOuter = 0d;
+            if (startInner < 0d)
+                startInner = 0d;
+            if (endOuter < 0d)
+                endOuter = 0d;
+            if (endInner < 0d)
+                endInner = 0d;
 
             // Handle drop shadow
             System.Windows.Point centerPoint = new System.Windows.Point(this.ActualWidth / 2d, this.ActualHeight / 2d);
-            Geometry areaGeometry = GeometryBase.GetGeometry(new RadialArcGeometry(centerPoint, x2, x1, y2, y1, angle1, angleDifference));
+            Geometry areaGeometry = GeometryBase.GetGeometry(new RadialArcGeometry(centerPoint, startOuter, startInner, endOuter, endInner, angle1, angleDifference));
             if (this.HasDropShadow)
                 ShadowHelper.DrawShadow(drawingContext, areaGeometry, 2d, 2d);
 
