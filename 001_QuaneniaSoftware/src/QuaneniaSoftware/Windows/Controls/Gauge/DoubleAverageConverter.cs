@@ -73,7 +73,7 @@ namespace QuaneniaSoftware.Windows.Controls.Gauge {
 
 			if ((int)DoubleAverageConverter.ValueCountProperty.DefaultMetadata.DefaultValue == this.ValueCount) {
 				// Cumulative moving average
-				return this.average += ((double)value - this.average)/(double)(++this.count);
+				return this.average += ((double)value - this.average)/(++this.count);
 			}
 			else {
 				if (this.queue == null) this.queue = new Queue<double>(this.ValueCount);
@@ -85,7 +85,7 @@ namespace QuaneniaSoftware.Windows.Controls.Gauge {
 				if (this.queue.Count == 0) return 0d;
 
 				double total = 0;
-				foreach (double value1 in this.queue) total += value1;
+				foreach (double queuedValue in this.queue) total += queuedValue;
 				return total/this.queue.Count;
 			}
 		}

@@ -75,7 +75,7 @@ namespace QuaneniaSoftware.Windows.Controls.Gauge {
 				if (this.queue.Count == 0) return 0d;
 
 				double maximum = double.MinValue;
-				foreach (double value1 in this.queue) maximum = Math.Max(value1, maximum);
+				foreach (double queuedValue in this.queue) maximum = Math.Max(queuedValue, maximum);
 				return maximum;
 			}
 		}

@@ -75,7 +75,7 @@ namespace QuaneniaSoftware.Windows.Controls.Gauge {
 				if (this.queue.Count == 0) return 0d;
 
 				double minimum = double.MaxValue;
-				foreach (double value1 in this.queue) minimum = Math.Min(value1, minimum);
+				foreach (double queuedValue in this.queue) minimum = Math.Min(queuedValue, minimum);
 				return minimum;
 			}
 		}
