@@ -30,22 +30,19 @@ namespace AxctlMTNorlaraAPI
         public virtual int GetDevice(int lplDeviceContext, ref string lpszDeviceName)
         {
             if (ocx == null) throw new AxHost.InvalidActiveXStateException("GetDevice", AxHost.ActiveXInvokeKind.MethodInvoke);
-            int result = ocx.GetDevice(lplDeviceContext, ref lpszDeviceName);
-            return result;
+            return ocx.GetDevice(lplDeviceContext, ref lpszDeviceName);
         }
 
         public virtual int OpenDevice(string lpszDeviceName)
         {
             if (ocx == null) throw new AxHost.InvalidActiveXStateException("OpenDevice", AxHost.ActiveXInvokeKind.MethodInvoke);
-            int result = ocx.OpenDevice(lpszDeviceName);
-            return result;
+            return ocx.OpenDevice(lpszDeviceName);
         }
 
         public virtual int CloseDevice(string lpszDeviceName)
         {
             if (ocx == null) throw new AxHost.InvalidActiveXStateException("CloseDevice", AxHost.ActiveXInvokeKind.MethodInvoke);
-            int result = ocx.CloseDevice(lpszDeviceName);
-            return result;
+            return ocx.CloseDevice(lpszDeviceName);
         }
 
         /// <summary>
@@ -55,57 +52,49 @@ namespace AxctlMTNorlaraAPI
         public virtual int SetValue(ref string lpszOptions, string lpszSection, string lpszKey, ref string lpszValue, ref int lplBufferSize)
         {
             if (ocx == null) throw new AxHost.InvalidActiveXStateException("SetValue", AxHost.ActiveXInvokeKind.MethodInvoke);
-            int result = ocx.SetValue(ref lpszOptions, lpszSection, lpszKey, ref lpszValue, ref lplBufferSize);
-            return result;
+            return ocx.SetValue(ref lpszOptions, lpszSection, lpszKey, ref lpszValue, ref lplBufferSize);
         }
 
         public virtual int GetValue(string lpszOptions, string lpszSection, string lpszKey, ref string lpszResult, ref int lplBufferSize)
         {
             if (ocx == null) throw new AxHost.InvalidActiveXStateException("GetValue", AxHost.ActiveXInvokeKind.MethodInvoke);
-            int result = ocx.GetValue(lpszOptions, lpszSection, lpszKey, ref lpszResult, ref lplBufferSize);
-            return result;
+            return ocx.GetValue(lpszOptions, lpszSection, lpszKey, ref lpszResult, ref lplBufferSize);
         }
 
         public virtual int SetIndexValue(ref string lpszOptions, string lpszSection, string lpszKey, int lpiIndex, string lpszValue, ref int lplBufferSize)
         {
             if (ocx == null) throw new AxHost.InvalidActiveXStateException("SetIndexValue", AxHost.ActiveXInvokeKind.MethodInvoke);
-            int result = ocx.SetIndexValue(ref lpszOptions, lpszSection, lpszKey, lpiIndex, lpszValue, ref lplBufferSize);
-            return result;
+            return ocx.SetIndexValue(ref lpszOptions, lpszSection, lpszKey, lpiIndex, lpszValue, ref lplBufferSize);
         }
 
         public virtual int GetIndexValue(string lpszOptions, string lpszSection, string lpszKey, int lpiIndex, ref string lpszResult, ref int lplBufferSize)
         {
             if (ocx == null) throw new AxHost.InvalidActiveXStateException("GetIndexValue", AxHost.ActiveXInvokeKind.MethodInvoke);
-            int result = ocx.GetIndexValue(lpszOptions, lpszSection, lpszKey, lpiIndex, ref lpszResult, ref lplBufferSize);
-            return result;
+            return ocx.GetIndexValue(lpszOptions, lpszSection, lpszKey, lpiIndex, ref lpszResult, ref lplBufferSize);
         }
 
         public virtual int QueryInfo(string lpszDeviceName, string lpszQueryParam, ref string lpszResult, ref int lplLength)
         {
             if (ocx == null) throw new AxHost.InvalidActiveXStateException("QueryInfo", AxHost.ActiveXInvokeKind.MethodInvoke);
-            int result = ocx.QueryInfo(lpszDeviceName, lpszQueryParam, ref lpszResult, ref lplLength);
-            return result;
+            return ocx.QueryInfo(lpszDeviceName, lpszQueryParam, ref lpszResult, ref lplLength);
         }
 
         public virtual int ProcessCheck(string lpszDeviceName, string lpszOptions, ref string lpszDocInfo, ref int lplDocInfoSize)
         {
             if (ocx == null) throw new AxHost.InvalidActiveXStateException("ProcessCheck", AxHost.ActiveXInvokeKind.MethodInvoke);
-            int result = ocx.ProcessCheck(lpszDeviceName, lpszOptions, ref lpszDocInfo, ref lplDocInfoSize);
-            return result;
+            return ocx.ProcessCheck(lpszDeviceName, lpszOptions, ref lpszDocInfo, ref lplDocInfoSize);
         }
 
         public virtual int SendCommand(string lpszDeviceName, string lpszCommand, ref string lpszResult, ref int lplLength)
         {
             if (ocx == null) throw new AxHost.InvalidActiveXStateException("SendCommand", AxHost.ActiveXInvokeKind.MethodInvoke);
-            int result = ocx.SendCommand(lpszDeviceName, lpszCommand, ref lpszResult, ref lplLength);
-            return result;
+            return ocx.SendCommand(lpszDeviceName, lpszCommand, ref lpszResult, ref lplLength);
         }
 
         public virtual int GetImage(string lpszDeviceName, string lpszImageId, ref string lpszImageBuffer, ref int lplImageSize)
         {
             if (ocx == null) throw new AxHost.InvalidActiveXStateException("GetImage", AxHost.ActiveXInvokeKind.MethodInvoke);
-            int result = ocx.GetImage(lpszDeviceName, lpszImageId, ref lpszImageBuffer, ref lplImageSize);
-            return result;
+            return ocx.GetImage(lpszDeviceName, lpszImageId, ref lpszImageBuffer, ref lplImageSize);
         }
 
         public virtual void LogEnable(short bEnable)
