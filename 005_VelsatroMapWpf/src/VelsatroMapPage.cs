@@ -1219,19 +1219,19 @@ namespace Velsatro.Map.Wpf
                 {
                     if (uie is VelsatroMapShape)
                     {
-                        VelsatroMapShape emt = uie as VelsatroMapShape;
+                        VelsatroMapShape ems = uie as VelsatroMapShape;
                         // we need to do this test before we measure
-                        emt.Measure(new Size(double.PositiveInfinity, double.PositiveInfinity));
-                        emt.LinkedTextBlock.Measure(new Size(double.PositiveInfinity, double.PositiveInfinity));
+                        ems.Measure(new Size(double.PositiveInfinity, double.PositiveInfinity));
+                        ems.LinkedTextBlock.Measure(new Size(double.PositiveInfinity, double.PositiveInfinity));
                         // When shape and text share a rotation, the code uses the shape's set
                         // Width and Height and the text's rendered size, falling back to
                         // DesiredSize while the text has not been rendered. Otherwise both use
                         // DesiredSize from the measure above.
-                        bool same_rotation = emt.Rotation == emt.LinkedTextBlock.Rotation;
-                        double shape_width = !same_rotation ? emt.DesiredSize.Width : emt.Width;
-                        double shape_height = !same_rotation ? emt.DesiredSize.Height : emt.Height;
-                        double block_width = !same_rotation ? emt.LinkedTextBlock.DesiredSize.Width : (!double.IsNaN(emt.LinkedTextBlock.ActualWidth) && emt.LinkedTextBlock.ActualWidth != 0 ? emt.LinkedTextBlock.ActualWidth : emt.LinkedTextBlock.DesiredSize.Width);
-                        double block_height = !same_rotation ? emt.LinkedTextBlock.DesiredSize.Height : (!double.IsNaN(emt.LinkedTextBlock.ActualHeight) && emt.LinkedTextBlock.ActualHeight != 0 ? emt.LinkedTextBlock.ActualHeight : emt.LinkedTextBlock.DesiredSize.Height);
+                        bool same_rotation = ems.Rotation == ems.LinkedTextBlock.Rotation;
+                        double shape_width = !same_rotation ? ems.DesiredSize.Width : ems.Width;
+                        double shape_height = !same_rotation ? ems.DesiredSize.Height : ems.Height;
+                        double block_width = !same_rotation ? ems.LinkedTextBlock.DesiredSize.Width : (!double.IsNaN(ems.LinkedTextBlock.ActualWidth) && ems.LinkedTextBlock.ActualWidth != 0 ? ems.LinkedTextBlock.ActualWidth : ems.LinkedTextBlock.DesiredSize.Width);
+                        double block_height = !same_rotation ? ems.LinkedTextBlock.DesiredSize.Height : (!double.IsNaN(ems.LinkedTextBlock.ActualHeight) && ems.LinkedTextBlock.ActualHeight != 0 ? ems.LinkedTextBlock.ActualHeight : ems.LinkedTextBlock.DesiredSize.Height);
                         Size shape_size = new Size(shape_width * 0.8, shape_height * 0.8);
                         Size block_size = new Size(block_width, block_height);
                         double h_ratio = shape_size.Height / block_size.Height;
@@ -1242,7 +1242,7 @@ namespace Velsatro.Map.Wpf
                         // becomes 19.2.
                         double ratio = Math.Min(h_ratio, w_ratio);
 
-                        emt.LinkedTextBlock.FontSize = emt.LinkedTextBlock.FontSize * ratio;
+                        ems.LinkedTextBlock.FontSize = ems.LinkedTextBlock.FontSize * ratio;
                     }
                 }
                 IsDirty = true;
@@ -1264,22 +1264,22 @@ namespace Velsatro.Map.Wpf
                 {
                     if (uie is VelsatroMapShape)
                     {
-                        VelsatroMapShape emt = uie as VelsatroMapShape;
-                        emt.Measure(new Size(double.PositiveInfinity, double.PositiveInfinity));
-                        emt.LinkedTextBlock.Measure(new Size(double.PositiveInfinity, double.PositiveInfinity));
-                        double shape_width = emt.DesiredSize.Width;
-                        double shape_height = emt.DesiredSize.Height;
-                        double block_width = !double.IsNaN(emt.LinkedTextBlock.DesiredSize.Width) ? emt.LinkedTextBlock.DesiredSize.Width : 0.0;
-                        double block_height = !double.IsNaN(emt.LinkedTextBlock.DesiredSize.Height) ? emt.LinkedTextBlock.DesiredSize.Height : 0.0;
+                        VelsatroMapShape ems = uie as VelsatroMapShape;
+                        ems.Measure(new Size(double.PositiveInfinity, double.PositiveInfinity));
+                        ems.LinkedTextBlock.Measure(new Size(double.PositiveInfinity, double.PositiveInfinity));
+                        double shape_width = ems.DesiredSize.Width;
+                        double shape_height = ems.DesiredSize.Height;
+                        double block_width = !double.IsNaN(ems.LinkedTextBlock.DesiredSize.Width) ? ems.LinkedTextBlock.DesiredSize.Width : 0.0;
+                        double block_height = !double.IsNaN(ems.LinkedTextBlock.DesiredSize.Height) ? ems.LinkedTextBlock.DesiredSize.Height : 0.0;
                         // The offset is half the leftover size: a 120x60 shape with 80x20 text
                         // gives (20, 20). Text larger than the shape gives a negative offset, and
                         // a NaN text size counts as zero.
                         double location_x = (shape_width - block_width) / 2.0;
                         double location_y = (shape_height - block_height) / 2.0;
-                        Canvas.SetLeft(emt.LinkedTextBlock, Canvas.GetLeft(emt) + location_x);
-                        Canvas.SetTop(emt.LinkedTextBlock, Canvas.GetTop(emt) + location_y);
+                        Canvas.SetLeft(ems.LinkedTextBlock, Canvas.GetLeft(ems) + location_x);
+                        Canvas.SetTop(ems.LinkedTextBlock, Canvas.GetTop(ems) + location_y);
                         // Keeps the block's stored offset in step with the position just set.
-                        emt.LinkedTextBlock.UpdateOffsetValues(location_x, location_y);
+                        ems.LinkedTextBlock.UpdateOffsetValues(location_x, location_y);
                     }
                 }
                 IsDirty = true;
