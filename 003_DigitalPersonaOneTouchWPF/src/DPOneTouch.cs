@@ -41,38 +41,38 @@ namespace DigitalPersonaOneTouchWPF
         {
             add
             {
-                OnFPReaderConnectedDelegate connected;
-                OnFPReaderConnectedDelegate comparand;
-                OnFPReaderConnectedDelegate OnFPReaderConnectedEvent = this.OnFPReaderConnectedEvent;
+                OnFPReaderConnectedDelegate snapshot;
+                OnFPReaderConnectedDelegate updated;
+                OnFPReaderConnectedDelegate current = this.OnFPReaderConnectedEvent;
                 // Lock-free subscribe. The combined delegate is stored only if the field still
                 // holds the snapshot it was built from. Otherwise CompareExchange returns the
                 // newer value and the loop retries with it, so concurrent subscribers never
                 // overwrite each other.
                 do
                 {
-                    connected = OnFPReaderConnectedEvent;
+                    snapshot = current;
                     // Delegate.Combine with a null value returns the current list unchanged.
                     // Adding the same handler twice makes it run twice per event.
-                    comparand = (OnFPReaderConnectedDelegate) Delegate.Combine(connected, value);
-                    OnFPReaderConnectedEvent = Interlocked.CompareExchange<OnFPReaderConnectedDelegate>(ref this.OnFPReaderConnectedEvent, comparand, connected);
+                    updated = (OnFPReaderConnectedDelegate) Delegate.Combine(snapshot, value);
+                    current = Interlocked.CompareExchange<OnFPReaderConnectedDelegate>(ref this.OnFPReaderConnectedEvent, updated, snapshot);
                 }
-                while ((object) OnFPReaderConnectedEvent != (object) connected);
+                while ((object) current != (object) snapshot);
             }
             remove
             {
-                OnFPReaderConnectedDelegate connected;
-                OnFPReaderConnectedDelegate comparand;
-                OnFPReaderConnectedDelegate OnFPReaderConnectedEvent = this.OnFPReaderConnectedEvent;
+                OnFPReaderConnectedDelegate snapshot;
+                OnFPReaderConnectedDelegate updated;
+                OnFPReaderConnectedDelegate current = this.OnFPReaderConnectedEvent;
                 do
                 {
-                    connected = OnFPReaderConnectedEvent;
+                    snapshot = current;
                     // Delegate.Remove drops the last matching occurrence. It leaves the list
                     // unchanged if the handler is absent and yields null when the last handler
                     // goes.
-                    comparand = (OnFPReaderConnectedDelegate) Delegate.Remove(connected, value);
-                    OnFPReaderConnectedEvent = Interlocked.CompareExchange<OnFPReaderConnectedDelegate>(ref this.OnFPReaderConnectedEvent, comparand, connected);
+                    updated = (OnFPReaderConnectedDelegate) Delegate.Remove(snapshot, value);
+                    current = Interlocked.CompareExchange<OnFPReaderConnectedDelegate>(ref this.OnFPReaderConnectedEvent, updated, snapshot);
                 }
-                while ((object) OnFPReaderConnectedEvent != (object) connected);
+                while ((object) current != (object) snapshot);
             }
         }
 
@@ -83,29 +83,29 @@ namespace DigitalPersonaOneTouchWPF
         {
             add
             {
-                OnFPReaderDisconnectedDelegate disconnected;
-                OnFPReaderDisconnectedDelegate comparand;
-                OnFPReaderDisconnectedDelegate onFPReaderDisconnectedEvent = this.OnFPReaderDisconnectedEvent;
+                OnFPReaderDisconnectedDelegate snapshot;
+                OnFPReaderDisconnectedDelegate updated;
+                OnFPReaderDisconnectedDelegate current = this.OnFPReaderDisconnectedEvent;
                 do
                 {
-                    disconnected = onFPReaderDisconnectedEvent;
-                    comparand = (OnFPReaderDisconnectedDelegate) Delegate.Combine(disconnected, value);
-                    onFPReaderDisconnectedEvent = Interlocked.CompareExchange<OnFPReaderDisconnectedDelegate>(ref this.OnFPReaderDisconnectedEvent, comparand, disconnected);
+                    snapshot = current;
+                    updated = (OnFPReaderDisconnectedDelegate) Delegate.Combine(snapshot, value);
+                    current = Interlocked.CompareExchange<OnFPReaderDisconnectedDelegate>(ref this.OnFPReaderDisconnectedEvent, updated, snapshot);
                 }
-                while ((object) onFPReaderDisconnectedEvent != (object) disconnected);
+                while ((object) current != (object) snapshot);
             }
             remove
             {
-                OnFPReaderDisconnectedDelegate disconnected;
-                OnFPReaderDisconnectedDelegate comparand;
-                OnFPReaderDisconnectedDelegate onFPReaderDisconnectedEvent = this.OnFPReaderDisconnectedEvent;
+                OnFPReaderDisconnectedDelegate snapshot;
+                OnFPReaderDisconnectedDelegate updated;
+                OnFPReaderDisconnectedDelegate current = this.OnFPReaderDisconnectedEvent;
                 do
                 {
-                    disconnected = onFPReaderDisconnectedEvent;
-                    comparand = (OnFPReaderDisconnectedDelegate) Delegate.Remove(disconnected, value);
-                    onFPReaderDisconnectedEvent = Interlocked.CompareExchange<OnFPReaderDisconnectedDelegate>(ref this.OnFPReaderDisconnectedEvent, comparand, disconnected);
+                    snapshot = current;
+                    updated = (OnFPReaderDisconnectedDelegate) Delegate.Remove(snapshot, value);
+                    current = Interlocked.CompareExchange<OnFPReaderDisconnectedDelegate>(ref this.OnFPReaderDisconnectedEvent, updated, snapshot);
                 }
-                while ((object) onFPReaderDisconnectedEvent != (object) disconnected);
+                while ((object) current != (object) snapshot);
             }
         }
 
@@ -116,29 +116,29 @@ namespace DigitalPersonaOneTouchWPF
         {
             add
             {
-                OnFPCompleteDelegate onComplete;
-                OnFPCompleteDelegate comparand;
-                OnFPCompleteDelegate OnFPCompleteEvent = this.OnFPCompleteEvent;
+                OnFPCompleteDelegate snapshot;
+                OnFPCompleteDelegate updated;
+                OnFPCompleteDelegate current = this.OnFPCompleteEvent;
                 do
                 {
-                    onComplete = OnFPCompleteEvent;
-                    comparand = (OnFPCompleteDelegate) Delegate.Combine(onComplete, value);
-                    OnFPCompleteEvent = Interlocked.CompareExchange<OnFPCompleteDelegate>(ref this.OnFPCompleteEvent, comparand, onComplete);
+                    snapshot = current;
+                    updated = (OnFPCompleteDelegate) Delegate.Combine(snapshot, value);
+                    current = Interlocked.CompareExchange<OnFPCompleteDelegate>(ref this.OnFPCompleteEvent, updated, snapshot);
                 }
-                while ((object) OnFPCompleteEvent != (object) onComplete);
+                while ((object) current != (object) snapshot);
             }
             remove
             {
-                OnFPCompleteDelegate onComplete;
-                OnFPCompleteDelegate comparand;
-                OnFPCompleteDelegate OnFPCompleteEvent = this.OnFPCompleteEvent;
+                OnFPCompleteDelegate snapshot;
+                OnFPCompleteDelegate updated;
+                OnFPCompleteDelegate current = this.OnFPCompleteEvent;
                 do
                 {
-                    onComplete = OnFPCompleteEvent;
-                    comparand = (OnFPCompleteDelegate) Delegate.Remove(onComplete, value);
-                    OnFPCompleteEvent = Interlocked.CompareExchange<OnFPCompleteDelegate>(ref this.OnFPCompleteEvent, comparand, onComplete);
+                    snapshot = current;
+                    updated = (OnFPCompleteDelegate) Delegate.Remove(snapshot, value);
+                    current = Interlocked.CompareExchange<OnFPCompleteDelegate>(ref this.OnFPCompleteEvent, updated, snapshot);
                 }
-                while ((object) OnFPCompleteEvent != (object) onComplete);
+                while ((object) current != (object) snapshot);
             }
         }
 
@@ -149,29 +149,29 @@ namespace DigitalPersonaOneTouchWPF
         {
             add
             {
-                OnFPFingerGoneDelegate goned;
-                OnFPFingerGoneDelegate comparand;
-                OnFPFingerGoneDelegate OnFPFingerGoneEvent = this.OnFPFingerGoneEvent;
+                OnFPFingerGoneDelegate snapshot;
+                OnFPFingerGoneDelegate updated;
+                OnFPFingerGoneDelegate current = this.OnFPFingerGoneEvent;
                 do
                 {
-                    goned = OnFPFingerGoneEvent;
-                    comparand = (OnFPFingerGoneDelegate) Delegate.Combine(goned, value);
-                    OnFPFingerGoneEvent = Interlocked.CompareExchange<OnFPFingerGoneDelegate>(ref this.OnFPFingerGoneEvent, comparand, goned);
+                    snapshot = current;
+                    updated = (OnFPFingerGoneDelegate) Delegate.Combine(snapshot, value);
+                    current = Interlocked.CompareExchange<OnFPFingerGoneDelegate>(ref this.OnFPFingerGoneEvent, updated, snapshot);
                 }
-                while ((object) OnFPFingerGoneEvent != (object) goned);
+                while ((object) current != (object) snapshot);
             }
             remove
             {
-                OnFPFingerGoneDelegate goned;
-                OnFPFingerGoneDelegate comparand;
-                OnFPFingerGoneDelegate OnFPFingerGoneEvent = this.OnFPFingerGoneEvent;
+                OnFPFingerGoneDelegate snapshot;
+                OnFPFingerGoneDelegate updated;
+                OnFPFingerGoneDelegate current = this.OnFPFingerGoneEvent;
                 do
                 {
-                    goned = OnFPFingerGoneEvent;
-                    comparand = (OnFPFingerGoneDelegate) Delegate.Remove(goned, value);
-                    OnFPFingerGoneEvent = Interlocked.CompareExchange<OnFPFingerGoneDelegate>(ref this.OnFPFingerGoneEvent, comparand, goned);
+                    snapshot = current;
+                    updated = (OnFPFingerGoneDelegate) Delegate.Remove(snapshot, value);
+                    current = Interlocked.CompareExchange<OnFPFingerGoneDelegate>(ref this.OnFPFingerGoneEvent, updated, snapshot);
                 }
-                while ((object) OnFPFingerGoneEvent != (object) goned);
+                while ((object) current != (object) snapshot);
             }
         }
 
@@ -182,29 +182,29 @@ namespace DigitalPersonaOneTouchWPF
         {
             add
             {
-                OnFPFingerTouchDelegate touched;
-                OnFPFingerTouchDelegate comparand;
-                OnFPFingerTouchDelegate OnFPFingerTouchEvent = this.OnFPFingerTouchEvent;
+                OnFPFingerTouchDelegate snapshot;
+                OnFPFingerTouchDelegate updated;
+                OnFPFingerTouchDelegate current = this.OnFPFingerTouchEvent;
                 do
                 {
-                    touched = OnFPFingerTouchEvent;
-                    comparand = (OnFPFingerTouchDelegate) Delegate.Combine(touched, value);
-                    OnFPFingerTouchEvent = Interlocked.CompareExchange<OnFPFingerTouchDelegate>(ref this.OnFPFingerTouchEvent, comparand, touched);
+                    snapshot = current;
+                    updated = (OnFPFingerTouchDelegate) Delegate.Combine(snapshot, value);
+                    current = Interlocked.CompareExchange<OnFPFingerTouchDelegate>(ref this.OnFPFingerTouchEvent, updated, snapshot);
                 }
-                while ((object) OnFPFingerTouchEvent != (object) touched);
+                while ((object) current != (object) snapshot);
             }
             remove
             {
-                OnFPFingerTouchDelegate touched;
-                OnFPFingerTouchDelegate comparand;
-                OnFPFingerTouchDelegate OnFPFingerTouchEvent = this.OnFPFingerTouchEvent;
+                OnFPFingerTouchDelegate snapshot;
+                OnFPFingerTouchDelegate updated;
+                OnFPFingerTouchDelegate current = this.OnFPFingerTouchEvent;
                 do
                 {
-                    touched = OnFPFingerTouchEvent;
-                    comparand = (OnFPFingerTouchDelegate) Delegate.Remove(touched, value);
-                    OnFPFingerTouchEvent = Interlocked.CompareExchange<OnFPFingerTouchDelegate>(ref this.OnFPFingerTouchEvent, comparand, touched);
+                    snapshot = current;
+                    updated = (OnFPFingerTouchDelegate) Delegate.Remove(snapshot, value);
+                    current = Interlocked.CompareExchange<OnFPFingerTouchDelegate>(ref this.OnFPFingerTouchEvent, updated, snapshot);
                 }
-                while ((object) OnFPFingerTouchEvent != (object) touched);
+                while ((object) current != (object) snapshot);
             }
         }
 
@@ -215,29 +215,29 @@ namespace DigitalPersonaOneTouchWPF
         {
             add
             {
-                OnFPSampleQualityDelegate quality;
-                OnFPSampleQualityDelegate comparand;
-                OnFPSampleQualityDelegate OnFPSampleQualityEvent = this.OnFPSampleQualityEvent;
+                OnFPSampleQualityDelegate snapshot;
+                OnFPSampleQualityDelegate updated;
+                OnFPSampleQualityDelegate current = this.OnFPSampleQualityEvent;
                 do
                 {
-                    quality = OnFPSampleQualityEvent;
-                    comparand = (OnFPSampleQualityDelegate) Delegate.Combine(quality, value);
-                    OnFPSampleQualityEvent = Interlocked.CompareExchange<OnFPSampleQualityDelegate>(ref this.OnFPSampleQualityEvent, comparand, quality);
+                    snapshot = current;
+                    updated = (OnFPSampleQualityDelegate) Delegate.Combine(snapshot, value);
+                    current = Interlocked.CompareExchange<OnFPSampleQualityDelegate>(ref this.OnFPSampleQualityEvent, updated, snapshot);
                 }
-                while ((object) OnFPSampleQualityEvent != (object) quality);
+                while ((object) current != (object) snapshot);
             }
             remove
             {
-                OnFPSampleQualityDelegate quality;
-                OnFPSampleQualityDelegate comparand;
-                OnFPSampleQualityDelegate OnFPSampleQualityEvent = this.OnFPSampleQualityEvent;
+                OnFPSampleQualityDelegate snapshot;
+                OnFPSampleQualityDelegate updated;
+                OnFPSampleQualityDelegate current = this.OnFPSampleQualityEvent;
                 do
                 {
-                    quality = OnFPSampleQualityEvent;
-                    comparand = (OnFPSampleQualityDelegate) Delegate.Remove(quality, value);
-                    OnFPSampleQualityEvent = Interlocked.CompareExchange<OnFPSampleQualityDelegate>(ref this.OnFPSampleQualityEvent, comparand, quality);
+                    snapshot = current;
+                    updated = (OnFPSampleQualityDelegate) Delegate.Remove(snapshot, value);
+                    current = Interlocked.CompareExchange<OnFPSampleQualityDelegate>(ref this.OnFPSampleQualityEvent, updated, snapshot);
                 }
-                while ((object) OnFPSampleQualityEvent != (object) quality);
+                while ((object) current != (object) snapshot);
             }
         }
 
