@@ -253,7 +253,7 @@ namespace DigitalPersonaOneTouchWPF
                 // later on the dispatcher thread, in subscription order. The sample is handed over
                 // by reference rather than read here. The sender is a fresh object, not this
                 // control, so handlers cannot use it to identify the source.
-                Application.Current.Dispatcher.BeginInvoke((Delegate) this.OnFPCompleteEvent, new object[] { new object(), new CaptureEventsArgs(cap, serial, sample) });
+                Application.Current.Dispatcher.BeginInvoke(this.OnFPCompleteEvent, new object[] { new object(), new CaptureEventsArgs(cap, serial, sample) });
             }
         }
 
@@ -264,7 +264,7 @@ namespace DigitalPersonaOneTouchWPF
         {
             if (this.OnFPFingerGoneEvent != null)
             {
-                Application.Current.Dispatcher.BeginInvoke((Delegate) this.OnFPFingerGoneEvent, new object[] { new object(), new CaptureEventsArgs(cap, serial) });
+                Application.Current.Dispatcher.BeginInvoke(this.OnFPFingerGoneEvent, new object[] { new object(), new CaptureEventsArgs(cap, serial) });
             }
         }
 
@@ -275,7 +275,7 @@ namespace DigitalPersonaOneTouchWPF
         {
             if (this.OnFPFingerTouchEvent != null)
             {
-                Application.Current.Dispatcher.BeginInvoke((Delegate) this.OnFPFingerTouchEvent, new object[] { new object(), new CaptureEventsArgs(cap, serial) });
+                Application.Current.Dispatcher.BeginInvoke(this.OnFPFingerTouchEvent, new object[] { new object(), new CaptureEventsArgs(cap, serial) });
             }
         }
 
@@ -286,7 +286,7 @@ namespace DigitalPersonaOneTouchWPF
         {
             if (this.OnFPReaderConnectedEvent != null)
             {
-                Application.Current.Dispatcher.BeginInvoke((Delegate) this.OnFPReaderConnectedEvent, new object[] { new object(), new CaptureEventsArgs(cap, serial) });
+                Application.Current.Dispatcher.BeginInvoke(this.OnFPReaderConnectedEvent, new object[] { new object(), new CaptureEventsArgs(cap, serial) });
             }
         }
 
@@ -297,7 +297,7 @@ namespace DigitalPersonaOneTouchWPF
         {
             if (this.OnFPReaderDisconnectedEvent != null)
             {
-                Application.Current.Dispatcher.BeginInvoke((Delegate) this.OnFPReaderDisconnectedEvent, new object[] { new object(), new CaptureEventsArgs(cap, serial) });
+                Application.Current.Dispatcher.BeginInvoke(this.OnFPReaderDisconnectedEvent, new object[] { new object(), new CaptureEventsArgs(cap, serial) });
             }
         }
 
@@ -308,7 +308,7 @@ namespace DigitalPersonaOneTouchWPF
         {
             if (this.OnFPSampleQualityEvent != null)
             {
-                Application.Current.Dispatcher.BeginInvoke((Delegate) this.OnFPSampleQualityEvent, new object[] { new object(), new CaptureEventsArgs(cap, serial, feedback) });
+                Application.Current.Dispatcher.BeginInvoke(this.OnFPSampleQualityEvent, new object[] { new object(), new CaptureEventsArgs(cap, serial, feedback) });
             }
         }
 
