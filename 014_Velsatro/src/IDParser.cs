@@ -163,7 +163,7 @@ namespace Velsatro
                     sTrack1 = ("%" + sTrack1);
                 }
 
-                string temp = "";
+                string names = "";
                 // State is the two characters right after the leading '%'.
                 state = sTrack1.Substring(1, 2);
                 char[] delim;
@@ -185,7 +185,7 @@ namespace Velsatro
                             if (split[i].Length > 13)
                             {
                                 city = split[i].Substring(0, 13);
-                                temp = split[i].Substring(13);
+                                names = split[i].Substring(13);
                                 change = true;
                             }
                             else
@@ -203,7 +203,7 @@ namespace Velsatro
                             }
                             else
                             {
-                                temp = split[i];
+                                names = split[i];
                             }
                             break;
                         case 2:
@@ -218,7 +218,7 @@ namespace Velsatro
                 delim = new Char[] { '$' };
                 // Name parts come in last$first$middle order; missing parts leave the earlier
                 // values unchanged.
-                split = temp.Split(delim);
+                split = names.Split(delim);
 
                 for (int i = 0; i < split.Length; i++)
                 {
@@ -248,7 +248,7 @@ namespace Velsatro
                     sTrack2 = (";" + sTrack2);
                 }
 
-                string temp;
+                string expiry;
                 char[] delim;
                 string[] split;
 
@@ -276,7 +276,7 @@ namespace Velsatro
                             }
                             break;
                         case 1:
-                            temp = split[i].Substring(0, 4);
+                            expiry = split[i].Substring(0, 4);
                             // Birth date is yyyyMMdd starting four characters in; an invalid date
                             // throws and leaves birth and expiry unchanged.
                             birth = DateTime.SpecifyKind(new DateTime(
@@ -289,9 +289,9 @@ namespace Velsatro
                             // falls on the birthday, or on 28 February when the birthday is
                             // 29 February and the expiry year is not a leap year.
                             expires = DateTime.SpecifyKind(new DateTime(
-                                    Convert.ToInt16("20" + temp.Substring(0, 2)),
+                                    Convert.ToInt16("20" + expiry.Substring(0, 2)),
                                     birth.Month,
-                                    Math.Min(birth.Day, DateTime.DaysInMonth(Convert.ToInt16("20" + temp.Substring(0, 2)), birth.Month))), DateTimeKind.Local);
+                                    Math.Min(birth.Day, DateTime.DaysInMonth(Convert.ToInt16("20" + expiry.Substring(0, 2)), birth.Month))), DateTimeKind.Local);
                             break;
                     }
                 }
