@@ -946,7 +946,7 @@ namespace Velsatro.Data
         {
             #region code
 
-            object myobject = null;
+            object scalar = null;
             thisCommand.CommandText = sqlQuery;
 
             try
@@ -966,7 +966,7 @@ namespace Velsatro.Data
                             thisConnection.Open();
                         }
 
-                        myobject = thisCommand.ExecuteScalar();
+                        scalar = thisCommand.ExecuteScalar();
                     }
                     catch (SqlException ex)
                     {
@@ -996,7 +996,7 @@ namespace Velsatro.Data
 
             thisCommand.CommandText = string.Empty;
 
-            return (myobject != null && myobject != DBNull.Value) ? myobject : null;
+            return (scalar != null && scalar != DBNull.Value) ? scalar : null;
 
             #endregion
         }

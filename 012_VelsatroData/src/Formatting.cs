@@ -25,21 +25,21 @@ namespace Velsatro.Data
             else if (value is Guid[])
             {
                 //If the data type is a Guid[], return a string
-                string sTmp = string.Empty;
+                string idList = string.Empty;
 
                 // An empty array gives "()".
                 if (((Guid[])value).Length > 0)
                 {
-                    foreach (Guid tmp in (Guid[])value)
+                    foreach (Guid id in (Guid[])value)
                     {
-                        if (sTmp == string.Empty)
-                            sTmp = string.Format("'{0}'", tmp.ToString("B"));
+                        if (idList == string.Empty)
+                            idList = string.Format("'{0}'", id.ToString("B"));
                         else
-                            sTmp += string.Format(", '{0}'", tmp.ToString("B"));
+                            idList += string.Format(", '{0}'", id.ToString("B"));
                     }
                 }
 
-                return string.Format("({0})", sTmp);
+                return string.Format("({0})", idList);
             }
             #endregion
 
@@ -155,20 +155,20 @@ namespace Velsatro.Data
         public static string GetSqlString(Guid[] ids)
         {
             //If the data type is a Guid[], return a string
-            string sTmp = string.Empty;
+            string idList = string.Empty;
 
             if (ids == null || ids.Length == 0)
-                return sTmp;
+                return idList;
 
-            foreach (Guid tmp in ids)
+            foreach (Guid id in ids)
             {
-                if (sTmp == string.Empty)
-                    sTmp = string.Format("('{0}')", tmp.ToString("B"));
+                if (idList == string.Empty)
+                    idList = string.Format("('{0}')", id.ToString("B"));
                 else
-                    sTmp += string.Format(",('{0}')", tmp.ToString("B"));
+                    idList += string.Format(",('{0}')", id.ToString("B"));
             }
 
-            return string.Format("DECLARE @tbl GuidArray; INSERT INTO @tbl (g) VALUES {0};", sTmp);
+            return string.Format("DECLARE @tbl GuidArray; INSERT INTO @tbl (g) VALUES {0};", idList);
         }
         #endregion
 
