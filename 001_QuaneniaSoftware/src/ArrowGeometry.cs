@@ -24,42 +24,42 @@ internal class ArrowGeometry : GeometryBase
         {
             case AnchorPosition.Top:
                 pf.StartPoint = new Point(bounds.Left + bounds.Width / 2, bounds.Top);
-                pf.Segments.Add(new LineSegment(new Point(bounds.Right, bounds.Top + (Double)0.4 * bounds.Height), true));
-                pf.Segments.Add(new LineSegment(new Point(bounds.Right - (bounds.Width / 4), bounds.Top + (Double)0.4 * bounds.Height), true));
+                pf.Segments.Add(new LineSegment(new Point(bounds.Right, bounds.Top + 0.4 * bounds.Height), true));
+                pf.Segments.Add(new LineSegment(new Point(bounds.Right - (bounds.Width / 4), bounds.Top + 0.4 * bounds.Height), true));
                 pf.Segments.Add(new LineSegment(new Point(bounds.Right - (bounds.Width / 4), bounds.Bottom), true));
                 pf.Segments.Add(new LineSegment(new Point(bounds.Left + (bounds.Width / 4), bounds.Bottom), true));
-                pf.Segments.Add(new LineSegment(new Point(bounds.Left + (bounds.Width / 4), bounds.Top + (Double)0.4 * bounds.Height), true));
-                pf.Segments.Add(new LineSegment(new Point(bounds.Left, bounds.Top + (Double)0.4 * bounds.Height), true));
+                pf.Segments.Add(new LineSegment(new Point(bounds.Left + (bounds.Width / 4), bounds.Top + 0.4 * bounds.Height), true));
+                pf.Segments.Add(new LineSegment(new Point(bounds.Left, bounds.Top + 0.4 * bounds.Height), true));
                 pf.Segments.Add(new LineSegment(pf.StartPoint, true));
                 break;
             case AnchorPosition.Left:
                 pf.StartPoint = new Point(bounds.Left, bounds.Top + (bounds.Height / 2));
-                pf.Segments.Add(new LineSegment(new Point(bounds.Left + (Double)0.4 * bounds.Width, bounds.Top), true));
-                pf.Segments.Add(new LineSegment(new Point(bounds.Left + (Double)0.4 * bounds.Width, bounds.Top + (bounds.Height / 4)), true));
+                pf.Segments.Add(new LineSegment(new Point(bounds.Left + 0.4 * bounds.Width, bounds.Top), true));
+                pf.Segments.Add(new LineSegment(new Point(bounds.Left + 0.4 * bounds.Width, bounds.Top + (bounds.Height / 4)), true));
                 pf.Segments.Add(new LineSegment(new Point(bounds.Right, bounds.Top + (bounds.Height / 4)), true));
                 pf.Segments.Add(new LineSegment(new Point(bounds.Right, bounds.Bottom - (bounds.Height / 4)), true));
-                pf.Segments.Add(new LineSegment(new Point(bounds.Left + (Double)0.4 * bounds.Width, bounds.Bottom - (bounds.Height / 4)), true));
-                pf.Segments.Add(new LineSegment(new Point(bounds.Left + (Double)0.4 * bounds.Width, bounds.Bottom), true));
+                pf.Segments.Add(new LineSegment(new Point(bounds.Left + 0.4 * bounds.Width, bounds.Bottom - (bounds.Height / 4)), true));
+                pf.Segments.Add(new LineSegment(new Point(bounds.Left + 0.4 * bounds.Width, bounds.Bottom), true));
                 pf.Segments.Add(new LineSegment(pf.StartPoint, true));
                 break;
             case AnchorPosition.Right:
                 pf.StartPoint = new Point(bounds.Right, bounds.Top + (bounds.Height / 2));
-                pf.Segments.Add(new LineSegment(new Point(bounds.Right - (Double)0.4 * bounds.Width, bounds.Top), true));
-                pf.Segments.Add(new LineSegment(new Point(bounds.Right - (Double)0.4 * bounds.Width, bounds.Top + (bounds.Height / 4)), true));
+                pf.Segments.Add(new LineSegment(new Point(bounds.Right - 0.4 * bounds.Width, bounds.Top), true));
+                pf.Segments.Add(new LineSegment(new Point(bounds.Right - 0.4 * bounds.Width, bounds.Top + (bounds.Height / 4)), true));
                 pf.Segments.Add(new LineSegment(new Point(bounds.Left, bounds.Top + (bounds.Height / 4)), true));
                 pf.Segments.Add(new LineSegment(new Point(bounds.Left, bounds.Bottom - (bounds.Height / 4)), true));
-                pf.Segments.Add(new LineSegment(new Point(bounds.Right - (Double)0.4 * bounds.Width, bounds.Bottom - (bounds.Height / 4)), true));
-                pf.Segments.Add(new LineSegment(new Point(bounds.Right - (Double)0.4 * bounds.Width, bounds.Bottom), true));
+                pf.Segments.Add(new LineSegment(new Point(bounds.Right - 0.4 * bounds.Width, bounds.Bottom - (bounds.Height / 4)), true));
+                pf.Segments.Add(new LineSegment(new Point(bounds.Right - 0.4 * bounds.Width, bounds.Bottom), true));
                 pf.Segments.Add(new LineSegment(pf.StartPoint, true));
                 break;
             case AnchorPosition.Bottom:
                 pf.StartPoint = new Point(bounds.Left + bounds.Width / 2, bounds.Bottom);
-                pf.Segments.Add(new LineSegment(new Point(bounds.Left, bounds.Bottom - (Double)0.4 * bounds.Height), true));
-                pf.Segments.Add(new LineSegment(new Point(bounds.Left + (bounds.Width / 4), bounds.Bottom - (Double)0.4 * bounds.Height), true));
+                pf.Segments.Add(new LineSegment(new Point(bounds.Left, bounds.Bottom - 0.4 * bounds.Height), true));
+                pf.Segments.Add(new LineSegment(new Point(bounds.Left + (bounds.Width / 4), bounds.Bottom - 0.4 * bounds.Height), true));
                 pf.Segments.Add(new LineSegment(new Point(bounds.Left + (bounds.Width / 4), bounds.Top), true));
                 pf.Segments.Add(new LineSegment(new Point(bounds.Right - (bounds.Width / 4), bounds.Top), true));
-                pf.Segments.Add(new LineSegment(new Point(bounds.Right - (bounds.Width / 4), bounds.Bottom - (Double)0.4 * bounds.Height), true));
-                pf.Segments.Add(new LineSegment(new Point(bounds.Right, bounds.Bottom - (Double)0.4 * bounds.Height), true));
+                pf.Segments.Add(new LineSegment(new Point(bounds.Right - (bounds.Width / 4), bounds.Bottom - 0.4 * bounds.Height), true));
+                pf.Segments.Add(new LineSegment(new Point(bounds.Right, bounds.Bottom - 0.4 * bounds.Height), true));
                 pf.Segments.Add(new LineSegment(pf.StartPoint, true));
                 break;
             default:
