@@ -175,7 +175,7 @@ namespace QuaneniaSoftware.Windows.Controls.Gauge.Primitives {
 						Rect textRect = Rect.Empty;
 
 						// Calculate the offset
-						var tickOffset = (double)this.ScaleOffset.GetPixels(Radius);
+						var tickOffset = this.ScaleOffset.GetPixels(Radius);
 
 						#region Calculate Text Point
 
