@@ -95,8 +95,6 @@ namespace Velsatro.StorageCommander.UserControls
             try
             {
                 DPFP.Verification.Verification Verificator = new DPFP.Verification.Verification();
-                // ffs is never used.
-                DPFP.FeatureSet ffs = new DPFP.FeatureSet();
                 DPFP.FeatureSet fsc = ExtractFeatures(sample, DPFP.Processing.DataPurpose.Verification);
                 if (fsc != null)
                 {
