@@ -59,10 +59,10 @@ namespace Velsatro.StorageCommander.UserControls
             // leaves Value alone.
             UpDownNumber This = (UpDownNumber)d;
             short currentValue = (short)This.GetValue(ValueProperty);
-            short newval = (short)e.NewValue;
-            if (currentValue > newval)
+            short newmax = (short)e.NewValue;
+            if (currentValue > newmax)
             {
-                This.SetValue(ValueProperty, newval);
+                This.SetValue(ValueProperty, newmax);
             }
         }
         public short MaxValue
