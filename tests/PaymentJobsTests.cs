@@ -292,6 +292,10 @@ namespace StorageCommander.Tests
             Assert.Equal("411111...1111", el.m_creditCard.Account);
             Assert.False(string.IsNullOrEmpty(el.PayerIdentifier));
 
+            // A void asked of the terminal's object is refused, not left at the sale's approval.
+            el.VoidTransactionRequest();
+            Assert.Equal(ResponseType.Error, el.m_Response);
+
             Elterel cancel = NewElterel(0M);
             cancel.TransId = el.TransId;
             cancel.VoidTransactionRequest();
