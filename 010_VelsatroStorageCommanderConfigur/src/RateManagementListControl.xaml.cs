@@ -311,8 +311,9 @@ namespace Velsatro.StorageCommander.ConfigurationManager
                         var names = MngtItems;
 
                         var list = names.ToList();
+                        list.Remove(itemToDelete);
                         // Items that were never saved are only dropped locally. For saved items
-                        // the service call gets the list before the item is removed.
+                        // the service call gets the list without the item.
                         if (itemToDelete.RateManagementId != Guid.Empty)
                         {
                             // Update location rate managment schedule.
@@ -323,9 +324,8 @@ namespace Velsatro.StorageCommander.ConfigurationManager
                                 return;
                             }
                         }
-                        // Removal runs only after a successful service call or for an unsaved
+                        // The list is shown only after a successful service call or for an unsaved
                         // item; a failed call returns first and keeps the item in the list.
-                        list.Remove(itemToDelete);
                         MngtItems = list.ToArray();
                     }
                 }
