@@ -37,6 +37,7 @@ namespace StorageCommander.Tests
                 Assert.Equal(new[] { "A101", "B102", "A103" }, Names(db, "t012_query"));
                 Assert.Equal("B102", db.GetFirstRow("SELECT name FROM t012_query WHERE id = 2")["name"]);
                 Assert.Null(db.GetDataTable("SELECT name FROM t012_query WHERE id = 9"));
+                Assert.DoesNotContain("Password=velsatro", db.ToString());
             }
         }
 

@@ -1441,7 +1441,9 @@ namespace Velsatro.Data
             return String.Format(
                 "DbData:\r\n\tDatabase Type: {0}\r\n\tDatabase Path: {1}\r\n\tDatabase: {2}\r\n\tUser Id: {3}\r\n\tPassword: {4}"
                 + "\r\n\tConnection String: {5}\r\nConnection Type: {6}", DatabaseEngine.ToString(), this.DataFolder,
-                this.DataFile, this.UserId, this.Password, this.thisConnectionString, this.drvr_or_prvdr.ToString());
+                this.DataFile, this.UserId, "********",
+                System.Text.RegularExpressions.Regex.Replace(this.thisConnectionString ?? "", "(?i)(password|pwd)=[^;]*", "$1=********"),
+                this.drvr_or_prvdr.ToString());
         }
 
         #endregion
