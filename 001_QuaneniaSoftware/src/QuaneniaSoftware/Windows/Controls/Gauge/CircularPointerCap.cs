@@ -369,7 +369,7 @@ namespace QuaneniaSoftware.Windows.Controls.Gauge
 								double scaleY = innerRect.Height / geometryBounds.Height;
 								
 								TransformGroup transformGroup = new TransformGroup();
-								transformGroup.Children.Add(new ScaleTransform(scaleX, scaleY, geometryBounds.Width / 2, geometryBounds.Height / 2));
+								transformGroup.Children.Add(new ScaleTransform(scaleX, scaleY, geometryBounds.Left + (geometryBounds.Width / 2), geometryBounds.Top + (geometryBounds.Height / 2)));
 								transformGroup.Children.Add(new TranslateTransform(translateX, translateY));
 								
 								drawingContext.PushTransform(transformGroup);
