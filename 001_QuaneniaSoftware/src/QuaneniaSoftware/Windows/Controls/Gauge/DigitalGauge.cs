@@ -343,8 +343,8 @@ namespace QuaneniaSoftware.Windows.Controls.Gauge {
       if (this.digitalLabel != null) {
         Thickness padding = this.CharacterPadding;
         Size measureSize = availableSize;
-        measureSize.Width -= (padding.Left + padding.Right);
-        measureSize.Height -= (padding.Top + padding.Bottom);
+        measureSize.Width = Math.Max(measureSize.Width - (padding.Left + padding.Right), 0);
+        measureSize.Height = Math.Max(measureSize.Height - (padding.Top + padding.Bottom), 0);
         this.digitalLabel.Measure(measureSize);
       }
       return base.MeasureOverride(availableSize);
