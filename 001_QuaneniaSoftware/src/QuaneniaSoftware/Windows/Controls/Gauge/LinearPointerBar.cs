@@ -396,9 +396,9 @@ namespace QuaneniaSoftware.Windows.Controls.Gauge {
 									ShadowHelper.DrawShadow(drawingContext, segmentGeometry, 2, 2);
 								drawingContext.DrawGeometry(this.Background, pen, segmentGeometry);
 
-								if (segmentX <= minX)
-									break;
 								segmentX -= pointerExtent + 2;
+								if (segmentX + pointerExtent <= minX)
+									break;
 							}
 						}
 						else {
@@ -416,9 +416,9 @@ namespace QuaneniaSoftware.Windows.Controls.Gauge {
 									ShadowHelper.DrawShadow(drawingContext, segmentGeometry, 2, 2);
 								drawingContext.DrawGeometry(this.Background, pen, segmentGeometry);
 
+								segmentX += pointerExtent + 2;
 								if (segmentX >= maxX)
 									break;
-								segmentX += pointerExtent + 2;
 							}
 						}
 					}
