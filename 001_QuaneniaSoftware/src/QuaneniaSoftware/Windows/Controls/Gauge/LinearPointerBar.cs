@@ -438,9 +438,9 @@ namespace QuaneniaSoftware.Windows.Controls.Gauge {
 									ShadowHelper.DrawShadow(drawingContext, segmentGeometry, 2, 2);
 								drawingContext.DrawGeometry(this.Background, pen, segmentGeometry);
 
+								segmentY += pointerExtent + 2;
 								if (segmentY >= maxY)
 									break;
-								segmentY += pointerExtent + 2;
 							}
 						}
 						else {
@@ -461,9 +461,9 @@ namespace QuaneniaSoftware.Windows.Controls.Gauge {
 									ShadowHelper.DrawShadow(drawingContext, segmentGeometry, 2, 2);
 								drawingContext.DrawGeometry(this.Background, pen, segmentGeometry);
 
-								if (segmentY <= minY)
-									break;
 								segmentY -= pointerExtent + 2;
+								if (segmentY + pointerExtent <= minY)
+									break;
 							}
 						}
 					}
