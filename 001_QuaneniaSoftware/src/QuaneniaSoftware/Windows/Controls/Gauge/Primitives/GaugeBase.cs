@@ -434,13 +434,15 @@ namespace QuaneniaSoftware.Windows.Controls.Gauge.Primitives {
 		public BitmapSource ToBitmap(double dpiX, double dpiY) {
 			// Measure the desired size
 			Size desiredSize	= this.MeasureCore(new Size(double.PositiveInfinity, double.PositiveInfinity));
-			if ((desiredSize.Width == 0) || (desiredSize.Height == 0))
+			int pixelWidth	= (int)(ActualWidth * dpiX / 96.0);
+			int pixelHeight	= (int)(ActualHeight * dpiY / 96.0);
+			if ((desiredSize.Width == 0) || (desiredSize.Height == 0) || (pixelWidth == 0) || (pixelHeight == 0))
 				return null;
 
 			// Create the rtb
 			RenderTargetBitmap renderTargetBitmap	= new RenderTargetBitmap(
-				(int)(ActualWidth * dpiX / 96.0),
-				(int)(ActualHeight * dpiY / 96.0),
+				pixelWidth,
+				pixelHeight,
 				dpiX,
 				dpiY,
 				PixelFormats.Pbgra32
