@@ -107,6 +107,7 @@ namespace QuaneniaSoftware.Windows.Controls.Gauge.Primitives {
 					renderFactor = (Math.Log(maximum, logarithmicBase) - Math.Log(minimum, logarithmicBase)) / end;
 					minimum = Math.Log(minimum, logarithmicBase);
 				}
+				maximum = Math.Log(maximum, logarithmicBase);
 			}
 
 			double result;
