@@ -117,9 +117,9 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                             tempChange = TransactionCart.TotalDue - (CashPaid + Payment.CheckBalance + Payment.CreditCardBalance + Payment.DebitCardBalance);
                         else
                             tempChange = 0;
-
-                        textChangeAmount.Text = tempChange.ToString("C");
                     }
+
+                    textChangeAmount.Text = tempChange.ToString("C");
                 }
                 else
                 {
