@@ -17,9 +17,6 @@ namespace Velsatro.StorageCommander.StorageCommanderV5 {
     public partial class MainWindow {
         private void buttonMove_Click(object sender, RoutedEventArgs e) {
             try {
-                // Clears the contact being edited, so the contact checks further down always find
-                // it null and no customer is passed to the move-in window.
-                contactCtrl.Contact = null;
                 if (unitsbysizeCtrl.SelectedUnit == null) {
                     App.MessageBoxShow("Please select a unit.");
                     return;
@@ -330,9 +327,6 @@ namespace Velsatro.StorageCommander.StorageCommanderV5 {
 
         private void buttonReserver_Click(object sender, RoutedEventArgs e) {
             try {
-                // As in the move-in handler, the contact is cleared first, so the contact checks
-                // below never pass a customer.
-                contactCtrl.Contact = null;
                 if (unitsbysizeCtrl.SelectedUnit == null) {
                     App.MessageBoxShow("Please select a unit.");
                     return;
