@@ -754,7 +754,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
         {
             SelectedFacility = ((_DescriptionListItem)comboPendingFacilities.SelectedItem).Identifier;
 
-            if (!_worker.IsBusy)
+            if (_worker != null && !_worker.IsBusy)
                 _worker.RunWorkerAsync();
 
             buttonRefresh.Click += new RoutedEventHandler(buttonRefresh_Click);
