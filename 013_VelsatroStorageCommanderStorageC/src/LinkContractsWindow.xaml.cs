@@ -67,8 +67,8 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
         #region Methods
         /// <summary>
         /// Points each chosen secondary contract at the primary contract's entity. Contracts are
-        /// fetched and saved one at a time, so an exception part way leaves earlier ones already
-        /// saved and keeps the window open.
+        /// fetched and saved one at a time, so an exception or a failed reply part way leaves
+        /// earlier ones already saved and keeps the window open.
         /// </summary>
         private void buttonOK_Click(object sender, RoutedEventArgs e)
         {
@@ -82,7 +82,13 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                     if (cts != null)
                     {
                         cts[0].EntityId = Contract.EntityId;
-                        _ = App.estClient.UpdateContract(cts[0], App.RegistrationAuthorization);
+                        ESTServices.Response_Contract response = App.estClient.UpdateContract(cts[0], App.RegistrationAuthorization);
+                        if (!response.Success)
+                        {
+                            App.WaitCursorChange(true);
+                            App.MessageBoxShow(response.ErrorDescription[0]);
+                            return;
+                        }
                     }
                 }
             }
