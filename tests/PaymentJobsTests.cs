@@ -270,6 +270,28 @@ namespace StorageCommander.Tests
             Assert.Equal(12.50M, sale.Amount);
         }
 
+        private static string FormValue(string form, string name)
+        {
+            foreach (string pair in form.Split('&'))
+                if (pair.StartsWith(name + "="))
+                    return Uri.UnescapeDataString(pair.Substring(name.Length + 1));
+            return null;
+        }
+
+        [Fact]
+        public void OpenEdgeFormKeepsAnAccountNameAndReturnUrlWhole()
+        {
+            OpenEdge ach = NewOpenEdge(10.00M, null);
+            ach.ChargeType = OpenEdge.EnumChargeType.ACH_DEBIT;
+            ach.m_checks.m_CompanyName = "Smith & Sons";
+            Assert.Equal("Smith & Sons", FormValue(ach.GetParameters(), "name_on_account"));
+
+            OpenEdge sale = NewOpenEdge(10.00M, null);
+            sale.ChargeType = OpenEdge.EnumChargeType.CREDIT_CARD_SALE;
+            sale.UrlAfterHostedPage = "https://pay.example.com/done?site=3&unit=12";
+            Assert.Equal("https://pay.example.com/done?site=3&unit=12", FormValue(sale.GetParameters(), "return_url"));
+        }
+
         // ---- Elterel (TransIT, PAX terminal, Transaction Express) ----
 
         private static Elterel NewElterel(decimal amount)

@@ -705,7 +705,7 @@ namespace Velsatro.Financial.Processing
             //NOT USED BY HOSTED PAGE OPENEDGE API, BUT is REQUIRED FOR TOKEN VAULT, AND WHEN VOIDING ON PAY GATEWAY SIDE
             //--v--
             if (!string.IsNullOrEmpty(Merchant))//not used by hosted page openedge sample code but is required for token vault
-                sParameters += "account_token=" + Merchant;
+                sParameters += "account_token=" + Uri.EscapeDataString(Merchant);
             sParameters += "&transaction_type=" + GetEnumTransactionTypeString(GetTransactionType(ChargeType));
             sParameters += "&charge_type=" + GetEnumChargeTypeString(ChargeType);
             // Voids are sent without duplicate check, payer data and protocol fields, because the
@@ -743,16 +743,16 @@ namespace Velsatro.Financial.Processing
                         if (string.IsNullOrEmpty(m_checks.m_CompanyName) && string.IsNullOrEmpty(m_checks.m_FirstName) && string.IsNullOrEmpty(m_checks.m_LastName))
                             sParameters += "&name_on_account=Unknown";
                         else if (!(string.IsNullOrEmpty(m_checks.m_CompanyName)))
-                            sParameters += "&name_on_account=" + m_checks.m_CompanyName.Trim();
+                            sParameters += "&name_on_account=" + Uri.EscapeDataString(m_checks.m_CompanyName.Trim());
                         else
-                            sParameters += "&name_on_account=" + (m_checks.m_FirstName + " " + m_checks.m_LastName).Trim();
+                            sParameters += "&name_on_account=" + Uri.EscapeDataString((m_checks.m_FirstName + " " + m_checks.m_LastName).Trim());
                         // The account type and class enums are sent as their numeric values.
                         sParameters += "&account_type=" + System.Convert.ToInt16(m_checks.m_AccountType).ToString();
                         sParameters += "&account_class=" + System.Convert.ToInt16(m_checks.m_AccountClass).ToString();
                         if (!string.IsNullOrEmpty(m_checks.m_AccountNumber))
-                            sParameters += "&account_number=" + m_checks.m_AccountNumber;
+                            sParameters += "&account_number=" + Uri.EscapeDataString(m_checks.m_AccountNumber);
                         if (!string.IsNullOrEmpty(m_checks.m_RoutingNumber))
-                            sParameters += "&routing_number=" + m_checks.m_RoutingNumber;
+                            sParameters += "&routing_number=" + Uri.EscapeDataString(m_checks.m_RoutingNumber);
                     }
                     //--v--
                     //ACH is always sent as a keyed transaction
@@ -765,17 +765,17 @@ namespace Velsatro.Financial.Processing
                 // when exactly four are held.
                 if (!string.IsNullOrEmpty(this.PayerIdentifier))//then we are re-requesting a transaction via a vault_token
                 {
-                    sParameters += "&payer_identifier=" + this.PayerIdentifier;
+                    sParameters += "&payer_identifier=" + Uri.EscapeDataString(this.PayerIdentifier);
                     //The digits are sent as "span" but returned as "bin" from within the post back from hosted page.
                     if (!string.IsNullOrEmpty(this.SecurePrimaryAccountNumber) && this.SecurePrimaryAccountNumber.Length == 4)
-                        sParameters += "&span=" + this.SecurePrimaryAccountNumber;
+                        sParameters += "&span=" + Uri.EscapeDataString(this.SecurePrimaryAccountNumber);
                 }
                 else
                 {
                     if (DoesChargeTypeUseHostedPage())
                     {
                         if (!(string.IsNullOrEmpty(UrlAfterHostedPage)))
-                            sParameters += "&return_url=" + UrlAfterHostedPage;
+                            sParameters += "&return_url=" + Uri.EscapeDataString(UrlAfterHostedPage);
 
                         //Keyed: use keyed mode ONLY when entering the credit card manually.
                         //Swiped: use swiped mode ONLY when using a MSR for swiping the credit card (magnetic strip).
@@ -845,9 +845,8 @@ namespace Velsatro.Financial.Processing
             }
 
             sParameters += "&full_detail_flag=true";
-            // Only spaces are escaped. Other reserved characters in the values, such as '&', '=',
-            // '#' or ';', are sent as they are, so a value containing '&' or '=' splits into extra
-            // parameters.
+            // The values taken from the account, payer and return URL are escaped where they are
+            // added; the fixed values above are sent as they are, with only spaces escaped here.
             sParameters = sParameters.Replace(" ", "%20");//Proper URL encoding to escape the parameters defined above
             Log("Request...");
             Parameters = sParameters;
