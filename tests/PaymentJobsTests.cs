@@ -270,6 +270,17 @@ namespace StorageCommander.Tests
             Assert.Equal(12.50M, sale.Amount);
         }
 
+        [Fact]
+        public void OpenEdgeXWebAliasForACardBilledToACornerAddress()
+        {
+            OpenEdge oe = NewOpenEdge(0M, null);
+            Keyed(oe.m_creditCard, Mastercard);
+            oe.m_creditCard.Address = "Main St & 5th Ave";
+            oe.GenerateToken("XWEB1", "TERM1", "AUTHKEY");
+            Assert.Equal(ResponseType.Approved, oe.m_Response);
+            Assert.False(string.IsNullOrEmpty(oe.PayerIdentifier));
+        }
+
         private static string FormValue(string form, string name)
         {
             foreach (string pair in form.Split('&'))

@@ -1008,7 +1008,7 @@ namespace Velsatro.Financial.Processing
         /// Creates a reusable card alias through an XML request and stores it both as the
         /// PayerIdentifier and as the card token. Response code "005" is the only code treated as
         /// approval; any other code is Declined with the gateway's description. The field values
-        /// are put into the XML without escaping.
+        /// are XML-escaped.
         /// </summary>
         public void GenerateToken(string XWebID, string TerminalID, string AuthKey)
         {
@@ -1020,9 +1020,9 @@ namespace Velsatro.Financial.Processing
             }
 
             string sParameters = "<?xml version=\"1.0\"?><GatewayRequest>";
-            sParameters += "<XWebID>" + XWebID + "</XWebID>";
-            sParameters += "<TerminalID>" + TerminalID + "</TerminalID>";
-            sParameters += "<AuthKey>" + AuthKey + "</AuthKey>";
+            sParameters += "<XWebID>" + System.Security.SecurityElement.Escape(XWebID) + "</XWebID>";
+            sParameters += "<TerminalID>" + System.Security.SecurityElement.Escape(TerminalID) + "</TerminalID>";
+            sParameters += "<AuthKey>" + System.Security.SecurityElement.Escape(AuthKey) + "</AuthKey>";
 
             sParameters += "<SpecVersion>XWeb3.6</SpecVersion>";
             sParameters += "<POSType>PC</POSType>";
@@ -1031,14 +1031,14 @@ namespace Velsatro.Financial.Processing
 
             sParameters += "<TransactionType>AliasCreateTransaction</TransactionType>";
             if (!string.IsNullOrWhiteSpace(m_creditCard.Account))
-                sParameters += "<AcctNum>" + m_creditCard.Account + "</AcctNum>";
+                sParameters += "<AcctNum>" + System.Security.SecurityElement.Escape(m_creditCard.Account) + "</AcctNum>";
             if (!string.IsNullOrWhiteSpace(m_creditCard.ExpDate))
-                sParameters += "<ExpDate>" + m_creditCard.ExpDate + "</ExpDate>";//Must be an exact match
+                sParameters += "<ExpDate>" + System.Security.SecurityElement.Escape(m_creditCard.ExpDate) + "</ExpDate>";//Must be an exact match
 
             if (!string.IsNullOrWhiteSpace(m_creditCard.Address))
-                sParameters += "<Address>" + m_creditCard.Address + "</Address>";//Must be an exact match
+                sParameters += "<Address>" + System.Security.SecurityElement.Escape(m_creditCard.Address) + "</Address>";//Must be an exact match
             if (!string.IsNullOrWhiteSpace(m_creditCard.Zip))
-                sParameters += "<ZipCode>" + m_creditCard.Zip + "</ZipCode>";//Must be an exact match
+                sParameters += "<ZipCode>" + System.Security.SecurityElement.Escape(m_creditCard.Zip) + "</ZipCode>";//Must be an exact match
 
             sParameters += "</GatewayRequest>";
 
@@ -1087,17 +1087,17 @@ namespace Velsatro.Financial.Processing
             }
 
             string sParameters = "<?xml version=\"1.0\"?><GatewayRequest>";
-            sParameters += "<XWebID>" + XWebID + "</XWebID>";
-            sParameters += "<TerminalID>" + TerminalID + "</TerminalID>";
-            sParameters += "<AuthKey>" + AuthKey + "</AuthKey>";
+            sParameters += "<XWebID>" + System.Security.SecurityElement.Escape(XWebID) + "</XWebID>";
+            sParameters += "<TerminalID>" + System.Security.SecurityElement.Escape(TerminalID) + "</TerminalID>";
+            sParameters += "<AuthKey>" + System.Security.SecurityElement.Escape(AuthKey) + "</AuthKey>";
 
             sParameters += "<SpecVersion>XWeb3.6</SpecVersion>";
             sParameters += "<TransactionType>CheckAliasCreateTransaction</TransactionType>";
             if (!string.IsNullOrWhiteSpace(m_checks.m_AccountNumber))
-                sParameters += "<AccountNumber>" + m_checks.m_AccountNumber + "</AccountNumber>";
+                sParameters += "<AccountNumber>" + System.Security.SecurityElement.Escape(m_checks.m_AccountNumber) + "</AccountNumber>";
 
             if (!string.IsNullOrWhiteSpace(m_checks.m_RoutingNumber))
-                sParameters += "<RoutingNumber>" + m_checks.m_RoutingNumber + "</RoutingNumber>";
+                sParameters += "<RoutingNumber>" + System.Security.SecurityElement.Escape(m_checks.m_RoutingNumber) + "</RoutingNumber>";
 
             // Uses the company name when it is present. Otherwise it joins the first and last
             // names and trims them, so a last name alone has no leading space.
@@ -1113,7 +1113,7 @@ namespace Velsatro.Financial.Processing
                 NameOnAccount = NameOnAccount.Trim();
             }
 
-            sParameters += "<NameOnAccount>" + NameOnAccount + "</NameOnAccount>";
+            sParameters += "<NameOnAccount>" + System.Security.SecurityElement.Escape(NameOnAccount) + "</NameOnAccount>";
 
             sParameters += "</GatewayRequest>";
 
