@@ -45,9 +45,9 @@ namespace Velsatro.StorageCommander.StorageCommanderV5 {
                         // only as the source for the join.
                         winMoveIn.Units = App.estClient.GetUnitsByStatus(new[] {unitsbysizeCtrl.SelectedUnit.Location.LocationId},
                             EnumUnitStatus.Available, true, false, App.RegistrationAuthorization);
-                        // The chained assignment also replaces this screen's sizes field with the
-                        // other site's sizes, so later uses of sizes here see that site's list.
-                        _Size[] availableSizes = sizes = App.estClient.GetSizes(new[] {unitsbysizeCtrl.SelectedUnit.Location.LocationId}, Guid.Empty,
+                        // The other site's sizes stay local; this screen's sizes field keeps the
+                        // current site's list.
+                        _Size[] availableSizes = App.estClient.GetSizes(new[] {unitsbysizeCtrl.SelectedUnit.Location.LocationId}, Guid.Empty,
                             true, App.RegistrationAuthorization);
                         // Inner join: units whose SizeId has no matching size are dropped, and
                         // each kept unit gets its Size object set. For example 10 available units
