@@ -353,9 +353,9 @@ namespace Velsatro.StorageCommander.StorageCommanderV5 {
                         App.WaitCursorChange();
                         winRes.Units = App.estClient.GetUnitsByStatus(new[] {unitsbysizeCtrl.SelectedUnit.Location.LocationId},
                             EnumUnitStatus.Available, true, false, App.RegistrationAuthorization);
-                        // As in the move-in handler, the screen's sizes field is overwritten with
-                        // the other site's sizes.
-                        _Size[] availableSizes = sizes = App.estClient.GetSizes(new[] {unitsbysizeCtrl.SelectedUnit.Location.LocationId}, Guid.Empty,
+                        // As in the move-in handler, the other site's sizes stay local and the
+                        // screen's sizes field is left as it is.
+                        _Size[] availableSizes = App.estClient.GetSizes(new[] {unitsbysizeCtrl.SelectedUnit.Location.LocationId}, Guid.Empty,
                             true, App.RegistrationAuthorization);
                         // Inner join: units without a matching size are left out of the
                         // reservation window.
