@@ -186,15 +186,14 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
         }
 
         /// <summary>
-        /// Selects every contract that qualifies for auction, including inactive ones that the list
-        /// filter hides.
+        /// Selects every contract the list shows: active ones that qualify for auction.
         /// </summary>
         private void buttonSelectAll_Click(object sender, RoutedEventArgs e)
         {
 
             foreach (SelectContracts selectContract in this.ContractList)
             {
-                if (selectContract.ContractItem.DelinquencyStatus == ESTServices.EnumDelinquencyTypes.QualifyForAuction)
+                if (selectContract.ContractItem.DelinquencyStatus == ESTServices.EnumDelinquencyTypes.QualifyForAuction && selectContract.ContractItem.Active)
                 {
                     selectContract.IsSelected = true;
                 }
