@@ -224,9 +224,14 @@ namespace Velsatro.StorageCommander.StorageCommanderV5 {
 
                 doc.Content = File.ReadAllBytes(sFileName);
 
-                // Without a saved contract the document is not sent. Each call replaces
-                // UploadedDocument and closes the window.
+                // Without a saved contract the document is not sent. The caller takes one
+                // document, so the first file is handed back and closes the window, and any later
+                // file of the same load, paste or drop is refused.
                 if (Contract == null || Contract.ContractId == Guid.Empty) {
+                    if (UploadedDocument != null) {
+                        App.MessageBoxShow("Only one document can be attached before the contract is saved. " + UploadedDocument.FileName + " was attached; " + doc.FileName + " and any later files were not.");
+                        return false;
+                    }
                     UploadedDocument = doc;
                     this.Close();
                     return true;
