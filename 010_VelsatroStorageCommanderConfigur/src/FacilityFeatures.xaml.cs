@@ -231,10 +231,15 @@ using ESTServices;
         
         private void EditCurrentItem()
         {
+            var feature = listFeatures.SelectedItem as _UnitFeature;
+            // The dialog edits the listed feature itself, so a cancel puts back what was stored.
+            string description = feature.Description;
+            byte[] icon = feature.Icon;
+            Guid imageId = feature.ImageId;
             var win = new FacilityFeatureDetails()
             {
                 Owner = this,
-                Feature = listFeatures.SelectedItem as _UnitFeature,
+                Feature = feature,
             };
             if (win.ShowDialog().GetValueOrDefault())
             {
@@ -243,6 +248,12 @@ using ESTServices;
                 {
                     cv.Refresh();
                 }
+            }
+            else
+            {
+                feature.Description = description;
+                feature.Icon = icon;
+                feature.ImageId = imageId;
             }
         }
 
