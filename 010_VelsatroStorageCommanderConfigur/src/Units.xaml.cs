@@ -263,6 +263,10 @@ namespace Velsatro.StorageCommander.ConfigurationManager
                 {
                     if (item != null)
                     {
+                        // Response_Size carries no id, so a new size is given its id here and the
+                        // units assigned to it take it from their Size below.
+                        if (item.SizeId == Guid.Empty)
+                            item.SizeId = Guid.NewGuid();
                         Response_Size sresp = App.estClient.UpdateSize(item, App.RegistrationAuthorization);
                         if (sresp.Success == false)
                         {
@@ -279,6 +283,8 @@ namespace Velsatro.StorageCommander.ConfigurationManager
                 {
                     foreach (var space in this.unitsToUpdate)
                     {
+                        if (space.Size != null)
+                            space.SizeId = space.Size.SizeId;
                         Response resp = App.estClient.UpdateUnit(space, App.RegistrationAuthorization);
                         if (resp.Success == false)
                         {
@@ -564,8 +570,8 @@ namespace Velsatro.StorageCommander.ConfigurationManager
 
                 try
                 {
-                    // A size that has never been saved has an empty SizeId, so it is removed only
-                    // from the local list.
+                    // A size that has never been sent to the service has an empty SizeId, so it is
+                    // removed only from the local list.
                     if (((_Size)this.listSizes.SelectedItem).SizeId == System.Guid.Empty)
                         resp = new Response_Size { Success = true };
                     else
