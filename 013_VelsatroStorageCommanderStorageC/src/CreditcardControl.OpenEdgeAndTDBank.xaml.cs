@@ -309,8 +309,15 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 
                 // The processor's transaction key is stored against the server transaction before
                 // the response is checked, so declined, errored and cancelled attempts are linked
-                // too.
-                App.estClient.UpdateProcessorTransactionId(this.LastPaymentTransactionId, td.TransId, App.RegistrationAuthorization);
+                // too. A failure here is only logged so the payment result can still be handled.
+                try
+                {
+                    App.estClient.UpdateProcessorTransactionId(this.LastPaymentTransactionId, td.TransId, App.RegistrationAuthorization);
+                }
+                catch (Exception ex)
+                {
+                    App.LogError(ex);
+                }
 
                 if (App.IsDebug)
                 {
