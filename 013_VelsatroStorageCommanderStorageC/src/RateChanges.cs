@@ -155,8 +155,8 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                     }
                 }
 
-                // A server-side failure is reported in a message box. It does not stop Result from
-                // being set below.
+                // A server-side failure is reported in a message box and leaves Result unset, so
+                // no success message is shown and the rows stay listed.
                 if (items != null && items.Count > 0)
                 {
                     Response response;
@@ -164,14 +164,17 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                     response = App.estClient.ApplyRateChanges(items.ToArray(), _selectedProduct, _rateChangeDate, App.RegistrationAuthorization);
 
                     if (!response.Success)
+                    {
                         App.MessageBoxShow(response.ErrorDescription[0]);
+                        return;
+                    }
                 }
 
                 e.Result = true;
 
                 // Clearing the field here makes the completed handler empty the matching list
-                // after a run. If an exception skips this line, the field still holds the
-                // submitted rows, and the completed handler puts them back.
+                // after a run. If a failure or an exception skips this line, the field still holds
+                // the submitted rows, and the completed handler puts them back.
                 _applyItems = null;
 
                 App.DoEvents();
@@ -183,8 +186,8 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
         }
 
         /// <summary>
-        /// The success message shows only when DoWork reached the Result assignment. An exception
-        /// leaves Result null.
+        /// The success message shows only when DoWork reached the Result assignment. A server
+        /// failure or an exception leaves Result null.
         /// </summary>
         void _workerApply_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
@@ -194,7 +197,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                 App.MessageBoxShow("Rate Change Applied Successfully.");
 
             // Applies whatever DoWork left behind. That is null after a normal run, which clears
-            // the list, or the original rows after an exception.
+            // the list, or the original rows after a server failure or an exception.
             ApplyItems = _applyItems;
             _applyItems = null;
         }
