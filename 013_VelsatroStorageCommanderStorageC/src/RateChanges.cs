@@ -663,9 +663,8 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                     _AssociatedIdentifiersItem id = new _AssociatedIdentifiersItem();
                     id.AssociatedId = item.RateChange.ProductId;
                     id.ContractId = item.Contract.ContractId;
-                    // The location comes from the Facility tab's combo, not from the Pending tab's
-                    // combo.
-                    id.LocationId = ((_DescriptionListItem)comboFacilities.SelectedItem).Identifier;
+                    // The location is the facility the pending list was last refreshed for.
+                    id.LocationId = _locationId;
 
                     Response response = App.estClient.DeleteRateChange(id, App.RegistrationAuthorization);
 
