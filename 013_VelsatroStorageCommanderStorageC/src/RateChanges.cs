@@ -86,6 +86,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
         private _Products[]                    _products;
         private DateTime                       _rateChangeDate;
         private _RateChangeFilter              _rateChangeFilter;
+        private bool                           _reloadLocation;
         private _Products                      _selectedProduct;
         private _Size[]                        _sizes;
         private _UnitFeature[]                 _unitFeatures;
@@ -231,6 +232,12 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                     collection.CustomSort = new SizesSort();
                 }
                 collection.Refresh();
+            }
+
+            if (_reloadLocation)
+            {
+                _reloadLocation = false;
+                _workerLocation.RunWorkerAsync();
             }
         }
 
@@ -736,15 +743,20 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
         }
 
         /// <summary>
-        /// Each facility choice reloads that facility's sizes and unit features. Clearing the
-        /// choice leaves the previously loaded lists in place.
+        /// Each facility choice reloads that facility's sizes and unit features. A choice made
+        /// while a load runs is loaded when that load completes. Clearing the choice leaves the
+        /// previously loaded lists in place.
         /// </summary>
         void comboFacilities_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             if (comboFacilities.SelectedItem != null)
             {
                 SelectedFacility = ((_DescriptionListItem)comboFacilities.SelectedItem).Identifier;
-                _workerLocation.RunWorkerAsync();
+
+                if (_workerLocation.IsBusy)
+                    _reloadLocation = true;
+                else
+                    _workerLocation.RunWorkerAsync();
             }
             else
             {
