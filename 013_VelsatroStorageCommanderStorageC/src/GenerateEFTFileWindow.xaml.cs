@@ -68,8 +68,8 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 
         /// <summary>
         /// Proposes the next file creation number as four digits with leading zeros, e.g. stored 41
-        /// shows "0042". The in-memory setting is bumped here but only saved when the file is
-        /// generated.
+        /// shows "0042". The setting itself is left alone here; the Generate button stores the
+        /// number shown.
         /// </summary>
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
@@ -81,7 +81,6 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
             {
                 case 0:
                     tbExportFileNumber.Text = "0001";
-                    Properties.Settings.Default.PscEftNumber = 1;
                     break;
                 case 1:
                     // At a digit-count boundary the increment gains a digit, so one fewer padding
@@ -89,41 +88,40 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                     if (Properties.Settings.Default.PscEftNumber == 9)
                     {
                         tbExportFileNumber.Text = "00" +
-                                                  Convert.ToString(++Properties.Settings.Default.PscEftNumber);
+                                                  Convert.ToString(Properties.Settings.Default.PscEftNumber + 1);
                         break;
                     }
                     tbExportFileNumber.Text = "000" +
-                                              Convert.ToString(++Properties.Settings.Default.PscEftNumber);
+                                              Convert.ToString(Properties.Settings.Default.PscEftNumber + 1);
                     break;
                 case 2:
                     if (Properties.Settings.Default.PscEftNumber == 99)
                     {
                         tbExportFileNumber.Text = "0" +
-                                                  Convert.ToString(++Properties.Settings.Default.PscEftNumber);
+                                                  Convert.ToString(Properties.Settings.Default.PscEftNumber + 1);
                         break;
                     }
                     tbExportFileNumber.Text = "00" +
-                                              Convert.ToString(++Properties.Settings.Default.PscEftNumber);
+                                              Convert.ToString(Properties.Settings.Default.PscEftNumber + 1);
                     break;
                 case 3:
                     if (Properties.Settings.Default.PscEftNumber == 999)
                     {
-                        tbExportFileNumber.Text = Convert.ToString(++Properties.Settings.Default.PscEftNumber);
+                        tbExportFileNumber.Text = Convert.ToString(Properties.Settings.Default.PscEftNumber + 1);
                         break;
                     }
                     tbExportFileNumber.Text = "0" +
-                                              Convert.ToString(++Properties.Settings.Default.PscEftNumber);
+                                              Convert.ToString(Properties.Settings.Default.PscEftNumber + 1);
                     break;
                 case 4:
                     // After 9999 the sequence wraps to 0001 instead of growing to five digits.
                     if (Properties.Settings.Default.PscEftNumber == 9999)
                     {
                         tbExportFileNumber.Text = "0001";
-                        Properties.Settings.Default.PscEftNumber = 1;
                     }
                     else
                     {
-                        var strThisNum = Convert.ToString(++Properties.Settings.Default.PscEftNumber);
+                        var strThisNum = Convert.ToString(Properties.Settings.Default.PscEftNumber + 1);
                         tbExportFileNumber.Text = strThisNum;
                     }
                     break;
