@@ -86,6 +86,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
         private _Products[]                    _products;
         private DateTime                       _rateChangeDate;
         private _RateChangeFilter              _rateChangeFilter;
+        private bool                           _reloadLocation;
         private _Products                      _selectedProduct;
         private _Size[]                        _sizes;
         private _UnitFeature[]                 _unitFeatures;
@@ -155,8 +156,8 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                     }
                 }
 
-                // A server-side failure is reported in a message box. It does not stop Result from
-                // being set below.
+                // A server-side failure is reported in a message box and leaves Result unset, so
+                // no success message is shown and the rows stay listed.
                 if (items != null && items.Count > 0)
                 {
                     Response response;
@@ -164,14 +165,17 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                     response = App.estClient.ApplyRateChanges(items.ToArray(), _selectedProduct, _rateChangeDate, App.RegistrationAuthorization);
 
                     if (!response.Success)
+                    {
                         App.MessageBoxShow(response.ErrorDescription[0]);
+                        return;
+                    }
                 }
 
                 e.Result = true;
 
                 // Clearing the field here makes the completed handler empty the matching list
-                // after a run. If an exception skips this line, the field still holds the
-                // submitted rows, and the completed handler puts them back.
+                // after a run. If a failure or an exception skips this line, the field still holds
+                // the submitted rows, and the completed handler puts them back.
                 _applyItems = null;
 
                 App.DoEvents();
@@ -183,8 +187,8 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
         }
 
         /// <summary>
-        /// The success message shows only when DoWork reached the Result assignment. An exception
-        /// leaves Result null.
+        /// The success message shows only when DoWork reached the Result assignment. A server
+        /// failure or an exception leaves Result null.
         /// </summary>
         void _workerApply_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
@@ -194,7 +198,7 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                 App.MessageBoxShow("Rate Change Applied Successfully.");
 
             // Applies whatever DoWork left behind. That is null after a normal run, which clears
-            // the list, or the original rows after an exception.
+            // the list, or the original rows after a server failure or an exception.
             ApplyItems = _applyItems;
             _applyItems = null;
         }
@@ -228,6 +232,12 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                     collection.CustomSort = new SizesSort();
                 }
                 collection.Refresh();
+            }
+
+            if (_reloadLocation)
+            {
+                _reloadLocation = false;
+                _workerLocation.RunWorkerAsync();
             }
         }
 
@@ -660,9 +670,8 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                     _AssociatedIdentifiersItem id = new _AssociatedIdentifiersItem();
                     id.AssociatedId = item.RateChange.ProductId;
                     id.ContractId = item.Contract.ContractId;
-                    // The location comes from the Facility tab's combo, not from the Pending tab's
-                    // combo.
-                    id.LocationId = ((_DescriptionListItem)comboFacilities.SelectedItem).Identifier;
+                    // The location is the facility the pending list was last refreshed for.
+                    id.LocationId = _locationId;
 
                     Response response = App.estClient.DeleteRateChange(id, App.RegistrationAuthorization);
 
@@ -734,15 +743,20 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
         }
 
         /// <summary>
-        /// Each facility choice reloads that facility's sizes and unit features. Clearing the
-        /// choice leaves the previously loaded lists in place.
+        /// Each facility choice reloads that facility's sizes and unit features. A choice made
+        /// while a load runs is loaded when that load completes. Clearing the choice leaves the
+        /// previously loaded lists in place.
         /// </summary>
         void comboFacilities_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             if (comboFacilities.SelectedItem != null)
             {
                 SelectedFacility = ((_DescriptionListItem)comboFacilities.SelectedItem).Identifier;
-                _workerLocation.RunWorkerAsync();
+
+                if (_workerLocation.IsBusy)
+                    _reloadLocation = true;
+                else
+                    _workerLocation.RunWorkerAsync();
             }
             else
             {
