@@ -539,7 +539,7 @@ namespace Velsatro.Data
                     break;
                 case DatabaseEngineType.MSAccess:
                     sql = String.Format("SELECT COUNT(*) FROM MSysObjects WHERE (((Type)=(1)) AND ((Name)=('{0}')))", tbl.TableName.Trim());
-                    tableExists = ((int)GetScalarValue(sql)) > 0;
+                    tableExists = Convert.ToInt32(GetScalarValue(sql)) > 0;
                     break;
                 case DatabaseEngineType.MySQL:
                     sql = String.Format("SHOW TABLES FROM {0} LIKE '{1}'", this.DataFile, tbl.TableName.Trim());
@@ -547,7 +547,7 @@ namespace Velsatro.Data
                     break;
                 case DatabaseEngineType.SQL:
                     sql = String.Format("SELECT Count(*) FROM information_schema.tables WHERE ((table_name)=('{0}'))", tbl.TableName.Trim());
-                    tableExists = ((int)GetScalarValue(sql)) > 0;
+                    tableExists = Convert.ToInt32(GetScalarValue(sql)) > 0;
                     break;
             }
             return tableExists;
