@@ -60,6 +60,24 @@ namespace StorageCommander.Tests
         }
 
         [Fact]
+        public void WriteDataCreatesAMissingTable()
+        {
+            using (var db = new DbData(DatabaseEngineType.MySQL, Server, Database, User, Password))
+            {
+                db.ExecuteNonQuery("DROP TABLE IF EXISTS t012_new");
+                var tbl = new DataTable("t012_new");
+                tbl.Columns.Add("id", typeof(int));
+                tbl.Columns.Add("name", typeof(string));
+                tbl.PrimaryKey = new[] { tbl.Columns["id"] };
+                tbl.Rows.Add(1, "A101");
+
+                db.WriteData(tbl);
+
+                Assert.Equal(new[] { "A101" }, Names(db, "t012_new"));
+            }
+        }
+
+        [Fact]
         public void WriteDataRefusesATableWithoutAKey()
         {
             using (var db = Open("t012_nokey"))

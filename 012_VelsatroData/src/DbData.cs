@@ -543,7 +543,7 @@ namespace Velsatro.Data
                     break;
                 case DatabaseEngineType.MySQL:
                     sql = String.Format("SHOW TABLES FROM {0} LIKE '{1}'", this.DataFile, tbl.TableName.Trim());
-                    tableExists = GetDataTable(sql).Rows.Count > 0;
+                    tableExists = GetDataTable(sql) != null;
                     break;
                 case DatabaseEngineType.SQL:
                     sql = String.Format("SELECT Count(*) FROM information_schema.tables WHERE ((table_name)=('{0}'))", tbl.TableName.Trim());
@@ -557,7 +557,7 @@ namespace Velsatro.Data
         {
             try
             {
-                this.ExecuteNonQuery(String.Format("CREATE TABLE {0}", tbl.TableName.Trim()));
+                AddColumn(tbl.Columns[0], "CREATE TABLE {0} ({1} {2})");
             }
             catch (Exception e)
             {
@@ -589,9 +589,8 @@ namespace Velsatro.Data
             return result;
         }
 
-        private void AddColumn(DataColumn col)
+        private void AddColumn(DataColumn col, string sql = "ALTER TABLE {0} ADD {1} {2}")
         {
-            string sql = "ALTER TABLE {0} ADD {1} {2}";
             string coldef = "";
 
             switch (col.DataType.FullName.Trim())
