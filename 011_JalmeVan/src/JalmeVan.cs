@@ -896,7 +896,7 @@ namespace JalmeVan
                 EmailSubject = "Test Transaction",
                 Documents = localDocuments,
                 Recipients = recipients,
-                Status = "created"
+                Status = "sent"
             };
 
             try

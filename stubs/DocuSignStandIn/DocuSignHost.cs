@@ -150,7 +150,13 @@ namespace DocuSignStandIn
                 case "GET envelopes/{id}":
                     return new JObject { ["envelopeId"] = envelope["envelopeId"], ["status"] = envelope["status"], ["emailSubject"] = envelope["emailSubject"] };
                 case "PUT envelopes/{id}":
-                    foreach (var change in JObject.Parse(body).Properties()) envelope[change.Name] = change.Value;
+                    var update = JObject.Parse(body);
+                    if ((string)update["status"] == "voided" && (string)envelope["status"] != "sent" && (string)envelope["status"] != "delivered")
+                    {
+                        status = 400;
+                        return new JObject { ["errorCode"] = "ENVELOPE_CANNOT_VOID_INVALID_STATE", ["message"] = "Only envelopes in the 'Sent' or 'Delivered' states may be voided." };
+                    }
+                    foreach (var change in update.Properties()) envelope[change.Name] = change.Value;
                     return new JObject { ["envelopeId"] = envelope["envelopeId"] };
                 case "GET envelopes/{id}/documents":
                     return new JObject { ["envelopeId"] = envelope["envelopeId"], ["envelopeDocuments"] = new JArray(envelope["documents"].Select(d => new JObject { ["documentId"] = d["documentId"], ["name"] = d["name"] })) };
