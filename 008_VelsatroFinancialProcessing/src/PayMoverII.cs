@@ -1021,16 +1021,23 @@ namespace Velsatro.Financial.Processing
                 if (m_Response == ResponseType.Approved)
                 {
                     ccRequest.setChargeType(CreditCardRequest.QUERY_PAYMENT);
-                    // This query and the repeated void sit outside any try block, so an exception
-                    // from either leaves the method without calling UnsetSecurity.
-                    CreditCardResponse queryResponse = (CreditCardResponse)TransactionClient.doTransaction(ccRequest, Merchant);
-                    if (queryResponse.getResponseCode() == 1)
+                    // An exception from this query or the repeated void is logged, and the first
+                    // void's response supplies the fields below.
+                    try
                     {
-                        if (queryResponse.getState() == "payment_approved")
+                        CreditCardResponse queryResponse = (CreditCardResponse)TransactionClient.doTransaction(ccRequest, Merchant);
+                        if (queryResponse.getResponseCode() == 1)
                         {
-                            ccRequest.setChargeType(CreditCardRequest.VOID);
-                            ccResponse = (CreditCardResponse)TransactionClient.doTransaction(ccRequest, Merchant);
+                            if (queryResponse.getState() == "payment_approved")
+                            {
+                                ccRequest.setChargeType(CreditCardRequest.VOID);
+                                ccResponse = (CreditCardResponse)TransactionClient.doTransaction(ccRequest, Merchant);
+                            }
                         }
+                    }
+                    catch (Exception qe)
+                    {
+                        logCCRequest(ccRequest, ccResponse, qe);
                     }
                 }
                 m_sResponseText = ccResponse.getResponseCodeText();
@@ -1173,18 +1180,26 @@ namespace Velsatro.Financial.Processing
                 // After an approved delete, the payment is queried. If it is still in state
                 // "payment_approved", a void is sent with the same token and account number, and
                 // the void's response supplies the fields below. m_Response keeps the delete
-                // result.
+                // result. An exception from the query or the void is logged, and the delete's
+                // response supplies the fields.
                 if (m_Response == ResponseType.Approved)
                 {
                     ccRequest.setChargeType(CreditCardRequest.QUERY_PAYMENT);
-                    CreditCardResponse queryResponse = (CreditCardResponse)TransactionClient.doTransaction(ccRequest, Merchant);
-                    if (queryResponse.getResponseCode() == 1)
+                    try
                     {
-                        if (queryResponse.getState() == "payment_approved")
+                        CreditCardResponse queryResponse = (CreditCardResponse)TransactionClient.doTransaction(ccRequest, Merchant);
+                        if (queryResponse.getResponseCode() == 1)
                         {
-                            ccRequest.setChargeType(CreditCardRequest.VOID);
-                            ccResponse = (CreditCardResponse)TransactionClient.doTransaction(ccRequest, Merchant);
+                            if (queryResponse.getState() == "payment_approved")
+                            {
+                                ccRequest.setChargeType(CreditCardRequest.VOID);
+                                ccResponse = (CreditCardResponse)TransactionClient.doTransaction(ccRequest, Merchant);
+                            }
                         }
+                    }
+                    catch (Exception qe)
+                    {
+                        logCCRequest(ccRequest, ccResponse, qe);
                     }
                 }
                 m_sResponseText = ccResponse.getResponseCodeText();
