@@ -164,6 +164,9 @@ namespace StorageCommander.Tests
         {
             TD sale = NewTd(30.00M);
             sale.PayerIdentifier = TdProfile(Mastercard);
+            TD info = NewTd(0M);
+            info.GetTokenInfo(sale.PayerIdentifier);
+            Assert.Contains("XXXXXXXXXXXX5454", info.Response_Json);
             sale.m_creditCard.Name = "Pat Doe";
             sale.SendSaleRequest();
             Assert.Equal(ResponseType.Approved, sale.m_Response);

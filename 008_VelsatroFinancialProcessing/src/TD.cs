@@ -1253,8 +1253,8 @@ namespace Velsatro.Financial.Processing
                 // Send messages
                 try
                 {
-                    // The profile is fetched with a GET and no Authorization header, because the
-                    // TokenInfo case in SendMessage sets none. The reply is left in Response_Json.
+                    // The profile is fetched with a GET under the Profiles passcode. The reply is
+                    // left in Response_Json.
                     this.SendMessage(string.Empty, TransactionType.TokenInfo, string.Empty, Token);
 
                     // No need for results / no results expected.  Close instance & return.
@@ -2722,8 +2722,8 @@ namespace Velsatro.Financial.Processing
                 {
                     case TransactionType.EFT:
                         pstrUri += "/v1/batchpayments";
-                        // Each API uses its own passcode. TokenizeWithHost, TransactionDetails and
-                        // TokenInfo get no Authorization header from this switch.
+                        // Each API uses its own passcode. TokenizeWithHost and TransactionDetails get
+                        // no Authorization header from this switch.
                         authForApiHeader = GetAuthorizationHeaderString(this.credentials.MerchantId.ToString(), this.credentials.BatchFileApiPasscode);
                         break;
 
@@ -2752,6 +2752,7 @@ namespace Velsatro.Financial.Processing
 
                     case TransactionType.TokenInfo:
                         pstrUri += "/v1/profiles/{Token}";
+                        authForApiHeader = GetAuthorizationHeaderString(this.credentials.MerchantId.ToString(), this.credentials.ProfilesApiPasscode);
                         break;
                 }
 

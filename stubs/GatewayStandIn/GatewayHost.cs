@@ -620,6 +620,13 @@ namespace GatewayStandIn
             string auth = req.Headers["Authorization"] ?? "";
             if (!auth.StartsWith("Passcode ") || !Encoding.GetEncoding("ISO-8859-1").GetString(Convert.FromBase64String(auth.Substring(9))).Contains(":"))
                 return Json(new JObject { ["code"] = 21, ["category"] = 3, ["message"] = "Authentication failed" }, 401);
+            if (req.HttpMethod == "GET" && path.StartsWith("/v1/profiles/"))
+            {
+                string code = path.Substring("/v1/profiles/".Length), card = CardOf(code);
+                if (card == code)
+                    return Json(new JObject { ["code"] = 19, ["category"] = 3, ["message"] = "Invalid payment profile" }, 404);
+                return Json(new JObject { ["code"] = 1, ["message"] = "Operation Successful", ["customer_code"] = code, ["card"] = new JObject { ["number"] = new string('X', card.Length - 4) + Last4(card) } });
+            }
             JObject b = JObject.Parse(body);
             if (path == "/v1/profiles")
             {
