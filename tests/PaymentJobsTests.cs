@@ -199,6 +199,17 @@ namespace StorageCommander.Tests
         }
 
         [Fact]
+        public void TdAchIsRefusedWithoutTheBatchFilePasscode()
+        {
+            TD ach = Processor<TD>(ChargeEngine.TDBank, 10.00M);
+            ach.SetCredentials(300200578, "PAYKEY", "PROFKEY", "", "REPKEY", 0);
+            ach.m_checks.m_RoutingNumber = "011000015";
+            ach.m_checks.m_AccountNumber = "123456789";
+            ach.AchRequest();
+            Assert.Equal("Credentials are missing.  Please contact technical support.", ach.m_sResponseText);
+        }
+
+        [Fact]
         public void TdSaleOnTheTerminal()
         {
             TD td = NewTd(25.00M);

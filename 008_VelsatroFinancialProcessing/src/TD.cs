@@ -174,9 +174,8 @@ namespace Velsatro.Financial.Processing
                 return;
             }
 
-            // The ACH path checks the Payments passcode here, but the upload further down
-            // authenticates with BatchFileApiPasscode.
-            if (string.IsNullOrWhiteSpace(this.credentials.PaymentsApiPasscode) ||
+            // The upload further down authenticates with BatchFileApiPasscode.
+            if (string.IsNullOrWhiteSpace(this.credentials.BatchFileApiPasscode) ||
                 this.credentials.MerchantId == 0)
             {
                 this.m_Response = ResponseType.Error;
