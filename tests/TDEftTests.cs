@@ -56,6 +56,7 @@ namespace StorageCommander.Tests
             put(43, "067812345");
             put(52, "1234567");
             put(89, "ACME STORAGE");
+            put(104, "PAT DOE");
             put(164, "ORIG123");
             put(174, "ORDER-1001".PadLeft(19));
             put(193, "000312345");
@@ -64,8 +65,8 @@ namespace StorageCommander.Tests
             List<TD.EftTransactionRejected> rejects = new TD().ReadEftRejectedFile(s + Environment.NewLine);
 
             TD.EftTransactionRejected r = Assert.Single(rejects);
-            Assert.Equal(new[] { "1234567", "12345678", "ORDER-1001", "12345003", "99887766    " },
-                new[] { r.AccountNumber, r.RoutingNumber, r.ReferenceNumber, r.CorporateRoutingNumber, r.CorporateAccountNumber });
+            Assert.Equal(new[] { "PAT DOE", "1234567", "12345678", "ORDER-1001", "12345003", "99887766    " },
+                new[] { r.NameOnCheck, r.AccountNumber, r.RoutingNumber, r.ReferenceNumber, r.CorporateRoutingNumber, r.CorporateAccountNumber });
             Assert.Equal(12.50M, r.Amount);
             Assert.Equal(42, r.RecordCount);
             Assert.Equal(450, r.CanadianPaymentAssociationCode);

@@ -1332,8 +1332,8 @@ namespace Velsatro.Financial.Processing
                 {
                     EftTransactionRejected r = new EftTransactionRejected();
 
-                    // This reads the same 12 characters at offset 52 as AccountNumber below.
-                    r.NameOnCheck = s.Substring(52, 12).Trim();
+                    // The payee name lies between the originator's short and long names.
+                    r.NameOnCheck = s.Substring(104, 30).Trim();
 
                     r.ReferenceNumber = s.Substring(174, 19).Trim();
                     r.RoutingNumber = s.Substring(43, 9).Trim();
@@ -1359,7 +1359,7 @@ namespace Velsatro.Financial.Processing
                     r.OriginatorIdAndFileCreationNumber = s.Substring(10, 14);
                     r.CanadianPaymentAssociationCode = Convert.ToInt32(s.Substring(24, 3));
                     r.OriginatorShortName = s.Substring(89, 15);
-                    r.OriginatorLongName = s.Substring(104, 30);
+                    r.OriginatorLongName = s.Substring(134, 30);
                     r.OriginatorId = s.Substring(164, 10);
                     r.OriginatorSundryInformation = s.Substring(214, 15);
                     r.CorporateAccountNumber = s.Substring(202, 12);
