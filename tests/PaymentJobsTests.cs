@@ -164,6 +164,9 @@ namespace StorageCommander.Tests
         {
             TD sale = NewTd(30.00M);
             sale.PayerIdentifier = TdProfile(Mastercard);
+            TD info = NewTd(0M);
+            info.GetTokenInfo(sale.PayerIdentifier);
+            Assert.Contains("XXXXXXXXXXXX5454", info.Response_Json);
             sale.m_creditCard.Name = "Pat Doe";
             sale.SendSaleRequest();
             Assert.Equal(ResponseType.Approved, sale.m_Response);
@@ -193,6 +196,17 @@ namespace StorageCommander.Tests
             failed.SendSaleRequest();
             Assert.Equal(ResponseType.Error, failed.m_Response);
             Assert.StartsWith("Error while connecting to Bambora", failed.m_sResponseText);
+        }
+
+        [Fact]
+        public void TdAchIsRefusedWithoutTheBatchFilePasscode()
+        {
+            TD ach = Processor<TD>(ChargeEngine.TDBank, 10.00M);
+            ach.SetCredentials(300200578, "PAYKEY", "PROFKEY", "", "REPKEY", 0);
+            ach.m_checks.m_RoutingNumber = "011000015";
+            ach.m_checks.m_AccountNumber = "123456789";
+            ach.AchRequest();
+            Assert.Equal("Credentials are missing.  Please contact technical support.", ach.m_sResponseText);
         }
 
         [Fact]

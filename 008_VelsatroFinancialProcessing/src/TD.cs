@@ -174,9 +174,8 @@ namespace Velsatro.Financial.Processing
                 return;
             }
 
-            // The ACH path checks the Payments passcode here, but the upload further down
-            // authenticates with BatchFileApiPasscode.
-            if (string.IsNullOrWhiteSpace(this.credentials.PaymentsApiPasscode) ||
+            // The upload further down authenticates with BatchFileApiPasscode.
+            if (string.IsNullOrWhiteSpace(this.credentials.BatchFileApiPasscode) ||
                 this.credentials.MerchantId == 0)
             {
                 this.m_Response = ResponseType.Error;
@@ -1253,8 +1252,8 @@ namespace Velsatro.Financial.Processing
                 // Send messages
                 try
                 {
-                    // The profile is fetched with a GET and no Authorization header, because the
-                    // TokenInfo case in SendMessage sets none. The reply is left in Response_Json.
+                    // The profile is fetched with a GET under the Profiles passcode. The reply is
+                    // left in Response_Json.
                     this.SendMessage(string.Empty, TransactionType.TokenInfo, string.Empty, Token);
 
                     // No need for results / no results expected.  Close instance & return.
@@ -1333,8 +1332,8 @@ namespace Velsatro.Financial.Processing
                 {
                     EftTransactionRejected r = new EftTransactionRejected();
 
-                    // This reads the same 12 characters at offset 52 as AccountNumber below.
-                    r.NameOnCheck = s.Substring(52, 12).Trim();
+                    // The payee name lies between the originator's short and long names.
+                    r.NameOnCheck = s.Substring(104, 30).Trim();
 
                     r.ReferenceNumber = s.Substring(174, 19).Trim();
                     r.RoutingNumber = s.Substring(43, 9).Trim();
@@ -1360,7 +1359,7 @@ namespace Velsatro.Financial.Processing
                     r.OriginatorIdAndFileCreationNumber = s.Substring(10, 14);
                     r.CanadianPaymentAssociationCode = Convert.ToInt32(s.Substring(24, 3));
                     r.OriginatorShortName = s.Substring(89, 15);
-                    r.OriginatorLongName = s.Substring(104, 30);
+                    r.OriginatorLongName = s.Substring(134, 30);
                     r.OriginatorId = s.Substring(164, 10);
                     r.OriginatorSundryInformation = s.Substring(214, 15);
                     r.CorporateAccountNumber = s.Substring(202, 12);
@@ -2722,8 +2721,8 @@ namespace Velsatro.Financial.Processing
                 {
                     case TransactionType.EFT:
                         pstrUri += "/v1/batchpayments";
-                        // Each API uses its own passcode. TokenizeWithHost, TransactionDetails and
-                        // TokenInfo get no Authorization header from this switch.
+                        // Each API uses its own passcode. TokenizeWithHost and TransactionDetails get
+                        // no Authorization header from this switch.
                         authForApiHeader = GetAuthorizationHeaderString(this.credentials.MerchantId.ToString(), this.credentials.BatchFileApiPasscode);
                         break;
 
@@ -2752,6 +2751,7 @@ namespace Velsatro.Financial.Processing
 
                     case TransactionType.TokenInfo:
                         pstrUri += "/v1/profiles/{Token}";
+                        authForApiHeader = GetAuthorizationHeaderString(this.credentials.MerchantId.ToString(), this.credentials.ProfilesApiPasscode);
                         break;
                 }
 
