@@ -790,9 +790,8 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
         #region ChargeBackCreditCard
 
         /// <summary>
-        /// Charges back the card payment behind the selected row. An item row resolves to its
-        /// parent transaction. Any other row is cast as a group, so a parent row would fail the
-        /// cast and only be logged.
+        /// Charges back the card payment behind the selected row. An item row or a parent row
+        /// resolves to its parent transaction. Any other row is cast as a group.
         /// </summary>
         private void ChargeBackCreditCard(object sender, ExecutedRoutedEventArgs e)
         {
@@ -817,6 +816,8 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                         }
                     }
                 }
+                else if (((ListBoxItem)e.OriginalSource).Content.GetType() == typeof(_TransactionParent))
+                    trans = ((_TransactionParent)((ListBoxItem)e.OriginalSource).Content).Parent;
                 if (trans == null)
                 {
                     resp = App.estClient.ProcessChargeback(((_TransactionGroup)((ContentControl)e.OriginalSource).Content).Transaction.TransactionId, App.RegistrationAuthorization);
@@ -1197,7 +1198,8 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
 
         /// <summary>
         /// Marks the selected row's check as returned. It resolves the row the same way as the
-        /// charge-back: an item becomes its parent, and anything else is taken as a group.
+        /// charge-back: an item or a parent row becomes its parent, and anything else is taken as
+        /// a group.
         /// </summary>
         private void ReturnCheck(object sender, ExecutedRoutedEventArgs e)
         {
@@ -1222,6 +1224,8 @@ namespace Velsatro.StorageCommander.StorageCommanderV5
                         }
                     }
                 }
+                else if (((ListBoxItem)e.OriginalSource).Content.GetType() == typeof(_TransactionParent))
+                    trans = ((_TransactionParent)((ListBoxItem)e.OriginalSource).Content).Parent;
                 if (trans == null)
                 {
                     resp = App.estClient.ProcessReturnedCheck(((_TransactionGroup)((ContentControl)e.OriginalSource).Content).Transaction.TransactionId, App.RegistrationAuthorization);
