@@ -511,11 +511,12 @@ namespace Velsatro.StorageCommander.StorageCommanderV5 {
                     }
 
                     Response_Comment commentResponse = App.estClient.UpdateComments(contactCtrl.notesControl.Comments, App.RegistrationAuthorization);
-                    // A failed comment save is reported but does not stop the form from being
-                    // cleared below, so those unsaved comments are lost from the screen.
+                    // A failed comment save is reported and the form is kept, now holding the
+                    // stored contact's id, so Save can be pressed again for the comments.
                     if (!commentResponse.Success) {
                         Mouse.OverrideCursor = null;
                         App.MessageBoxShow(commentResponse.ErrorDescription[0]);
+                        return;
                     }
                 }
 
