@@ -275,6 +275,23 @@ namespace StorageCommander.Tests
         }
 
         [Fact]
+        public void OpenEdgeFailedPostIsAnErrorWithItsMessage()
+        {
+            OpenEdge alias = NewOpenEdge(0M, null);
+            Keyed(alias.m_creditCard, Mastercard);
+            host.FailNextWith = 500;
+            alias.GenerateToken("XWEB1", "TERM1", "AUTHKEY");
+            Assert.Equal(ResponseType.Error, alias.m_Response);
+            Assert.Contains("500", alias.m_sResponseText);
+
+            OpenEdge sale = NewOpenEdge(10.00M, XWebAlias(Mastercard));
+            host.FailNextWith = 503;
+            sale.SendSaleRequest();
+            Assert.Equal(ResponseType.Error, sale.m_Response);
+            Assert.Contains("503", sale.m_sResponseText);
+        }
+
+        [Fact]
         public void OpenEdgeSaleAmountSurvivesACanadianCulture()
         {
             OpenEdge sale = NewOpenEdge(12.50M, XWebAlias(Mastercard));

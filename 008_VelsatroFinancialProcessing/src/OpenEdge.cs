@@ -550,7 +550,8 @@ namespace Velsatro.Financial.Processing
                 else
                     sError = "There was an unknown error.";
                 sError += " [" + url + "]";
-                return sError;
+                m_sResponseText = sError;
+                return null;
             }
         }
 
@@ -598,9 +599,9 @@ namespace Velsatro.Financial.Processing
                     // it in three steps: from "consumerPayPage", then 8 characters past "action="
                     // (which skips action=" and its quote), then up to two characters before
                     // "method", dropping the closing quote and the space. If the request fails,
-                    // PostWebRequest returns error text, and the https check below then returns
-                    // empty.
-                    UrlHostedPage = PostWebRequest(GetUrlGateway(), GetParameters());
+                    // PostWebRequest returns null with the error in m_sResponseText, and the https
+                    // check below then returns empty.
+                    UrlHostedPage = PostWebRequest(GetUrlGateway(), GetParameters()) ?? string.Empty;
                     //Extract the hosted page URL from the action attribute of the returned consumer pay page.
                     int IndexOf = 0;
                     IndexOf = UrlHostedPage.IndexOf("consumerPayPage");
@@ -1047,6 +1048,8 @@ namespace Velsatro.Financial.Processing
             else
                 FullResponse = PostWebRequest(GatewayUrl("OpenEdge.XWebUrl", "https://gw.t3secure.net/x-chargeweb.dll"), sParameters);
             Log(FullResponse);
+            if (FullResponse == null)
+                return;
             // Takes the first table of the reply. A reply without a ResponseCode column leaves the
             // status untouched.
             XmlReader xmlFile = XmlReader.Create(new StringReader(FullResponse), new XmlReaderSettings());
@@ -1122,6 +1125,8 @@ namespace Velsatro.Financial.Processing
             else
                 FullResponse = PostWebRequest(GatewayUrl("OpenEdge.XWebUrl", "https://gw.t3secure.net/x-chargeweb.dll"), sParameters);
             Log(FullResponse);
+            if (FullResponse == null)
+                return;
             XmlReader xmlFile = XmlReader.Create(new StringReader(FullResponse), new XmlReaderSettings());
             DataSet dsXMLData = new DataSet();
 
@@ -1215,6 +1220,9 @@ namespace Velsatro.Financial.Processing
                 {
                     this.IsUsingHostedPage = false;
                     this.FullResponse = PostWebRequest(GetUrlGateway(), GetParameters());
+                    // A failed post leaves the status Error with its message, and nothing to parse.
+                    if (this.FullResponse == null)
+                        return;
                 }
             }
             if (!string.IsNullOrWhiteSpace(this.FullResponse))
