@@ -56,6 +56,9 @@ namespace StorageCommander.Tests
                 db.WriteData(tbl);
 
                 Assert.Equal(new[] { "A101", "B202", "A103", "C404" }, Names(db, "t012_write"));
+
+                tbl.Rows.Add(5, "D505-longer-than-twenty");
+                Assert.Throws<System.Data.Odbc.OdbcException>(() => db.WriteData(tbl));
             }
         }
 

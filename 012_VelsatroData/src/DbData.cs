@@ -1141,6 +1141,7 @@ namespace Velsatro.Data
             {
                 Console.WriteLine(ex.Message);
                 WriteToLog("Velsatro.Data", String.Format("WriteData(DataTable): {0}", ex.Message), EventLogEntryType.Error);
+                throw;
             }
             finally
             {
@@ -1209,6 +1210,7 @@ namespace Velsatro.Data
             {
                 Console.WriteLine(ex.Message);
                 WriteToLog("Velsatro.Data", String.Format("WriteData(DataTable, bool): {0}", ex.Message), EventLogEntryType.Error);
+                throw;
             }
             finally
             {
