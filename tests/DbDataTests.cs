@@ -71,12 +71,18 @@ namespace StorageCommander.Tests
                 var tbl = new DataTable("t012_new");
                 tbl.Columns.Add("id", typeof(int));
                 tbl.Columns.Add("name", typeof(string));
+                tbl.Columns.Add("data", typeof(byte[]));
                 tbl.PrimaryKey = new[] { tbl.Columns["id"] };
-                tbl.Rows.Add(1, "A101");
+                tbl.Rows.Add(1, "A101", new byte[] { 0, 0x27, 0xFF });
 
                 db.WriteData(tbl);
 
                 Assert.Equal(new[] { "A101" }, Names(db, "t012_new"));
+                Assert.Equal(new byte[] { 0, 0x27, 0xFF }, (byte[])db.GetFirstRow("SELECT data FROM t012_new")["data"]);
+
+                tbl.Rows[0]["data"] = new byte[] { 0xFE, 0 };
+                db.WriteData(tbl);
+                Assert.Equal(new byte[] { 0xFE, 0 }, (byte[])db.GetFirstRow("SELECT data FROM t012_new")["data"]);
             }
         }
 
@@ -114,6 +120,7 @@ namespace StorageCommander.Tests
             Assert.Equal("#2024-03-05 14:30:00#", Formatting.WrapDateStringForSql(d, true, false, DatabaseEngineType.MSAccess));
             Assert.Equal("'2024-03-05'", Formatting.WrapDateStringForSql(d, false, false, DatabaseEngineType.MySQL));
             Assert.Equal("'O''Brien'", Formatting.GetSqlString("x", "O'Brien", SqlStatementType.Select, DatabaseEngineType.MySQL));
+            Assert.Equal("0x00FF", Formatting.GetSqlString("x", new byte[] { 0, 0xFF }, SqlStatementType.Insert, DatabaseEngineType.SQL));
 
             var tbl = new DataTable("units");
             tbl.Columns.Add("id", typeof(int));

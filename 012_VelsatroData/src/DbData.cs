@@ -1283,7 +1283,7 @@ namespace Velsatro.Data
                                 ColumnValues += String.Format("'{0}', ", ((Guid)row[col]).ToString("B"));
                                 break;
                             case "Byte[]":
-                                ColumnValues += String.Format("'{0}', ", Convert.ToBase64String((byte[])row[col]).Replace("'", "''"));
+                                ColumnValues += String.Format("{0}, ", Formatting.ConvertBytesToSqlString((byte[])row[col], this.thisEngine));
                                 break;
                             default:
                                 ColumnValues += String.Format("{0}, ", FormatValueForSql(row[col]));
@@ -1341,7 +1341,7 @@ namespace Velsatro.Data
                                     ColumnValues += String.Format("{0}='{1}', ", col.ColumnName.Trim(), ((Guid)row[col]).ToString("B"));
                                     break;
                                 case "Byte[]":
-                                    ColumnValues += String.Format("{0}='{1}', ", col.ColumnName.Trim(), Convert.ToBase64String((byte[])row[col]).Replace("'", "''"));
+                                    ColumnValues += String.Format("{0}={1}, ", col.ColumnName.Trim(), Formatting.ConvertBytesToSqlString((byte[])row[col], this.thisEngine));
                                     break;
                                 default:
                                     ColumnValues += String.Format("{0}={1}, ", col.ColumnName.Trim(), FormatValueForSql(row[col]));

@@ -17,9 +17,9 @@ namespace Velsatro.Data
             if (value == null || value == DBNull.Value)
                 return sqlType == SqlStatementType.Insert ? "DEFAULT" : "NULL"; //Otherwise, it will cause an issue ...
 
-            //If the data type is a byte array, return a string
+            //If the data type is a byte array, return a binary literal
             else if (value is byte[])
-                return string.Format("'{0}'", Convert.ToBase64String((byte[])value));
+                return ConvertBytesToSqlString((byte[])value, engine);
 
             #region GetSqlString of a value array of type Guid[]
             else if (value is Guid[])
@@ -186,6 +186,23 @@ namespace Velsatro.Data
                 case DatabaseEngineType.FoxPro:
                 default:
                     return forSql ? "1" : "0";
+            }
+        }
+        public static string ConvertBytesToSqlString(byte[] forSql, DatabaseEngineType engine)
+        {
+            string hex = BitConverter.ToString(forSql).Replace("-", "");
+            switch (engine)
+            {
+                case DatabaseEngineType.MySQL:
+                    return string.Format("X'{0}'", hex);
+                case DatabaseEngineType.SQL:
+                case DatabaseEngineType.SQLAzure:
+                    return "0x" + hex;
+                case DatabaseEngineType.FoxPro:
+                    return "0h" + hex;
+                default:
+                    //MS Access SQL has no binary literal, so the bytes go as Base64 text
+                    return string.Format("'{0}'", Convert.ToBase64String(forSql));
             }
         }
         public static bool ConvertSqlStringToBoolean(string fromSql, DatabaseEngineType engine)
