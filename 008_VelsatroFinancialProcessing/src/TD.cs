@@ -653,7 +653,8 @@ namespace Velsatro.Financial.Processing
                     // Verify routing number format.
                     if (eft.RoutingNumber.Length > 8)
                     {
-                        eft.RoutingNumber = string.Empty;
+                        Log("EFT routing number is longer than 8 characters; skipping this record.");
+                        continue;
                     }
 
                     // Verify account number isn't longer than 12 digits.
