@@ -17,7 +17,8 @@ namespace StorageCommander.Tests
             {
                 td.CreateEftTransaction("1234567", 12.50M, "12345678", "JOHN DOE", "ORDER-1001"),
                 td.CreateEftTransaction("7654321", 0M, "12345678", "JANE ROE", "ORDER-1002"),
-                new TD.EftTransaction { Amount = 5M, AccountNumber = "1234567", RoutingNumber = "123456789", NameOnCheck = "LONG ROUTING", ReferenceNumber = "ORDER-1003" }
+                new TD.EftTransaction { Amount = 5M, AccountNumber = "1234567", RoutingNumber = "123456789", NameOnCheck = "LONG ROUTING", ReferenceNumber = "ORDER-1003" },
+                new TD.EftTransaction { Amount = 5M, AccountNumber = "1234567890123", RoutingNumber = "12345678", NameOnCheck = "LONG ACCOUNT", ReferenceNumber = "ORDER-1004" }
             };
             Assert.Equal(ResponseType.Error, td.m_Response);
 

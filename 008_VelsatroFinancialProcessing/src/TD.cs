@@ -660,7 +660,8 @@ namespace Velsatro.Financial.Processing
                     // Verify account number isn't longer than 12 digits.
                     if (eft.AccountNumber.Length > 12)
                     {
-                        eft.AccountNumber = string.Empty;
+                        Log("EFT account number is longer than 12 characters; skipping this record.");
+                        continue;
                     }
 
                     //      Item				Length			Field #: Start - End (Offset)
