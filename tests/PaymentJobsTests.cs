@@ -222,6 +222,14 @@ namespace StorageCommander.Tests
             Assert.Equal("5454", td.m_creditCard.LastFour);
             Assert.Equal(25.00M, td.Amount);
             Assert.False(string.IsNullOrEmpty(td.m_sApprovalCode));
+
+            // A terminal that sends its acknowledgement and reply in one packet is read alike.
+            host.TdReplyAtOnce = true;
+            TD once = NewTd(12.00M);
+            once.DeviceIpAddress = GatewayFixture.Device;
+            once.SendSaleRequest();
+            host.TdReplyAtOnce = false;
+            Assert.Equal(ResponseType.Approved, once.m_Response);
         }
 
         // ---- OpenEdge ----

@@ -2037,13 +2037,18 @@ namespace Velsatro.Financial.Processing
 
                 DateTime start = System.DateTime.Now;
                 bool IsHeartbeat = false;
-                // Each pass blocks on Read, so the timeout checks below run only after some data
-                // arrives. A read returning 0 bytes gives an empty string and falls through to
-                // those checks.
+                bool IsFirstBatch = true;
+                // The first pass processes the batch read above. Each later pass blocks on Read,
+                // so the timeout checks below run only after some data arrives. A read returning
+                // 0 bytes gives an empty string and falls through to those checks.
                 while (true)
                 {
                     Log("Reading stream data...");
-                    bytes = stream.Read(data, 0, data.Length);
+                    if (!IsFirstBatch)
+                    {
+                        bytes = stream.Read(data, 0, data.Length);
+                    }
+                    IsFirstBatch = false;
                     responseData = System.Text.Encoding.ASCII.GetString(data, 0, bytes);
     
                     // Process responses here.

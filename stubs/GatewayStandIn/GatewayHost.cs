@@ -56,6 +56,8 @@ namespace GatewayStandIn
         public string TerminalStatus = "ONLINE";
         /// <summary>When set, the next gateway request is answered with this HTTP status and a plain-text body.</summary>
         public int FailNextWith;
+        /// <summary>When set, the TD terminal sends its acknowledgement and its reply in one packet.</summary>
+        public bool TdReplyAtOnce;
 
         private int Port { get; set; }
         private string Url { get { return "http://127.0.0.1:" + Port.ToString(CultureInfo.InvariantCulture); } }
@@ -676,9 +678,13 @@ namespace GatewayStandIn
             string[] fields = Encoding.ASCII.GetString(buffer, 0, n).Split('\u001C');
             string action = fields[0];
             string Field(string code) { return fields.Skip(1).Where(x => x.StartsWith(code)).Select(x => x.Substring(3)).FirstOrDefault(); }
-            stream.WriteByte(0x06);
-            stream.Flush();
-            Thread.Sleep(300);
+            bool atOnce = TdReplyAtOnce;
+            if (!atOnce)
+            {
+                stream.WriteByte(0x06);
+                stream.Flush();
+                Thread.Sleep(300);
+            }
             string reply;
             if (action == "05")
             {
@@ -694,9 +700,10 @@ namespace GatewayStandIn
                     + "\u001C302" + t.Card.Substring(0, 4) + "********" + Last4(t.Card) + "\u001C400" + (t.Auth ?? "")
                     + "\u001C401" + (t.Auth != null ? "00" : "05") + "\u001C402" + (t.Auth != null ? "APPROVED" : "DECLINED");
             }
-            byte[] bytes = Encoding.ASCII.GetBytes(reply);
+            byte[] bytes = Encoding.ASCII.GetBytes((atOnce ? "\u0006" : "") + reply);
             stream.Write(bytes, 0, bytes.Length);
             stream.Flush();
+            stream.ReadTimeout = 5000;
             stream.Read(buffer, 0, 1); // the terminal's reply is acknowledged
         }
 
