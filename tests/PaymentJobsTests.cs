@@ -196,6 +196,12 @@ namespace StorageCommander.Tests
             failed.SendSaleRequest();
             Assert.Equal(ResponseType.Error, failed.m_Response);
             Assert.StartsWith("Error while connecting to Bambora", failed.m_sResponseText);
+
+            TD badExpiry = NewTd(0M);
+            Keyed(badExpiry.m_creditCard, Mastercard);
+            badExpiry.m_creditCard.ExpDate = "123O";
+            badExpiry.GenerateToken();
+            Assert.Equal(ResponseType.Error, badExpiry.m_Response);
         }
 
         [Fact]

@@ -995,7 +995,7 @@ namespace Velsatro.Financial.Processing
                     this.SetExpirationDate();
                     createTokenOneTimeRequest.ExpiryMonth = this.ExpMonth;
                     // ExpYear is the last two digits of ExpDate. Convert.ToInt32 throws if that
-                    // text is empty or not numeric, and the catch then only logs the exception.
+                    // text is empty or not numeric, and the catch then reports the error.
                     createTokenOneTimeRequest.ExpiryYear = Convert.ToInt32(this.ExpYear);
                     string createTokenOneTimeRequestJson = JsonConvert.SerializeObject(createTokenOneTimeRequest);
 
@@ -1066,6 +1066,8 @@ namespace Velsatro.Financial.Processing
             catch (Exception ex)
             {
                 this.Log(ex.ToString());
+                this.m_Response = ResponseType.Error;
+                this.m_sResponseText = ex.Message;
                 this.UnsetSecurity();
                 this.Log("GenerateToken End");
             }
