@@ -196,6 +196,12 @@ namespace StorageCommander.Tests
             failed.SendSaleRequest();
             Assert.Equal(ResponseType.Error, failed.m_Response);
             Assert.StartsWith("Error while connecting to Bambora", failed.m_sResponseText);
+
+            TD badExpiry = NewTd(0M);
+            Keyed(badExpiry.m_creditCard, Mastercard);
+            badExpiry.m_creditCard.ExpDate = "123O";
+            badExpiry.GenerateToken();
+            Assert.Equal(ResponseType.Error, badExpiry.m_Response);
         }
 
         [Fact]
@@ -222,6 +228,14 @@ namespace StorageCommander.Tests
             Assert.Equal("5454", td.m_creditCard.LastFour);
             Assert.Equal(25.00M, td.Amount);
             Assert.False(string.IsNullOrEmpty(td.m_sApprovalCode));
+
+            // A terminal that sends its acknowledgement and reply in one packet is read alike.
+            host.TdReplyAtOnce = true;
+            TD once = NewTd(12.00M);
+            once.DeviceIpAddress = GatewayFixture.Device;
+            once.SendSaleRequest();
+            host.TdReplyAtOnce = false;
+            Assert.Equal(ResponseType.Approved, once.m_Response);
         }
 
         // ---- OpenEdge ----

@@ -653,13 +653,15 @@ namespace Velsatro.Financial.Processing
                     // Verify routing number format.
                     if (eft.RoutingNumber.Length > 8)
                     {
-                        eft.RoutingNumber = string.Empty;
+                        Log("EFT routing number is longer than 8 characters; skipping this record.");
+                        continue;
                     }
 
                     // Verify account number isn't longer than 12 digits.
                     if (eft.AccountNumber.Length > 12)
                     {
-                        eft.AccountNumber = string.Empty;
+                        Log("EFT account number is longer than 12 characters; skipping this record.");
+                        continue;
                     }
 
                     //      Item				Length			Field #: Start - End (Offset)
@@ -993,7 +995,7 @@ namespace Velsatro.Financial.Processing
                     this.SetExpirationDate();
                     createTokenOneTimeRequest.ExpiryMonth = this.ExpMonth;
                     // ExpYear is the last two digits of ExpDate. Convert.ToInt32 throws if that
-                    // text is empty or not numeric, and the catch then only logs the exception.
+                    // text is empty or not numeric, and the catch then reports the error.
                     createTokenOneTimeRequest.ExpiryYear = Convert.ToInt32(this.ExpYear);
                     string createTokenOneTimeRequestJson = JsonConvert.SerializeObject(createTokenOneTimeRequest);
 
@@ -1064,6 +1066,8 @@ namespace Velsatro.Financial.Processing
             catch (Exception ex)
             {
                 this.Log(ex.ToString());
+                this.m_Response = ResponseType.Error;
+                this.m_sResponseText = ex.Message;
                 this.UnsetSecurity();
                 this.Log("GenerateToken End");
             }
@@ -2035,13 +2039,18 @@ namespace Velsatro.Financial.Processing
 
                 DateTime start = System.DateTime.Now;
                 bool IsHeartbeat = false;
-                // Each pass blocks on Read, so the timeout checks below run only after some data
-                // arrives. A read returning 0 bytes gives an empty string and falls through to
-                // those checks.
+                bool IsFirstBatch = true;
+                // The first pass processes the batch read above. Each later pass blocks on Read,
+                // so the timeout checks below run only after some data arrives. A read returning
+                // 0 bytes gives an empty string and falls through to those checks.
                 while (true)
                 {
                     Log("Reading stream data...");
-                    bytes = stream.Read(data, 0, data.Length);
+                    if (!IsFirstBatch)
+                    {
+                        bytes = stream.Read(data, 0, data.Length);
+                    }
+                    IsFirstBatch = false;
                     responseData = System.Text.Encoding.ASCII.GetString(data, 0, bytes);
     
                     // Process responses here.
