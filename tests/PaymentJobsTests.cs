@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Globalization;
 using System.Threading;
 using GatewayStandIn;
@@ -12,11 +13,33 @@ namespace StorageCommander.Tests
     public class GatewayFixture : IDisposable
     {
         public const string Device = "127.0.0.8";
-        public readonly GatewayHost Host = new GatewayHost(48008, Device);
+        public readonly GatewayHost Host;
 
-        public GatewayFixture() => Host.Start();
+        public GatewayFixture()
+        {
+            Host = Ports.WhenFree(() =>
+            {
+                var host = new GatewayHost(48008, Device);
+                try { host.Start(); } catch (Exception) { host.Dispose(); throw; }
+                return host;
+            });
+        }
 
         public void Dispose() => Host.Dispose();
+    }
+
+    // The stand-ins listen at fixed ports (the test configuration's and the terminals'); another test run
+    // on this machine may hold them, so a fixture waits for it to end.
+    internal static class Ports
+    {
+        public static T WhenFree<T>(Func<T> start)
+        {
+            for (int waited = 0; ; waited++)
+            {
+                try { return start(); }
+                catch (Win32Exception) when (waited < 300) { Thread.Sleep(1000); }
+            }
+        }
     }
 
     public class PaymentJobsTests : IClassFixture<GatewayFixture>

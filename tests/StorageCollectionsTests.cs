@@ -18,7 +18,7 @@ namespace StorageCommander.Tests
         {
             var client = (ClientSection)ConfigurationManager.GetSection("system.serviceModel/client");
             var endpoint = client.Endpoints.Cast<ChannelEndpointElement>().First(e => e.Contract == "PritaNo.ServiceSoap");
-            Service = new PritaNoService(endpoint.Address.ToString(), "facility", "secret", 1015);
+            Service = Ports.WhenFree(() => new PritaNoService(endpoint.Address.ToString(), "facility", "secret", 1015));
         }
 
         public void Dispose() => Service.Dispose();
